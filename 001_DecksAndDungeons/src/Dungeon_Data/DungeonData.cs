@@ -1,0 +1,9 @@
+namespace DecksAndDungeons.Dungeon_Data
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class DungeonData
+    {
+    }
+}

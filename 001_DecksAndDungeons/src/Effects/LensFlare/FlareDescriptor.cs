@@ -1,0 +1,12 @@
+using Microsoft.Xna.Framework;
+
+namespace DecksAndDungeons.Effects.LensFlare
+{
+    class FlareDescriptor
+    {
+        public FlareDescriptor()
+        {
+
+        }
+    }
+}

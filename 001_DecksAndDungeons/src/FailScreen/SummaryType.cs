@@ -1,0 +1,9 @@
+using SpringGame;
+using DataBinding;
+namespace DecksAndDungeons.FailScreen
+{
+        /// <summary>
+        /// Kinds of summary event shown on the fail screen.
+        /// </summary>
+        internal enum SummaryType { FuseCards, GetNewCards, CatchAndFuse } 
+}

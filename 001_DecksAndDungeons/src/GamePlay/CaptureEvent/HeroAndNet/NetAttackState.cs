@@ -1,0 +1,15 @@
+using DecksAndDungeons.GamePlay.Hero;
+using Microsoft.Xna.Framework;
+using SpringGame;
+using DecksAndDungeons.Monsters;
+using Microsoft.Xna.Framework.Graphics;
+using DecksAndDungeons.GamePlay.Monsters;
+
+namespace DecksAndDungeons.GamePlay.CaptureEvent.HeroAndNet
+{
+        /// <summary>
+        /// States of the hero's net swing, separating a swing meant to catch from one meant to
+        /// miss.
+        /// </summary>
+        internal enum NetAttackState {Waiting,SwingingNetToCatch,SwingingNetToMiss }
+}

@@ -1,0 +1,23 @@
+using SpringGame.Spring_UI;
+using DecksAndDungeons.GamePlay.Events;
+using Microsoft.Xna.Framework.Graphics;
+using SpringGame;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.GamePlay.Hero.AtackAnim;
+using DecksAndDungeons.GamePlay.Hero;
+using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.GamePlay.Monsters;
+
+namespace DecksAndDungeons.GamePlay.Characters.CharacterSkills
+{
+        /// <summary>
+        /// Character skill kinds. Count is last and equals the number of skills.
+        /// </summary>
+        internal enum CharacterSkillType{Absorb_Flip,
+            AbsorbAnimator,Count }
+        /// <summary>
+        /// Who a healing mage heals. None is the default value zero, so an unset field means no
+        /// healing.
+        /// </summary>
+        internal enum HealthMageType { None ,HealSelf,HealTeamMates,HealAll,HealEveryoneOnDeath}
+}

@@ -1,0 +1,9 @@
+namespace DecksAndDungeons.GamePlay.Information.InfoGuy
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class InfoGuyDialogue
+    {
+    }
+}

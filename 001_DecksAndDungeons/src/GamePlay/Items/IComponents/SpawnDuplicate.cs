@@ -1,0 +1,10 @@
+namespace DecksAndDungeons.GamePlay.Items.IComponents
+{
+    /// <summary>
+    /// Has no state; its presence alone carries the meaning.
+    /// </summary>
+    class SpawnDuplicate
+    {
+        public SpawnDuplicate() { }
+    }
+}

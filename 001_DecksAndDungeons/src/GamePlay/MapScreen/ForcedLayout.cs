@@ -1,0 +1,17 @@
+using SpringGame;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.Tutorials;
+using DecksAndDungeons.StateMechine;
+using DecksAndDungeons.GamePlay.Projectiles;
+using Microsoft.Xna.Framework;
+using DecksAndDungeons.Monsters;
+using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
+using DecksAndDungeons.GamePlay.Monsters;
+namespace DecksAndDungeons.GamePlay.MapScreen
+{
+        /// <summary>
+        /// Fixed room layout to force. None is last, not zero, so a default-initialised field holds
+        /// Tower1_FirstFloor rather than None.
+        /// </summary>
+        internal enum ForcedLayout { Tower1_FirstFloor,None}
+}

@@ -1,0 +1,16 @@
+using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
+using DecksAndDungeons.GamePlay.Monsters;
+using Microsoft.Xna.Framework;
+using SpringGame;
+using DecksAndDungeons.StateMechine;
+using DecksAndDungeons.GamePlay.Particles;
+using DecksAndDungeons.GamePlay.Projectiles;
+using DecksAndDungeons.GamePlay.Hero;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.GamePlay.MapScreen.MapBits;
+using DecksAndDungeons.GamePlay.Dungeon.Conponents;
+using DecksAndDungeons.GamePlay.MapScreen.RLayout;
+namespace DecksAndDungeons.GamePlay.PathFinding
+{
+}

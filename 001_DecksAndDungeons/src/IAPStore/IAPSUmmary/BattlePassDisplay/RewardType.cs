@@ -1,0 +1,23 @@
+using SpringGame;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using DecksAndDungeons.StateMechine;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.Monsters;
+using DecksAndDungeons.GamePlay.Events;
+using Microsoft.Xna.Framework.Input;
+using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.Tutorials;
+using DecksAndDungeons.IAPStore;
+using DecksAndDungeons.ScreenManagers;
+using DecksAndDungeons.Overworld;
+using DecksAndDungeons.Utils.ColourChange;
+using DecksAndDungeons.CardEngine_Classes;
+namespace DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay
+{
+        /// <summary>
+        /// Kinds of reward a battle pass tier can give. None is last, not zero, so a
+        /// default-initialised field holds Coin rather than None.
+        /// </summary>
+        internal enum RewardType { Coin, Q, Pill, Merc, SoftDraw, PremiumDraw, RareCard, EpicCard, NoAdverts, Dust, Axe, AnyCard, MonsterKey,ClanReward,SpecificMonster,SpecificCard,None }
+}

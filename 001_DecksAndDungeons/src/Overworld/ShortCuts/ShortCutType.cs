@@ -1,0 +1,14 @@
+using SpringGame;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using DecksAndDungeons.StateMechine;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.Utils.ColourChange;
+namespace DecksAndDungeons.Overworld.ShortCuts
+{
+        /// <summary>
+        /// Town shortcut buttons. Count is 5, so Night (6) falls outside any loop or array bounded
+        /// by Count.
+        /// </summary>
+        internal enum ShortCutType { DungeonSelect,DeckManagement,MonsterFusion,Shop, Settings,Count,Night}
+}

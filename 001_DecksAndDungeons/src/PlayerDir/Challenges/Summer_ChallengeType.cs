@@ -1,0 +1,42 @@
+using DecksAndDungeons.GamePlay.Environment.Fire;
+using DecksAndDungeons.MapScreen;
+using DecksAndDungeons.GamePlay.StatusEffect;
+using DecksAndDungeons.GamePlay.Hero;
+using DecksAndDungeons.GamePlay.Monsters.Attack;
+using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
+using DecksAndDungeons.GamePlay.Projectiles;
+using DecksAndDungeons.Account;
+using Microsoft.Xna.Framework;
+using DecksAndDungeons.MonstersKills;
+using SpringGame;
+using DecksAndDungeons.GamePlay.MapScreen.RLayout;
+using DecksAndDungeons.GamePlay.HUD.Battle;
+using DecksAndDungeons.Tutorials;
+using DecksAndDungeons.DataMethods;
+namespace DecksAndDungeons.PlayerDir.Challenges
+{
+        /// <summary>
+        /// Challenge modifiers. Count is 8, so members from PetKillAll (9) onward lie outside loops
+        /// or arrays bounded by Count.
+        /// </summary>
+        internal enum Summer_ChallengeType
+        {
+            PetMustSurvive,
+            ForcedDeck,
+            NoHP, //can take just 1 hit
+            HalfEnergy,//less energy
+            MustDestroyEveryCrate,
+            TakeDamageThisManyTimes,
+            DoubleStrengthEnemies,
+            HalfAttackSTrength,//less attack
+            Count,
+            PetKillAll,
+            GivenPet_Escort,
+            LessCardDeck,
+            MustCaptureMonsters,
+            NoRangedWeapons,
+            DisabledWeapons
+            
+             
+        }
+}

@@ -1,0 +1,25 @@
+using DecksAndDungeons.GamePlay.HUD.IntroScreen;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.GamePlay.Concepts;
+using DecksAndDungeons.Utils.Camera;
+using DecksAndDungeons.GamePlay.Monsters.Attack;
+using Microsoft.Xna.Framework;
+using DecksAndDungeons.GamePlay.Hero;
+using DecksAndDungeons.IAPStore.ChangeCharacter;
+namespace DecksAndDungeons.PlayerDir.Ofr
+{
+        /// <summary>
+        /// Time-limited offer durations. Count is last and equals 4.
+        /// </summary>
+        internal enum TimeLimitOfferMyTimeLimitTimeSegment
+        {
+            Short, Medium, Long, Default, Count
+        }
+        /// <summary>
+        /// Offer price tier. Count equals 2.
+        /// </summary>
+        internal enum TimeLimitOfferType { Cheap, Expensive, Count }
+
+
+    
+}

@@ -1,0 +1,7 @@
+namespace DecksAndDungeons.Server
+{
+        /// <summary>
+        /// Server to connect to. LIVE is zero, the default.
+        /// </summary>
+        public enum Servers { LIVE, TEST, LOCAL }
+}

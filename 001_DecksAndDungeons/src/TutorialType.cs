@@ -1,0 +1,54 @@
+namespace DecksAndDungeons
+{
+	/// <summary>
+	/// Count is last, so it equals the number of tutorial steps and can size per-step arrays. Add
+	/// new steps above it.
+	/// </summary>
+	enum TutorialType
+	{
+		None,
+		ShowIntro,
+		BeatenFirstRoom,
+		IntroducingWeapons_New,
+		GoingToSecondBattle,
+		EquipFreshMonster,
+		DoFirstCardDraw,
+
+		/// <summary>
+		/// Members take implicit values from their position, so inserting a line here renumbers
+		/// every later step.
+		/// </summary>
+		HasTaightPills,
+		Shuffle,
+		ShownFirstUnlockedMonster,
+		ShownSecondUnlockedMonster,
+		HasGivenPills,
+
+		HasGoneToBasement,
+		HasGoneToHouse,
+
+		IntroducedBreed,
+		IntroducedFuse,
+
+		StartedCutScene,
+
+		PetMonsterTutorial,
+
+		PlayedFirstFreeLevel,
+		PlayedSecondFreeLevel,
+		PlayedThirdFreeLevel,
+		RevealedTracker,
+
+		CatchAPet_New,
+
+		PC_TutorialComplete,
+		PC_IntroTowerEruption,
+		PC_HasShownStorm,
+
+		HasLeftHouseForFirstTime,
+
+		ExitedFirstLevelIGC,
+
+		Count
+	}
+}

@@ -1,0 +1,16 @@
+using DecksAndDungeons.GamePlay.Monsters;
+using Microsoft.Xna.Framework;
+using DecksAndDungeons.GamePlay.MapScreen.RLayout;
+using DecksAndDungeons.Utils;
+using DecksAndDungeons.StateMechine;
+using DecksAndDungeons.Tutorials.General;
+using DecksAndDungeons.Penguins;
+using SpringGame;
+using DecksAndDungeons.PlayerDir;
+namespace DecksAndDungeons.Tutorials.Special
+{
+        /// <summary>
+        /// Sections of the special tutorial, in teaching order.
+        /// </summary>
+        internal enum ThisTutorialSection {TeachBow,TeachAxe,TeachCommonDagger,TeachCommonSpear,TeachCatching }
+}

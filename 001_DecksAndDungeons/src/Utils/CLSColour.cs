@@ -1,0 +1,26 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using DecksAndDungeons;
+using DecksAndDungeons.Utils;
+using GalvoVio.Paint;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using GalvoVio;
+
+namespace DecksAndDungeons.Utils
+{
+    class CLSColour : GalvoVio.GameObject
+    {
+        /// <summary>
+        /// Exposes the inherited UpdateColours as a per-frame call, passing DeltaTime unchanged.
+        /// </summary>
+        public void UpdateCLSColour(float DeltaTime)
+        {
+            this.UpdateColours(DeltaTime);
+        }
+    }
+}

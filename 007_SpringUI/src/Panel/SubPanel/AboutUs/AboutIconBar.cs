@@ -1,0 +1,12 @@
+namespace Spring.UI.Panel.SubPanel.AboutUs
+{
+    /// <summary>
+    /// Empty type with only a default constructor.
+    /// </summary>
+    class AboutIconBar
+    {
+        public AboutIconBar()
+        {
+        }
+    }
+}

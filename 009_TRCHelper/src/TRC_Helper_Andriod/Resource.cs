@@ -1,0 +1,54 @@
+#pragma warning disable 1591
+
+namespace TRC_Helper_Andriod
+{
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	public class Resource
+	{
+		
+		static Resource()
+		{
+			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+		}
+		
+		public Resource()
+		{
+		}
+		
+		public class Attribute
+		{
+			
+			static Attribute()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute()
+			{
+			}
+		}
+		
+		public class String
+		{
+			
+			// aapt resource value: 0x7f010000
+			public static int ApplicationName = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public static int Hello = 2130771969;
+			
+			// aapt resource value: 0x7f010002
+			public static int library_name = 2130771970;
+			
+			static String()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String()
+			{
+			}
+		}
+	}
+}
+#pragma warning restore 1591
