@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BrasaVel;
