@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Android.App;
 using Microsoft.Xna.Framework.Input;
-using Java.Lang.Reflect;
 using GalvoVio;
 using DecksAndDungeons.Utils;
 using GalvoVio.Graphics;
@@ -12,7 +11,6 @@ using SpringIAP;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Data.Core;
-using Android.Webkit;
 using DecksAndDungeons.Settings;
 using Spring.Data.Core;
 using DecksAndDungeons.HUD;
@@ -33,11 +31,8 @@ using TRC_Helper;
 using DecksAndDungeons.AppleDemo;
 using DecksAndDungeons.Server;
 using DecksAndDungeons.AAA;
-using Android.Icu.Text;
 using Spring.DataBinderLibrary;
-using Android.Media;
 using Android.OS;
-using Android.OS.Strictmode;
 
 namespace DecksAndDungeons
     //this is the game class

@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using Android.OS;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.Card;
@@ -114,7 +113,7 @@ namespace DecksAndDungeons
             }
             BrasaVel.SocialManagerMain.OnCreate_Android(Game1.refMainActivity, true, true);
             // The cloud-save image and file are handed over only after OnCreate_Android.
-            BrasaVel.SocialManagerMain.CloudSaveImage(BitmapFactory.DecodeResource(Game1.refMainActivity.Resources, Resource.Drawable.IngameIconNoBG));
+            BrasaVel.SocialManagerMain.CloudSaveImage(BitmapFactory.DecodeResource(Game1.refMainActivity.Resources, DecksAndDungeon_Android.Resource.Drawable.IngameIconNoBG));
             BrasaVel.SocialManagerMain.InitCloudSave(MainVariables.CloudSaveFile);
         }
 

@@ -7,7 +7,6 @@ using SpringIAP.Purchase;
 using SpringIAP.Purchase.Android;
 using Android.Runtime;
 using Spring;
-using Android.Util;
 using Android.Content;
 using Spring.Comms;
 using SpringIAP.IAP_User;

@@ -97,7 +97,7 @@ namespace DecksAndDungeon_Android
             AdvertManager.OnAppDestroy();
             AnnalyticsEvents.CalledOnDestroyCouldBeNormalClose(game.timeFromStart);
 
-            Process.GetCurrentProcess().Kill(); // Killing process needs permission "KillBackgroundProcesses"	
+            System.Diagnostics.Process.GetCurrentProcess().Kill(); // Killing process needs permission "KillBackgroundProcesses"	
         }
 
         protected override void OnStart()

@@ -1,5 +1,4 @@
 using Android.OS;
-using Android.Preferences;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.DungeonTiles;

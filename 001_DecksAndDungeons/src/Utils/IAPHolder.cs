@@ -5,7 +5,6 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using DecksAndDungeons;
 using GalvoVio;
 using GalvoVio.Localization;
