@@ -23,13 +23,13 @@ namespace Android.App
         /// <summary>Asks the host to close this activity; the host closes it with the game window.</summary>
         public void Finish() { }
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
-        protected virtual void OnDestroy() { }
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+        protected internal virtual void OnCreate(Bundle savedInstanceState) { }
+        protected internal virtual void OnStart() { }
+        protected internal virtual void OnResume() { }
+        protected internal virtual void OnPause() { }
+        protected internal virtual void OnStop() { }
+        protected internal virtual void OnDestroy() { }
+        protected internal virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnTrimMemory(TrimMemory level) { }
     }
 
