@@ -1,0 +1,18 @@
+using Microsoft.Xna.Framework.Graphics;
+
+namespace GalvoVio.Main
+{
+
+/// <summary>
+/// Engine work done once a frame, before the game's own update.
+/// </summary>
+public static class Updates
+{
+	public static void UpdateEveryFrame(float DeltaTime, GraphicsDevice graphicsdevice)
+	{
+		Initialization.GetScreenResolution(graphicsdevice);
+		RenderMath.SetUpScreenRatio();
+	}
+}
+
+}
