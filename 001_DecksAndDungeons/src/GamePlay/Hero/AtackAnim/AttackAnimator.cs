@@ -872,7 +872,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                         _blunderbusLerpTimer = MathStuff.getRandomFloat(0.18f, 0.24f);
                     }
 
-                    currentprojectiles[i].sinlerp.SetLerp(SinCurveType.full, _blunderbusLerpTimer, 0, 1, true);
+                    currentprojectiles[i].sinlerp.SetLerp(SinCurveType.Full, _blunderbusLerpTimer, 0, 1, true);
                 }
             }
         }
