@@ -1,0 +1,9 @@
+namespace GalvoVio.Input.Switch
+{
+
+public enum SwitchOrient
+{
+	Vertical,
+	Horizontal
+}
+}
