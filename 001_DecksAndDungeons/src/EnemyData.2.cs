@@ -96,10 +96,10 @@ namespace DecksAndDungeons
 						// Sunthorn's, North and South appear equally often and so do East and
 						// West, so one pass ends back where it began. Here two North and two South
 						// cancel.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].BlockDrift = false;
@@ -119,12 +119,12 @@ namespace DecksAndDungeons
 
 						// Six entries, N, S, E, W, W, E. Each direction is matched by its
 						// opposite.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 
 						// Cacodemon and GreenSlime are the only cases here that write
 						// OpportunistAttacks as 0 explicitly.
@@ -145,14 +145,14 @@ namespace DecksAndDungeons
 
 						// Eight entries: two each of West, South, East and North in that order,
 						// which traces a closed loop back to the start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].BlockDrift = false;
@@ -174,12 +174,12 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(2, 1, 3);
 
 						// Six entries, W, E, S, N, N, S. They are three pairs that each cancel.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 
 						profiles[(int)enemytype].OpportunistAttacks = 2;
 						profiles[(int)enemytype].BlockDrift = true;
@@ -193,20 +193,20 @@ namespace DecksAndDungeons
 
 						// Twelve entries: six West followed by six East, so the sequence ends at
 						// its starting point.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].BlockDrift = true;
@@ -249,10 +249,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 3;
 
 						// Four entries, W, W, E, E, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 2;
@@ -281,12 +281,12 @@ namespace DecksAndDungeons
 
 						// Six entries, N, E, S, S, W, N: two North, two South, one East and one
 						// West.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 
 					case (CharacterType.Vulgarus):
@@ -308,15 +308,15 @@ namespace DecksAndDungeons
 
 						// Eight entries in two groups of four. The second group (S, N, E, W) swaps
 						// each pair of the first (N, S, W, E), and each group cancels on its own.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 1;
@@ -339,10 +339,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
 						// The sequence is set before SetUpMovementPattern here, unlike most cases.
 						// N, S, W, E cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 						profiles[(int)enemytype].BlockDrift = false;
 						profiles[(int)enemytype].SetUpMovementPattern(1, 2, 4);
 						profiles[(int)enemytype].OpportunistAttacks = 1;
@@ -371,8 +371,8 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
 						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
 						// Two entries, W then E.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East)); 
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right)); 
 						profiles[(int)enemytype].SetUpMovementPattern(0, 1, 2);
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 1;
@@ -392,14 +392,14 @@ namespace DecksAndDungeons
 
 						// Eight entries: two South, two North, two West, two East, so the sequence
 						// ends at its starting point.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 
 						profiles[(int)enemytype].OpportunistAttacks = 2;
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 2;
@@ -453,10 +453,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(2, 1, 4);
 
 						// Four entries, S, N, N, S, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 
 						profiles[(int)enemytype].BlockDrift = false;
 						break;
@@ -475,14 +475,14 @@ namespace DecksAndDungeons
 
 						// Eight entries. The last four (E, N, W, S) are the first four (S, W, N,
 						// E) in reverse order, so the second half retraces the first.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 
 					case (CharacterType.Paraplant):
@@ -522,10 +522,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 1;
 						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 2);
 						// Four entries, E, W, W, E, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 						break;
 					case (CharacterType.Lwo):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -545,14 +545,14 @@ namespace DecksAndDungeons
 
 						// Eight entries: E, W, W, E and then N, S, S, N. Each half cancels on its
 						// own.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 					case (CharacterType.Eggburgenejal):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -590,8 +590,8 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
 
 						// Two entries, N then S.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 					case (CharacterType.Nintoid):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -610,8 +610,8 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(0, 2, 2);
 
 						// Two entries, N then S.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 					case (CharacterType.RockBlock):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -646,10 +646,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(2, 1, 3);
 
 						// Four entries, W, S, E, N, which form a loop that returns to the start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 					case (CharacterType.Magicod):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -663,12 +663,12 @@ namespace DecksAndDungeons
 
 						// Six entries, W, S, E, W, N, E: two West, two East, one South and one
 						// North.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 						break;
 					case (CharacterType.CrabBall):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -679,12 +679,12 @@ namespace DecksAndDungeons
 
 						// Six entries, N, N, E, S, S, W, which form a loop that returns to the
 						// start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 						break;
 						case (CharacterType.Clams):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -698,10 +698,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(3, 1, 1);
 
 						// Four entries, N, S, W, E, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 
 						profiles[(int)enemytype].OpportunistAttacks = 3;
 						break;
@@ -726,22 +726,22 @@ namespace DecksAndDungeons
 
 						// Six entries, S, S, N, E, W, N: two South, two North, one East and one
 						// West.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 						case (CharacterType.Clawster):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
 						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
 						profiles[(int)enemytype].SetUpMovementPattern(0, 1, 4);
 						// Four entries, E, S, N, W, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 
 						break;
 						case (CharacterType.Kyary):
@@ -787,8 +787,8 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
 						profiles[(int)enemytype].SetUpMovementPattern(1, 2, 2);
 						// Two entries, N then S.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						profiles[(int)enemytype].OpportunistAttacks = 2;
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 2;
 						break;
@@ -804,9 +804,9 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
                         // Three entries: one North and two South. This is one of the two sequences
                         // here whose pass ends one South step away from where it started.
-                        profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-                        profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-                        profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+                        profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+                        profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+                        profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
                             
                             break;
 						case (CharacterType.Walrus):
@@ -816,12 +816,12 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 1;
 						profiles[(int)enemytype].SetUpMovementPattern(2, 1, 6);
 						// Six entries: three South followed by three North.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 
                             break;
 						case (CharacterType.BlueCrab):
@@ -863,10 +863,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(1, 2, 2);
 
 						// Four entries, E, W, S, N, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 						case (CharacterType.PinkOcto):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -881,10 +881,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(0, 1, 4);
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 1;
 						// Four entries, W, N, E, S, which form a loop that returns to the start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 						case (CharacterType.BlueStarfish):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -900,12 +900,12 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 3);
 						// Six entries, S, N, W, E, E, W, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 						break;
 						case (CharacterType.Hotspot):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -921,12 +921,12 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(1, 3, 3);
 
 						// Six entries, W, E, E, W, N, S, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 						case (CharacterType.JadeOak):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -935,15 +935,15 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(0, 2, 2);
 						// Eight entries: N, W, N, W, then E, S, E, S. The second half undoes the
 						// two North and two West steps of the first.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 						case (CharacterType.Hybernocturn):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -964,10 +964,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].SetUpMovementPattern(2, 2, 2);
 						// Four entries, E, E, W, W, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 
 						break;
 						case (CharacterType.Oblong):
@@ -991,15 +991,15 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(2, 2, 6);
 
 						// Eight entries: four South followed by four North.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 						case (CharacterType.Snail):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1016,14 +1016,14 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(1, 8, 1);
 						// Eight entries, W, N, N, E, E, S, S, W. They trace a loop that returns to
 						// the start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
 						break;
 						case (CharacterType.RockTurtle):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1059,12 +1059,12 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						// The sequence is set before SetUpMovementPattern here. E, E, N, W, W, S
 						// form a loop that returns to the start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 
 						profiles[(int)enemytype].SetUpMovementPattern(0, 1, 1);
 						break;
@@ -1091,12 +1091,12 @@ namespace DecksAndDungeons
 
 						// Six entries, N, W, N, E, S, S: two North, two South, one West and one
 						// East.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 						case (CharacterType.Sunthorn):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1108,13 +1108,13 @@ namespace DecksAndDungeons
 						// Seven entries. East and West cancel, but South appears twice against one
 						// North, so one pass ends one South step away from the start. The same is
 						// true of Sporora's sequence.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
 						break;
 						case (CharacterType.Ligon):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1129,10 +1129,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 2;
 						profiles[(int)enemytype].SetUpMovementPattern(2, 1, 4);
 						// Four entries, E, S, W, N, which form a loop that returns to the start.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 						case (CharacterType.OrangeOrge):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1142,10 +1142,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
 
 						// Four entries, S, E, W, N, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
 						break;
 						case (CharacterType.DeathKiss):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1175,12 +1175,12 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].SetUpMovementPattern(2, 2, 1);
 						// Six entries, N, E, W, W, E, S, which cancel out.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 						case (CharacterType.YellowThing):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
@@ -1198,14 +1198,14 @@ namespace DecksAndDungeons
 
 						// Eight entries, with each of the four directions appearing twice, so the
 						// sequence ends at its starting point.
-						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.West));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.East));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.North));
-						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.South));
+						profiles[(int)enemytype].SetUpMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Left));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Right));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Up));
+						profiles[(int)enemytype].AddMoveSequence(new MoveSequenceEntry(DirectionPressed.Down));
 						break;
 						case (CharacterType.Nuclien):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);

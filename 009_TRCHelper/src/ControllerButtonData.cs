@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using GalvoVio.Input.Controller;
 using GalvoVio.Input.Switch;
 using GalvoVio.PS;
 using TRC_Helper.ControllerUI.ButtonData;
@@ -21,11 +20,11 @@ namespace TRC_Helper
             {
                 switch (controllertype)
                 {
-                    case ControllerType.Switch:
+                    case ControllerType.NS:
                         return Switch_ButtonData.GetSwitchButtonRect(IsPressed, Button, buttonstyle, switchcontrollerstatus);
-                    case ControllerType.PS:
+                    case ControllerType.PS4:
                         return PS_ButtonData.GetPSButtonRect(IsPressed, Button, buttonstyle);
-                    case ControllerType.Xbox:
+                    case ControllerType.PC_XBox:
                         return Xbox_ButtonData.GetXboxButtonRect(IsPressed, Button, buttonstyle);
                 }
             }

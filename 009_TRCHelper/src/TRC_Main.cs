@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Input;
-using GalvoVio.Input.Controller;
 using GalvoVio.Localization;
 using GalvoVio.Orientations;
 using GalvoVio.Rendering;

@@ -25,15 +25,15 @@ namespace DecksAndDungeons.ControllerMap
             // Button labels come from the type of controller 0. Confirm and Back use
             // GetCorrectButtonFace, so their face follows the platform's button layout.
             ControllerDescription controllerdescript = new ControllerDescription(GalvoVio.Input.ControllerInfo.GetControllerType(0));
-            controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Move", ControllerButton.LeftStick));
+            controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Move", ControllerButton.LeftJoystick));
             controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Attack / Confirm", GameFlags.GetCorrectButtonFace(ButtonPressed.Confirm)));
             controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Deselect Card /  Cancel", GameFlags.GetCorrectButtonFace(ButtonPressed.Back)));
             controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Info / Map", ControllerButton.Y));
             controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Toggle / Shuffle", ControllerButton.X));
             controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Rotate", ControllerButton.DPad_Sideways));
             // Both bumpers share one label because they do the same job.
-            controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Select Card/Cycle Options", ControllerButton.RightBumper));
-            controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Select Card/Cycle Options", ControllerButton.LeftBumper));
+            controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Select Card/Cycle Options", ControllerButton.RBumper));
+            controllerdescript.AddControllerDescriptEntry(new ControllerDescriptEntry("Select Card/Cycle Options", ControllerButton.LBumper));
             controllermap = new ControllerMapManager(controllerdescript, 2 * Galvovio.ScreenRationReductionMultiplier.Y);
 
             lerper = new LerpHandler_Float();

@@ -129,7 +129,7 @@ namespace DecksAndDungeons.Home_Collection
                 {
                     bool pressed = false;
 
-                    if (dp == GalvoVio.Buttons.DirectionPressed.DOWN)
+                    if (dp == GalvoVio.Buttons.DirectionPressed.Down)
                     {
                         // Controller selection is kept between 0 (collection) and 1 (basement); a
                         // click sounds only when the index actually changes.
@@ -139,7 +139,7 @@ namespace DecksAndDungeons.Home_Collection
                             pressed = true;
                         }
                     }
-                    else if (dp == GalvoVio.Buttons.DirectionPressed.UP)
+                    else if (dp == GalvoVio.Buttons.DirectionPressed.Up)
                     {
                         if (COntrollerSelectedIndex > 0)
                         {

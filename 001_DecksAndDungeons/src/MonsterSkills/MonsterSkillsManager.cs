@@ -155,7 +155,7 @@ namespace DecksAndDungeons.MonstersKills
             {
                 // Y_Minus moves down the list. Rows are laid out at y = 200 + i*100, so a higher
                 // index sits lower. The index is clamped to 0..2.
-                if (DrctnP == GalvoVio.Buttons.DirectionPressed.Y_Minus)
+                if (DrctnP == GalvoVio.Buttons.DirectionPressed.Down)
                 {
                     if (SelectedIndex<2)
                     {

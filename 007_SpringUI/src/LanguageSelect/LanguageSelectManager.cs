@@ -186,7 +186,7 @@ namespace Spring.UI.LanguageSelect
 					if( repeater.UpdateMenuRepeats( DeltaTime, out dp, menuDown, menuUp, false, false, false))
 					{
 						
-						if( dp == DirectionPressed.down)
+						if( dp == DirectionPressed.Down)
 						{
 							if( TempSelectedIndex < flagbuttons.Length -1)
 							{
@@ -194,7 +194,7 @@ namespace Spring.UI.LanguageSelect
 								
 							}
 						}
-						else if( dp == DirectionPressed.up)
+						else if( dp == DirectionPressed.Up)
 						{
 							if( TempSelectedIndex > 0)
 							{

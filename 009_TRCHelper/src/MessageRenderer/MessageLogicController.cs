@@ -1,5 +1,4 @@
 using GalvoVio;
-using GalvoVio.Input.Controller;
 using TRC_Helper.MessageRenderer.MesageControllers;
 using TRC_Helper.TextDB;
 

@@ -53,7 +53,7 @@ namespace DecksAndDungeons.AuctionHouse.RealTime
                 Hiro.UpdateCharacterController(playercontrolmap, DeltaTime, player);
                 // Leaving requires standing on the exit point and facing down, so merely brushing
                 // the exit does not leave the room.
-                if (EdgeCollisions.GetInterActionPointHouse(Hiro.vLocation) == InteractionPoint.ExitBuilding && Hiro.FacingThisWay == Buttons.DirectionPressed.DOWN)
+                if (EdgeCollisions.GetInterActionPointHouse(Hiro.vLocation) == InteractionPoint.ExitBuilding && Hiro.FacingThisWay == Buttons.DirectionPressed.Down)
                 {
                     Game1.SetNextGameState(GAMESTATE.OverWorldSetUp);
                     Game1.screenfade.BeginFade(true);
@@ -95,7 +95,7 @@ namespace DecksAndDungeons.AuctionHouse.RealTime
         public void UpdateMumConversationHandler(float DeltaTime, CharacterController Hiro, Player player,CharacterAndTextManager MUM)
         {
             //hack some missing collision check.
-            if (player.inputmap.MovementStick.Y > 0 && Hiro.FacingThisWay == Buttons.DirectionPressed.UP
+            if (player.inputmap.MovementStick.Y > 0 && Hiro.FacingThisWay == Buttons.DirectionPressed.Up
                 && Hiro.vLocation.X < 55 && Hiro.vLocation.Y < 150* Galvovio.ScreenRatioUpwardsMultiplier.Y && !ConversationActive
                 && MUM != null)
             {

@@ -113,7 +113,7 @@ namespace DecksAndDungeons.GamePlay.Hero
 
             StartingHPForHero = characterstatus.MaxHealth;
             herorenderer = new MonsterRenderer(CharacterData.GetCharacterInfo(CharacterType.Hero), CharacterType.Hero, true, characterstatus, false, 0, player.livestats.RNg);
-            herorenderer.FacingThisWay = DirectionPressed.DOWN;
+            herorenderer.FacingThisWay = DirectionPressed.Down;
             Vector2Int PetMonsterStartLoc = new Vector2Int();
             if (TutorialMapLayouts.OverRideHeroStartLocation(player))
             {
@@ -812,7 +812,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                                                         }
                                                         else if (targetting == WeaponSelectionType.DirectAOE)
                                                         {
-                                                            aoepositions = herorenderer.characterHUD.GetAllValidAttackLocations_DirectAOE(herorenderer.CurrentlyOnThisTile, Taploc, DirectionPressed.NONE);
+                                                            aoepositions = herorenderer.characterHUD.GetAllValidAttackLocations_DirectAOE(herorenderer.CurrentlyOnThisTile, Taploc, DirectionPressed.None);
                                                             herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
                                                         else
@@ -1073,40 +1073,40 @@ namespace DecksAndDungeons.GamePlay.Hero
        
         private void TryRotateLeft(ref bool DidRotate)
         {
-            if (herorenderer.FacingThisWay != DirectionPressed.RIGHT)
+            if (herorenderer.FacingThisWay != DirectionPressed.Right)
             {
                 DidRotate = true;
                 SoundEffectsManager.PlaySpecificSound(SoundEffectType.Turn, 0f, 1f, 0f);
-                herorenderer.Rotate(DirectionPressed.RIGHT);
+                herorenderer.Rotate(DirectionPressed.Right);
             }
         }
         private void TryRotateRight(ref bool DidRotate)
         {
-            if (herorenderer.FacingThisWay != DirectionPressed.LEFT)
+            if (herorenderer.FacingThisWay != DirectionPressed.Left)
             {
                 DidRotate = true;
                 SoundEffectsManager.PlaySpecificSound(SoundEffectType.Turn, 0f, 1f, 0f);
-                herorenderer.Rotate(DirectionPressed.LEFT);
+                herorenderer.Rotate(DirectionPressed.Left);
             }
         }
 
         private void TryRotateDown(ref bool DidRotate)
         {
-            if (herorenderer.FacingThisWay != DirectionPressed.DOWN)
+            if (herorenderer.FacingThisWay != DirectionPressed.Down)
             {
                 DidRotate = true;
-                herorenderer.Rotate(DirectionPressed.DOWN);
+                herorenderer.Rotate(DirectionPressed.Down);
                 SoundEffectsManager.PlaySpecificSound(SoundEffectType.Turn, 0f, 1f, 0f);
             }
         }
 
         private void TryRotateUp(ref bool DidRotate)
         {
-            if (herorenderer.FacingThisWay != DirectionPressed.UP)
+            if (herorenderer.FacingThisWay != DirectionPressed.Up)
             {
                 DidRotate = true;
                 SoundEffectsManager.PlaySpecificSound(SoundEffectType.Turn, 0f, 1f, 0f);
-                herorenderer.Rotate(DirectionPressed.UP);
+                herorenderer.Rotate(DirectionPressed.Up);
             }
         }
 

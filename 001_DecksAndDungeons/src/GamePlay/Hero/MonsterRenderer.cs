@@ -43,7 +43,7 @@ namespace DecksAndDungeons.GamePlay.Hero
 
         bool IsMoving = false;
 
-        public DirectionPressed FacingThisWay = DirectionPressed.North;
+        public DirectionPressed FacingThisWay = DirectionPressed.Up;
 
         public bool PlayingHeroDeathAnimation = false;
 
@@ -108,7 +108,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             SetDrawOriginToPoint(DrawOriginPosition.Center);
             DrawOrigin.Y -= 2;
             MovementLerper = new LerpHandler_Float();
-            FacingThisWay = DirectionPressed.North;
+            FacingThisWay = DirectionPressed.Up;
 
             attackanimator = new AttackAnimator();
             DeathHasBeenRecorded = false;
@@ -157,10 +157,10 @@ namespace DecksAndDungeons.GamePlay.Hero
         {
             if (Ref_characterinfo.Base_Right.Width > 0)
             {
-                if (Start.Y < end.Y) FacingThisWay = DirectionPressed.South;
-                else if (Start.Y > end.Y) FacingThisWay = DirectionPressed.North;
-                else if (Start.X < end.X) FacingThisWay = DirectionPressed.East;
-                else if (Start.X > end.X) FacingThisWay = DirectionPressed.West;
+                if (Start.Y < end.Y) FacingThisWay = DirectionPressed.Down;
+                else if (Start.Y > end.Y) FacingThisWay = DirectionPressed.Up;
+                else if (Start.X < end.X) FacingThisWay = DirectionPressed.Right;
+                else if (Start.X > end.X) FacingThisWay = DirectionPressed.Left;
 
                 SetRotationFromDirection();
             }
@@ -383,10 +383,10 @@ namespace DecksAndDungeons.GamePlay.Hero
                     }
                     else if (!CurrentlyOnThisTile.CompareMatches(MovingToThisTile))
                     {
-                        if (Location.X > CurrentlyOnThisTile.X) FacingThisWay = DirectionPressed.East;
-                        else if (Location.X < CurrentlyOnThisTile.X) FacingThisWay = DirectionPressed.West;
-                        else if (Location.Y > CurrentlyOnThisTile.Y) FacingThisWay = DirectionPressed.South;
-                        else if (Location.Y < CurrentlyOnThisTile.Y) FacingThisWay = DirectionPressed.North;
+                        if (Location.X > CurrentlyOnThisTile.X) FacingThisWay = DirectionPressed.Right;
+                        else if (Location.X < CurrentlyOnThisTile.X) FacingThisWay = DirectionPressed.Left;
+                        else if (Location.Y > CurrentlyOnThisTile.Y) FacingThisWay = DirectionPressed.Down;
+                        else if (Location.Y < CurrentlyOnThisTile.Y) FacingThisWay = DirectionPressed.Up;
                         // Sprites without full rotation keep their current frame while walking.
                         if (Ref_characterinfo.HasFullRotation) SetRotationFromDirection();
                         MovingToThisTile = new Vector2Int(Location);
@@ -415,12 +415,12 @@ namespace DecksAndDungeons.GamePlay.Hero
             {
                 switch (FacingThisWay)
                 {
-                    case DirectionPressed.South: DrawRect = Ref_characterinfo.Base_Down; break;
+                    case DirectionPressed.Down: DrawRect = Ref_characterinfo.Base_Down; break;
                     // West uses the Right frames and East the Left frames. The art rows are
                     // mirrored against the direction names.
-                    case DirectionPressed.West: DrawRect = Ref_characterinfo.Base_Right; break;
-                    case DirectionPressed.North: DrawRect = Ref_characterinfo.Base_Up; break;
-                    case DirectionPressed.East: DrawRect = Ref_characterinfo.Base_Left; break;
+                    case DirectionPressed.Left: DrawRect = Ref_characterinfo.Base_Right; break;
+                    case DirectionPressed.Up: DrawRect = Ref_characterinfo.Base_Up; break;
+                    case DirectionPressed.Right: DrawRect = Ref_characterinfo.Base_Left; break;
                 }
                 SetDrawOriginToPoint(DrawOriginPosition.Center);
                 PlayOnlyOnce = false;

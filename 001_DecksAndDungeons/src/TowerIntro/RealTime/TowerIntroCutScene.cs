@@ -374,7 +374,7 @@ namespace DecksAndDungeons.TowerIntro.RealTime
                     // facing south. In the other rooms, reaching it starts the auto-walk at once.
                     if (GameFlags.SelectedDungeon == DungeonTiles.DungeonName.TowerIntoSkyIntro)
                     {
-                        if (Hiro.FacingThisWay == DirectionPressed.South)
+                        if (Hiro.FacingThisWay == DirectionPressed.Down)
                         {
                             AllowInteractionPopUp = true;
                         }
@@ -474,7 +474,7 @@ namespace DecksAndDungeons.TowerIntro.RealTime
                 InteractionPoint ipoint = EdgeCollisions.GetTowerIntroPoint(Hiro.vLocation);
                 if (ipoint == InteractionPoint.ExitBuilding)
                 {
-                    if (Hiro.FacingThisWay == DirectionPressed.North)
+                    if (Hiro.FacingThisWay == DirectionPressed.Up)
                     {
                         // Leaving through the exit requires facing north. This stops the hero from
                         // exiting just by brushing the edge.

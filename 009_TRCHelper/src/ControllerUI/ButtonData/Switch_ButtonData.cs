@@ -188,7 +188,7 @@ using GalvoVio;
                     }           
                 // The controller status is checked before the style, so when a known config is set
                 // it decides the icon and the style and pressed branches below are never reached.
-                case ControllerButton.BumperRight:
+                case ControllerButton.RBumper:
                     {                       
                         // For each config this returns the same rectangle as the RightJoystick
                         // case; if one changes, the other must change too to keep them matching.
@@ -264,7 +264,7 @@ using GalvoVio;
                         }
                     }
                     break;
-                case ControllerButton.BumperLeft:
+                case ControllerButton.LBumper:
                     { 
                         // Left-side counterpart of BumperRight, and it must stay matched with
                         // LeftJoystick for each config: the Pro Controller cell sits one row

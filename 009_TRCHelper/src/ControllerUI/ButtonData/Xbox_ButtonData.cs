@@ -112,7 +112,7 @@ namespace TRC_Helper.ControllerUI.ButtonData
                 // Simple bumpers ignore IsPressed and return one 13x13 cell; every other style
                 // uses a 64x32 cell, with the pressed one directly below the unpressed one on the
                 // sheet (y 366 against 333).
-                case ControllerButton.BumperRight:
+                case ControllerButton.RBumper:
                     {
                         if (buttonstyle == ButtonStyle.Simple)
                         {
@@ -128,7 +128,7 @@ namespace TRC_Helper.ControllerUI.ButtonData
                                 return new Rectangle(0, 333, 64, 32);
                         }
                     }
-                case ControllerButton.BumperLeft:
+                case ControllerButton.LBumper:
                     {
                         if (buttonstyle == ButtonStyle.Simple)
                         {

@@ -91,7 +91,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
             specialcontroller = _specialcontroller;
             StartedFacingThisWay = Parent.FacingThisWay;
             // NA means no facing is forced at the end. Only a thrown projectile sets one.
-            faceThisWayAtEndForProjectile = DirectionPressed.NA;
+            faceThisWayAtEndForProjectile = DirectionPressed.None;
 
             SoundEffectType beginAttackSound = _attackvalues.GetbeginAttackSound(out WeaponStartPitch);
 
@@ -649,7 +649,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                             Parent.FroceSetRotation(StartedFacingThisWay);
                         }
 
-                        if ( faceThisWayAtEndForProjectile != DirectionPressed.NA)
+                        if ( faceThisWayAtEndForProjectile != DirectionPressed.None)
                         {
                             Parent.FroceSetRotation(faceThisWayAtEndForProjectile);
                         }

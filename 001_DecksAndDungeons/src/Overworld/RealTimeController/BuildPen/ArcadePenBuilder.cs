@@ -54,11 +54,11 @@ namespace DecksAndDungeons.Overworld.RealTimeController.BuildPen
             bool CanIAnecesaryUpdate = false;
             // When facing up or down, only left/right presses nudge, and they move the offset's Y.
             // Right decreases Y.
-            if (lastfacing == DirectionPressed.down || lastfacing== DirectionPressed.up)
+            if (lastfacing == DirectionPressed.Down || lastfacing== DirectionPressed.Up)
             {
                 if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Left] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Right])
                 {
-                    if (lastfacing == DirectionPressed.down)
+                    if (lastfacing == DirectionPressed.Down)
                     {
                         if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Right])
                         {
@@ -100,13 +100,13 @@ namespace DecksAndDungeons.Overworld.RealTimeController.BuildPen
                     }
                 }
             }
-            else if (lastfacing == DirectionPressed.left || lastfacing == DirectionPressed.right)
+            else if (lastfacing == DirectionPressed.Left || lastfacing == DirectionPressed.Right)
             {
                 // When facing left or right, only up/down presses nudge, and they move X within
                 // 0..3. Up decreases X.
                 if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Up] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Down])
                 {
-                    if (lastfacing == DirectionPressed.left)
+                    if (lastfacing == DirectionPressed.Left)
                     {
                         if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Up])
                         {

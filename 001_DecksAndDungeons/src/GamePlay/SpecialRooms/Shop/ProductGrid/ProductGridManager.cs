@@ -112,15 +112,15 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.Shop.ProductGrid
                             {
                                 Selected = 1;
                             }
-                            if (player.player.gamepadInput.ButtonStick.X > 0.3f)
+                            if (player.player.genericinput.RStick_Filtered.X > 0.3f)
                             {
                                 Selected = 0;
                             }
-                            if (player.player.gamepadInput.ButtonStick.Y < -0.3f)
+                            if (player.player.genericinput.RStick_Filtered.Y < -0.3f)
                             {
                                 Selected += 3;
                             }
-                            if (player.player.gamepadInput.ButtonStick.Y > 0.3f)
+                            if (player.player.genericinput.RStick_Filtered.Y > 0.3f)
                             {
                                 Selected += 1;
 
