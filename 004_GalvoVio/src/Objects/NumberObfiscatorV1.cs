@@ -64,12 +64,17 @@ public class NumberObfiscatorV1
 	}
 
 	/// <summary>
-	/// Adds ToAdd, never going below MinimumThreshold. A value changed from outside is first replaced
-	/// by ValueIfChanged.
+	/// Adds ToAdd and keeps the result from MinimumThreshold up to MaximumThreshold (a maximum not
+	/// above the minimum, such as 0 with 0, sets no cap). A value changed from outside starts again
+	/// from MinimumThreshold.
 	/// </summary>
-	public void SmartAddValue_MinimumThreshold(bool QuickGet, int ToAdd, int MinimumThreshold, int ValueIfChanged = 0)
+	public void SmartAddValue_MinimumThreshold(bool QuickGet, int ToAdd, int MinimumThreshold, int MaximumThreshold = 0)
 	{
-		int newvalue = SmartGetValue(QuickGet, ValueIfChanged) + ToAdd;
+		int newvalue = SmartGetValue(QuickGet, MinimumThreshold) + ToAdd;
+		if (MaximumThreshold > MinimumThreshold && newvalue > MaximumThreshold)
+		{
+			newvalue = MaximumThreshold;
+		}
 		if (newvalue < MinimumThreshold)
 		{
 			newvalue = MinimumThreshold;
