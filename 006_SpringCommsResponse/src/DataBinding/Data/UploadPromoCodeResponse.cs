@@ -1,0 +1,8 @@
+namespace Spring.DataBinding.Data
+{
+    [SerializableClass]
+    public class UploadPromoCodeResponse : BaseSerializableData
+    {
+        public UploadCodeResult UploadCodeResultresult;
+    }
+}
