@@ -91,7 +91,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
             specialcontroller = _specialcontroller;
             StartedFacingThisWay = Parent.FacingThisWay;
             // NA means no facing is forced at the end. Only a thrown projectile sets one.
-            faceThisWayAtEndForProjectile = DirectionPressed.NA;
+            faceThisWayAtEndForProjectile = DirectionPressed.None;
 
             SoundEffectType beginAttackSound = _attackvalues.GetbeginAttackSound(out WeaponStartPitch);
 
@@ -649,7 +649,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                             Parent.FroceSetRotation(StartedFacingThisWay);
                         }
 
-                        if ( faceThisWayAtEndForProjectile != DirectionPressed.NA)
+                        if ( faceThisWayAtEndForProjectile != DirectionPressed.None)
                         {
                             Parent.FroceSetRotation(faceThisWayAtEndForProjectile);
                         }
@@ -872,7 +872,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                         _blunderbusLerpTimer = MathStuff.getRandomFloat(0.18f, 0.24f);
                     }
 
-                    currentprojectiles[i].sinlerp.SetLerp(SinCurveType.full, _blunderbusLerpTimer, 0, 1, true);
+                    currentprojectiles[i].sinlerp.SetLerp(SinCurveType.Full, _blunderbusLerpTimer, 0, 1, true);
                 }
             }
         }
