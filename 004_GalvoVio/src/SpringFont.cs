@@ -19,11 +19,6 @@ public class SpringFont
 	/// True while pages are being added in the background.
 	/// </summary>
 	public bool IsLoadingLanguageFont;
-	/// <summary>
-	/// Pages that SpringFontUtil.LoadLanguageOnCharacter may add when text needs one of their
-	/// characters.
-	/// </summary>
-	public List<FontBase> LanguageFontSets = new List<FontBase>();
 	List<FontBase> AddedFontSets = new List<FontBase>();
 
 	/// <summary>

@@ -74,7 +74,7 @@ public class SpringFontUtil
 	}
 
 	/// <summary>
-	/// Adds the font's language pages that hold characters of the text the font is missing.
+	/// Adds the pages listed in FontLoader that hold characters of the text the font is missing.
 	/// </summary>
 	public static void LoadLanguageOnCharacter(SpringFont font, string text, bool InBackground)
 	{
@@ -85,7 +85,7 @@ public class SpringFontUtil
 			{
 				continue;
 			}
-			FontBase fontset = font.LanguageFontSets.Find(f => f.Covers(c));
+			FontBase fontset = FontLoader.FindFontSet(c);
 			if (fontset != null && !needed.Contains(fontset))
 			{
 				needed.Add(fontset);

@@ -59,7 +59,7 @@ public class TextFunctions
 		SpringFontUtil.DrawString(spritebatch, font, Text, position, Colour * Alpha, Scale);
 	}
 
-	static void DrawShadow(string Text, float Scale, Vector2 position, Vector2 ExtraOffset, float Alpha, SpringFont font, SpriteBatch spritebatch)
+	internal static void DrawShadow(string Text, float Scale, Vector2 position, Vector2 ExtraOffset, float Alpha, SpringFont font, SpriteBatch spritebatch)
 	{
 		Vector2 offset = new Vector2(font.LineHeight * Scale * 0.1f) + ExtraOffset;
 		SpringFontUtil.DrawString(spritebatch, font, Text, position + offset, Color.Black * (Alpha * 0.5f), Scale);
