@@ -1,6 +1,7 @@
 using DecksAndDungeons;
 using GalvoVio;
 using GalvoVio.Localization;
+using GalvoVio.Text;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -28,6 +29,16 @@ namespace GalvoVioTests
 			SpringFont font = CleanFont();
 			Assert.Equal(0.5f, TextFunctions.GetStringPercentageReScaledToSpecificLength("!\"", 102, 3, font));
 			Assert.Equal(1f, TextFunctions.GetStringPercentageReScaledToSpecificLength("!\"", 1000, 3, font));
+		}
+
+		[Fact]
+		public void ParagraphBreaksAtSpacesThatPassTheWidthAndAtTilde()
+		{
+			// "! !" is 25 + 44 + 25 = 94 wide, so a third "!" goes to a new line; '~' starts another.
+			ParagraphTeletext paragraph = new ParagraphTeletext(false);
+			paragraph.SetUpParagraph(CleanFont(), "! ! !~!", 100, 1, 1);
+			Assert.Equal(3, paragraph.Numberoflines);
+			Assert.Equal(3 * 129, paragraph.GetHeightOfParagraph());
 		}
 
 		[Fact]
