@@ -42,6 +42,16 @@ namespace GalvoVioTests
 		}
 
 		[Fact]
+		public void FirstCompleteFinishesTheTypingOnlyTheNextMovesOn()
+		{
+			ParagraphTeletext paragraph = new ParagraphTeletext(false);
+			paragraph.SetUpParagraph(CleanFont(), "! !", 100, 1, 1);
+			paragraph.UpdateParagraphTeletext(0.01f);
+			Assert.False(paragraph.AutoCompleteParagraph());
+			Assert.True(paragraph.AutoCompleteParagraph());
+		}
+
+		[Fact]
 		public void TextOfALanguageWithNoFileFallsBackToEnglish()
 		{
 			Localization.SetupLocalization(1450, 12, SystemLanguage.LanguageToString, "Localization");

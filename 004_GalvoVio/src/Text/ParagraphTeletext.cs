@@ -59,14 +59,15 @@ public class ParagraphTeletext
 		CharactersShown = Math.Min(TotalCharacters, CharactersShown + DeltaTime * CharactersPerSecond);
 	}
 
-	public bool IsComplete()
+	/// <summary>
+	/// Shows every character. True when all were shown already, so a tap that finishes a typing
+	/// paragraph is not also taken as moving on.
+	/// </summary>
+	public bool AutoCompleteParagraph()
 	{
-		return CharactersShown >= TotalCharacters;
-	}
-
-	public void AutoCompleteParagraph()
-	{
+		bool WasComplete = CharactersShown >= TotalCharacters;
 		CharactersShown = TotalCharacters;
+		return WasComplete;
 	}
 
 	public float GetHeightOfParagraph()
