@@ -271,7 +271,7 @@ namespace DecksAndDungeons
             if (TRCMainJustChanged)
             {
                 TRCMainJustChanged = false;
-                if(TRC_Helper.TRC_Main.GetExitResult() == TRC_Helper.MessageRenderer.ExitResult.exitgame)
+                if(TRC_Helper.TRC_Main.GetExitResult() == TRC_Helper.MessageRenderer.ExitResult.Quit)
                 {
                     TRC_Helper.TRC_Main.BusyCheck.DeactvateBusyControllerCheck();
                 }
@@ -355,7 +355,7 @@ namespace DecksAndDungeons
             if (PlayerLiveStats.TriedToLoadFutrueSaveFromDisc && gamestate != GAMESTATE.SplashScreen)
             {
                 PlayerLiveStats.TriedToLoadFutrueSaveFromDisc = false;
-                TRC_Helper.TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.WrongSave, "", "");
+                TRC_Helper.TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.SaveVersionFromFuture, "", "");
             }
             // Reset before players update each frame, so the flag only reflects rendering
             // requested during this frame.

@@ -181,7 +181,7 @@ namespace DecksAndDungeons
                     }
                     else
                     {
-                        TRC_Helper.TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.TryLateTryElsewhere);
+                        TRC_Helper.TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.SaveVersionFromFuture);
                     }
                     return false;
                 }

@@ -12,7 +12,7 @@ namespace TRC_Helper
 
     public enum ButtonStyle
     {
-        SuperSmall,
+        Simple,
         Large_FlatShaded,
         SuperLarge,
         SimpleNonPixel,

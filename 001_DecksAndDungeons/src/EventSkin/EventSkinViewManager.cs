@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework;
 using GalvoVio.Buttons;
 using System.Collections.Generic;
 using GalvoVio;
-using TRC_Common;
 using GalvoVio.Localization;
 
 namespace DecksAndDungeons.EventSkin

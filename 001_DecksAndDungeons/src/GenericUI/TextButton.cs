@@ -108,7 +108,7 @@ namespace DecksAndDungeons.GenericUI
             }
 
             controllerButton = new TRC_Helper.ControllerUI.TRC_ButtonDisplay(ButtonScale);
-            controllerButton.SetAsStaticButton(GameFlags.GetSelectedControllerType(), TRC_Helper.ButtonStyle.Normal, button, null, false);
+            controllerButton.SetAsStaticButton(GameFlags.GetSelectedControllerType(), TRC_Helper.ButtonStyle.Simple, button, null, false);
         }
 
         public void SetRed()

@@ -39,7 +39,7 @@ namespace DecksAndDungeons.Utils
                     {
                         player.livestats.Gavo(IAPTYPE.BattlePass01, player);
                         if(!SkipTRC)
-                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: BATTLE PASS", TRC_Helper.Notifications.NotificationType.IsCollection));
+                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: BATTLE PASS", TRC_Helper.Notifications.NotificationType.Generic));
                     }
                     break;
                 case "Mnstrt":
@@ -47,7 +47,7 @@ namespace DecksAndDungeons.Utils
                     {
                         player.livestats.Gavo(IAPTYPE.MonsterKeys, player);
                         if (!SkipTRC)
-                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: MONSTER KEYS", TRC_Helper.Notifications.NotificationType.IsCollection));
+                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: MONSTER KEYS", TRC_Helper.Notifications.NotificationType.Generic));
                     }
                     break;
                 case "Nads":
@@ -55,7 +55,7 @@ namespace DecksAndDungeons.Utils
                     {
                         player.livestats.Gavo(IAPTYPE.NoAds, player);
                         if (!SkipTRC)
-                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: DISABLE ADVERT PACK", TRC_Helper.Notifications.NotificationType.IsCollection));
+                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: DISABLE ADVERT PACK", TRC_Helper.Notifications.NotificationType.Generic));
                     }
                     break;
                 case "lmyt":
@@ -63,7 +63,7 @@ namespace DecksAndDungeons.Utils
                     {
                         player.livestats.Gavo(IAPTYPE.TimeLimitedOffer_Ch, player);
                         if (!SkipTRC)
-                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: STARTER PACK", TRC_Helper.Notifications.NotificationType.IsCollection));
+                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: STARTER PACK", TRC_Helper.Notifications.NotificationType.Generic));
                     }
                     break;
                 case "lymt2":
@@ -71,7 +71,7 @@ namespace DecksAndDungeons.Utils
                     {
                         player.livestats.Gavo(IAPTYPE.TimeLimitedOffer_Ex, player);
                         if (!SkipTRC)
-                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: STARTER PACK", TRC_Helper.Notifications.NotificationType.IsCollection));
+                        TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("REDEEMED: STARTER PACK", TRC_Helper.Notifications.NotificationType.Generic));
                     }
                     break;
                 // Anything not matched above goes through the reward script parser.
@@ -126,7 +126,7 @@ namespace DecksAndDungeons.Utils
                     // Text notifications are shown only when granting and SkipTRC is off.
                     if(!JustGetDisplayDataDONOTGIVE)
                     if(!SkipTRC)
-                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo(currentclearout, TRC_Helper.Notifications.NotificationType.IsCollection));
+                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo(currentclearout, TRC_Helper.Notifications.NotificationType.Generic));
                  
                     currentclearout = "";
                 }
@@ -151,7 +151,7 @@ namespace DecksAndDungeons.Utils
                                         player.petmonsters.AddMonsterPetToBasement((Characters.CharacterType)Value, Value2, true);
 
                                     if (!SkipTRC)
-                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Characters.EnemyData.GetEnemyDisplayName((Characters.CharacterType)Value) + " has been added to your basement", TRC_Helper.Notifications.NotificationType.IsCollection));
+                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Characters.EnemyData.GetEnemyDisplayName((Characters.CharacterType)Value) + " has been added to your basement", TRC_Helper.Notifications.NotificationType.Generic));
 
                                 }
                                 else
@@ -166,7 +166,7 @@ namespace DecksAndDungeons.Utils
                                 {
                                     player.stats.Givepc((int)Value);
                                     if (!SkipTRC)
-                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("Quantonium + " + Value.ToString(), TRC_Helper.Notifications.NotificationType.IsCollection));
+                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("Quantonium + " + Value.ToString(), TRC_Helper.Notifications.NotificationType.Generic));
                                 }
                                 else
                                 { TRC_Rewards.Add(new IAPStore.IAPSUmmary.BattlePassDisplay.RewardPackage(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Q, Value)); }
@@ -179,7 +179,7 @@ namespace DecksAndDungeons.Utils
                                 {
                                     player.stats.Givegc((int)Value);
                                     if (!SkipTRC)
-                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("Gold + " + Value.ToString(), TRC_Helper.Notifications.NotificationType.IsCollection));
+                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("Gold + " + Value.ToString(), TRC_Helper.Notifications.NotificationType.Generic));
                                 }
                                 else
                                 { TRC_Rewards.Add(new IAPStore.IAPSUmmary.BattlePassDisplay.RewardPackage(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Coin, Value)); }
@@ -192,7 +192,7 @@ namespace DecksAndDungeons.Utils
                                 {
                                     player.stats.GiveMonkey(Value);
                                     if (!SkipTRC)
-                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Value.ToString() + " Monster keys recieved!", TRC_Helper.Notifications.NotificationType.IsCollection));
+                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Value.ToString() + " Monster keys recieved!", TRC_Helper.Notifications.NotificationType.Generic));
                                 }
                                 else
                                 { TRC_Rewards.Add(new IAPStore.IAPSUmmary.BattlePassDisplay.RewardPackage(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.MonsterKey, Value)); }
@@ -210,7 +210,7 @@ namespace DecksAndDungeons.Utils
                                         player.cardCollection.heldcards[Value].GiveCard(Value3);
 
                                     if (!SkipTRC)
-                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Value2.ToString() + " new cards recieved", TRC_Helper.Notifications.NotificationType.IsCollection));
+                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Value2.ToString() + " new cards recieved", TRC_Helper.Notifications.NotificationType.Generic));
                                 }
                                 else
                                 { TRC_Rewards.Add(new IAPStore.IAPSUmmary.BattlePassDisplay.RewardPackage(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.SpecificCard, Value2)); TRC_Rewards[TRC_Rewards.Count - 1].V1 = Value; TRC_Rewards[TRC_Rewards.Count - 1].V2 = Value3; }

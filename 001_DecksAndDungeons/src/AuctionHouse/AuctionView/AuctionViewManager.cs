@@ -8,7 +8,6 @@ using GalvoVio.Localization;
 using System.Collections.Generic;
 using TRC_Helper;
 using TRC_Helper.Notifications;
-using TRC_Helper.Sounds;
 
 namespace DecksAndDungeons.AuctionHouse.AuctionView
 {
@@ -137,7 +136,7 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView
                         }
                         else
                         {
-                            TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo(Localization.GetText(591), NotificationType.Info));
+                            TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo(Localization.GetText(591), NotificationType.Generic));
                         }
 
                         tdadvertplayer = null;
@@ -218,7 +217,7 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView
                         }
                         else
                         {
-                            TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo(Localization.GetText(588), NotificationType.Info));
+                            TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo(Localization.GetText(588), NotificationType.Generic));
                         }
                     }
                     else

@@ -51,7 +51,7 @@ namespace DecksAndDungeons.PlayerDir.FriendMonsters
                 // one.
                 if (corrupt)
                 {
-                    MessageRenderer.Alert alert = TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.Error, "", "");
+                    TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.TextBlock_BodyHeading, "", "");
                 }
                 else {
 

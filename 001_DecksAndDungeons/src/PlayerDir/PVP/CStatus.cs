@@ -361,7 +361,7 @@ namespace DecksAndDungeons.PlayerDir.PVP
                 {
                     return false;
                 }
-                TRC_Helper.TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.YesNo, "Multiplayer Version Issue", "You must update your game to continue playing Multiplayer");
+                TRC_Helper.TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.TextBlock_BodyHeading, "Multiplayer Version Issue", "You must update your game to continue playing Multiplayer");
             }
             monsters = new List<Mnstr>();
             RandomSeedsForRooms = new List<int>();

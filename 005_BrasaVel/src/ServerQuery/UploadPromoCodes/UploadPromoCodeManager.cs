@@ -54,7 +54,7 @@ namespace BrasaVel.ServerQuery.UploadPromoCodes
                 if(response.UploadCodeResultresult == UploadCodeResult.Server_Duplicate)
                     throw (new Exception("You tried to upload duplicate codes"));
                 if (response.UploadCodeResultresult == UploadCodeResult.SUCCESS)
-                    TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo("CODES UPLOADED SUCCESSFULLY", NotificationType.SIMPLE));
+                    TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo("CODES UPLOADED SUCCESSFULLY", NotificationType.Generic));
 
                 response = null;
                 

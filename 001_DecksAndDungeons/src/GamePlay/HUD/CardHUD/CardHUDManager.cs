@@ -85,7 +85,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CardHUD
         {
 
             this.buttonHint_L = new TRC_ButtonDisplay(cards[0].card.scale);
-            this.buttonHint_L.SetAsStaticButton(GameFlags.GetSelectedControllerType(), ButtonStyle.Solid_Base, ControllerButton.L_SHOULDER_BUTTON, null, false);
+            this.buttonHint_L.SetAsStaticButton(GameFlags.GetSelectedControllerType(), ButtonStyle.Large_FlatShaded, ControllerButton.L_SHOULDER_BUTTON, null, false);
             buttonHint_L.Position = cards[0].Location;
             // Moves from the centre of card 0 to its top-left corner, then places the L hint half
             // a hint-size in from there. R sits one hint width plus 5 pixels to its right.
@@ -95,7 +95,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CardHUD
 
 
             this.buttonHint_R = new TRC_ButtonDisplay(buttonHint_L.scale);
-            this.buttonHint_R.SetAsStaticButton(GameFlags.GetSelectedControllerType(), ButtonStyle.Solid_Base, ControllerButton.R_SHOULDER_BUTTON, null, false);
+            this.buttonHint_R.SetAsStaticButton(GameFlags.GetSelectedControllerType(), ButtonStyle.Large_FlatShaded, ControllerButton.R_SHOULDER_BUTTON, null, false);
             buttonHint_R.Position = buttonHint_L.Position + new Vector2(Mod.X + 5, 0);
 
 
