@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.Input.Controller;
 using GalvoVio.Input.Switch;
 
 namespace TRC_Helper.ControllerUI
