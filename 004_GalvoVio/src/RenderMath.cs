@@ -20,6 +20,12 @@ public static class RenderMath
 	/// </summary>
 	public static Vector2 ZoomOriginScreenPercent = new Vector2(0.5f, 0.5f);
 
+	/// <summary>
+	/// Screen pixels per layout unit on each axis: layout positions and sizes are multiplied by it when
+	/// drawn, so the 1024 x 768 layout fills the whole screen.
+	/// </summary>
+	public static Vector2 ScreenScale = Vector2.One;
+
 	public static void SetUpScreenRatio()
 	{
 		Vector2 res = Game1.ScreenResolution;
@@ -27,6 +33,7 @@ public static class RenderMath
 		TargetHeight = Galvovio.ReferenceScreenRes.Y;
 		Galvovio.GameResWidth = TargetWidth;
 		Galvovio.GameResHeight = TargetHeight;
+		ScreenScale = new Vector2(res.X / TargetWidth, res.Y / TargetHeight);
 		// 16:9 against 4:3 gives 1.333.
 		float ratio = (res.X / res.Y) / (TargetWidth / TargetHeight);
 		Galvovio.ScreenRatioUpwardsMultiplier = new Vector2(1, ratio);
@@ -42,7 +49,7 @@ public static class RenderMath
 	/// </summary>
 	static float RealPixelsPerUnit()
 	{
-		return Game1.ScreenResolution.X / TargetWidth;
+		return ScreenScale.X;
 	}
 
 	/// <summary>

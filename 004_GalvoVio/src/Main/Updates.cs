@@ -12,6 +12,8 @@ public static class Updates
 	{
 		Initialization.GetScreenResolution(graphicsdevice);
 		RenderMath.SetUpScreenRatio();
+		Orientation.UpdateOrientation();
+		Objects.FlashingAlpha.UpdateAll(DeltaTime);
 	}
 }
 

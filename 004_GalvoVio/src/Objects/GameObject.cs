@@ -281,7 +281,15 @@ public class GameObject
 
 	public void Draw(SpriteBatch spritebatch, Texture2D texture, Vector2 Position, Vector2 vScale, float rotation, Rectangle Rect, float Alpha, Color Colour)
 	{
-		spritebatch.Draw(texture, Position, Rect, Colour * Alpha, rotation, DrawOrigin, vScale, SpriteEffects.None, 0f);
+		DrawToScreen(spritebatch, texture, Position, Rect, Colour * Alpha, rotation, DrawOrigin, vScale);
+	}
+
+	/// <summary>
+	/// Draws Rect with its Origin at a layout Position, converted to screen pixels by RenderMath.ScreenScale.
+	/// </summary>
+	protected static void DrawToScreen(SpriteBatch spritebatch, Texture2D texture, Vector2 Position, Rectangle Rect, Color Colour, float rotation, Vector2 Origin, Vector2 vScale)
+	{
+		spritebatch.Draw(texture, Position * RenderMath.ScreenScale, Rect, Colour, rotation, Origin, vScale * RenderMath.ScreenScale, SpriteEffects.None, 0f);
 	}
 
 	/// <summary>
