@@ -2,27 +2,20 @@ namespace GalvoVio
 {
 
 /// <summary>
-/// Whether the screen is laid out in landscape. It starts in landscape, the game's reference orientation,
-/// and is worked out again from the screen size on the frame after SetRotationToFlipNextFrame.
+/// Which way up the screen is laid out.
 /// </summary>
 public static class Orientation
 {
 	public static bool IsLandscape = true;
-	static bool CheckNextFrame;
+
+	/// <summary>
+	/// Set when the screen size changed, so layouts are redone on the next frame.
+	/// </summary>
+	public static bool RotationFlipPending;
 
 	public static void SetRotationToFlipNextFrame()
 	{
-		CheckNextFrame = true;
-	}
-
-	internal static void UpdateOrientation()
-	{
-		if (CheckNextFrame)
-		{
-			CheckNextFrame = false;
-			IsLandscape = Game1.ScreenResolution.X >= Game1.ScreenResolution.Y;
-		}
+		RotationFlipPending = true;
 	}
 }
-
 }

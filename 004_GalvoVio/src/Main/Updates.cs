@@ -12,7 +12,6 @@ public static class Updates
 	{
 		Initialization.GetScreenResolution(graphicsdevice);
 		RenderMath.SetUpScreenRatio();
-		Orientation.UpdateOrientation();
 		Objects.FlashingAlpha.UpdateAll(DeltaTime);
 	}
 }

@@ -1,31 +1,29 @@
-using System;
 using Microsoft.Xna.Framework;
 
 namespace GalvoVio.Objects
 {
 
 /// <summary>
-/// Two sine waves, one on each axis, each with its own speed (cycles a second) and size; CurrentOffset
-/// traces a wandering loop round zero.
+/// Two sine waves, one on X and one on Y, each with its own frequency and amplitude, so
+/// CurrentOffset wanders on a Lissajous path.
 /// </summary>
 public class DualSinOscillator
 {
 	public Vector2 CurrentOffset;
-	Vector2 Speed;
-	Vector2 Amplitude;
-	Vector2 Time;
+	SinSocillator XWave;
+	SinSocillator YWave;
 
-	public DualSinOscillator(float SpeedX, float SpeedY, float AmplitudeX, float AmplitudeY)
+	public DualSinOscillator(float FrequencyX,float FrequencyY,float AmplitudeX,float AmplitudeY)
 	{
-		Speed = new Vector2(SpeedX, SpeedY);
-		Amplitude = new Vector2(AmplitudeX, AmplitudeY);
+		XWave = new SinSocillator(FrequencyX,AmplitudeX);
+		YWave = new SinSocillator(FrequencyY,AmplitudeY);
 	}
 
 	public void UpdateDualSinOscillator(float DeltaTime)
 	{
-		Time += Speed * DeltaTime;
-		CurrentOffset = new Vector2((float)Math.Sin(Time.X * MathHelper.TwoPi), (float)Math.Sin(Time.Y * MathHelper.TwoPi)) * Amplitude;
+		XWave.UpdateSinOscillator(DeltaTime);
+		YWave.UpdateSinOscillator(DeltaTime);
+		CurrentOffset = new Vector2(XWave.CurrentOffset,YWave.CurrentOffset);
 	}
 }
-
 }

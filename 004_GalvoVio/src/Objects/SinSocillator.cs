@@ -1,30 +1,31 @@
 using System;
-using Microsoft.Xna.Framework;
 
 namespace GalvoVio.Objects
 {
 
 /// <summary>
-/// One sine wave: CurrentOffset swings between -Amplitude and Amplitude, Speed cycles a second.
+/// A sine wave over time: CurrentOffset swings between -Amplitude and Amplitude, Frequency times a
+/// second.
 /// </summary>
 public class SinSocillator
 {
 	public float CurrentOffset;
-	float Speed;
+	float Frequency;
 	float Amplitude;
-	float Time;
+	float Timer;
 
-	public SinSocillator(float _Speed, float _Amplitude)
+	public SinSocillator(float _Frequency,float _Amplitude)
 	{
-		Speed = _Speed;
+		Frequency = _Frequency;
 		Amplitude = _Amplitude;
 	}
 
 	public void UpdateSinOscillator(float DeltaTime)
 	{
-		Time += Speed * DeltaTime;
-		CurrentOffset = (float)Math.Sin(Time * MathHelper.TwoPi) * Amplitude;
+		// The timer wraps each full cycle so it never grows large enough to lose precision.
+		Timer+=DeltaTime*Frequency;
+		Timer-=(float)Math.Floor(Timer);
+		CurrentOffset = Amplitude*(float)Math.Sin(Timer*Math.PI*2);
 	}
 }
-
 }
