@@ -757,7 +757,7 @@ namespace DecksAndDungeons.GamePlay
                 {
                     Rogue_mapscreenrenderer = null;
                     gameovermanager = null;
-                    ((BObject)Game1.screenfade).SetAlpha(false, 0.3f, 1, 0f);
+                    ((GameObject)Game1.screenfade).SetAlpha(false, 0.3f, 1, 0f);
                     ResinitializeGameForLaterRoom(player, true);
                 }
 
@@ -814,14 +814,14 @@ namespace DecksAndDungeons.GamePlay
                             else
                             {
                                 gameovermanager = null;
-                                ((BObject)Game1.screenfade).SetAlpha(false, 0.3f, 1, 0f);
+                                ((GameObject)Game1.screenfade).SetAlpha(false, 0.3f, 1, 0f);
                                 ResinitializeGameForLaterRoom(player, true);
                             }
                         }
                         else
                         {
                             gameovermanager = null;
-                            ((BObject)Game1.screenfade).SetAlpha(false, 0.3f, 1, 0f);
+                            ((GameObject)Game1.screenfade).SetAlpha(false, 0.3f, 1, 0f);
                             ResinitializeGameForLaterRoom(player, true);
                         }
                     }

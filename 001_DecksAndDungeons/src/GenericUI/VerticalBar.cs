@@ -42,7 +42,7 @@ namespace DecksAndDungeons.GenericUI
             Middle =new GameObject(Surround);
 
             Bar = new GameObject(Surround);
-            Bar.SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            Bar.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
             Middle.SetAllColours(0, 0, 0);
             Surround.SetAllColours(0.3f, 0.3f, 0.3f);
@@ -60,7 +60,7 @@ namespace DecksAndDungeons.GenericUI
 
             if (RotateToTheRight)
             {
-                Bar.SetDrawOriginToPoint(DrawOriginPosition.CentreLeft);
+                Bar.SetDrawOriginToPoint(DrawOriginPosition.Left);
                 // A centre-left origin at the inner left edge makes the bar grow to the right.
                 Bar.vLocation = new Vector2(MiddScale.X*-0.5f, 0);
             }

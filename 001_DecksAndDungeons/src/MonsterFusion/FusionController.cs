@@ -254,7 +254,7 @@ namespace DecksAndDungeons.MonsterFusion
 
 
 
-            SHITEPIX.SetDrawOriginToPoint(DrawOriginPosition.Far_Left);
+            SHITEPIX.SetDrawOriginToPoint(DrawOriginPosition.Left);
             for (int i = 0; i < TotalToBreed; i++)
             {
                 simpleenemyParents[i].scale = 1;

@@ -80,7 +80,7 @@ namespace DecksAndDungeons.TitleScreen
 			{
 				titlelogo.scale = 1f * Galvovio.ScreenRationReductionMultiplier.Y;
 				titlelogo.vLocation = new Vector2(20, 20);
-				titlelogo.SetDrawOriginToPoint(DrawOriginPosition.LeftTop);
+				titlelogo.SetDrawOriginToPoint(DrawOriginPosition.TopLeft);
 				adcl.vLocation = new Vector2(512, 700);
 				screenheader = new ScreenHeading(Localization.GetText(773), 256);
 			}

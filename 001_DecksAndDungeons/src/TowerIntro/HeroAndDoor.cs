@@ -31,7 +31,7 @@ namespace DecksAndDungeons.TowerIntro
             // HeroDoor and Door use 82×80 regions of the dungeon sheet with a bottom-centre
             // origin, lifted by 44 pixels.
             HeroDoor.DrawRect = new Rectangle(0, 848, 82, 80);
-            HeroDoor.SetDrawOriginToPoint(DrawOriginPosition.BottomCenter);
+            HeroDoor.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
             HeroDoor.SetUpSimpleAnimation(20, 0.2f, 1);
             HeroDoor.PlayOnlyOnce = true;
             HeroDoor.DrawOrigin.Y = 44;
@@ -41,7 +41,7 @@ namespace DecksAndDungeons.TowerIntro
 
             Door = new GameObject(HeroDoor);
             Door.DrawRect = new Rectangle(1577, 848, 82, 80);
-            Door.SetDrawOriginToPoint(DrawOriginPosition.BottomCenter);
+            Door.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
             Door.DrawOrigin.Y = 44;
 
             // Move is zero at a multiplier of 1; for example, a multiplier of 1.5 gives 16 × 1.5 −

@@ -46,7 +46,7 @@ namespace DecksAndDungeons.Utils
             // becomes -1 so it can be mirrored.
             if (GameFlags.IsNotchRight)
             {
-                SetDrawOriginToPoint(DrawOriginPosition.TopRightCorner);
+                SetDrawOriginToPoint(DrawOriginPosition.TopRight);
 
                 FlipScale = -1;
             }

@@ -33,6 +33,16 @@ public class AnimatedGameObject : GameObject
 	}
 
 	/// <summary>
+	/// As above, starting on a random frame so that several copies do not move in step.
+	/// </summary>
+	public void SetUpSimpleAnimation(int _TotalFrames, float _TimePerFrame, System.Random random)
+	{
+		SetUpSimpleAnimation(_TotalFrames, _TimePerFrame);
+		Frame = random.Next(_TotalFrames);
+		DrawRect.X = FirstFrameX + (DrawRect.Width + FrameGap) * Frame;
+	}
+
+	/// <summary>
 	/// Moves on a frame each TimePerFrame while animating. Looping animations wrap round; a play-once
 	/// animation stops on its last frame, and true is returned on the frame it finishes.
 	/// </summary>

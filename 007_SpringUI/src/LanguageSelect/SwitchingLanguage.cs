@@ -36,7 +36,7 @@ namespace Spring.UI.LanguageSelect
 			icon.SetDrawOriginToCentre();
 
 			// Eight-frame spinner at 0.12 seconds per frame.
-			icon.SetUpSimpleSnimation( 8, 0.12f, new Random());
+			icon.SetUpSimpleAnimation( 8, 0.12f, new Random());
 			
 			icon.IsAnimating = true;
 			

@@ -28,7 +28,7 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView
         {
             SLine = new GameObject();
             SLine.DrawRect = Game1.WhitePixelRect;
-            SLine.SetDrawOriginToPoint(DrawOriginPosition.LeftMiddle);
+            SLine.SetDrawOriginToPoint(DrawOriginPosition.Left);
             SLine.SetAllColours(MonitorBlack);
             VScale = new Vector2(1024f, 2f);
             VScaleGlow = new Vector2(1024f, 4);

@@ -24,7 +24,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
 
             BG = new GalvoVio.GameObject();
             BG.DrawRect = Game1.WhitePixelRect;
-            BG.SetDrawOriginToPoint(DrawOriginPosition.CentreRight);
+            BG.SetDrawOriginToPoint(DrawOriginPosition.Right);
 
             // For example, a bar height of 200 with a fraction of 0.25 gives a marker 50 high.
             LUCK = new Vector2(30, BARHeight * _FIRST_LuckBasePercentage);
@@ -42,7 +42,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
             if (IsWeaknessRoll)
             {
                 BG.SetAllColours(new Vector3(0.8f, 0.8f, 0.1f));
-                BG.SetDrawOriginToPoint(DrawOriginPosition.CentreRightUp);
+                BG.SetDrawOriginToPoint(DrawOriginPosition.BottomRight);
                 BG.SetAlpha(0.4f);
                 // The pale backing strip uses LUCK.X before it is changed below. It is 30 wide on
                 // the first call and 70 on later calls.
@@ -58,7 +58,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
 
             BG.SetAlpha(1);
             BG.SetAllColours(new Vector3(0.95f, 0.50f, 0.0f));
-            BG.SetDrawOriginToPoint(DrawOriginPosition.CentreRightUp);
+            BG.SetDrawOriginToPoint(DrawOriginPosition.BottomRight);
             BG.Draw(DrawWithThis, AssetContainer.SpriteSheet, Offset, LUCK);
 
             if (IsWeaknessRoll)

@@ -65,7 +65,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
 
             Rolling = false;
 
-            simplecharacterrenderer.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM);
+            simplecharacterrenderer.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
             simplecharacterrenderer.vLocation.Y = 150;
         }
 

@@ -105,7 +105,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                 DrawRect = CharacterData.GetCharacterInfo(CharacterData.GetSkin(charactertype, Skin)).Base_Down;
             }
 
-            SetDrawOriginToPoint(DrawOriginPosition.Center);
+            SetDrawOriginToPoint(DrawOriginPosition.Centre);
             DrawOrigin.Y -= 2;
             MovementLerper = new LerpHandler_Float();
             FacingThisWay = DirectionPressed.Up;
@@ -422,7 +422,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                     case DirectionPressed.Up: DrawRect = Ref_characterinfo.Base_Up; break;
                     case DirectionPressed.Right: DrawRect = Ref_characterinfo.Base_Left; break;
                 }
-                SetDrawOriginToPoint(DrawOriginPosition.Center);
+                SetDrawOriginToPoint(DrawOriginPosition.Centre);
                 PlayOnlyOnce = false;
                 SetUpSimpleAnimation(4, 0.2f);
             }

@@ -42,8 +42,8 @@ namespace DecksAndDungeons.GamePlay.ResultsScreen
 				WingLeft.DrawRect = new Rectangle(352, 130, 47, 38);
 				WingRight.DrawRect = new Rectangle(352, 169, 47, 38);
 			}
-			WingLeft.SetDrawOriginToPoint(DrawOriginPosition.RIGHT);
-			WingRight.SetDrawOriginToPoint(DrawOriginPosition.LEFT);
+			WingLeft.SetDrawOriginToPoint(DrawOriginPosition.Right);
+			WingRight.SetDrawOriginToPoint(DrawOriginPosition.Left);
 
 			// Wings start opened out at 0.8 radians, mirrored on each side, and fold towards zero.
 			WingRight.Rotation = 0.8f;

@@ -31,7 +31,7 @@ namespace DecksAndDungeons.GenericUI.CharacterAndText
             DrawTextBox =true;
             simplecharacterrenderer = new SimpleEnemyRenderer(charactertype,true, 0, FacingUp);
             simplecharacterrenderer.scale = TextScale;
-            simplecharacterrenderer.SetDrawOriginToPoint(DrawOriginPosition.MiddleMiddle);
+            simplecharacterrenderer.SetDrawOriginToPoint(DrawOriginPosition.Centre);
 
             if (DebugFlags.IsPremiumPCVersion)
                 simplecharacterrenderer.scale = GalvoVio.RenderMath.GetPixelSizeBestMatch(2);

@@ -251,21 +251,21 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary
 
             if (FrameBorder != null)
             {
-                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.MidTop);
+                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.TopCentre);
                 // These four black bars cover the screen outside the frame on the Battle Pass
                 // page. Each is 300 tall above and below, and fills the full width to the left and
                 // right.
                 FrameBorder.Draw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, new Vector2(512f, Frame.vLocation.Y - VSCale.Y * 0.5f) + Off, new Vector2(1024f, 300f));
 
-                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.MidBottom);
+                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 FrameBorder.Draw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, new Vector2(512f, Frame.vLocation.Y + VSCale.Y * 0.5f) + Off, new Vector2(1024f, 300f));
 
-                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.MidLeft);
+                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.Left);
                 float bX = Frame.vLocation.X - VSCale.X * 0.5f;
                 FrameBorder.Draw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, new Vector2(bX, 384f) + Off, new Vector2(bX, 768f));
 
-                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.MidLeft);
-                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.MidRight);
+                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.Left);
+                FrameBorder.SetDrawOriginToPoint(DrawOriginPosition.Right);
                 bX = Frame.vLocation.X + VSCale.X * 0.5f;
                 FrameBorder.Draw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, new Vector2(bX, 384f) + Off, new Vector2(1024f - bX, 768f));
             }

@@ -31,7 +31,7 @@ namespace DecksAndDungeons.Overworld.BuyMoreLand
                 // bottom-corner origin so the sprite stands on that row.
                 this.Location = GamePlay.TileMath.GetTileToWorldSpace(new Vector2Int(18,
                     DecksAndDungeons.PlayerDir.HomeLayout.UsableYHeight + 1));
-                SetDrawOriginToPoint(GalvoVio.DrawOriginPosition.FromBottomCorner);
+                SetDrawOriginToPoint(GalvoVio.DrawOriginPosition.BottomLeft);
             }
             else
             {

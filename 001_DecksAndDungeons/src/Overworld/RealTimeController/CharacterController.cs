@@ -534,7 +534,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
                         break;
                 }
                 this.WasMoving = false;
-                this.SetDrawOriginToPoint(DrawOriginPosition.Middle);
+                this.SetDrawOriginToPoint(DrawOriginPosition.Centre);
                 // The origin is raised 8 pixels from the middle, so the sprite sits above the
                 // collision point near the feet.
                 this.DrawOrigin.Y -= 8;
@@ -565,7 +565,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
                     this.DrawRect = new Rectangle(1893, 1361, 32, 39);
                     break;
             }
-            this.SetDrawOriginToPoint(DrawOriginPosition.Middle);
+            this.SetDrawOriginToPoint(DrawOriginPosition.Centre);
             this.DrawOrigin.Y -= 8;
 
             //hack for animation reciving input out the gate

@@ -36,7 +36,7 @@ namespace DecksAndDungeons.Results.ThreatDisplay
 
 			COntents = new GameObject(ThreatFrame);
 			COntents.SetAllColours(1, 1, 0);
-			COntents.SetDrawOriginToPoint(DrawOriginPosition.CenterLeft);
+			COntents.SetDrawOriginToPoint(DrawOriginPosition.Left);
 
 
 			// Ten markers by default, five for the tower bar, or one after a tutorial. The markers

@@ -275,7 +275,7 @@ namespace DecksAndDungeons.TowerIntro.ToweEruption
             WorldOffsetDraw(AssetContainer.pointspritebatch, drawiththis, vLocation + new Vector2(0, YLOC), VSCale);
             if (Gate != null)
             {
-                Gate.SetDrawOriginToPoint(DrawOriginPosition.BottomMiddle);
+                Gate.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 Gate.vLocation = vLocation + new Vector2(0, YLOC);
                 Gate.vLocation.Y += DrawRect.Height * Galvovio.ScreenRatioUpwardsMultiplier.Y;
 

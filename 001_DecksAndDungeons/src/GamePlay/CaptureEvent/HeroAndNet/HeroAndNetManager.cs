@@ -205,7 +205,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.HeroAndNet
 			vLocation = new Vector2(512f - 50f * scale, 400f);
 			if (simplemonster.bActive)
 			{
-				((BObject)simplemonster).scale = scale;
+				((GameObject)simplemonster).scale = scale;
 				((GameObject)simplemonster).vLocation = Position + vLocation + new Vector2(80f * scale, 0f) + new Vector2(monsterPosLerper.CurrentValue * 30f * scale, 0f);
 				// The monster is placed 80 px × scale to the right of the hero and pushed up to 30
 				// px × scale further by the lerp value.

@@ -58,15 +58,15 @@ namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
                 if (element == ElementType.Forest)
                 {
                     statucicon = new StatusIcon(MainStatus.Mould, 0, false, false);
-                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 }else if (element == ElementType.Water)
                 {
                     statucicon = new StatusIcon(MainStatus.Ice, 0, false, false);
-                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 }else if (element ==ElementType.Fire)
                 {
                     statucicon = new StatusIcon(MainStatus.Fire, 0, false, false);
-                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 }
             }
             

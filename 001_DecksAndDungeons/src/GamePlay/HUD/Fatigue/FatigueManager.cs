@@ -136,7 +136,7 @@ namespace DecksAndDungeons.GamePlay.HUD.Fatigue
 
             Middle = new GameObject(Surround);
             Bar = new GameObject(Surround);
-            Bar.SetDrawOriginToPoint(DrawOriginPosition.MiddleTopEdge);
+            Bar.SetDrawOriginToPoint(DrawOriginPosition.TopCentre);
             Middle.SetAllColours(0, 0, 0);
             Surround.SetAllColours(0.3f, 0.3f, 0.3f);
             FrameScale = new Vector2(32, 506);

@@ -101,7 +101,7 @@ namespace DecksAndDungeons.GamePlay.HUD.Fatigue
 
             DrawRect = new Rectangle(932  ,239  ,15 ,247 );
 
-            SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
             if (_Rng)
             {
@@ -176,7 +176,7 @@ namespace DecksAndDungeons.GamePlay.HUD.Fatigue
 
             // Six frames at 0.15 seconds each.
             SetUpSimpleAnimation(6, 0.15f, 1);
-            SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
         }
 

@@ -634,7 +634,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                             FinishHeroWeapon(Parent);
 
                             Parent.FroceSetRotation(Parent.FacingThisWay);
-                            Parent.SetDrawOriginToPoint(DrawOriginPosition.Center);
+                            Parent.SetDrawOriginToPoint(DrawOriginPosition.Centre);
 
                             attackanimstate = AttackAnimState.None;
                             HeroWillSLide_WhileCustomAnim = false;

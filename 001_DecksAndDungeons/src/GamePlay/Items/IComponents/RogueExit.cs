@@ -39,7 +39,7 @@ namespace DecksAndDungeons.GamePlay.Items.IComponents
         {
             Hero = new GameObject();
             Hero.DrawRect = CharacterData.GetCharacterInfo(CharacterType.Hero).Base_Down;
-            Hero.SetDrawOriginToPoint(DrawOriginPosition.Center);
+            Hero.SetDrawOriginToPoint(DrawOriginPosition.Centre);
             GamePlayManager.itemsmanager.RemoveAbove_ForLift(RefLocation);
             GamePlayManager.itemsmanager.RemoveAbove_ForLift(new GalvoVio.Vector2Int(RefLocation.X - 1, RefLocation.Y));
         }

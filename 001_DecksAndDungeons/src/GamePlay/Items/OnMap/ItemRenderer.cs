@@ -67,7 +67,7 @@ namespace DecksAndDungeons.GamePlay.Items.OnMap
             SetDrawOriginToCentre();
             if (_itemtype == ItemType.Fire)
             {
-                SetDrawOriginToPoint(DrawOriginPosition.AlteredCentre);
+                SetDrawOriginToPoint(DrawOriginPosition.Centre);
                 DrawOrigin.Y -= 9;
             }
             if (iteminfo.HasCustomOrigin())

@@ -71,7 +71,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen.MapBits
             {
                 Hiro = new GameObject();
                 Hiro.DrawRect = new Rectangle(729, 1403, 18, 22);
-                Hiro.SetDrawOriginToPoint(DrawOriginPosition.TopMiddle);
+                Hiro.SetDrawOriginToPoint(DrawOriginPosition.TopCentre);
             }
             REF_roomandexits = roomandexits;
             if (roomandexits.IsBoss)

@@ -221,7 +221,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay
             BG = new GameObject();
             BG.DrawRect = Game1.WhitePixelRect;
             BG.SetDrawOriginToCentre();
-            BG.SetDrawOriginToPoint(DrawOriginPosition.BottomCenter);
+            BG.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
             if (Premium)
             {
                 BG.SetAllColours(ColourData.Gold);

@@ -22,7 +22,7 @@ namespace DecksAndDungeons.TowerIntro.ToweEruption.LightningSky
             // RotationDir uses the overload without a Random argument, so its values do not come
             // from the seeded sequence.
             RotationDir = MathStuff.getRandomFloat(-10, 10);
-            SetDrawOriginToPoint(DrawOriginPosition.BottomMiddle);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
             // The ray fades from 0 to 0.6, so its scale grows from 0 to 0.6 × 2.4 = 1.44.
             this.SetAlpha(false, 1, 0, 0.6f);
             DrawOrigin = new Vector2(10, 295);

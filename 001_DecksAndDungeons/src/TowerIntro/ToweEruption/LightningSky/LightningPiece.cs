@@ -46,7 +46,7 @@ namespace DecksAndDungeons.TowerIntro.ToweEruption.LightningSky
 
             DrawRect = Game1.WhitePixelRect;
 
-            SetDrawOriginToPoint(DrawOriginPosition.BottomMiddle);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
             RotationDir = MathStuff.getRandomFloat(-10, 10);
 

@@ -18,7 +18,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Status
             sinny = new SinSocillator(.5f, 1f);
 
             DrawRect = new Rectangle(29, 98, 14, 11);
-            SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
             // Fades in after a one-second delay rather than appearing at once.
             SetAlpha(false, 1f, 1f, 0f);

@@ -31,7 +31,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Status
             sinny = new SinSocillator(.5f, 1f);
 
             DrawRect = new Rectangle(0, 168, 13, 13);
-            SetDrawOriginToPoint(DrawOriginPosition.BottomCentre);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
             SetAlpha(false, 1f, 1f, 0);
             SetColourDelay(1f);

@@ -16,7 +16,7 @@ namespace DecksAndDungeons.GamePlay.HUD.Fatigue.Movement
             DrawRect = new Rectangle(955  ,459  ,3  ,1);
 
 
-            SetDrawOriginToPoint(DrawOriginPosition.LEFT_CENTRE);
+            SetDrawOriginToPoint(DrawOriginPosition.Left);
 
             if (IsFirst)
             {

@@ -69,7 +69,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers.TimeLimited
             // Label scale and left offset follow the screen-ratio multipliers so the label stays
             // lined up with the card on other aspect ratios.
             X2Dmg.scale = 3f * Galvovio.ScreenRationReductionMultiplier.Y;
-            X2Dmg.SetDrawOriginToPoint(DrawOriginPosition.MiddleLeft);
+            X2Dmg.SetDrawOriginToPoint(DrawOriginPosition.Left);
             X2Dmg.vLocation = new Vector2(-30 * Galvovio.ScreenRatioUpwardsMultiplier.Y, -115);
             X2Dmg.Draw(AssetContainer.pointspritebatch05, AssetContainer.CardSheet, Offset);
 

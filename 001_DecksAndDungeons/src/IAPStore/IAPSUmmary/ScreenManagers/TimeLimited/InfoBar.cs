@@ -77,13 +77,13 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers.TimeLimited
             // The Y of 2 is a scale factor for the 1x29 strip, not a height, so the centre strip
             // ends up 700 wide and 58 tall before the screen multiplier.
             Vector2 Length = new Vector2(700, Scale);
-            BarCentre.SetDrawOriginToPoint(DrawOriginPosition.CENTRE);
+            BarCentre.SetDrawOriginToPoint(DrawOriginPosition.Centre);
             BarCentre.vLocation = new Vector2(0, -260);
             BarCentre.Draw(spritebatch, AssetContainer.CardSheet, Offset, Length * Galvovio.ScreenRatioUpwardsMultiplier);
             GonkeysStubbyEnd.scale = Scale;
             GonkeysStubbyEndLeft.scale = Scale;
-            GonkeysStubbyEndLeft.SetDrawOriginToPoint(DrawOriginPosition.LEFT);
-            GonkeysStubbyEnd.SetDrawOriginToPoint(DrawOriginPosition.RIGHT);
+            GonkeysStubbyEndLeft.SetDrawOriginToPoint(DrawOriginPosition.Left);
+            GonkeysStubbyEnd.SetDrawOriginToPoint(DrawOriginPosition.Right);
             GonkeysStubbyEnd.vLocation = Vector2.Zero;
             // Caps sit at plus and minus half the length with a one-unit overlap inward, so no gap
             // shows between cap and strip; the right cap uses a RIGHT origin and the left a LEFT

@@ -32,7 +32,7 @@ namespace DecksAndDungeons.TowerIntro.Teleport.GridOfRidiculousDeath.SinglePlaye
             SetDrawOriginToCentre();
             DrawOrigin.Y -= 30;
             scale = 2;
-            SetDrawOriginToPoint(DrawOriginPosition.BottomMiddle);
+            SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 
             StartDelay = 0;
             if (TeleportAway)
