@@ -3,7 +3,6 @@ using DecksAndDungeons.IAPStore.IAPSUmmary;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.Inputs;
 using GalvoVio.Localization;
 using GalvoVio.Objects;
 

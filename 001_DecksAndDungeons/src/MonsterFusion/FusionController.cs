@@ -35,7 +35,6 @@ using GalvoVio;
 using GalvoVio.Buttons;
 using GalvoVio.Input;
 using GalvoVio.Localization;
-using GalvoVio.MouseHover;
 
 
 

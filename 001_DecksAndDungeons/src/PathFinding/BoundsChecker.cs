@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using GalvoVio.Inputs;
 using GalvoVio;
 using Microsoft.Xna.Framework.Input;
 

@@ -4,7 +4,6 @@ using GalvoVio.Player;
 
 using System;
 
-using GalvoVio.Controls;
 
 using Microsoft.Xna.Framework;
 

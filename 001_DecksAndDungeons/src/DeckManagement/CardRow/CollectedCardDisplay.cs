@@ -14,9 +14,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using GalvoVio.Assets;
-using GalvoVio.Controller;
 using GalvoVio.Localization;
-using GalvoVio.Mouse;
 
 namespace DecksAndDungeons.DeckManagement.CardRow
 {

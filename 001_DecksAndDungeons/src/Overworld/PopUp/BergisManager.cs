@@ -39,7 +39,6 @@ using DecksAndDungeons.Enemy_Data;
 using DecksAndDungeons.CardShop.CardReveal;
 using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
 using Microsoft.Xna.Framework.Input;
-using GalvoVio.MouseBase;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.Overworld.PopUp.RateOurGame;
 

@@ -5,9 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using tp = GalvoVio.Dungeon.TileProperties;
 using GalvoVio;
 using static GalvoVio.RenderMath;
-using GalvoVio.InputData;
-using GalvoVio.InputData.Controller;
-using GalvoVio.InputData.Keyboard;
 using GalvoVio.Lights;
 using GalvoVio.DrawOrder;
 

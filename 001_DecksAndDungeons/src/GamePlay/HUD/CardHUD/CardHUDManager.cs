@@ -12,7 +12,6 @@ using DecksAndDungeons.PlayerDir;
 using GalvoVio.Input.Switch;
 using TRC_Helper;
 using TRC_Helper.ControllerUI;
-using GalvoVio.Input.Switch.SwitchControllers.Updated;
 
 namespace DecksAndDungeons.GamePlay.HUD.CardHUD
 {

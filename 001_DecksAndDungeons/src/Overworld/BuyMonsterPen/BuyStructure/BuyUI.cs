@@ -8,7 +8,6 @@ using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Buttons;
-using GalvoVio.Controller;
 using GalvoVio.Localization;
 using GalvoVio.MonoGameHelpers;
 
