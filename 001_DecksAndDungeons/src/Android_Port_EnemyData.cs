@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GData;
 using static DecksAndDungeons.DungeonTiles.DungeonArchetypes;

@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 using DecksAndDungeons.GenericUI;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 
 namespace DecksAndDungeons.Collection
 {

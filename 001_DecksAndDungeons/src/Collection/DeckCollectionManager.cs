@@ -8,6 +8,7 @@ using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Cards;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 using DecksAndDungeons.PlayerDir.Booster_Pack;
 
 namespace DecksAndDungeons.Collection

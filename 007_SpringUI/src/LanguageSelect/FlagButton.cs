@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Input = GalvoVio.Input;
 using GalvoVio.Localization;
 using GalvoVio.Player;
 using GalvoVio.Rendering;

@@ -8,6 +8,7 @@ using DecksAndDungeons.Overworld.RealTimeController.TownPeople.GameStart;
 using DecksAndDungeons.Overworld.RealTimeController.TownPeople.Mum;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 using GalvoVio.Localization;
 using System;
 using System.Collections.Generic;

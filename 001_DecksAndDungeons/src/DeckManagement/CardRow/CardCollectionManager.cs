@@ -10,6 +10,7 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Input = GalvoVio.Input;
 using GalvoVio.Buttons;
 using GalvoVio.Interfaces;
 using GalvoVio.Primatives;

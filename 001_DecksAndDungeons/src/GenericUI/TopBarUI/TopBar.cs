@@ -3,6 +3,7 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Input = GalvoVio.Input;
 
 
 namespace DecksAndDungeons.GenericUI.TopBarUI

@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Input = GalvoVio.Input;
 using DecksAndDungeons.HudElements.Buttons;
 using DecksAndDungeons.IAPStore.IAPSideBar;
 using DecksAndDungeons.Offers;

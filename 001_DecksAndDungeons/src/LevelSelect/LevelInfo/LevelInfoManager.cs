@@ -6,6 +6,7 @@ using Android.Runtime;
 using Android.Views;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Input = GalvoVio.Input;
 using DecksAndDungeons.Background;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.Characters.Monsters;

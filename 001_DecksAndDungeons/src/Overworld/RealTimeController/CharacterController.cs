@@ -10,6 +10,7 @@ using DecksAndDungeons.TowerIntro.RealTime;
 using DecksAndDungeons.TowerIntro.Teleport.GridOfRidiculousDeath.SinglePlayer.PlayerAvatar;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 
 namespace DecksAndDungeons.Overworld.RealTimeController
 {

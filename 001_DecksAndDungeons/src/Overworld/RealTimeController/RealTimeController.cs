@@ -1,6 +1,7 @@
 using DecksAndDungeons.Home_Collection.RealTime;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 
 namespace DecksAndDungeons.Overworld.RealTimeController
 {

@@ -3,6 +3,7 @@ using DecksAndDungeons.GenericUI.UIBasic;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Overworld.RealTimeController.TownPeople.GameStart;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 using System.Collections.Generic;
 
 namespace DecksAndDungeons.Overworld.RealTimeController

@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 
 using GalvoVio;
+using Input = GalvoVio.Input;
 
 using DecksAndDungeons;
 using DecksAndDungeons.PlayerDir;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 using DecksAndDungeons.GamePlay.StatusEffect;
 namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
 {

@@ -3,6 +3,7 @@ using DecksAndDungeons.PlayerDir.Challenges;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Input = GalvoVio.Input;
 using GalvoVio.Lerp;
 
 namespace DecksAndDungeons.GamePlay.HUD.ChallengeUI
