@@ -81,6 +81,32 @@ namespace Tests
             Assert.False(PC_KeyState.W_Held);
         }
 
+        [Fact]
+        public void WheelNotchGlidesBackToStillAndIsIgnoredRightOfTheGameArea()
+        {
+            var wheel = new MomentumMouseWheel();
+            MouseStatus.SetMouseState(Mouse(500, 0));
+            MouseStatus.SetMouseState(Mouse(500, 120));
+            wheel.UpdateMomentumMouseWheel(0.05f);
+            Assert.Equal(60f, wheel.MovementThisFrame);
+
+            MouseStatus.SetMouseState(Mouse(500, 120));
+            wheel.UpdateMomentumMouseWheel(0.05f);
+            Assert.InRange(wheel.MovementThisFrame, 1f, 59f);
+            for (int i = 0; i < 5; i++)
+                wheel.UpdateMomentumMouseWheel(0.05f);
+            Assert.Equal(0f, wheel.MovementThisFrame);
+
+            MouseStatus.SetMouseState(Mouse(1100, 240));
+            wheel.UpdateMomentumMouseWheel(0.05f);
+            Assert.Equal(0f, wheel.MovementThisFrame);
+        }
+
+        static MouseState Mouse(int x, int scroll)
+        {
+            return new MouseState(x, 0, scroll, ButtonState.Released, ButtonState.Released, ButtonState.Released, ButtonState.Released, ButtonState.Released);
+        }
+
         static TouchCollection Frame(TouchLocationState state, float x, float y)
         {
             return new TouchCollection(new[] { new TouchLocation(1, state, new Vector2(x, y)) });
