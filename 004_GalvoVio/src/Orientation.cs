@@ -2,20 +2,34 @@ namespace GalvoVio
 {
 
 /// <summary>
-/// Which way up the screen is laid out.
+/// Which way up the screen is laid out. It starts in landscape; after SetRotationToFlipNextFrame it
+/// is worked out again from the screen size when next read.
 /// </summary>
 public static class Orientation
 {
-	public static bool IsLandscape = true;
+	static bool isLandscape = true;
+	static bool CheckScreenSize;
 
-	/// <summary>
-	/// Set when the screen size changed, so layouts are redone on the next frame.
-	/// </summary>
-	public static bool RotationFlipPending;
+	public static bool IsLandscape
+	{
+		get
+		{
+			if (CheckScreenSize)
+			{
+				CheckScreenSize = false;
+				isLandscape = Game1.ScreenResolution.X >= Game1.ScreenResolution.Y;
+			}
+			return isLandscape;
+		}
+		set
+		{
+			isLandscape = value;
+		}
+	}
 
 	public static void SetRotationToFlipNextFrame()
 	{
-		RotationFlipPending = true;
+		CheckScreenSize = true;
 	}
 }
 }
