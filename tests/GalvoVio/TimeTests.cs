@@ -1,0 +1,48 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using GalvoVio.Time;
+using Xunit;
+
+namespace Tests
+{
+    public class TimeTests
+    {
+        [Fact]
+        public void ServerTimeComesFromTheTimeURLsReply()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Task.Run(() => listener.GetContext().Response.Close());
+
+            DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
+            DateTimeManager timemanager = new DateTimeManager();
+            for (int i = 0; i < 100 && timemanager.isQueryingForServerDateTime; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            timemanager.GetDateTimeNow(out bool IsServerTime);
+            Assert.True(IsServerTime);
+        }
+
+        [Fact]
+        public void DailyCheckInWithoutServerTimeIsRefusedWhenTrustedTimeIsNeeded()
+        {
+            DateTimeManager.TimeURL = "http://127.0.0.1:9/";
+            DateTimeManager timemanager = new DateTimeManager();
+            DailyCheckIn checkin = new DailyCheckIn(true);
+
+            Assert.False(checkin.TryToCollect(timemanager, true, false));
+            Assert.True(checkin.TryToCollect(timemanager));
+            Assert.True(checkin.HasBeenClaimed(timemanager));
+            Assert.False(checkin.TryToCollect(timemanager));
+        }
+    }
+}
