@@ -1,0 +1,103 @@
+// Stands in for the game's server, which is not rebuilt here. It listens on 127.0.0.1, reads each
+// request through the project's own data binding (CommsWire and the registered workers) and answers
+// plainly: a new, default instance of the response type the client asked for, or an ErrorDataPacket
+// with SERVER_ERROR when that cannot be written. It keeps no game rules and no state.
+using System;
+using System.Buffers.Binary;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Spring.Comms;
+using Spring.Comms.Errors;
+using Spring.DataBinding.Data;
+
+namespace ServerStandIn
+{
+    public static class StandInServer
+    {
+        /// <summary>
+        /// Usage: ServerStandIn [port]; without a port it listens where the game's default server
+        /// (LIVE) setting points (ServerSettings).
+        /// </summary>
+        public static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : ServerSettings.GetPort("LIVE");
+            TcpListener listener = Start(port);
+            Console.WriteLine("Server stand-in listening on " + listener.LocalEndpoint);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Registers the data workers and starts answering on 127.0.0.1:inPort (0 picks a free
+        /// port); Stop the returned listener to end it.
+        /// </summary>
+        public static TcpListener Start(int inPort)
+        {
+            Spring.Data.Core.Entry.InitializeDataAndWorkers();
+            Spring.Data.Social.Entry.InitializeDataAndWorkers();
+            DecksAndDungeons.Data.Core.Entry.InitializeDataAndWorkers();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, inPort);
+            listener.Start();
+            Thread accept = new Thread(delegate ()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        TcpClient client = listener.AcceptTcpClient();
+                        Thread serve = new Thread(delegate () { Serve(client); });
+                        serve.IsBackground = true;
+                        serve.Start();
+                    }
+                }
+                catch (SocketException)
+                {
+                    // The listener was stopped.
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            });
+            accept.IsBackground = true;
+            accept.Start();
+            return listener;
+        }
+
+        private static void Serve(TcpClient inClient)
+        {
+            using (inClient)
+            {
+                try
+                {
+                    NetworkStream stream = inClient.GetStream();
+                    byte[] body;
+                    while ((body = CommsWire.ReadFrame(stream)) != null)
+                    {
+                        CommsWire.WriteFrame(stream, Answer(body));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Server stand-in: connection ended: " + ex.Message);
+                }
+            }
+        }
+
+        private static byte[] Answer(byte[] inRequestBody)
+        {
+            int requestID = BinaryPrimitives.ReadInt32LittleEndian(inRequestBody);
+            try
+            {
+                Type responseType;
+                object request = CommsWire.ReadRequest(inRequestBody, out requestID, out responseType);
+                Console.WriteLine("Server stand-in: " + request.GetType().Name + " -> " + responseType.Name);
+                return CommsWire.WriteResponse(requestID, Activator.CreateInstance(responseType));
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Server stand-in: answering with an error: " + ex.Message);
+                return CommsWire.WriteResponse(requestID, new ErrorDataPacket(CommsError.SERVER_ERROR));
+            }
+        }
+    }
+}
