@@ -50,12 +50,9 @@ namespace ServerStandIn
                         serve.Start();
                     }
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
                     // The listener was stopped.
-                }
-                catch (ObjectDisposedException)
-                {
                 }
             });
             accept.IsBackground = true;
