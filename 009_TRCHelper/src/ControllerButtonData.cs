@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Input.Switch;
-using GalvoVio.PS;
 using TRC_Helper.ControllerUI.ButtonData;
 
 namespace TRC_Helper

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Input;
 using GalvoVio.Localization;
-using GalvoVio.Orientations;
 using GalvoVio.Rendering;
 using GalvoVio.Text;
 using System;

@@ -1,5 +1,4 @@
 using GalvoVio;
-using GalvoVio.Information_Management;
 
 namespace TRC_Helper.ControllerMap
 {

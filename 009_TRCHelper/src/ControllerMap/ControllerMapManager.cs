@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.Information_Management;
 using System.Collections.Generic;
 
 namespace TRC_Helper.ControllerMap

@@ -37,7 +37,7 @@ namespace TRC_Helper.MessageRenderer
             Backdrop.SetAlpha(0.85f);
             ButtonFrame = new GameObject();
             ButtonFrame.DrawRect = TRC_Main.WhitePixelRectangle;
-            ButtonFrame.SetAllColours(60, 60, 60);
+            ButtonFrame.SetAllColours(0.25f, 0.25f, 0.25f);
         }
 
         /// <summary>
