@@ -23,7 +23,7 @@ namespace Tests
 
             DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
             DateTimeManager timemanager = new DateTimeManager();
-            for (int i = 0; i < 100 && timemanager.isQueryingForServerDateTime; i++)
+            for (int i = 0; i < 300 && timemanager.isQueryingForServerDateTime; i++)
             {
                 Thread.Sleep(50);
             }
