@@ -1,4 +1,3 @@
-using DecksAndDungeons.AdvertisementStuff;
 using DecksAndDungeons.Server;
 using Microsoft.Xna.Framework;
 using GalvoVio;

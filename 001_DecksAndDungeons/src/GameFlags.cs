@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Input;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.DungeonTiles;
 using GalvoVio.Input;
-using Spring.Comms.Messages.Requests;
 using TRC_Helper;
 
 namespace DecksAndDungeons

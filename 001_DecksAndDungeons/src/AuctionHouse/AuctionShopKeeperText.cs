@@ -1,4 +1,3 @@
-using Assets.Code.GalvoVio.Collision;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.Overworld.RealTimeController.Collision;

@@ -2,7 +2,6 @@ using GalvoVio;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.CardShop.CardReveal;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.ActionSystem;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Camera;
 

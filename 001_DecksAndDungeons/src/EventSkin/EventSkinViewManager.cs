@@ -1,4 +1,3 @@
-using DecksAndDungeons.GamePlay.Character;
 using DecksAndDungeons.GamePlay.Characters.Hero;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.GenericUI;

@@ -1,5 +1,3 @@
-using SpringGame;
-using DataBinding;
 namespace DecksAndDungeons.FailScreen
 {
         /// <summary>

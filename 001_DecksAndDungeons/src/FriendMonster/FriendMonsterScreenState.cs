@@ -1,7 +1,3 @@
-using DecksAndDungeons.DDBind;
-using DataBinding;
-using SpringGame;
-using DecksAndDungeons.StateMechine;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay;
 using Microsoft.Xna.Framework.Input;

@@ -1,9 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using DecksAndDungeons.ControllerPlayer;
-using DecksAndDungeons.Minigame.MiniGameUIShared;
-using GalvoVio.Networking;
 using static DecksAndDungeons.PlayerDir.PlayerStats;
 
 namespace DecksAndDungeons.GenericUI

@@ -1,13 +1,8 @@
-using SpringGame;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.DecksPuzzles.Dungeons;
-using DecksAndDungeons.DecksManager;
-using DecksAndDungeons.IAPStore.ChangeCharacter;
 using DecksAndDungeons.PlayerDir;
 using SpringAdvert;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
 using DecksAndDungeons.Tutorials;
-using DecksAndDungeons.GamePlay.BattlePass;
 namespace DecksAndDungeons.IAPStore
 {
         /// <summary>

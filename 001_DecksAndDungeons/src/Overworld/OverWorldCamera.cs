@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 
-using GalvoVio.Camera;
 using GalvoVio.Input;
 using GalvoVio.Lerp;
 

@@ -1,19 +1,12 @@
-using SpringGame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.PVPMainMenu.DungeonBuilder;
 using DecksAndDungeons.PVPMainMenu.ProgressPanel;
 using DecksAndDungeons.PVPMainMenu.MainView;
 using DecksAndDungeons.PVPMainMenu.LeaderBoards;
-using DecksAndDungeons.PVPMainMenu.CutScene;
 using DecksAndDungeons.PVPMainMenu.ViewArmy;
 using DecksAndDungeons.PVPMainMenu.Rewards;
-using DecksAndDungeons.PVPMainMenu.BattleRecords;
-using DecksAndDungeons.PVPMainMenu.ClaimRewards;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.PVPMainMenu.MainView.ProfilePicture;
-using DecksAndDungeons.PVPMainMenu.MainView.HallOfHeroes;
 namespace DecksAndDungeons.PVPMainMenu
 {
         /// <summary>

@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Media.PhoneExtensions;
 using Microsoft.Xna.Framework;
 using SpringAdvert;
 

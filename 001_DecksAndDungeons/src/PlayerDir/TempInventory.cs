@@ -1,4 +1,3 @@
-using DecksAndDungeons.InAppPurchaseStuff;
 using System;
 using System.Collections.Generic;
 

@@ -22,17 +22,11 @@ using Microsoft.Xna.Framework.Content;
 
 using Microsoft.Xna.Framework.Media;
 
-using DecksAndDungeons.GUILogic;
 
-using DecksAndDungeon_System;
 
-using DecksAndDungeons.Combat.New_Input;
 
-using DecksAndDungeons.BattleDir;
 
-using DecksAndDungeons.Activities;
 
-using DecksAndDungeons.PlayerDir.Gear;
 
 using DecksAndDungeons.PlayerDir.InputBinding;
 
@@ -40,9 +34,7 @@ using DecksAndDungeons.PlayerDir.InputBinding;
 
 
 
-using DecksAndDungeons.GUILogic.MouseInput;
 
-using DecksAndDungeons.Activities.Battle.NewBattleInput;
 
 
 

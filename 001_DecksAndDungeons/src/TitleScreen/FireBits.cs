@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.CardUI.Text.Shader;
 using GalvoVio.Objects;
-using GalvoVio.Particles;
 
 namespace DecksAndDungeons.TitleScreen
 {

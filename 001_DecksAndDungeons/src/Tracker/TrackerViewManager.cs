@@ -5,15 +5,12 @@ namespace DecksAndDungeons.Tracker
     using DecksAndDungeons.Overworld.ShortCuts;
     using DecksAndDungeons.PlayerDir;
     using DecksAndDungeons.PlayerDir.Tracker;
-    using DecksAndDungeons.Reports;
     using DecksAndDungeons.DungeonTiles;
     using DecksAndDungeons.Tracker.TrackerGirl;
     using DecksAndDungeons.GamePlay;
     using DecksAndDungeons.GenericUI;
     using Microsoft.Xna.Framework;
     using GalvoVio;
-    using GalvoVio.Camera;
-    using DecksAndDungeons.GenericUI.TrackerStuff.PopUps;
 
     /// <summary>
     /// Tracker screen. The lerper drives a horizontal slide: its value times 1024 is the X offset,

@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using DecksAndDungeons;
 using DecksAndDungeons.Utils;
-using GalvoVio.Paint;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;

@@ -8,33 +8,19 @@ using Android.Views;
 using DecksAndDungeons;
 using GalvoVio;
 using GalvoVio.Localization;
-using GalvoVio.Paint;
 using SpringIAP;
 using SpringIAP.IAPData;
-using SpringIAP.Identifier_Data;
 using SpringIAP.IAP_User;
-using SpringIAP.IAP_User.Logging;
-using SpringIAP.Request_Data;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using BrasaVel.Website;
 using Spring.Comms;
 using Microsoft.Xna.Framework.Content;
-using DecksAndDungeons.Loaders;
 using DecksAndDungeons.PlayerDir;
 using static DecksAndDungeons.MenuReferences;
-using DecksAndDungeons.MyMenuStuff;
-using DecksAndDungeons.Cards.Set01;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.Cards.Set01.Card;
-using DecksAndDungeons.Cards.Set01.Card.Effect;
-using DecksAndDungeons.MyMenuStuff.MenuVersions;
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.Characters.AI;
-using DecksAndDungeons.PartyDir;
-using BrasaVel.Friends;
 
 namespace DecksAndDungeons.Utils
 {

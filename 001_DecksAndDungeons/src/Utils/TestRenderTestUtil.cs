@@ -1,4 +1,3 @@
-using DecksAndDungeons.Character;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GenericUI;

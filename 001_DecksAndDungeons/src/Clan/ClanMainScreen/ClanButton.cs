@@ -2,10 +2,8 @@ using DecksAndDungeons.Clan.Events.PlayerDir;
 using DecksAndDungeons.Clan.RewardClaim;
 using DecksAndDungeons.Events.PlayerDir;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.Sound;
 using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
-using Spring.UI.TextAction.TextParser;
 
 namespace DecksAndDungeons.Clan.ClanMainScreen
 {

@@ -1,7 +1,5 @@
 using DecksAndDungeons.Clan.Leaderboard;
-using DecksAndDungeons.Clan.Music;
 using DecksAndDungeons.Clan.Text;
-using DecksAndDungeons.Data.Core.GameData.DungeonGlobals;
 using DecksAndDungeons.DataBinding.GameData;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.Events;
@@ -9,17 +7,13 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
 using DecksAndDungeons.RewardScreen;
-using DecksAndDungeons.Sound;
-using DecksAndDungeons.StatsScreen;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.VictoryScreen;
 using DecksAndDungeons.Characters;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI.Colour;
 using System.Collections.Generic;
 using BrasaVel.User.PromoCodes;
-using DecksAndDungeons.Dungeons;
 
 namespace DecksAndDungeons.Clan.RewardClaim
 {

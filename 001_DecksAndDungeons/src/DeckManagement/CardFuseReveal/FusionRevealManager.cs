@@ -2,15 +2,12 @@ using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.DeckManagement.CardRow;
-using DecksAndDungeons.GamePlay.Particles.CardInspiringParticles;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.TitleScreen;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.Assets;
 using GalvoVio.Localization;
-using GalvoVio.UI;
 using System;
 
 namespace DecksAndDungeons.DeckManagement.CardFuseReveal

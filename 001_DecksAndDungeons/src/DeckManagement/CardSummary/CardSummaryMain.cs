@@ -4,24 +4,18 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
-using GalvoVio.BackgroundEffects;
-using GalvoVio.AnimationAndOffsets;
 using GalvoVio.Text;
 using GalvoVio.Localization;
 using DecksAndDungeons.Cards;
 using GalvoVio.Objects;
 using GalvoVio.Buttons;
 using DecksAndDungeons.GenericUI;
-using GalvoVio.Data;
-using GalvoVio.Storage;
 using DecksAndDungeons.TitleScreen;
-using DecksAndDungeons.Battle.ManaPips;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.DeckManagement.CardRow;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.PlayerDir;
 
-using DecksAndDungeons.Topbar;
 
 namespace DecksAndDungeons.DeckManagement.CardSummary
 {

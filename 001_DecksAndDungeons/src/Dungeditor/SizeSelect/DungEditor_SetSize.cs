@@ -3,13 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.Combat.LogScreen;
-using DecksAndDungeons.GamePlay.TableTop;
-using DecksAndDungeons.GamePlay.Boand;
 using DecksAndDungeons.GamePlay.MapScreen;
-using DecksAndDungeons.TileSelect;
-using DecksAndDungeons.Combat;
-using DecksAndDungeons.GamePlay.MapStatus.RoomStuff;
 using DecksAndDungeons.GamePlay.Items;
 
 namespace DecksAndDungeons.Dungeditor.SizeSelect

@@ -1,12 +1,7 @@
-using SpringGame;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.Tutorials;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.GamePlay.Projectiles;
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.Monsters;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
-using DecksAndDungeons.GamePlay.Monsters;
 namespace DecksAndDungeons.GamePlay.MapScreen
 {
         /// <summary>

@@ -1,8 +1,4 @@
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
-using DecksAndDungeons.GamePlay.Monsters;
 using Microsoft.Xna.Framework;
-using SpringGame;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Projectiles;
 using DecksAndDungeons.GamePlay.Hero;

@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using Input = GalvoVio.Input;
-using DecksAndDungeons.HudElements.Buttons;
 using DecksAndDungeons.IAPStore.IAPSideBar;
-using DecksAndDungeons.Offers;
 
 namespace DecksAndDungeons.IAPStore.IAPSideBar
 {

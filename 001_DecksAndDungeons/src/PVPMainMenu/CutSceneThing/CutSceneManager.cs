@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GenericUI;
 using GalvoVio;
-using AssetManager;
 using GalvoVio.Localization;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.GamePlay;

@@ -1,18 +1,10 @@
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.PVPMainMenu.DungeonBuilder.IBuild;
-using SpringGame;
 using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
-using DecksAndDungeons.StateMechine;
-using DecksAndDungeons.PVPMainMenu.MonsterList;
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.CardEngine_Classes;
-using DecksAndDungeons.PVPMainMenu.DungeonBuilder.IBuild.InfoMan;
-using DecksAndDungeons.PVPMainMenu.DungeonBuilder.IBuild.MapTiles;
 using DecksAndDungeons.Overworld;
 using DecksAndDungeons.PlayerDir;
-using DataBinding;
 using DecksAndDungeons.DataBinding;
 namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder
 {

@@ -1,6 +1,4 @@
 using Microsoft.Xna.Framework.Graphics;
-using SpringGame;
-using DecksAndDungeons.Monsters;
 using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.MonstersKills;

@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using DecksAndDungeons.Utils.ColourChange;
 using DecksAndDungeons.Utils;
-using SpringGame;
 namespace DecksAndDungeons.PVPMainMenu.ProgressPanel
 {
         /// <summary>

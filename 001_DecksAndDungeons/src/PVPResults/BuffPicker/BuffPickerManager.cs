@@ -1,8 +1,5 @@
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.StandardSkills.Buff;
-using DecksAndDungeons.StandardSkills.Interaction;
-using DecksAndDungeons.Traps;
 using GalvoVio;
 
 namespace DecksAndDungeons.PVPResults.BuffPicker

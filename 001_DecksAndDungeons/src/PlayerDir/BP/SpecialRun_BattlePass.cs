@@ -1,8 +1,6 @@
-using DecksAndDungeons.GamePlay.Environment;
 using DecksAndDungeons.GamePlay.StatusEffect;
 using DecksAndDungeons.GamePlay.Projectiles;
 using DecksAndDungeons.GamePlay.Hero;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
 using DecksAndDungeons.GamePlay;
 namespace DecksAndDungeons.PlayerDir.BP
 {

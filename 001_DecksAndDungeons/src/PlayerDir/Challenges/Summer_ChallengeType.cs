@@ -1,18 +1,10 @@
-using DecksAndDungeons.GamePlay.Environment.Fire;
-using DecksAndDungeons.MapScreen;
 using DecksAndDungeons.GamePlay.StatusEffect;
 using DecksAndDungeons.GamePlay.Hero;
-using DecksAndDungeons.GamePlay.Monsters.Attack;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
 using DecksAndDungeons.GamePlay.Projectiles;
-using DecksAndDungeons.Account;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.MonstersKills;
-using SpringGame;
 using DecksAndDungeons.GamePlay.MapScreen.RLayout;
-using DecksAndDungeons.GamePlay.HUD.Battle;
 using DecksAndDungeons.Tutorials;
-using DecksAndDungeons.DataMethods;
 namespace DecksAndDungeons.PlayerDir.Challenges
 {
         /// <summary>

@@ -1,11 +1,6 @@
-using DecksAndDungeons.GamePlay.HUD.IntroScreen;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.GamePlay.Concepts;
-using DecksAndDungeons.Utils.Camera;
-using DecksAndDungeons.GamePlay.Monsters.Attack;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.Hero;
-using DecksAndDungeons.IAPStore.ChangeCharacter;
 namespace DecksAndDungeons.PlayerDir.Ofr
 {
         /// <summary>

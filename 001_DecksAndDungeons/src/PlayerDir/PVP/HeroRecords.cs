@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DecksAndDungeons.DataBinding.GameData;
 using DecksAndDungeons.GData;
-using DecksAndDungeons.Scenes;
 using GalvoVio;
 
 

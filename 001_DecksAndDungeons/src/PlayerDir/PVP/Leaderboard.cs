@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DecksAndDungeons.DataBinding.GameData;
 using DecksAndDungeons.GData;
-using DecksAndDungeons.Scenes;
 using DecksAndDungeons.PVPMainMenu.DungeonBuilder;
 
 namespace DecksAndDungeons.PlayerDir.PVP

@@ -1,7 +1,6 @@
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.DataBinding;
 using DecksAndDungeons.DataBinding.Data;
-using DecksAndDungeons.DecksAndDungeon;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 

@@ -1,8 +1,6 @@
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.RewardsSystem.Legacy;
 using GalvoVio;
-using GalvoVio.Disclaimers;
 using GalvoVio.Localization;
 using GalvoVio.Objects;
 

@@ -1,5 +1,4 @@
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.Creature_Types;
 using GalvoVio;
 using GalvoVio.Lerp;
 using Microsoft.Xna.Framework;

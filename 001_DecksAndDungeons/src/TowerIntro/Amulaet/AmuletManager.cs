@@ -1,5 +1,4 @@
 using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
-using DecksAndDungeons.CardShop.CardReveal.shader;
 using DecksAndDungeons.Cards;
 using Microsoft.Xna.Framework;
 using GalvoVio;

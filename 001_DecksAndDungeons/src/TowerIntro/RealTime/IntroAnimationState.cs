@@ -1,15 +1,10 @@
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Utils;
-using SpringGame;
-using DecksAndDungeons.Utils.Camera;
-using DecksAndDungeons.GamePlay.Monsters.MonsterData;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Hero;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using DecksAndDungeons.ScreenManagers;
-using DecksAndDungeons.Overworld.DungeonCards;
 using DecksAndDungeons.Tutorials;
 
 namespace DecksAndDungeons.TowerIntro.RealTime

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using DecksAndDungeons.Save_Data;
 using DecksAndDungeons.GamePlay.Deck;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.PlayerDir;

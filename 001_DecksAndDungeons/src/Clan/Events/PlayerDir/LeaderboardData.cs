@@ -1,5 +1,4 @@
 using DecksAndDungeons.Data.Core.GameData.LiveServiceEvent;
-using DecksAndDungeons.Sound;
 using System;
 using System.Collections.Generic;
 

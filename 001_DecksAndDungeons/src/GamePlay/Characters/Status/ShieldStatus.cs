@@ -1,6 +1,4 @@
 using Microsoft.Xna.Framework;
-using GalvoVio.Sound;
-using GalvoVio.Cameras;
 
 namespace DecksAndDungeons.GamePlay.Characters.Status
 {

@@ -1,12 +1,8 @@
-using SpringGame;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Projectiles;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.GamePlay.MapScreen.RLayout;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.GamePlay.MapScreen.MapBits;

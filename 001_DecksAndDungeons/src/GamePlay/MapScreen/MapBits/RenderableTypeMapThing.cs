@@ -1,13 +1,9 @@
 using Microsoft.Xna.Framework.Graphics;
-using SpringGame;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Overworld.PopUp;
 using DecksAndDungeons.Overworld;
 using DecksAndDungeons.Overworld.RealTimeController;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.GamePlay.Hero;
-using DecksAndDungeons.GamePlay.Event;
-using ELBETIA_2013;
 
 namespace DecksAndDungeons.GamePlay.MapScreen.MapBits
 {

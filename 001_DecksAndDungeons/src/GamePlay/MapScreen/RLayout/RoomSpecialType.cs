@@ -1,16 +1,9 @@
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.MapScreen;
-using SpringGame;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Overworld.PopUp;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.StateMechine.State.MonsterInComing;
-using DecksAndDungeons.Utils.Camera;
 using DecksAndDungeons.GamePlay.Projectiles;
-using DecksAndDungeons.Monsters;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
-using DecksAndDungeons.GamePlay.Monsters;
 namespace DecksAndDungeons.GamePlay.MapScreen.RLayout
 {
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
-using DecksAndDungeons.Store;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir.BP;

@@ -1,18 +1,11 @@
-using SpringGame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.Monsters;
-using DecksAndDungeons.GamePlay.Events;
 using Microsoft.Xna.Framework.Input;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.Tutorials;
 using DecksAndDungeons.IAPStore;
-using DecksAndDungeons.ScreenManagers;
 using DecksAndDungeons.Overworld;
-using DecksAndDungeons.Utils.ColourChange;
-using DecksAndDungeons.CardEngine_Classes;
 namespace DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay
 {
         /// <summary>

@@ -6,10 +6,8 @@ using Microsoft.Xna.Framework.Graphics;
 
 using GalvoVio;
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.Abilities;
 using DecksAndDungeons.GenericUI;
 
-using AssetManager;
 
 namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.ArmyPicker
 {
