@@ -32,14 +32,14 @@ namespace Tests.GameData
         public void ResponseWithListsReadsBack()
         {
             GetLiveServiceEventLeaderboardResponse sent = new GetLiveServiceEventLeaderboardResponse();
-            sent.responseType = DecksServerResponseType.NoError_EverythingIsGreat;
+            sent.responseType = DecksServerResponseType.Success;
             sent.userEntry = new Leaderboard_Entry("me", 30, 4, "Me");
             sent.topRanks.Add(new Leaderboard_Entry("a", 90, 1, "A"));
             sent.topRanks.Add(new Leaderboard_Entry("b", 80, 2));
             sent.currentEventID = 12;
             int requestID;
             GetLiveServiceEventLeaderboardResponse read = (GetLiveServiceEventLeaderboardResponse)CommsWire.ReadResponse(CommsWire.WriteResponse(3, sent), out requestID);
-            Assert.Equal(DecksServerResponseType.NoError_EverythingIsGreat, read.responseType);
+            Assert.Equal(DecksServerResponseType.Success, read.responseType);
             Assert.Equal("me", read.userEntry.ID);
             Assert.Equal(4, read.userEntry.Rank);
             Assert.Equal(2, read.topRanks.Count);

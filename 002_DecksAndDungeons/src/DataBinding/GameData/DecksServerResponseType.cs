@@ -5,15 +5,33 @@ namespace DecksAndDungeons.DataBinding.GameData
 		/// <summary>
 		/// First member, so a response field left unset reads as this value.
 		/// </summary>
-		Unassigned_None,
+		Type_None,
 		ServerTimeOut,
-		NoError_EverythingIsGreat,
+		Success,
 		EntryNotFound,
 		TableNotFound,
 		/// <summary>
 		/// Reported while the server is still creating a table; the request is worth repeating
 		/// later.
 		/// </summary>
-		Wait_MakingTable
+		Wait_MakingTable,
+		Error,
+		NotRecieved,
+		ResponseWasEmpty,
+		Type_Cheater,
+		Type_InvalidMonsters,
+		DeviceAlreadyUploaded,
+		DataMissmatchCantPlayPVPRightNow,
+		BattleExpired,
+		BattleNotFound,
+		EventEndFailWin,
+		EventEndFailLoss,
+		NotFoundInBoard,
+		PlayerDoesNotQualify,
+		RecruitedYouToAClanAlready,
+		EventNotFound,
+		NoEventActive,
+		WeRecievedRewardAlready,
+		ThisclanUsersClanDataIsdifferentFromExpected
 	}
 }
