@@ -5,7 +5,7 @@ namespace DecksAndDungeons.DataBinding.GameData
 	/// </summary>
 	public enum LiveServiceEventTYPE
 	{
-		ClanDailyCheckIn,
+		CHECKIN_EVENT,
 		
 		//LAST DO NOT COMMIT BELOW THIS
 		Count,
