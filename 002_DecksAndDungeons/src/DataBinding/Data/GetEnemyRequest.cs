@@ -18,10 +18,11 @@ namespace DecksAndDungeons.DataBinding.Data
 			// BlockPix starts empty in both constructors so it is never null before serialization.
 			BlockPix=new List<string>();
 		}
-		public GetEnemyRequest(string _MyPIXID)
+		public GetEnemyRequest(string _MyPIXID, bool _x = false)
 		{
 			BlockPix = new List<string>();
 			MyPixID=_MyPIXID;
+			x=_x;
 		}
 	}
 }
