@@ -35,7 +35,6 @@ using GalvoVio;
 using GalvoVio.Buttons;
 using GalvoVio.Input;
 using GalvoVio.Localization;
-using GalvoVio.MouseHover;
 
 
 
@@ -254,7 +253,7 @@ namespace DecksAndDungeons.MonsterFusion
 
 
 
-            SHITEPIX.SetDrawOriginToPoint(DrawOriginPosition.Far_Left);
+            SHITEPIX.SetDrawOriginToPoint(DrawOriginPosition.Left);
             for (int i = 0; i < TotalToBreed; i++)
             {
                 simpleenemyParents[i].scale = 1;

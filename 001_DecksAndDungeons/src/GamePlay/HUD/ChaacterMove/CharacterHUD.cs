@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 using DecksAndDungeons.GamePlay.StatusEffect;
 namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
 {
@@ -58,15 +59,15 @@ namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
                 if (element == ElementType.Forest)
                 {
                     statucicon = new StatusIcon(MainStatus.Mould, 0, false, false);
-                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 }else if (element == ElementType.Water)
                 {
                     statucicon = new StatusIcon(MainStatus.Ice, 0, false, false);
-                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 }else if (element ==ElementType.Fire)
                 {
                     statucicon = new StatusIcon(MainStatus.Fire, 0, false, false);
-                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.BOTTOM_CENTRE);
+                    statucicon.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
                 }
             }
             
