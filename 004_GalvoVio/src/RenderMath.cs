@@ -90,13 +90,13 @@ public static class RenderMath
 	public static Vector2 TranslateWorldSpaceToScreenSpace(Vector2 WorldLocation)
 	{
 		Vector3 world = Galvovio.WorldOriginandScale;
-		return (WorldLocation - new Vector2(world.X, world.Y)) * world.Z + ZoomOrigin();
+		return (WorldLocation + CameraShake.ShakeOffset - new Vector2(world.X, world.Y)) * world.Z + ZoomOrigin();
 	}
 
 	public static Vector2 TranslateScreenSpaceToWorldSpace(Vector2 ScreenLocation)
 	{
 		Vector3 world = Galvovio.WorldOriginandScale;
-		return (ScreenLocation - ZoomOrigin()) / world.Z + new Vector2(world.X, world.Y);
+		return (ScreenLocation - ZoomOrigin()) / world.Z + new Vector2(world.X, world.Y) - CameraShake.ShakeOffset;
 	}
 }
 

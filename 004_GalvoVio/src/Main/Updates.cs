@@ -13,6 +13,8 @@ public static class Updates
 		Initialization.GetScreenResolution(graphicsdevice);
 		RenderMath.SetUpScreenRatio();
 		Objects.FlashingAlpha.UpdateAll(DeltaTime);
+		Camera.CameraManager.UpdateCamera(DeltaTime);
+		CameraShake.UpdateCameraShake(DeltaTime);
 	}
 }
 
