@@ -22,7 +22,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using GalvoVio.BackEndLibrary;
-using GalvoVio.Collision;
 using GalvoVio.Libraries.Achievements;
 using GalvoVio.Libraries.SocialIntegration;
 using GalvoVio.Libraries.Store;

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 
 using GalvoVio;
 using GalvoVio.Input;
-using GalvoVio.Collision;
 
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.BattleField;

@@ -1,5 +1,4 @@
-using DecksAndDungeons.Assets.Code.GalvoVio.Collision;
-using DecksAndDungeons.Assets.Code.GalvoVio.Collision.Polygons;
+using Assets.Code.GalvoVio.Collision;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.Overworld.RealTimeController.Collision;
