@@ -12,6 +12,7 @@ public static class Updates
 	{
 		Initialization.GetScreenResolution(graphicsdevice);
 		RenderMath.SetUpScreenRatio();
+		Objects.FlashingAlpha.UpdateAll(DeltaTime);
 	}
 }
 

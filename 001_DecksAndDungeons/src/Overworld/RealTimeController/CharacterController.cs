@@ -10,6 +10,7 @@ using DecksAndDungeons.TowerIntro.RealTime;
 using DecksAndDungeons.TowerIntro.Teleport.GridOfRidiculousDeath.SinglePlayer.PlayerAvatar;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Buttons = GalvoVio.Buttons;
 
 namespace DecksAndDungeons.Overworld.RealTimeController
 {
@@ -534,7 +535,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
                         break;
                 }
                 this.WasMoving = false;
-                this.SetDrawOriginToPoint(DrawOriginPosition.Middle);
+                this.SetDrawOriginToPoint(DrawOriginPosition.Centre);
                 // The origin is raised 8 pixels from the middle, so the sprite sits above the
                 // collision point near the feet.
                 this.DrawOrigin.Y -= 8;
@@ -565,7 +566,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
                     this.DrawRect = new Rectangle(1893, 1361, 32, 39);
                     break;
             }
-            this.SetDrawOriginToPoint(DrawOriginPosition.Middle);
+            this.SetDrawOriginToPoint(DrawOriginPosition.Centre);
             this.DrawOrigin.Y -= 8;
 
             //hack for animation reciving input out the gate
