@@ -4,7 +4,6 @@ using GalvoVio;
 using GalvoVio.Abilities;
 using GalvoVio.Animations;
 using GalvoVio.Localization;
-using GalvoVio.Numbers;
 using DecksAndDungeons.GamePlay.SpecialRooms.Shop;
 using DecksAndDungeons.GenericUI;
 

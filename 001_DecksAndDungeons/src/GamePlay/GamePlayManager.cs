@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Content;
 using System.Linq;
 
 using DecksAndDungeons.Effects;
-using GalvoVio.Maths;
 using DecksAndDungeons.Soundboard;
 using DecksAndDungeons.GamePlay.Enemies;
 using DecksAndDungeons.GamePlay.Hero;
