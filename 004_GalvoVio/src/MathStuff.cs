@@ -13,11 +13,12 @@ public static class MathStuff
 	static Random rnd = new Random();
 
 	/// <summary>
-	/// A random float from Min up to (not including) Max.
+	/// A random float from Min up to (not including) Max, drawn from the given Random (for a
+	/// seeded sequence) or the shared one.
 	/// </summary>
-	public static float getRandomFloat(float Min,float Max)
+	public static float getRandomFloat(float Min,float Max,Random random=null)
 	{
-		return Min+(float)rnd.NextDouble()*(Max-Min);
+		return Min+(float)(random??rnd).NextDouble()*(Max-Min);
 	}
 
 	/// <summary>
