@@ -53,6 +53,8 @@ namespace Android.App
     /// <summary>Result code an activity hands back.</summary>
     public enum Result
     {
+        Canceled = 0,
+        Ok = -1,
     }
 
     public class ActivityManager : Java.Lang.Object

@@ -29,12 +29,26 @@ namespace Android.Content
         }
     }
 
-    /// <summary>A message between activities. No extras are ever put here, so reads give the defaults.</summary>
+    /// <summary>A message between activities, with named extras; a missing extra reads as the default.</summary>
     public class Intent : Java.Lang.Object
     {
-        public int GetIntExtra(string name, int defaultValue) { return defaultValue; }
+        private readonly System.Collections.Generic.Dictionary<string, object> extras = new System.Collections.Generic.Dictionary<string, object>();
 
-        public string GetStringExtra(string name) { return null; }
+        public Intent PutExtra(string name, int value) { extras[name] = value; return this; }
+
+        public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
+
+        public int GetIntExtra(string name, int defaultValue)
+        {
+            object value;
+            return extras.TryGetValue(name, out value) && value is int ? (int)value : defaultValue;
+        }
+
+        public string GetStringExtra(string name)
+        {
+            object value;
+            return extras.TryGetValue(name, out value) ? value as string : null;
+        }
     }
 
     /// <summary>Memory level that Android passes to OnTrimMemory.</summary>
