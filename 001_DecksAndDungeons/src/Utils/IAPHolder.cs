@@ -11,10 +11,7 @@ using GalvoVio.Localization;
 using GalvoVio.Paint;
 using SpringIAP;
 using SpringIAP.IAPData;
-using SpringIAP.Identifier_Data;
 using SpringIAP.IAP_User;
-using SpringIAP.IAP_User.Logging;
-using SpringIAP.Request_Data;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -55,7 +52,7 @@ namespace DecksAndDungeons.Utils
                 // One-time types are registered as OneTimeConsumable and all others as Consumable.
                 if (IsThisAOneTimePurchase((IAPTYPE)i))
                 {
-                    mwwer.Add(new IAPIndentifier(GetIAPIDentifier((IAPTYPE)i), SpringIAP.Purchase.PurchaseType.OneTimeConsumable));
+                    mwwer.Add(new IAPIndentifier(GetIAPIDentifier((IAPTYPE)i), SpringIAP.Purchase.PurchaseType.NonConsumableOneTime));
                 }
                 else
                 {
