@@ -8,6 +8,7 @@ using Com.Android.Vending.Billing;
 using ServerStandIn;
 using Spring.Comms;
 using SpringIAP;
+using SpringIAP.IAPData;
 using SpringIAP.IAP_User;
 using SpringIAP.Purchase;
 using Xunit;
@@ -31,7 +32,7 @@ namespace Tests.SpringIAP
         public PurchaseTests()
         {
             SpringIAPManager.Instance.Init(activity);
-            SpringIAPManager.Instance.SetUpIdentifiers(new List<string> { "gems" }, "com.test", "com.test");
+            SpringIAPManager.Instance.SetUpIdentifiers(new List<IAPIndentifier> { new IAPIndentifier("gems", PurchaseType.Consumable), new IAPIndentifier("noads", PurchaseType.NonConsumableOneTime) }, "com.test", "com.test");
         }
 
         [Fact]
@@ -46,6 +47,20 @@ namespace Tests.SpringIAP
             Assert.False(SpringIAPManager.Instance.GetisStillWaiting(out result));
             Assert.Equal(PurchaseState.PlayerCancellled, result);
             Assert.Empty(SpringIAPManager.Instance.GetPurchasesThatAreReadyToConsume_ByGame(user));
+        }
+
+        [Fact]
+        public void RestoreWithNothingOwnedEndsWithNothingRestored()
+        {
+            IAPUser user = new IAPUser();
+            Assert.True(SpringIAPManager.Instance.TryRestorePurchases(user));
+            SpringIAPManager.Instance.Updatepurchasemanager(0.1f, user);
+
+            bool timedOut;
+            List<string> restored = null;
+            Assert.False(SpringIAPManager.Instance.IsStillTryingToRestorePurchases(out timedOut, ref restored));
+            Assert.False(timedOut);
+            Assert.Empty(restored);
         }
 
         [Fact]
