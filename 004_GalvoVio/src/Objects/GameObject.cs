@@ -157,6 +157,14 @@ public class GameObject
 	}
 
 	/// <summary>
+	/// Fades from the current colour to Colour over Time seconds.
+	/// </summary>
+	public void SetTargetColours(float Time, Vector3 Colour)
+	{
+		SetColours(true, Time, Vector3.Zero, Colour);
+	}
+
+	/// <summary>
 	/// Flashes to Colour and fades back to the target colour over Time seconds.
 	/// </summary>
 	public void SetPrimaryColours(float Time, Vector3 Colour)
@@ -305,9 +313,9 @@ public class GameObject
 		WorldOffsetDraw(spritebatch, texture, vLocation, scale, Rotation, DrawRect, Alpha, GetColour());
 	}
 
-	public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D texture, Vector2 WorldPosition, Vector2 vScale, float rotation = 0f)
+	public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D texture, Vector2 WorldPosition, Vector2 scale, float rotation = 0f)
 	{
-		Draw(spritebatch, texture, RenderMath.TranslateWorldSpaceToScreenSpace(WorldPosition), vScale * Galvovio.WorldOriginandScale.Z, rotation, DrawRect, fAlpha, GetColour());
+		Draw(spritebatch, texture, RenderMath.TranslateWorldSpaceToScreenSpace(WorldPosition), scale * Galvovio.WorldOriginandScale.Z, rotation, DrawRect, fAlpha, GetColour());
 	}
 
 	public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D texture, Vector2 WorldPosition, float Scale, float rotation, Rectangle Rect, float Alpha, Color Colour, bool StretchToScreenRatio = false)
