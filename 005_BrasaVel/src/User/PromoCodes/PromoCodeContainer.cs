@@ -57,7 +57,7 @@ namespace BrasaVel.User.PromoCodes
                     // and saving, UnusedPromoCodes so it can be handed out.
                     promocodes.Add(newcode);
                     this.UnusedPromoCodes.Add(newcode);
-                    ServerRequestPublicStatue.serversresults.Add(new ServerResultsEntry(CurrentServerRequestType.RedeemCode, ServerCommunicationErrorType.SUCCESS));
+                    ServerRequestPublicStatue.serversresults.Add(new ServerResultsEntry(CurrentServerRequestType.RedeemCode, ServerCommunicationErrorType.NONE));
                     return;
                 }
                 else // we were trying to use it ourselves, but it didnt work

@@ -1,0 +1,87 @@
+using Spring.Comms;
+using System;
+using System.Collections.Generic;
+
+namespace BrasaVel.Club
+{
+    /// <summary>
+    /// What is known of a clan: its id and name, this player's role in it, and its members by
+    /// PIX UID grouped by role.
+    /// </summary>
+    public class ClanDescriptor
+    {
+        public String ClanID = "";
+        public String ClanName = "";
+        public int MemberCount = 0;
+        public PartyUserRole playerrole = PartyUserRole.PENDING;
+        public List<String> PixUIDS_OfLeaders = new List<String>();
+        public List<String> PixUIDS_OfAdmins = new List<String>();
+        public List<String> PixUIDS_OfMembers = new List<String>();
+        public List<String> PixUIDS_OfPending = new List<String>();
+
+        public ClanDescriptor()
+        {
+        }
+
+        /// <summary>
+        /// Leaders are owners, admins deputy leaders; anyone not listed has not been accepted.
+        /// </summary>
+        public PartyUserRole GetPlayerRole(String PixUID)
+        {
+            if (PixUIDS_OfLeaders.Contains(PixUID))
+                return PartyUserRole.OWNER;
+            if (PixUIDS_OfAdmins.Contains(PixUID))
+                return PartyUserRole.PARTY_DEPUTY_LEADER;
+            if (PixUIDS_OfMembers.Contains(PixUID))
+                return PartyUserRole.MEMBER;
+            return PartyUserRole.PENDING;
+        }
+
+        public ClanDescriptor(GalvoVio.Reader reader)
+        {
+            int role = 0;
+            reader.ReadString("c", ref ClanID);
+            reader.ReadString("c", ref ClanName);
+            reader.ReadInt("c", ref MemberCount);
+            reader.ReadInt("c", ref role);
+            playerrole = (PartyUserRole)role;
+            ReadList(reader, PixUIDS_OfLeaders);
+            ReadList(reader, PixUIDS_OfAdmins);
+            ReadList(reader, PixUIDS_OfMembers);
+            ReadList(reader, PixUIDS_OfPending);
+        }
+
+        public void SaveClanDescriptor(GalvoVio.Writer writer)
+        {
+            writer.WriteString("c", ClanID);
+            writer.WriteString("c", ClanName);
+            writer.WriteInt("c", MemberCount);
+            writer.WriteInt("c", (int)playerrole);
+            WriteList(writer, PixUIDS_OfLeaders);
+            WriteList(writer, PixUIDS_OfAdmins);
+            WriteList(writer, PixUIDS_OfMembers);
+            WriteList(writer, PixUIDS_OfPending);
+        }
+
+        static void ReadList(GalvoVio.Reader reader, List<String> list)
+        {
+            int Count = 0;
+            reader.ReadInt("c", ref Count);
+            for (int i = 0; i < Count; i++)
+            {
+                String uid = "";
+                reader.ReadString("c", ref uid);
+                list.Add(uid);
+            }
+        }
+
+        static void WriteList(GalvoVio.Writer writer, List<String> list)
+        {
+            writer.WriteInt("c", list.Count);
+            for (int i = 0; i < list.Count; i++)
+            {
+                writer.WriteString("c", list[i]);
+            }
+        }
+    }
+}
