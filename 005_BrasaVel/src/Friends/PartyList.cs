@@ -1,4 +1,3 @@
-using BrasaVel.Club;
 using Spring.Comms;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using Spring.Comms;
 using System;
 using System.Collections.Generic;
 
-namespace BrasaVel.Club
+namespace BrasaVel.Friends
 {
     /// <summary>
     /// What is known of a clan: its id and name, this player's role in it, and its members by
