@@ -350,7 +350,7 @@ namespace DecksAndDungeons
             if (PlayerLiveStats.TriedToLoadFutrueSaveFromDisc && gamestate != GAMESTATE.SplashScreen)
             {
                 PlayerLiveStats.TriedToLoadFutrueSaveFromDisc = false;
-                TRC_Helper.TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.SaveVersionFromFuture, "", "");
+                TRC_Helper.TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.SaveVersionFromFuture, "", "");
             }
             // Reset before players update each frame, so the flag only reflects rendering
             // requested during this frame.

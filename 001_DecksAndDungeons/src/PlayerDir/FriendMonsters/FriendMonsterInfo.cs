@@ -51,7 +51,7 @@ namespace DecksAndDungeons.PlayerDir.FriendMonsters
                 // one.
                 if (corrupt)
                 {
-                    TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.TextBlock_BodyHeading, "", "");
+                    TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.TextBlock_BodyHeading, "", "");
                 }
                 else {
 
