@@ -75,7 +75,7 @@ namespace DecksAndDungeons.Collection
 
 
             // Input is ignored while the screen fade is still running.
-            if (GalvoVio.Game1.screenfade.fAlpha == 0f)
+            if (Game1.screenfade.fAlpha == 0f)
             {
 
 

@@ -12,6 +12,7 @@ namespace DecksAndDungeons.Tracker
     using DecksAndDungeons.GenericUI;
     using Microsoft.Xna.Framework;
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Camera;
     using DecksAndDungeons.GenericUI.TrackerStuff.PopUps;
 

@@ -20,16 +20,17 @@ public static class CameraManager
 	}
 
 	/// <summary>
-	/// Puts the camera at Position at once; with Instant false only the target is set, and the camera
-	/// glides there.
+	/// Puts the camera, and its target, at Position at once. With SnapToPerfectPixel the zoom becomes the
+	/// nearest one that keeps texels on whole screen pixels.
 	/// </summary>
-	public static void HardSetCameraPosition(Vector3 Position, bool Instant = true)
+	public static void HardSetCameraPosition(Vector3 Position, bool SnapToPerfectPixel = true)
 	{
-		Galvovio.TargetWorldOriginandScale = Position;
-		if (Instant)
+		if (SnapToPerfectPixel)
 		{
-			Galvovio.WorldOriginandScale = Position;
+			Position.Z = RenderMath.GetNearestPerfectPixelZoom(Position.Z, false);
 		}
+		Galvovio.WorldOriginandScale = Position;
+		Galvovio.TargetWorldOriginandScale = Position;
 	}
 
 	internal static void UpdateCamera(float DeltaTime)

@@ -4,6 +4,7 @@ namespace DecksAndDungeons.PlayerDir.Deck
     using System.Collections.Generic;
 
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Utils;
 
     using Cards;

@@ -1,6 +1,7 @@
 namespace DecksAndDungeons.PlayerDir.Deck
 {
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
 
     /// <summary>
     /// Helps randomize the CardDraw

@@ -4,6 +4,7 @@ namespace DecksAndDungeons.PlayerDir.Dly
     using System.Collections.Generic;
 
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Localization;
     using GalvoVio.Objects;
 

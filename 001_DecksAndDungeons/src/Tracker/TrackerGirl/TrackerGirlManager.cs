@@ -10,6 +10,7 @@ namespace DecksAndDungeons.Tracker.TrackerGirl
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Localization;
     using DecksAndDungeons.GenericUI;
 

@@ -16,6 +16,7 @@ namespace DecksAndDungeons.Tracker.TrackerScreenUI
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Localization;
     using System.Collections.Generic;
 

@@ -32,6 +32,7 @@ namespace DecksAndDungeons.Tutorials.Special
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Localization;
     using System;
     using Core.DataHandling;
