@@ -72,13 +72,25 @@ public static class RenderMath
 	}
 
 	/// <summary>
-	/// The world zoom nearest to Zoom that keeps texels on whole screen pixels; RoundDown takes the
-	/// nearest one not above it.
+	/// The world zoom nearest to Zoom that keeps texels on whole screen pixels; RoundUp or RoundDown take
+	/// the nearest one above or below it instead.
 	/// </summary>
-	public static float GetNearestPerfectPixelZoom(float Zoom, bool RoundDown)
+	public static float GetNearestPerfectPixelZoom(float Zoom, bool RoundUp = false, bool RoundDown = false)
 	{
 		float perunit = RealPixelsPerUnit();
-		float pixels = RoundDown ? (float)Math.Floor(Zoom * perunit) : (float)Math.Round(Zoom * perunit);
+		float pixels = Zoom * perunit;
+		if (RoundUp)
+		{
+			pixels = (float)Math.Ceiling(pixels);
+		}
+		else if (RoundDown)
+		{
+			pixels = (float)Math.Floor(pixels);
+		}
+		else
+		{
+			pixels = (float)Math.Round(pixels);
+		}
 		return Math.Max(1f, pixels) / perunit;
 	}
 
