@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Abilities;
-using GalvoVio.Animations;
 using GalvoVio.Localization;
 using GalvoVio.Numbers;
 using DecksAndDungeons.GamePlay.SpecialRooms.Shop;

@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using GalvoVio.BackgroundEffects;
-using GalvoVio.AnimationAndOffsets;
 using DecksAndDungeons.Cards;
 using GalvoVio.Buttons;
 using DecksAndDungeons.GenericUI;

@@ -1,7 +1,6 @@
 using DecksAndDungeons.DungeonGen;
 using DecksAndDungeons.GamePlay;
 using GalvoVio;
-using GalvoVio.Generic.Cameras;
 using System;
 using System.Linq;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.DungeonGen;
-using GalvoVio.Generic.Cameras;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.DungeonTiles.BossRoom;
 using DecksAndDungeons.Overworld.OverworldSelection;

@@ -12,7 +12,6 @@ using BrasaVel;
 using GalvoVio;
 using DecksAndDungeons.Other;
 using DecksAndDungeons.Characters;
-using GalvoVio.Graphics;
 using GalvoVio.TextInput;
 using DecksAndDungeons.StatusEffect;
 using DecksAndDungeons.Levelling;
@@ -30,10 +29,8 @@ using DecksAndDungeons.Items;
 using DecksAndDungeons.FriendMonster;
 using DecksAndDungeons.Challenge;
 using GalvoVio.AI;
-using GalvoVio.Transitions;
 using DecksAndDungeons.CustomRunes;
 using GalvoVio.Services;
-using GalvoVio.Animations.SpriteAnimations;
 
 namespace DecksAndDungeons.LevelSelect
 {

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.CardUI.Text.Shader;
 using GalvoVio.Objects;
-using GalvoVio.Particles;
 
 namespace DecksAndDungeons.TitleScreen
 {

@@ -10,7 +10,6 @@ using Microsoft.Xna.Framework.Graphics;
 using System.Collections.Generic;
 using DecksAndDungeons.AppleDemo;
 using GalvoVio;
-using GalvoVio.Cameras;
 using GalvoVio.Localization;
 using GalvoVio.Objects;
 

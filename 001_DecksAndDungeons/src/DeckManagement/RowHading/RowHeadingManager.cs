@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
-using GalvoVio.BackgroundEffects;
-using GalvoVio.AnimationAndOffsets;
 using GalvoVio.Text;
 using GalvoVio.Localization;
 using DecksAndDungeons.Cards;

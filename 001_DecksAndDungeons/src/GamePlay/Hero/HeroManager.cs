@@ -5,7 +5,6 @@ using GalvoVio.Input;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.HUD;
 using GalvoVio;
-using GalvoVio.Graphics;
 using GalvoVio.Almanac;
 using DecksAndDungeons.GalvoVio_Helper;
 using Microsoft.Xna.Framework.Graphics;

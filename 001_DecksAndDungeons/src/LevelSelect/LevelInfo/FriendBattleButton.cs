@@ -11,7 +11,6 @@ using BrasaVel.Friends;
 using GalvoVio;
 using DecksAndDungeons.Other;
 using DecksAndDungeons.Characters;
-using GalvoVio.Graphics;
 using GalvoVio.TextInput;
 using DecksAndDungeons.StatusEffect;
 using DecksAndDungeons.Levelling;
@@ -30,11 +29,8 @@ using DecksAndDungeons.FriendMonster;
 using DecksAndDungeons.Challenge;
 using SpringAdvert;
 using GalvoVio.AI;
-using GalvoVio.Transitions;
 using DecksAndDungeons.CustomRunes;
-using GalvoVio.Animations;
 using GalvoVio.Services;
-using GalvoVio.Animations.SpriteAnimations;
 
 namespace DecksAndDungeons.LevelSelect.LevelInfo
 {

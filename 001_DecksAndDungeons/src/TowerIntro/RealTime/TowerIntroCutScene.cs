@@ -8,7 +8,6 @@ using DecksAndDungeons.TowerIntro.ToweEruption;
 using DecksAndDungeons.TowerIntro.ToweEruption.Monolith;
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using GalvoVio.Animations;
 using GalvoVio.Buttons;
 
 namespace DecksAndDungeons.TowerIntro.RealTime

@@ -10,7 +10,6 @@ using DecksAndDungeons.GamePlay.Characters.Specials;
 using DecksAndDungeons.PlayerDir.Items;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio.BattleScene;
-using GalvoVio.Cameras;
 using Microsoft.Xna.Framework.Input.Touch;
 using DecksAndDungeons.PlayerDir.Mnstr;
 using DecksAndDungeons.Cards;

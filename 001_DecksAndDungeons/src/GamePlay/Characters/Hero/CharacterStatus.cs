@@ -19,7 +19,6 @@ using DecksAndDungeons.Cards;
 using DecksAndDungeons.GData;
 using GalvoVio.Localization;
 using DecksAndDungeons.GamePlay.Characters.Status;
-using GalvoVio.Cameras;
 
 namespace DecksAndDungeons.GamePlay.Characters.Hero
 {

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using GalvoVio.Sound;
-using GalvoVio.Cameras;
 
 namespace DecksAndDungeons.GamePlay.Characters.Status
 {

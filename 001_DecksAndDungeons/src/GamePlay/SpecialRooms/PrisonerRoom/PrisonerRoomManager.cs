@@ -9,7 +9,6 @@ using GalvoVio.Algorithms;
 using GalvoVio.Input;
 using Spring.CardGames;
 using Spring.Cards;
-using GalvoVio.ParticleEngine;
 using GalvoVio.Scripts;
 using GalvoVio.Sorting;
 using Spring.CardGames.Cards;

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using GalvoVio.Buttons;
 using GalvoVio.Input;
-using GalvoVio.Particles;
 
 namespace DecksAndDungeons.GamePlay.SpecialRooms.RespawnPet
 {
