@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Abilities;
 using GalvoVio.Localization;
-using GalvoVio.Numbers;
 using DecksAndDungeons.GamePlay.SpecialRooms.Shop;
 using DecksAndDungeons.GenericUI;
 
