@@ -88,7 +88,7 @@ namespace DecksAndDungeons.FriendMonster
                 {
                     // Rows are 110 px apart, scaled by screen ratio, and start at 100 + 110. With
                     // a ratio of 1, rows sit at y 210, 320, 430 and so on.
-                    friendrows[i].Location = new Vector2(Galvovio.defaultScreenWidth/2, 100 + (110*(i + 1)*Galvovio.Galvovio.ScreenRatioUpwardsMultiplier.Y));
+                    friendrows[i].Location = new Vector2(Galvovio.defaultScreenWidth/2, 100 + (110*(i + 1)*GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y));
 
                     
 

@@ -31,14 +31,14 @@ namespace DecksAndDungeons.FriendMonster.UpdateYourMonster
             if (internet | Server)
             {
                 textbox = new SimpleTextBox(Localization.Localization.GetText(128), 500, true, 3, true);
-                textbox.Location = new Vector2(Galvovio.Galvovio.defaultScreenWidth / 2, 400);
+                textbox.Location = new Vector2(GalvoVio.Galvovio.defaultScreenWidth / 2, 400);
 
                 close = new CloseButton();
             }
             else
             {
                 textbox = new SimpleTextBox(Localization.Localization.GetText(962), 500, true, 3, true);
-                textbox.Location = new Vector2(Galvovio.Galvovio.defaultScreenWidth / 2, 400);
+                textbox.Location = new Vector2(GalvoVio.Galvovio.defaultScreenWidth / 2, 400);
 
                 Waiting = true;
             }
@@ -60,7 +60,7 @@ namespace DecksAndDungeons.FriendMonster.UpdateYourMonster
                         player.friendmonsterinfo.LastMonsterUploadPayLoad = player.livestats.UploadPayload;
 
                         textbox = new SimpleTextBox(Localization.Localization.GetText(749), 500, true, 3, true);
-                        textbox.Location = new Vector2(Galvovio.Galvovio.defaultScreenWidth / 2, 400);
+                        textbox.Location = new Vector2(GalvoVio.Galvovio.defaultScreenWidth / 2, 400);
 
                         Waiting = false;
                         player.SaveThisPlayer(false);
@@ -71,7 +71,7 @@ namespace DecksAndDungeons.FriendMonster.UpdateYourMonster
                     else
                     {
                         textbox = new SimpleTextBox(Localization.Localization.GetText(128), 500, true, 3, true);
-                        textbox.Location = new Vector2(Galvovio.Galvovio.defaultScreenWidth / 2, 400);
+                        textbox.Location = new Vector2(GalvoVio.Galvovio.defaultScreenWidth / 2, 400);
 
                         Waiting = false;
                     }
