@@ -325,7 +325,7 @@ namespace DecksAndDungeons.Collection
 
                 
 
-                TextFunctions.DrawTextWithDropShadow(Localization.Localization.GetText(949), NewSizeie, Location + Offset + new Vector2(Vscale.X * 0.5f, -Vscale.Y * 0.5f), Color.Goldenrod, Objects.FlashingAlpha.Fast.fAlpha, AssetContainer.springFont, AssetContainer.pointspritebatch03, false,true);
+                TextFunctions.DrawTextWithDropShadow(Localization.Localization.GetText(949), NewSizeie, Location + Offset + new Vector2(Vscale.X * 0.5f, -Vscale.Y * 0.5f), Color.Goldenrod, GalvoVio.Objects.FlashingAlpha.Fast.fAlpha, AssetContainer.springFont, AssetContainer.pointspritebatch03, false,true);
 
 
 
@@ -360,7 +360,7 @@ namespace DecksAndDungeons.Collection
                 // of the normal draw.
                 if (IsUnlocked == false && IsForTowerResults && NotDefeatedYet)
                 {
-                    simplerenderer.fAlpha = Objects.FlashingAlpha.Medium.fAlpha * 0.3f;
+                    simplerenderer.fAlpha = GalvoVio.Objects.FlashingAlpha.Medium.fAlpha * 0.3f;
 
                     simplerenderer.fAlpha += 0.3f;
 

@@ -295,7 +295,7 @@ namespace DecksAndDungeons.PlayerDir
                             {
 
 
-                                if (DecksAndDungeons.GData.EnmyDta.GetEnemy(player.petmonsters.GetSelectedPetMonster_MonsterPet(-1).monster).Element == GalvoVio.Animate.Fighting.ElementType.Forest)
+                                if (DecksAndDungeons.GData.EnmyDta.GetEnemy(player.petmonsters.GetSelectedPetMonster_MonsterPet(-1).monster).Element == ElementType.Forest)
                                 {
                                     LastCutSceneFromProgress = 2;
                                 }

@@ -208,7 +208,7 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.ArmyPicker
             if (Selected)
             {
                 Hightlight.scale = Vscale.X-4;
-                Hightlight.fAlpha = Objects.FlashingAlpha.Medium.fAlpha * 0.5f;
+                Hightlight.fAlpha = GalvoVio.Objects.FlashingAlpha.Medium.fAlpha * 0.5f;
                 Hightlight.fAlpha += 0.2f;
                 Hightlight.Draw(AssetContainer.pointspritebatch03, AssetContainer.SpriteSheet, Location + Offset);
             }

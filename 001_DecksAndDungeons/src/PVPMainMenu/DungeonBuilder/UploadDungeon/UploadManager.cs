@@ -146,7 +146,7 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.UploadDungeon
                 blackout.fAlpha = 0.5f;
                 blackout.DrawBlackOut(Vector2.Zero, AssetContainer.pointspritebatch);
 
-                TextFunctions.DrawJustifiedText(Localization.Localization.GetText(0), 4, new Vector2(512, 200), Color.White, 0.5f + Objects.FlashingAlpha.Medium.fAlpha*0.5f, AssetContainer.springFont, AssetContainer.pointspritebatch05);
+                TextFunctions.DrawJustifiedText(Localization.Localization.GetText(0), 4, new Vector2(512, 200), Color.White, 0.5f + GalvoVio.Objects.FlashingAlpha.Medium.fAlpha*0.5f, AssetContainer.springFont, AssetContainer.pointspritebatch05);
 
             }
 
