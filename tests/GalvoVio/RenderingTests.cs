@@ -39,5 +39,19 @@ namespace Tests.GalvoVioTests
             thing.UpdateColours(0.25f);
             Assert.Equal(0.25f, thing.fAlpha, 4);
         }
+
+        [Fact]
+        public void PlayOnceAnimationStopsOnItsLastFrame()
+        {
+            AnimatedGameObject door = new AnimatedGameObject();
+            door.DrawRect = new Rectangle(10, 0, 20, 20);
+            door.SetUpSimpleAnimation(3, 0.1f, 1);
+            door.PlayOnlyOnce = true;
+            Assert.False(door.UpdateAnimation(0.15f));
+            Assert.True(door.UpdateAnimation(0.2f));
+            Assert.True(door.AnimationFinished);
+            Assert.Equal(2, door.Frame);
+            Assert.Equal(10 + 2 * 21, door.DrawRect.X);
+        }
     }
 }
