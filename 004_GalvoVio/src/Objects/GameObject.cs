@@ -64,7 +64,7 @@ public class GameObject
 		DrawOrigin = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height * 0.5f);
 	}
 
-	public void SetDrawOriginToPoint(DrawOriginPosition position = DrawOriginPosition.TopLeft)
+	public void SetDrawOriginToPoint(DrawOriginPosition position = DrawOriginPosition.Bottom)
 	{
 		float X = 0;
 		float Y = 0;
