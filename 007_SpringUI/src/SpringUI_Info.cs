@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Player;
-using GalvoVio.Core;
 using BrasaVel;
 
 namespace Spring.UI

@@ -3,15 +3,10 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using Spring.UI.ButtonNew.Components;
-using Spring.UI.Funcs;
-using Spring.UI.PopUps;
 using GalvoVio.Rendering;
 using Spring.UI.Themes;
 using GalvoVio.Player;
 using Spring.UI.ButtonNew;
-using GalvoVio.Comms;
-using GalvoVio.Protocols;
-using Spring.UI.GenericUI.ButtonNew.Components;
 
 namespace Spring.UI.ButtonNew
 {

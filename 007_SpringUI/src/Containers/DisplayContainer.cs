@@ -5,12 +5,10 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Rendering;
-using Spring.UI.Attrib;
 using Spring.UI.Colour;
 using Spring.UI.Cell;
 using Spring.UI.Column;
 using Spring.UI.DisplayBlockButton;
-using Spring.UI.HitTest;
 using GalvoVio.DragHandlers;
 
 

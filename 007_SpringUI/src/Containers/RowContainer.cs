@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.Debug;
 using Spring.UI.Cell;
 using Spring.UI.Column;
 using Spring.UI.Colour;
-using Spring.UI.HitTest;
 
 
 namespace Spring.UI.Containers

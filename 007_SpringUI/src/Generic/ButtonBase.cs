@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using Spring.UI.Generic;
-using Spring.UI.Funcs;
-using Spring.UI.PopUps;
 using GalvoVio.Rendering;
 using Spring.UI.Themes;
 using GalvoVio.Player;

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Spring.UI;
-using Spring.UI.Attrib;
 
 namespace Spring.UI.Managers
 {

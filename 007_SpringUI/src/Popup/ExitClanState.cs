@@ -1,0 +1,13 @@
+namespace Spring.UI.Popup
+{
+	/// <summary>
+	/// Asking the player, waiting for the server, then its answer.
+	/// </summary>
+	enum ExitClanState
+	{
+		CONFIRM,
+		WAITING,
+		SUCCESS,
+		FAIL
+	}
+}
