@@ -1,4 +1,3 @@
-using SpringGame;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 namespace DecksAndDungeons.PathFinding
