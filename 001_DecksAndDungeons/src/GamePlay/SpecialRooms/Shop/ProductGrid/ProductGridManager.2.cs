@@ -8,7 +8,6 @@ using GalvoVio;
 using GalvoVio.Input;
 using Spring.CardGames;
 using Spring.Cards;
-using GalvoVio.ParticleEngine;
 using GalvoVio.Scripts;
 using Spring.CardGames.Cards;
 using Spring.Maps;
