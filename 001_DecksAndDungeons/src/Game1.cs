@@ -6,7 +6,6 @@ using Android.App;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using DecksAndDungeons.Utils;
-using GalvoVio.Graphics;
 using SpringIAP;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.Audio;
@@ -26,7 +25,6 @@ using SocialManager2._0;
 using GalvoVio.Rendering;
 using GalvoVio.Input;
 using GalvoVio.Audio;
-using GalvoVio.Particle;
 using TRC_Helper;
 using DecksAndDungeons.AppleDemo;
 using DecksAndDungeons.Server;
@@ -350,7 +348,7 @@ namespace DecksAndDungeons
             if (PlayerLiveStats.TriedToLoadFutrueSaveFromDisc && gamestate != GAMESTATE.SplashScreen)
             {
                 PlayerLiveStats.TriedToLoadFutrueSaveFromDisc = false;
-                TRC_Helper.TRC_Main.CreateAlert(MessageRenderer.Alert.AlertType.SaveVersionFromFuture, "", "");
+                TRC_Helper.TRC_Main.CreateAlert(TRC_Helper.MessageRenderer.Alert.AlertType.SaveVersionFromFuture, "", "");
             }
             // Reset before players update each frame, so the flag only reflects rendering
             // requested during this frame.

@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 
+using GalvoVio.Camera;
 using GalvoVio.Input;
 using GalvoVio.Lerp;
 

@@ -11,6 +11,8 @@ namespace DecksAndDungeons.Tracker
     using DecksAndDungeons.GenericUI;
     using Microsoft.Xna.Framework;
     using GalvoVio;
+    using Game1 = DecksAndDungeons.Game1;
+    using GalvoVio.Camera;
 
     /// <summary>
     /// Tracker screen. The lerper drives a horizontal slide: its value times 1024 is the X offset,

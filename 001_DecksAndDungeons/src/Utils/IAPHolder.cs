@@ -41,7 +41,7 @@ namespace DecksAndDungeons.Utils
                 // One-time types are registered as OneTimeConsumable and all others as Consumable.
                 if (IsThisAOneTimePurchase((IAPTYPE)i))
                 {
-                    mwwer.Add(new IAPIndentifier(GetIAPIDentifier((IAPTYPE)i), SpringIAP.Purchase.PurchaseType.OneTimeConsumable));
+                    mwwer.Add(new IAPIndentifier(GetIAPIDentifier((IAPTYPE)i), SpringIAP.Purchase.PurchaseType.NonConsumableOneTime));
                 }
                 else
                 {

@@ -64,7 +64,7 @@ public class GameObject
 		DrawOrigin = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height * 0.5f);
 	}
 
-	public void SetDrawOriginToPoint(DrawOriginPosition position = DrawOriginPosition.TopLeft)
+	public void SetDrawOriginToPoint(DrawOriginPosition position = DrawOriginPosition.Bottom)
 	{
 		float X = 0;
 		float Y = 0;
@@ -154,6 +154,14 @@ public class GameObject
 		RedSpeed = GetSpeed(fRed, End.X, Time);
 		GreenSpeed = GetSpeed(fGreen, End.Y, Time);
 		BlueSpeed = GetSpeed(fBlue, End.Z, Time);
+	}
+
+	/// <summary>
+	/// Fades from the current colour to Colour over Time seconds.
+	/// </summary>
+	public void SetTargetColours(float Time, Vector3 Colour)
+	{
+		SetColours(true, Time, Vector3.Zero, Colour);
 	}
 
 	/// <summary>
@@ -305,9 +313,9 @@ public class GameObject
 		WorldOffsetDraw(spritebatch, texture, vLocation, scale, Rotation, DrawRect, Alpha, GetColour());
 	}
 
-	public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D texture, Vector2 WorldPosition, Vector2 vScale, float rotation = 0f)
+	public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D texture, Vector2 WorldPosition, Vector2 scale, float rotation = 0f)
 	{
-		Draw(spritebatch, texture, RenderMath.TranslateWorldSpaceToScreenSpace(WorldPosition), vScale * Galvovio.WorldOriginandScale.Z, rotation, DrawRect, fAlpha, GetColour());
+		Draw(spritebatch, texture, RenderMath.TranslateWorldSpaceToScreenSpace(WorldPosition), scale * Galvovio.WorldOriginandScale.Z, rotation, DrawRect, fAlpha, GetColour());
 	}
 
 	public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D texture, Vector2 WorldPosition, float Scale, float rotation, Rectangle Rect, float Alpha, Color Colour, bool StretchToScreenRatio = false)

@@ -1,5 +1,4 @@
-using DecksAndDungeons.Assets.Code.GalvoVio.Collision;
-using DecksAndDungeons.Assets.Code.GalvoVio.Collision.Polygons;
+using Assets.Code.GalvoVio.Collision;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.Overworld.RealTimeController.Collision;
@@ -8,7 +7,6 @@ using DecksAndDungeons.TowerIntro.ToweEruption;
 using DecksAndDungeons.TowerIntro.ToweEruption.Monolith;
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using GalvoVio.Animations;
 using GalvoVio.Buttons;
 
 namespace DecksAndDungeons.TowerIntro.RealTime
