@@ -18,7 +18,7 @@ using DecksAndDungeons.Enemy_Data;
 
 namespace DecksAndDungeons
 {
-    class EnemyData
+    partial class EnemyData
     {
         public EnemyData()
         {

@@ -262,7 +262,7 @@ namespace DecksAndDungeons
 
             // Any first-offer value other than Cheap counts as "_EXPENSIVE", so a new enum value
             // falls into that group.
-            if (player.offers.MyFirstOffer == FirstTimerOfferMyFirstOffer.Cheap)
+            if (player.offers.MyFirstOffer == TimeLimitOfferType.Cheap)
             {
                 offerstring += "_Cheap";
             }
@@ -654,7 +654,7 @@ namespace DecksAndDungeons
             {
                 // This check comes after the ADisab() gate and before the generic AdX event, so
                 // tutorial adverts are left out of the AdX totals too.
-                if (TutorialManager.ActiveTutorial == ActiveTutorial.NoTutorial)
+                if (TutorialManager.ActiveTutorial == TutorialType.None)
                 {
                     AdvertFunnel_Show(player);
                     AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent
@@ -674,7 +674,7 @@ namespace DecksAndDungeons
         {
             if (!player.stats.ADisab())
             {
-                if (TutorialManager.ActiveTutorial == ActiveTutorial.NoTutorial)
+                if (TutorialManager.ActiveTutorial == TutorialType.None)
                 {
                     AdvertFunnel_Click(player);
                     AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent
@@ -689,7 +689,7 @@ namespace DecksAndDungeons
         {
             if (!player.stats.ADisab())
             {
-                if (TutorialManager.ActiveTutorial == ActiveTutorial.NoTutorial)
+                if (TutorialManager.ActiveTutorial == TutorialType.None)
                 {
                     AdvertFunnel_Fail(player);
                     AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent
@@ -704,7 +704,7 @@ namespace DecksAndDungeons
         {
             if (!player.stats.ADisab())
             {
-                if (TutorialManager.ActiveTutorial == ActiveTutorial.NoTutorial)
+                if (TutorialManager.ActiveTutorial == TutorialType.None)
                 {
                     AdvertFunnel_Success(player);
                     AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent
@@ -719,7 +719,7 @@ namespace DecksAndDungeons
         {
             if (!player.stats.ADisab())
             {
-                if (TutorialManager.ActiveTutorial == ActiveTutorial.NoTutorial)
+                if (TutorialManager.ActiveTutorial == TutorialType.None)
                 {
                     AdvertFunnel_TimeOut(player);
                     AnalyticsWrapper.AnalyticsEventLog.TrackAnaylticsEvent

@@ -5,13 +5,10 @@ using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Font;
 using GalvoVio;
-using GalvoVio.Flags;
 using GalvoVio.Localization;
 using SpringIAP;
-using DecksAndDungeons.Dungeditor.DrawShape.Stuff;
 using DecksAndDungeons.Dungeditor.DrawShape.SaveLoad;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.Quest;
 using DecksAndDungeons.Dungeditor.DrawShape.TileSelection;
 using DecksAndDungeons.Dungeditor.SpecialTileInfo;
 

@@ -88,10 +88,10 @@ namespace DecksAndDungeons.AppleDemo
         {
             switch (language)
             {
-                case Language.ChineseSimple:
+                case Language.Chinese_Simplified:
                     return String.Format("此版本的 {0} 专为演示用途而制作。", AppName);
 
-                case Language.ChineseTrad:
+                case Language.Chinese_Traditional:
                     // Traditional Chinese wraps the name in 「」 corner brackets; the other
                     // languages insert it bare.
                     return String.Format("此版本的「{0}」是專為展示用途所設計。", AppName);
@@ -115,7 +115,7 @@ namespace DecksAndDungeons.AppleDemo
                 case Language.Korean:
                     return String.Format("이 {0} 버전은 특별히 데모용으로 제작되었습니다.", AppName);
 
-                case Language.Portugese:
+                case Language.Portuguese:
                     return String.Format("Esta versão de {0} foi criada especificamente para demonstração.", AppName);
 
 

@@ -95,7 +95,7 @@ namespace DecksAndDungeon_Android
         {
             base.OnDestroy();
             AdvertManager.OnAppDestroy();
-            AnnalyticsEvents.CalledOnDestroyCouldBeNormalClose(game.timeFromStart);
+            DecksAndDungeons.AnnalyticsEvents.CalledOnDestroyCouldBeNormalClose(game.timeFromStart);
 
             System.Diagnostics.Process.GetCurrentProcess().Kill(); // Killing process needs permission "KillBackgroundProcesses"	
         }

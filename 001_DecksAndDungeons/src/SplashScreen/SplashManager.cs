@@ -168,7 +168,7 @@ namespace DecksAndDungeons.SplashScreen
                     {
                         // Leaves on a tap (tap X is negative when there is none), after 3 seconds
                         // counted from the end of any fade, or on Start.
-                        if (players[0].player.touchinput.MultiTouchTapArray[0].X >= 0 || this.Timer > 3 || players[0].inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Start] == true)
+                        if (players[0].player.touchinput.MultiTouchTapArray[0].X >= 0 || this.Timer > 3 || players[0].inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.StartPause] == true)
                         {
                             // Exiting makes sure the fade, state change and new server queue
                             // happen only once, even though the condition stays true on later

@@ -37,7 +37,7 @@ namespace DecksAndDungeons.TitleScreen
 					DrawRect = new Rectangle(0, 359, 226, 97);
 					texture = AssetContainer.CardSheet;
 					break;
-				case Language.KoreanSimpleChinese:
+				case Language.Korean:
 					DrawRect = new Rectangle(0, 260, 284, 98);
 					texture = AssetContainer.CardSheet;
 					break;

@@ -102,7 +102,7 @@ namespace DecksAndDungeons.TitleScreen
 
 			// A tap counts only when X > 0; the -10000 written after button presses is excluded by
 			// this.
-			if(player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)GalvoVioInputButtons.Start])
+			if(player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)ButtonPressed.StartPause])
 			{
 				if (!Exiting)
 				{

@@ -28,7 +28,7 @@ namespace DecksAndDungeons.Utils
             alllaguages = LanguageInformation.GetSupportedLanguages();
             // English must be first because placeholder counts are gathered only while language 0
             // is tested. Those counts are then reused for every other language.
-            if (alllaguages[0]!=Language.EN_English)
+            if (alllaguages[0]!=Language.English)
             {
                 throw new Exception("needs to start with english"); 
             }
