@@ -1,0 +1,96 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using SpringIAP;
+using DecksAndDungeons.SplashScreen;
+using DecksAndDungeons.TitleScreen;
+
+namespace DecksAndDungeons
+{
+    /// <summary>
+    /// Runs one screen per game state. A SetUp state builds its screen's manager and moves on to
+    /// the screen's own state, which updates and draws it. A screen asks for the next state with
+    /// Game1.SetNextGameState and a fade to cover; the switch is made once the screen is covered
+    /// (or at once with Game1.ForceSwitchToNextGameState), and the new screen fades in.
+    /// </summary>
+    class GameStateManager
+    {
+        /// <summary>
+        /// The game's queue of server requests, made when the splash screen is left.
+        /// </summary>
+        internal static Server.SeverQueue.ServerRequestManager servercalls;
+
+        SplashManager splashmanager;
+        TitleScreenManager titlescreenmanager;
+
+        public GameStateManager()
+        {
+            Game1.gamestate = GAMESTATE.SplashScreenSetUp;
+            Game1.Previousgamestate = GAMESTATE.None;
+            Game1.SetNextGameState(GAMESTATE.None);
+        }
+
+        public void UpdateGameStateManager(float DeltaTime, Player[] players, ContentManager contentmanager, SpringIAPManager springiapmanager, GraphicsDeviceManager graphics, GraphicsDevice _GraphicsDevice)
+        {
+            Game1.screenfade.UpdateScreenFade(DeltaTime);
+            SwitchToNextGameState();
+
+            switch (Game1.gamestate)
+            {
+                case GAMESTATE.SplashScreenSetUp:
+                    // SplashManager sets the state to SplashScreen itself.
+                    splashmanager = new SplashManager();
+                    break;
+                case GAMESTATE.SplashScreen:
+                    splashmanager.UpdateSplashManager(players, contentmanager, DeltaTime, graphics, _GraphicsDevice);
+                    break;
+                case GAMESTATE.TitleScreenSetUp:
+                    titlescreenmanager = new TitleScreenManager();
+                    Game1.gamestate = GAMESTATE.TitleScreen;
+                    break;
+                case GAMESTATE.TitleScreen:
+                    titlescreenmanager.UpdateTitleScreenManager(players[0], DeltaTime);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The screen being left is dropped when the next one is set up.
+        /// </summary>
+        void SwitchToNextGameState()
+        {
+            GAMESTATE next = Game1.GetNextGameState();
+            if (next == GAMESTATE.None)
+            {
+                Game1.ForceSwitchToNextGameState = false;
+                return;
+            }
+            bool Covered = !Game1.screenfade.FadeActive && Game1.screenfade.fAlpha >= 1f;
+            if (!Covered && !Game1.ForceSwitchToNextGameState)
+            {
+                return;
+            }
+            Game1.ForceSwitchToNextGameState = false;
+            Game1.Previousgamestate = Game1.gamestate;
+            Game1.gamestate = next;
+            Game1.SetNextGameState(GAMESTATE.None);
+            splashmanager = null;
+            titlescreenmanager = null;
+            Game1.screenfade.BeginFade(false);
+        }
+
+        public void DrawGameStateManager(Player player, float DeltaTime)
+        {
+            switch (Game1.gamestate)
+            {
+                case GAMESTATE.SplashScreen:
+                    splashmanager.DrawSplashManager();
+                    break;
+                case GAMESTATE.TitleScreen:
+                    titlescreenmanager.DrawTitleScreenManager();
+                    break;
+            }
+            Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
+        }
+    }
+}
