@@ -18,7 +18,7 @@ namespace Android.App
         // Nothing is shown by the stand-in: the game draws in its own window.
         public void SetContentView(int layoutResID) { }
 
-        public void SetContentView(View view) { }
+        public virtual void SetContentView(View view) { }
 
         /// <summary>Asks the host to close this activity; the host closes it with the game window.</summary>
         public void Finish() { }
