@@ -1,7 +1,6 @@
 using System;
 using GalvoVio;
 using DecksAndDungeons.DungeonTiles;
-using DecksAndDungeons.Tutorials;
 using DecksAndDungeons.Tutorials.Special;
 
 namespace DecksAndDungeons.DungeonGen

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.DungeonGen;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.DungeonTiles.BossRoom;
 using DecksAndDungeons.Overworld.OverworldSelection;
 using GalvoVio.Rendering;
 

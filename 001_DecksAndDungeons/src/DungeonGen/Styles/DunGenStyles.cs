@@ -1,13 +1,5 @@
 using DecksAndDungeons.DungeonTiles;
-using SpringCore;
-using Spring.DataObjects;
-using Spring.Comms.Game;
-using Spring.DataObjects.PlayerStuff.EntityStats;
-using Spring.DataObjects.PlayerStuff.DataDefinitions;
 using DecksAndDungeons.DungeonGen.Styles.ByTower;
-using Spring.DataObjects.PlayerStuff.Cards;
-using DecksAndDungeons.Graphics;
-using Spring.Util;
 
 namespace DecksAndDungeons.DungeonGen.Styles
 {

@@ -1,4 +1,3 @@
-using GalvoVio.Libraries.Advert;
 using Assets.Code.GalvoVio.Collision;
 using DecksAndDungeons.DungeonGen;
 using DecksAndDungeons.DungeonTiles;
@@ -7,9 +6,6 @@ using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Dungeon.Conponents;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.Localisation;
-using DecksAndDungeons.Libraries.IAP;
-using DecksAndDungeons.Objects;
 using DecksAndDungeons.Overworld;
 using DecksAndDungeons.Overworld.OverworldSelection;
 using DecksAndDungeons.Overworld.verWorldRendering;
@@ -21,14 +17,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
-using GalvoVio.BackEndLibrary;
-using GalvoVio.Libraries.Achievements;
-using GalvoVio.Libraries.SocialIntegration;
-using GalvoVio.Libraries.Store;
-using GalvoVio.Libraries;
 using GalvoVio.Localization;
 using GalvoVio.Objects;
-using GalvoVio.Startup;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -310,7 +300,7 @@ namespace DecksAndDungeons.GamePlay.Dungeon
                             {
                                 // The cast is safe only while every MonsterInMonsterPen component
                                 // is a MonsterPenMonsterComponent.
-                                if (dungeontilesLayerTwo[i, j].Dcomponents[c].componenttype == ComponentType.MonsterInMonsterPen)
+                                if (dungeontilesLayerTwo[i, j].Dcomponents[c].componenttype == ComponentType.MonsterPen)
                                 {
                                     (dungeontilesLayerTwo[i, j].Dcomponents[c] as MonsterPenMonsterComponent).CheckMonster(player, true);
                                 }
