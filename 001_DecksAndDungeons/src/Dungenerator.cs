@@ -166,7 +166,7 @@ namespace DecksAndDungeons
 
                     // Challenges are set for every mode except premium rogue play outside the
                     // tracker.
-                    if (!DebugFlags.IsPremiumPCVersion || !DebugFlags.HasRogueMode || PlayerLiveStats.GameMode != GameType.Rogue || (PlayerLiveStats.IsDoingTracker))
+                    if (!DebugFlags.IsPremiumPCVersion || !DebugFlags.HasRogueMode || PlayerLiveStats.GameMode != GameType.Normal || (PlayerLiveStats.IsDoingTracker))
                     {
                         //if we want a special challenge we will add it in here. 
                         ChallengeData.GetAndSetChallenge(player);
@@ -718,7 +718,7 @@ namespace DecksAndDungeons
                 // it anyway.
                 if (IsResinitializeDoNotChangeTheme)
                 {
-                    if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion && !PlayerLiveStats.IsDoingTracker && PlayerLiveStats.GameMode == GameType.Rogue)
+                    if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion && !PlayerLiveStats.IsDoingTracker && PlayerLiveStats.GameMode == GameType.Normal)
                     {
                         UseRogueThenoramls = true;
                     }
@@ -757,7 +757,7 @@ namespace DecksAndDungeons
 
                 doorcollectiontype = DoorCollectionType.Count;
             }
-            else if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion && !PlayerLiveStats.IsDoingTracker && PlayerLiveStats.GameMode == GameType.Rogue)
+            else if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion && !PlayerLiveStats.IsDoingTracker && PlayerLiveStats.GameMode == GameType.Normal)
             {
                 int MobWaveOut = 0;
 

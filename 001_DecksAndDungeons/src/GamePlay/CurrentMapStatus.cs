@@ -222,7 +222,7 @@ namespace DecksAndDungeons.GamePlay
                             {
                                 // Kill count and tutorial progress change only in normal play,
                                 // never in PVP.
-                                if (PlayerLiveStats.GameMode == GameType.Normal_Play)
+                                if (PlayerLiveStats.GameMode == GameType.Normal)
                                 {
                                     PlayerLiveStats.monstersKilled++;
 
@@ -251,7 +251,7 @@ namespace DecksAndDungeons.GamePlay
                                             PlayerLiveStats.SporeCycle = 0;
                                         }
                                     }
-                                    else if (PlayerLiveStats.GameMode == GameType.Normal_Play &&
+                                    else if (PlayerLiveStats.GameMode == GameType.Normal &&
                                        Game1.Rnd.Next(0, 8) == 0)
                                     {
                                         TileItem_Or_Effect MouldImmunity = new TileItem_Or_Effect(new Vector2Int(location), ItemType.MouldImmunity);

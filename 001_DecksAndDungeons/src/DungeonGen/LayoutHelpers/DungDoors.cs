@@ -51,7 +51,7 @@ namespace DecksAndDungeons.DungeonGen.LayoutHelpers
             int DoorAmounts = random.Next(0, 8);
             // Only the premium rogue dungeon crawl, when not tracking, ties doors to the map
             // room's open sides. Every other mode uses the random count.
-            if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerDir.PlayerLiveStats.GameMode == GameMode.DungeonCrawl && PlayerDir.PlayerLiveStats.IsDoingTracker == false)
+            if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal && PlayerDir.PlayerLiveStats.IsDoingTracker == false)
             {
                 selectedroom = DecksAndDungeons.GamePlay.MapScreen.MapSeedData.GetSelectedRoom();
             }
