@@ -310,7 +310,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen
             int unblockrooms = RogueRandom.Next((int)(size * 0.20f), (int)(size * 0.40f));
             
 
-            if(ForcedLayout == ForcedLayout.AlwaysSmaller)
+            if(ForcedLayout == ForcedLayout.Tower1_FirstFloor)
             {
                 unblockrooms = 3;
             }
