@@ -16,23 +16,23 @@ namespace DecksAndDungeons.DungeonTiles
             switch (dungeonname)
             {
                 case DungeonName._01_TheImpossibleTower:
-                    return Localization.GetText(StringID.DungeonSelectionMenuDungeonNameOne);
+                    return Localization.GetText((int)StringID.TowerName01);
                 case DungeonName._02_TheUnderGarden:
-                    return Localization.GetText(StringID.DungeonSelectionMenuDungeonNameTwo);
+                    return Localization.GetText((int)StringID.TowerName02);
                 case DungeonName._03_TheFrozenCollapse:
-                    return Localization.GetText(StringID.DungeonSelectionMenuDungeonNameFour);
+                    return Localization.GetText((int)StringID.TowerName04);
                 case DungeonName._04_AridTower:
-                    return Localization.GetText(StringID.DungeonSelectionMenuDungeonNameThree);
+                    return Localization.GetText((int)StringID.TowerName03);
                 
                 case DungeonName._05_TheTowerOfForesight:
-                    return Localization.GetText(StringID.DungeonSelectionMenuDungeonNameFive);
+                    return Localization.GetText((int)StringID.TowerName05);
   
                 case DungeonName.PVP_TowerOfCourage:
-                    return Localization.GetText(StringID.PVPModeDungeonName);
+                    return Localization.GetText((int)StringID.TowerName08);
                 case DungeonName.TowerOfTheGorsd:
-                    return Localization.GetText(StringID.TowerOfTheGorsdName);
+                    return Localization.GetText((int)StringID.TowerName06);
                 case DungeonName.DailyDungeon:
-                    return Localization.GetText(StringID.DailyModeDungeonName);
+                    return Localization.GetText((int)StringID.TowerName09);
             }
             // Any dungeon not listed gets this fixed, unlocalized text.
             return "NA";
