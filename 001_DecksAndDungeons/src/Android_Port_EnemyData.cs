@@ -4,7 +4,6 @@ using GalvoVio;
 using Buttons = GalvoVio.Buttons;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GData;
-using static DecksAndDungeons.DungeonTiles.DungeonArchetypes;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GamePlay;
 using NFinalFantasy;
