@@ -65,17 +65,17 @@ namespace DecksAndDungeons.GData
         {
             switch((int)dungeon)
             {
-                case ((int)DungeonName.Tier1Dungeon):
+                case ((int)DungeonName._01_TheImpossibleTower):
                     return (LVLT1[TargetLevel] / 2) +2;
-                case ((int)DungeonName.Tier2Dungeon):
+                case ((int)DungeonName._02_TheUnderGarden):
                     return (LVLT2[TargetLevel] / 2) +2;
-                case ((int)DungeonName.Tier3Dungeon):
+                case ((int)DungeonName._03_TheFrozenCollapse):
                     return (LVLT3[TargetLevel] / 2) + 2;
-                case ((int)DungeonName.Tier4Dungeon):
+                case ((int)DungeonName._04_AridTower):
                     return (LVLT4[TargetLevel] / 2) + 2;
-                case ((int)DungeonName.Tier5Dungeon):
+                case ((int)DungeonName._05_TheTowerOfForesight):
                     return (LVLT5[TargetLevel] / 2) + 2;
-                case ((int)DungeonName.TestDungeon):
+                case ((int)DungeonName.PVP_TowerOfCourage):
                     return (LVLT1[TargetLevel] / 2) + 2;
                 default:
                     throw new Exception("NO WAY");

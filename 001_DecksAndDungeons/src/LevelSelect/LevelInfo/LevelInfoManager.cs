@@ -134,7 +134,7 @@ namespace DecksAndDungeons.LevelSelect.LevelInfo
                     {
                         // Agrabah hides the friend battle button until the displayed reputation
                         // level reaches 5.
-                        if ((RepLevel < 5 && GameFlags.SelectedDungeon == DungeonName.Agrabah) || DebugFlags.IsPremiumPCVersion == true)
+                        if ((RepLevel < 5 && GameFlags.SelectedDungeon == DungeonName._04_AridTower) || DebugFlags.IsPremiumPCVersion == true)
                         {
                             friendbattlebutton = null;
                         }else

@@ -52,7 +52,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController.Collision
             // Count even past the line.
             if (Location.Y >= 447.5f)
             {
-                if (GameFlags.SelectedDungeon == DungeonTiles.DungeonName._01_Tower_Exit)
+                if (GameFlags.SelectedDungeon == DungeonTiles.DungeonName._01_TheImpossibleTower)
                 {
                     CameFromHere = InteractionPoint.ExitTower1BackToTown;
                     return InteractionPoint.ExitBuilding;
