@@ -389,7 +389,7 @@ namespace DecksAndDungeons
                 case DecksAndDungeons.Overworld.ShortCuts.ShortCutType.MonsterFusion:
                     // Fusion stays blocked until the listed tutorial is complete, whatever the
                     // flag says.
-                    if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.MesmerizerPickUpScroll])
+                    if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroducedFuse])
                         return true;
                     return BlockShortcut_Breeding;
                 case DecksAndDungeons.Overworld.ShortCuts.ShortCutType.Settings:
@@ -399,7 +399,7 @@ namespace DecksAndDungeons
                 case DecksAndDungeons.Overworld.ShortCuts.ShortCutType.Shop:
                     // The shop stays blocked until the listed tutorial is complete. The one
                     // exception is while the first card draw tutorial is running.
-                    if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.ShowPlayerTitles] && TutorialManager.ActiveTutorial != TutorialType.DoFirstCardDraw)
+                    if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoFirstCardDraw] && TutorialManager.ActiveTutorial != TutorialType.DoFirstCardDraw)
                         return true;
                     return BlockShortcut_Store;
             }

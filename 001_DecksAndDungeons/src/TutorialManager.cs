@@ -171,7 +171,7 @@ namespace DecksAndDungeons
                 // go-to-second-battle lesson is marked done and closed.
                 if (GotoSecondBattle != null)
                 {
-                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.MakeItToSecondBattle] = true;
+                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.GoingToSecondBattle] = true;
                     GotoSecondBattle.EndThis();
                     GotoSecondBattle = null;
                 }
@@ -305,14 +305,14 @@ namespace DecksAndDungeons
             }
             // The premium PC build runs its family intro first and skips the checks below until
             // that intro is marked done.
-            if (DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PremiumIntroIsDone] == false)
+            if (DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PC_TutorialComplete] == false)
             {
                 GameFlags.TownIntroWithFamily = true; 
 
                 return false;
             }
 
-            if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.MakeItToSecondBattle])
+            if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.GoingToSecondBattle])
             {
                 if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New])
                 {
@@ -325,19 +325,19 @@ namespace DecksAndDungeons
                 {
                     // If the weapons lesson was already finished, the second battle step is marked
                     // done so it is never shown.
-                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.MakeItToSecondBattle] = true;
+                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.GoingToSecondBattle] = true;
 
 
                 }
 
             }
-            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.EquipFreshNewMonster] && player.livestats.capturedmonsters.Count > 0 && player.homelayout.GetEmptyMonsterPens(player, CharacterType.Gonky, out int Garbage) > 0)
+            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.EquipFreshMonster] && player.livestats.capturedmonsters.Count > 0 && player.homelayout.GetEmptyMonsterPens(player, CharacterType.Gonky, out int Garbage) > 0)
             {
                 // On the premium PC build, lessons that open here are marked done instead of run.
                 // The same pattern repeats below.
                 if (DebugFlags.IsPremiumPCVersion)
                 {
-                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.EquipFreshNewMonster] = true;
+                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.EquipFreshMonster] = true;
                 }
                 else
                 {
@@ -350,11 +350,11 @@ namespace DecksAndDungeons
             {
                 if (player.petmonsters.HasCaughtThisArLeastOnce(CharacterType.ResidentEye))
                 {
-                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.EquipFreshNewMonster] = true;
+                    PlayerDir.PStats.TutorialsComplete[(int)TutorialType.EquipFreshMonster] = true;
 
                 }
 
-                if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoBattleAndDrawCard])
+                if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoFirstCardDraw])
                 {
                     // The card draw lesson triggers only for a player with no captured monsters
                     // after 7 or more wins.
@@ -362,7 +362,7 @@ namespace DecksAndDungeons
                     {
                         if (DebugFlags.IsPremiumPCVersion)
                         {
-                            PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoBattleAndDrawCard] = true;
+                            PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoFirstCardDraw] = true;
                         }
                         else
                         {
@@ -372,12 +372,12 @@ namespace DecksAndDungeons
                     }
 
                 }
-                else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.LearnTrackerTutorial] && ActiveTutorial == TutorialType.None && player.stats.BattlesWon > 12)
+                else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.RevealedTracker] && ActiveTutorial == TutorialType.None && player.stats.BattlesWon > 12)
                 {
 
                     if (DebugFlags.IsPremiumPCVersion)
                     {
-                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.LearnTrackerTutorial] = true;
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.RevealedTracker] = true;
                     }
                     else
                     {
@@ -417,7 +417,7 @@ namespace DecksAndDungeons
                         if (FirstLevelTutorial.WasWin)
                         {
                             PlayerDir.PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
-                            PlayerDir.PStats.TutorialsComplete[(int)TutorialType.ClickNextAgainAndBattle] = true;
+                            PlayerDir.PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
                         }
                         FeatureFlags.BlockPlayerRotation = false;
                         FeatureFlags.BlockEnemyMovementAndAttacks = false;
@@ -500,7 +500,7 @@ namespace DecksAndDungeons
                     {
                         dofirstcarddraw.EndThis();
                         dofirstcarddraw = null;
-                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoBattleAndDrawCard] = true;
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoFirstCardDraw] = true;
                         AnnalyticsEvents.CompletedTutorial05_(player);
 
                         // The card draw result is saved straight away so the lesson cannot repeat
@@ -520,7 +520,7 @@ namespace DecksAndDungeons
                     {
                         teachpills= null;
                         ActiveTutorial = TutorialType.None;
-                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PlayerUprightTeached] = true;
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.HasTaightPills] = true;
 
                         AnnalyticsEvents.CompletedTutorialTEachPills_(player);
 

@@ -16,7 +16,7 @@ namespace DecksAndDungeons.Enemy_Data
             var enemyprofile = EnemyData.GetEnemyProfile(charactertype, null);
             string Text = ("");
 
-            if (charactertype == CharacterType.Spark)
+            if (charactertype == CharacterType.Hero)
             {
                 // The level shown for Spark is always 1, because lvl stays 0.
                 player.GetHeroInfo();

@@ -48,7 +48,7 @@ namespace DecksAndDungeons.GamePlay.Enemies
         // character gives 25% when isvp() holds and 5% when it does not.
         if ((PlayerLiveStats.GameMode == GameType.Adventure) && !PlayerLiveStats.IsDoingTracker)
         {
-          if (DebugFlags.ChangeShinyEventToAllTimeShinies_ONPC && (!TutorialManager.WasTutorial && TutorialManager.ActiveTutorial == TutorialManager.TutorialType.NONE))
+          if (DebugFlags.ChangeShinyEventToAllTimeShinies_ONPC && (!TutorialManager.WasTutorial && TutorialManager.ActiveTutorial == TutorialType.None))
           {
             // These rolls use Game1.Rnd rather than SeededRandom, so skins are not reproduced by
             // the wave seed and do not shift its placement sequence.

@@ -87,7 +87,7 @@ namespace DecksAndDungeons.GamePlay.Hero
 
             // ElementType.Count means no element. Only non-Player types look up an element.
             PET_element = ElementType.Count;
-            if (_charactertype != CharacterType.Player)
+            if (_charactertype != CharacterType.Hero)
             {
                 PET_element = DecksAndDungeons.GData.EnmyDta.GetEnemy(_charactertype).Element;
             }
@@ -116,7 +116,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             SetUpSimpleAnimation(EnemyData.GetIdleFrames(charactertype), 0.2f);
 
             // Only the main hero gets a level-up effect. Pets and enemies leave leveluphud null.
-            if (IsPlayerCharacter && !IsPet && _charactertype == CharacterType.Player)
+            if (IsPlayerCharacter && !IsPet && _charactertype == CharacterType.Hero)
             {
                 leveluphud = new LevelUpEffect();
             }
@@ -305,7 +305,7 @@ namespace DecksAndDungeons.GamePlay.Hero
 
         public void GiveEnergy(int EnergyToGive, bool Blok = false)
         {
-            if (IsPlayerCharacter && charactertype == CharacterType.Player)
+            if (IsPlayerCharacter && charactertype == CharacterType.Hero)
             {
                 PlayerLiveStats.gnrg(EnergyToGive, vLocation,Blok);
             }

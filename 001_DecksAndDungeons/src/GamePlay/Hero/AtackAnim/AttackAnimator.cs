@@ -172,7 +172,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                 {
 
 
-                    if (Parent.IsPlayerCharacter && Parent.charactertype == MonsterRenderer.CharacterType.Hero)
+                    if (Parent.IsPlayerCharacter && Parent.charactertype == CharacterType.Hero)
                     {
                         if (cardclass == CardClass.Gun || cardclass == CardClass.Bow)
                         {
