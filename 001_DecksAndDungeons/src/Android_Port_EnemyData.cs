@@ -7,13 +7,11 @@ using DecksAndDungeons.GData;
 using static DecksAndDungeons.DungeonTiles.DungeonArchetypes;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GamePlay;
-using NFinalFantasy;
 using GalvoVio.Input;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.Characters;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.SaveStuff;
 using DecksAndDungeons.Enemy_Data;
 
 namespace DecksAndDungeons

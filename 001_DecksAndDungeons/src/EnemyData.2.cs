@@ -5,14 +5,9 @@ using GalvoVio.Buttons;
 using System;
 using System.Linq;
 using DecksAndDungeons.GamePlay.Characters;
-using DecksAndDungeons.GamePlay.HexGrid;
 using DecksAndDungeons.GamePlay.Projectiles;
-using DecksAndDungeons.GamePlay.Visuals;
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.Party;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.PlayerDir.QA;
-using DecksAndDungeons.PlayerDir.HeroInfirmary;
 using DecksAndDungeons.PlayerDir.PVP;
 
 namespace DecksAndDungeons

@@ -11,11 +11,9 @@ using DecksAndDungeons.Characters;
 using DecksAndDungeons.Overworld;
 using Microsoft.Xna.Framework.Graphics.PackedVector;
 using DecksAndDungeons.Items;
-using DecksAndDungeons.Menus;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.Audio;
 using System.Xml.Schema;
-using DecksAndDungeons.Render;
 using System.Runtime.ConstrainedExecution;
 using static System.Net.Mime.MediaTypeNames;
 

@@ -5,12 +5,9 @@ using System.Linq;
 using GalvoVio;
 
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.PlayerDir.Miscilaneous;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Items;
-using DecksAndDungeons.Powers;
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.Battle;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.DeadMan;
 using DecksAndDungeons.GData;

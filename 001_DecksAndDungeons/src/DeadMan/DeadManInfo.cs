@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.Abilities;
 using GalvoVio.Localization;
 using DecksAndDungeons.GamePlay.SpecialRooms.Shop;
 using DecksAndDungeons.GenericUI;

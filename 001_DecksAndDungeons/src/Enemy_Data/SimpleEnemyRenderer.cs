@@ -4,13 +4,9 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using DecksAndDungeons.GamePlay.Character;
 using DecksAndDungeons.Characters;
 using System;
-using DecksAndDungeons.SaveGame;
 using DecksAndDungeons.GamePlay.Characters.Hero;
-using DecksAndDungeons.GamePlay.Characters.Grinder;
-using DecksAndDungeons.GamePlay.Characters.Enemy;
 using DecksAndDungeons.PlayerDir;
 using System.Linq;
 

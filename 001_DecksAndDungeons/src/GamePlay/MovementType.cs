@@ -1,4 +1,3 @@
-using SpringGame;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.PathFinding;
 namespace DecksAndDungeons.GamePlay

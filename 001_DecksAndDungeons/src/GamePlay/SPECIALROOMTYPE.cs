@@ -1,13 +1,8 @@
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.GamePlay.Items;
 using DecksAndDungeons.GamePlay.MapScreen.RLayout;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
-using DecksAndDungeons.GamePlay.DChallenge;
 using DecksAndDungeons.GamePlay.Dungeon.Conponents;
 using DecksAndDungeons.MonstersKills;
-using DecksAndDungeons.StateMechine;
-using SpringGame;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.PlayerDir.BP;
 

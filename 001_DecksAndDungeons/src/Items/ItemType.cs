@@ -1,20 +1,15 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.Tutorials.Special;
-using DecksAndDungeons.Utils.ColourChange;
 using Microsoft.Xna.Framework.Audio;
-using SpringGame;
 using DecksAndDungeons.GamePlay.Projectiles;
 using DecksAndDungeons.GamePlay.MapScreen.RLayout;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.GamePlay.MapScreen.MapBits;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Dungeon.Conponents;
-using DecksAndDungeons.GamePlay.Details;
 using DecksAndDungeons.GamePlay.Items.IComponents;
 
 

@@ -1,6 +1,3 @@
-using SpringGame;
-using DecksAndDungeons.GamePlay.MapScreen.DMonsters;
-using DecksAndDungeons.GamePlay.Monsters;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace DecksAndDungeons.GamePlay.BossData

@@ -1,19 +1,11 @@
-using DecksAndDungeons.GamePlay.Aesthetics;
 using DecksAndDungeons.GamePlay.Enemies;
 
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.GamePlay.Items;
-using DecksAndDungeons.GamePlay.Items.RoomBlocker;
 using DecksAndDungeons.GamePlay.MapScreen;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.Graphics.VFX;
-using DecksAndDungeons.GSave;
 using DecksAndDungeons.Items;
-using DecksAndDungeons.MapModifier;
-using DecksAndDungeons.QuestItems;
 using DecksAndDungeons.Results;
-using DecksAndDungeons.StatusManager;
-using DecksAndDungeons.Traps;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using System;

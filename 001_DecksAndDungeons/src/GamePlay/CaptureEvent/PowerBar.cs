@@ -1,6 +1,5 @@
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Enemy_Data;
-using DecksAndDungeons.GamePlay.PowerBar;
 using GalvoVio;
 using GalvoVio.Lerp;
 using Microsoft.Xna.Framework;

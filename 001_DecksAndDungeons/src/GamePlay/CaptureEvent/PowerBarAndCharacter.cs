@@ -1,7 +1,6 @@
 using GalvoVio;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Enemy_Data;
-using DecksAndDungeons.GamePlay.PowerBar;
 using DecksAndDungeons.GenericUI;
 using GalvoVio.Lerp;
 using Microsoft.Xna.Framework;

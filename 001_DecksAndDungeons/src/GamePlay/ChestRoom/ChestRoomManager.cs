@@ -1,6 +1,5 @@
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.MapScreen;
-using DecksAndDungeons.GamePlay.SpecialRooms.Battle;
 using DecksAndDungeons.GamePlay.SpecialRooms.Xtra;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.Results.ChestReveal;

@@ -1,5 +1,3 @@
-using DecksAndDungeons.ScreenDirectory;
-using DecksAndDungeons.ScreenDirectory.ScreenObjects;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;

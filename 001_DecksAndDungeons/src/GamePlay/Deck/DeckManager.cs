@@ -1,5 +1,4 @@
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.GamePlay.MapData;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.PlayerDir.Deck;
 using System.Collections.Generic;

@@ -8,14 +8,12 @@ using DecksAndDungeons.Characters;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Characters.AI;
 using DecksAndDungeons.GamePlay.Characters.Enemies;
-using DecksAndDungeons.GamePlay.Effect;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.GamePlay.HUD;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.GamePlay.Characters.Specials;
-using DecksAndDungeons.Clouds;
 using DecksAndDungeons.GData;
 
 namespace DecksAndDungeons.GamePlay.Enemies

@@ -1,8 +1,5 @@
-using Assets.DecksAndDungeons;
-using Assets.DecksAndDungeons.GamePlay;
 using DecksAndDungeons;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.Objects;
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

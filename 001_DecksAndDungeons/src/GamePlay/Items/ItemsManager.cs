@@ -1,9 +1,6 @@
 using DecksAndDungeons.GamePlay.BossData;
 using DecksAndDungeons.GamePlay.Items.OnMap;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.GamePlay.MapStatus.SetUpMap;
-using DecksAndDungeons.GamePlay.MapStatus.TileComponents;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.Items;
 using DecksAndDungeons.Tutorials;
 using DecksAndDungeons.Tutorials.Special;

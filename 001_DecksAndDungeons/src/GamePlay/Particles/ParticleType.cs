@@ -1,9 +1,6 @@
-using SpringGame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.Utils.Animation_Code;
 using Microsoft.Xna.Framework.Audio;
 
 namespace DecksAndDungeons.GamePlay.Particles

@@ -1,13 +1,10 @@
 using DecksAndDungeons.Utils;
-using SpringGame;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.IAPStore;
 using DecksAndDungeons.Tutorials;
-using DecksAndDungeons.Utils.ColourChange;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
 using DecksAndDungeons.Overworld;
 using Microsoft.Xna.Framework.Input;
@@ -17,8 +14,6 @@ using DecksAndDungeons.PlayerDir.Ofr;
 using DecksAndDungeons.PlayerDir.BP;
 
 using DecksAndDungeons.Settings;
-using DecksAndDungeons.DecksManager;
-using DecksAndDungeons.ScreenManagers;
 using Microsoft.Xna.Framework.Audio;
 namespace DecksAndDungeons.GamePlay.PauseScreen
 {

@@ -1,5 +1,4 @@
 using DecksAndDungeons.GamePlay.Particles;
-using DecksAndDungeons.Social.EventSystem;
 
 namespace DecksAndDungeons.GamePlay.PauseScreen
 {

@@ -1,11 +1,8 @@
-using DecksAndDungeons.StateMechine;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.Tutorials.Special;
 using Microsoft.Xna.Framework.Audio;
-using SpringGame;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.PlayerDir;
 namespace DecksAndDungeons.GamePlay.Projectiles
 {

@@ -1,15 +1,8 @@
-using SpringGame;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.GamePlay.Monsters;
-using DecksAndDungeons.StateMechine;
-using DecksAndDungeons.GamePlay.Monsters.Attack;
 using DecksAndDungeons.GamePlay.Hero;
-using DecksAndDungeons.GamePlay.Hero.CharacterStats;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using DecksAndDungeons.GamePlay.Hero.CombatLock;
-using DecksAndDungeons.GamePlay.Environment.FireMess;
 namespace DecksAndDungeons.GamePlay.StatusEffect
 {
         /// <summary>

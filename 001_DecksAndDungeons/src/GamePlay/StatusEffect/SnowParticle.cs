@@ -1,8 +1,6 @@
-using DecksAndDungeons.GamePlay.TowerAuto;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Objects;
-using GalvoVio.Physics;
 namespace DecksAndDungeons.GamePlay.StatusEffect
 {
     /// <summary>

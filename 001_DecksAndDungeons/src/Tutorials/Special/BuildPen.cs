@@ -1,4 +1,3 @@
-using DecksAndDungeons.ImageDir;
 using Microsoft.Xna.Framework; 
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
@@ -6,11 +5,8 @@ using Microsoft.Xna.Framework.Input.Touch;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.Cards;
-using GalvoVio.Menu;
 using Microsoft.Xna.Framework.Content;
-using GalvoVio.Menu.Boxes;
 using GalvoVio.Text;
-using DecksAndDungeons.TrueScreen;
 using Microsoft.Xna.Framework.Input;
 
 namespace DecksAndDungeons.Tutorials.Special

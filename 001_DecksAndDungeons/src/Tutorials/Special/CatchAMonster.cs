@@ -5,7 +5,6 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.Weaponry;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.PlayerDir.Mnstr;
 using GalvoVio.Localization;

@@ -5,11 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using tp = GalvoVio.Dungeon.TileProperties;
 using GalvoVio;
 using static GalvoVio.RenderMath;
-using GalvoVio.Lights;
-using GalvoVio.DrawOrder;
 
-using DecksAndDungeons.CardLibrary;
-using MonsterTeams;
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
 using static DecksAndDungeons.UserControl.InputManagement;
 using DecksAndDungeons.PlayerDir;

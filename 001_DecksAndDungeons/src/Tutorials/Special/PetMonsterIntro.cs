@@ -4,35 +4,14 @@ namespace DecksAndDungeons.Tutorials.Special
     using DecksAndDungeons.DungeonGen;
     using DecksAndDungeons.DungeonTiles;
     using DecksAndDungeons.GenericUI.CharacterAndText;
-    using DecksAndDungeons.GenericUI.SpecialMessages.BuddyWarning;
-    using DecksAndDungeons.GenericUI.TipsAndTricks;
-    using DecksAndDungeons.GenericUI.Tools;
-    using DecksAndDungeons.GenericUI.XLevel;
-    using DecksAndDungeons.GenericUI.XLevel.XP;
-    using DecksAndDungeons.GeneticianManager.Favours;
-    using DecksAndDungeons.GeneticianManager.Monster.UI;
-    using DecksAndDungeons.GeneticianManager.MoonLight.MonsterToSacrifice;
-    using DecksAndDungeons.Goals;
     using DecksAndDungeons.GamePlay;
     using DecksAndDungeons.GamePlay.Hero;
-    using DecksAndDungeons.GamePlay.Resource;
-    using DecksAndDungeons.GamePlay.Resource.Components;
-    using DecksAndDungeons.GamePlay.Resource.Enums;
-    using DecksAndDungeons.GamePlay.Resource.Types;
-    using DecksAndDungeons.GamePlay.Resource.Types.Priority;
-    using DecksAndDungeons.GamePlay.Summoner;
     using DecksAndDungeons.PlayerDir;
     using DecksAndDungeons.PlayerDir.Mnstr;
-    using DecksAndDungeons.Reports;
-    using DecksAndDungeons.Trivia;
     using Microsoft.Xna.Framework;
     using GalvoVio;
     using GalvoVio.Localization;
     using System;
-    using Core.DataHandling;
-    using DecksAndDungeons.GamePlay.PassiveSkills;
-    using DecksAndDungeons.GamePlay.PassiveSkills.Sprites;
-    using DecksAndDungeons.Unsorted;
     /// <summary>
     /// Scripted intro that hands the player a pet monster and locks most controls until two
     /// dialogue pages have been read.

@@ -5,29 +5,12 @@ namespace DecksAndDungeons.Tutorials.Special
     using DecksAndDungeons.DungeonTiles;
     using DecksAndDungeons.GenericUI;
     using DecksAndDungeons.GenericUI.CharacterAndText;
-    using DecksAndDungeons.GenericUI.SpecialMessages.BuddyWarning;
-    using DecksAndDungeons.GenericUI.TipsAndTricks;
-    using DecksAndDungeons.GenericUI.Tools;
-    using DecksAndDungeons.GenericUI.XLevel;
-    using DecksAndDungeons.GenericUI.XLevel.XP;
-    using DecksAndDungeons.GeneticianManager.Favours;
-    using DecksAndDungeons.GeneticianManager.Monster.UI;
-    using DecksAndDungeons.GeneticianManager.MoonLight.MonsterToSacrifice;
-    using DecksAndDungeons.Goals;
     using DecksAndDungeons.GamePlay;
     using DecksAndDungeons.GamePlay.Hero;
-    using DecksAndDungeons.GamePlay.Resource;
-    using DecksAndDungeons.GamePlay.Resource.Components;
-    using DecksAndDungeons.GamePlay.Resource.Enums;
-    using DecksAndDungeons.GamePlay.Resource.Types;
-    using DecksAndDungeons.GamePlay.Resource.Types.Priority;
-    using DecksAndDungeons.GamePlay.Summoner;
     using DecksAndDungeons.NightTime;
     using DecksAndDungeons.Overworld.ShortCuts;
     using DecksAndDungeons.PlayerDir;
     using DecksAndDungeons.PlayerDir.Mnstr;
-    using DecksAndDungeons.Reports;
-    using DecksAndDungeons.Trivia;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
@@ -35,15 +18,6 @@ namespace DecksAndDungeons.Tutorials.Special
     using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Localization;
     using System;
-    using Core.DataHandling;
-    using DecksAndDungeons.GamePlay.PassiveSkills;
-    using DecksAndDungeons.GamePlay.PassiveSkills.Sprites;
-    using DecksAndDungeons.Unsorted;
-    using DecksAndDungeons.Unsorted.Movement;
-    using DecksAndDungeons.Unsorted.Movement.StandardMovement;
-    using DecksAndDungeons.Unsorted.Movement.TileMovement;
-    using DecksAndDungeons.GamePlay.RuneItems;
-    using DecksAndDungeons.Overworld.Locations;
     /// <summary>
     /// Tutorial step that walks the player through using a stamina pill. Index goes 0 to 3: 1
     /// points at the campaign button, 2 points at the pill, 3 means done.

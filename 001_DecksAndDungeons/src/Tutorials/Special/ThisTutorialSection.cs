@@ -1,11 +1,6 @@
-using DecksAndDungeons.GamePlay.Monsters;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.MapScreen.RLayout;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.StateMechine;
-using DecksAndDungeons.Tutorials.General;
-using DecksAndDungeons.Penguins;
-using SpringGame;
 using DecksAndDungeons.PlayerDir;
 namespace DecksAndDungeons.Tutorials.Special
 {

@@ -1,9 +1,6 @@
 using DecksAndDungeons.GamePlay.Hero;
 using Microsoft.Xna.Framework;
-using SpringGame;
-using DecksAndDungeons.Monsters;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.GamePlay.Monsters;
 
 namespace DecksAndDungeons.GamePlay.CaptureEvent.HeroAndNet
 {

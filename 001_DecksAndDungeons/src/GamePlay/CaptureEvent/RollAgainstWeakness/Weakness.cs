@@ -1,8 +1,6 @@
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.GamePlay.PowerBar;
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using DecksAndDungeons.GameModes;
 
 namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
 {

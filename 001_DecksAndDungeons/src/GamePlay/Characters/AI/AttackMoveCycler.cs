@@ -1,6 +1,5 @@
 using DecksAndDungeons.Enemy_Data;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.GamePlay.PlayerControl;
 using GalvoVio;
 using GalvoVio.Buttons;
 using System;

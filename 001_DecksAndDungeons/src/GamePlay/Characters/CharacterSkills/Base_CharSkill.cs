@@ -1,12 +1,8 @@
-using SpringGame.Spring_UI;
-using DecksAndDungeons.GamePlay.Events;
 using Microsoft.Xna.Framework.Graphics;
-using SpringGame;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.GamePlay.Hero.AtackAnim;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.GamePlay.Monsters;
 
 namespace DecksAndDungeons.GamePlay.Characters.CharacterSkills
 {

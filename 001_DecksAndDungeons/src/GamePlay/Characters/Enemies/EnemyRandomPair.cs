@@ -1,6 +1,4 @@
 using DecksAndDungeons.GamePlay.Items;
-using DecksAndDungeons.PlayerDir.Items;
-using DecksAndDungeons.Tutorial;
 using DecksAndDungeons.GData;
 using DecksAndDungeons.PlayerDir;
 

@@ -7,17 +7,10 @@ using DecksAndDungeons.GamePlay.Hero;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.GamePlay.Characters.Specials;
-using DecksAndDungeons.PlayerDir.Items;
 using DecksAndDungeons.PlayerDir;
-using GalvoVio.BattleScene;
 using Microsoft.Xna.Framework.Input.Touch;
 using DecksAndDungeons.PlayerDir.Mnstr;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.GamePlay.GameOver;
-using DecksAndDungeons.GamePlay.Hero.UnitManagment;
-using GalvoVio.Sound;
-using DecksAndDungeons.GamePlay.Map;
-using GalvoVio.PopUpScreens;
 using DecksAndDungeons.GamePlay.StatusEffect;
 using DecksAndDungeons.GamePlay.Characters.Status;
 

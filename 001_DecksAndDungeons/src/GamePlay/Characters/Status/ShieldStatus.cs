@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using GalvoVio.Sound;
 
 namespace DecksAndDungeons.GamePlay.Characters.Status
 {

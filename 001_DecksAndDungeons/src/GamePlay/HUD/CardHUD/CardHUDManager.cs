@@ -6,7 +6,6 @@ using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Cards;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.Tutorials.FreeRoam;
 using System.Collections.Generic;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio.Input.Switch;

@@ -3,8 +3,6 @@ using GalvoVio;
 using GalvoVio.Lerp;
 using GalvoVio.Objects;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.PlayerDir.Energy;
-using DecksAndDungeons.Promo;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;

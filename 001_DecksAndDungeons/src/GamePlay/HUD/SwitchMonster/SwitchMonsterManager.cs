@@ -1,8 +1,6 @@
 using DecksAndDungeons.PlayerDir;
 using GalvoVio;
 using GalvoVio.Lerp;
-using DecksAndDungeons.GamePlay.Encounters;
-using DecksAndDungeons.Audio.Music;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;

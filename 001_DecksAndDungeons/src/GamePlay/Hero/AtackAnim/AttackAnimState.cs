@@ -1,15 +1,11 @@
-using SpringGame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.GamePlay.Projectiles;
 using DecksAndDungeons.GamePlay.MapScreen.RLayout;
 using DecksAndDungeons.GamePlay.Particles;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.GamePlay.Monsters.Attack;
-using DecksAndDungeons.GamePlay.Monsters;
 namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
 {
         /// <summary>

@@ -9,12 +9,9 @@ using GalvoVio.Lerp;
 
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.GamePlay.Garden;
-using DecksAndDungeons.GamePlay.Music;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Projectiles;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.GamePlay.Characters.AtackAnim;
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.Items.IComponents;

@@ -1,4 +1,3 @@
-using SpringGame;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GamePlay.HUD;
 using Microsoft.Xna.Framework;
@@ -6,7 +5,6 @@ using DecksAndDungeons.GamePlay.MapScreen.RLayout;
 using DecksAndDungeons.GamePlay.MapScreen.MapBits;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.MonstersKills;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.Overworld.ShortCuts;
 using DecksAndDungeons.PlayerDir.BP;
 namespace DecksAndDungeons.GamePlay.Information.InfoGuy

@@ -1,6 +1,5 @@
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.GamePlay.Hero;
-using GalvoVio.Level;
 
 namespace DecksAndDungeons.GamePlay.Items.IComponents
 {

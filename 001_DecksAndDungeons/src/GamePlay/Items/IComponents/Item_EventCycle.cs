@@ -8,10 +8,7 @@ using DecksAndDungeons.Cards;
 using DecksAndDungeons.Items;
 using DecksAndDungeons.GamePlay.Items.OnMap;
 using DecksAndDungeons.Characters;
-using GalvoVio.Level;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.GamePlay.Controllers;
-using NSOldData;
 using DecksAndDungeons.GamePlay.Particles;
 
 namespace DecksAndDungeons.GamePlay.Items.IComponents

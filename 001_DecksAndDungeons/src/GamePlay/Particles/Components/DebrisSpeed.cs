@@ -1,9 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SpringGame;
-using DecksAndDungeons.Utils.Animation_Code;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.MapScreen;
 namespace DecksAndDungeons.GamePlay.Particles.Components
 {
         /// <summary>

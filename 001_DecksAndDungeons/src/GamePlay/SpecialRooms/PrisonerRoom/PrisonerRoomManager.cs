@@ -6,18 +6,11 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using GalvoVio.Input;
-using Spring.CardGames;
-using Spring.Cards;
-using GalvoVio.Scripts;
-using Spring.CardGames.Cards;
-using Spring.Maps;
 using GalvoVio.Objects;
 using DecksAndDungeons.GenericUI;
-using GalvoVio.Headers;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
-using DecksAndDungeons.ShopKeeping;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 
 namespace DecksAndDungeons.GamePlay.SpecialRooms.PrisonerRoom

@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using GalvoVio.Textureness;
-using DecksAndDungeons.Cards.Damage;
 using DecksAndDungeons.Cards;
 
 namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks

@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Tutorials.Special;
-using SocialManager;
 
 namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
 {

@@ -4,7 +4,6 @@ using GalvoVio;
 using GalvoVio.Buttons;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.GamePlay.Hero.Input;
 
 namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
 {

@@ -1,13 +1,8 @@
 using DecksAndDungeons.Utils;
-using SpringGame;
-using DecksAndDungeons.StateMechine;
-using DecksAndDungeons.Utils.ColourChange;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD;
 using DecksAndDungeons.PathFinding;
 using DecksAndDungeons.Overworld.PopUp;
 using Microsoft.Xna.Framework.Audio;
-using DecksAndDungeons.ScreenManagers;
 using DecksAndDungeons.Overworld;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
@@ -18,9 +13,7 @@ using DecksAndDungeons.GamePlay.Dungeon.Conponents;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Items;
 using DecksAndDungeons.GamePlay.PathFinding;
-using DecksAndDungeons.GamePlay.Details;
 using DecksAndDungeons.GamePlay.Hero;
-using DecksAndDungeons.GamePlay.Monsters.Attack;
 namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
 {
         /// <summary>

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Buttons;
-using GalvoVio.Renderer.Sprites.UI2D;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.Deck;
 using DecksAndDungeons.PlayerDir;

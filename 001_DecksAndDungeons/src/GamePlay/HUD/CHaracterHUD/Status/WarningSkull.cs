@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Objects;
-using GalvoVio.Spriteness;
 using DecksAndDungeons.GamePlay.Characters.AI;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons;

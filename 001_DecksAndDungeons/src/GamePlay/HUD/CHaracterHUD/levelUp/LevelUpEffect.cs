@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using GalvoVio.Spriteness;
 using GalvoVio.Objects;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.Cards.Damage;
 
 namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.levelUp
 {
