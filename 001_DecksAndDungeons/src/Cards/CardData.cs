@@ -1370,13 +1370,13 @@ namespace DecksAndDungeons.Cards
             }
             // Enemy has no spreadsheet row, so its entry is created here when missing. This also
             // keeps GetCardInfo(CardType.Enemy) from throwing.
-            if (cardinfo[(int)CardType.Enemy] == null)
+            if (cardinfo[(int)CardType.GenericMonsterSlide] == null)
             {
-                cardinfo[(int)CardType.Enemy] = new CardInfo();
+                cardinfo[(int)CardType.GenericMonsterSlide] = new CardInfo();
             }
-            cardinfo[(int)CardType.Enemy].SFX_SweepToAttack = SoundEffectType.SlimeMove;
-            cardinfo[(int)CardType.Enemy].SFX_WeaponCollision = SoundEffectType.EnemyHitPlayerSquishy;
-            cardinfo[(int)CardType.Enemy].SFX_StartAttack =SoundEffectType.None;
+            cardinfo[(int)CardType.GenericMonsterSlide].SFX_SweepToAttack = SoundEffectType.SlimeMove;
+            cardinfo[(int)CardType.GenericMonsterSlide].SFX_WeaponCollision = SoundEffectType.EnemyHitPlayerSquishy;
+            cardinfo[(int)CardType.GenericMonsterSlide].SFX_StartAttack =SoundEffectType.None;
         }
         /// <summary>
         /// True for every damage type except the one whose enum value is 0.

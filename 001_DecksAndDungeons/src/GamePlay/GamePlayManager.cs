@@ -1049,7 +1049,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 if (player.livestats.NextChallenge != null)
                 {
-                    if (player.livestats.NextChallenge.challengetype == Challenges.Summer_ChallengeType.SurviveThisManyTurns)
+                    if (player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.SurviveThisManyTurns)
                     {
                         if (heromanager.GetPetHealth() <= 0)
                         {
@@ -1109,7 +1109,7 @@ namespace DecksAndDungeons.GamePlay
                             {
                                 // The damage challenge is judged only on the last room: too little
                                 // damage taken counts as a loss.
-                                if (player.livestats.RoomsRemainingInDungeon == 0 && player.livestats.NextChallenge.challengetype == Challenges.Summer_ChallengeType.TakeDamageThisManyTimes)
+                                if (player.livestats.RoomsRemainingInDungeon == 0 && player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.TakeDamageThisManyTimes)
                                 {
                                     if (player.livestats.DamageTakenThisGameByHero < player.livestats.NextChallenge.TGTDmg)
                                     {
@@ -1117,7 +1117,7 @@ namespace DecksAndDungeons.GamePlay
                                     }
                                 }
                                 else
-                                if (player.livestats.NextChallenge.challengetype == Challenges.Summer_ChallengeType.MustDestroyEveryCrate && CurrentMapStatus.StillHasDestrictablesOnMap(true))
+                                if (player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.MustDestroyEveryCrate && CurrentMapStatus.StillHasDestrictablesOnMap(true))
                                 {
                                     DoesNotHavePet = true;
                                 }

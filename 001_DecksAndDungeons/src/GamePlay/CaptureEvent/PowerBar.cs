@@ -50,7 +50,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
             }
 
             // Languages other than the three listed get an empty secondary heading.
-            if (PlayerDir.PStats.thislanguage != GalvoVio.Localization.Language.ENGLISH && PlayerDir.PStats.thislanguage != GalvoVio.Localization.Language.TAIWAN && PlayerDir.PStats.thislanguage != GalvoVio.Localization.Language.ChineseSimplified)
+            if (PlayerDir.PStats.thislanguage != GalvoVio.Localization.Language.English && PlayerDir.PStats.thislanguage != GalvoVio.Localization.Language.Chinese_Traditional && PlayerDir.PStats.thislanguage != GalvoVio.Localization.Language.Chinese_Simplified)
             {
                 Secondary = "";
             }
@@ -281,7 +281,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
 
             if(luckrenderer != null)
             {
-                if (PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.ENGLISH)
+                if (PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.English)
                 {
                     TextFunctions.DrawTextWithDropShadow(Localization.Localization.GetText(Localization.CommonTexts.BASELUCKPERCENTAGE) + " " + ((int)(LuckBase * 100)).ToString() + "%", 0.5f, new Vector2(-80, -5) + Offset, Color.Orange, 1, AssetContainer.ChevyRayRoundabout, DrawWithThis, true, true);
                 }
@@ -305,7 +305,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
                
             }
 
-            if (PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.ENGLISH)
+            if (PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.English)
             {
                 if(DebugFlags.IsPremiumPCVersion)
                 {

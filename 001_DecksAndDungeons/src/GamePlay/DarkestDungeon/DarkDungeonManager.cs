@@ -25,9 +25,9 @@ namespace DecksAndDungeons.GamePlay.DarkestDungeon
             Active = false;
             if (MapScreen.MapSeedData.CurrentLayout != null)
             {
-                if (GamePlay.DebugFlags.IsPremiumPCVersion && GamePlay.DebugFlags.HasRogueMode)
+                if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode)
                 {
-                    if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameMode.RogueDungeon  && !PlayerDir.PlayerLiveStats.IsDoingTracker)
+                    if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal  && !PlayerDir.PlayerLiveStats.IsDoingTracker)
                     {
                         if (MapScreen.MapSeedData.GetIsDarkness())
                         {

@@ -46,7 +46,7 @@ namespace DecksAndDungeons.GamePlay.Enemies
         // Shiny skin (2) only in Adventure outside tracker runs. The PC all-time-shiny flag gives
         // a 1-in-500 chance per enemy outside tutorials. Otherwise, an active event covering this
         // character gives 25% when isvp() holds and 5% when it does not.
-        if ((PlayerLiveStats.GameMode == GameType.Adventure) && !PlayerLiveStats.IsDoingTracker)
+        if ((PlayerLiveStats.GameMode == GameType.Normal) && !PlayerLiveStats.IsDoingTracker)
         {
           if (DebugFlags.ChangeShinyEventToAllTimeShinies_ONPC && (!TutorialManager.WasTutorial && TutorialManager.ActiveTutorial == TutorialType.None))
           {
@@ -78,7 +78,7 @@ namespace DecksAndDungeons.GamePlay.Enemies
 
         EnemyController mac = new EnemyController(enemywave[i].character, SeededRandom, out FoundFloor, player, i, RoomIndex, Skin);
 
-        if (PlayerLiveStats.GameMode == GameType.Adventure || PlayerLiveStats.GameMode == GameType.PVP || PlayerLiveStats.GameMode == GameType.PVPTest)
+        if (PlayerLiveStats.GameMode == GameType.Normal || PlayerLiveStats.GameMode == GameType.PVP || PlayerLiveStats.GameMode == GameType.PVPTest)
         {
           Enmy enemy = EnmyDta.GetEnemy(enemywave[i].character);
           mac.SetSpecial(enemy.Element);
@@ -127,7 +127,7 @@ namespace DecksAndDungeons.GamePlay.Enemies
 
       EnemyController mac = new EnemyController(enemy.character, Game1.Rnd, out FoundFloor, player, Index, RoomIndex, Skin); 
         
-      if (PlayerLiveStats.GameMode == GameType.Adventure || PlayerLiveStats.GameMode == GameType.PVP || PlayerLiveStats.GameMode == GameType.PVPTest)
+      if (PlayerLiveStats.GameMode == GameType.Normal || PlayerLiveStats.GameMode == GameType.PVP || PlayerLiveStats.GameMode == GameType.PVPTest)
       {
         Enmy target = EnmyDta.GetEnemy(charactertype);
         mac.SetSpecial(target.Element);

@@ -56,7 +56,7 @@ namespace DecksAndDungeons.GamePlay.HUD
         {
             // The map button and hero level exist only in this mode. Every later use of
             // Roguemapbutton and herolevel must therefore check for null.
-            if ((PlayerDir.PlayerLiveStats.GameMode == GameType.Tracker) && !PlayerDir.PlayerLiveStats.IsDoingTracker && DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
+            if ((PlayerDir.PlayerLiveStats.GameMode == GameType.Normal) && !PlayerDir.PlayerLiveStats.IsDoingTracker && DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
             {
                 herolevel = new HeroLevel(player, true);
                 Roguemapbutton = new MapButton();

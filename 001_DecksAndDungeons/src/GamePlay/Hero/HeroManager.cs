@@ -176,11 +176,11 @@ namespace DecksAndDungeons.GamePlay.Hero
                         {
                             if (player.livestats.friendmonster != null)
                             {
-                                buddycontroller = new BuddyAI(PetMonster, player.livestats.friendmonster.GetSelectedMonsterProfile(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                buddycontroller = new BuddyAI(PetMonster, player.livestats.friendmonster.GetSelectedMonsterProfile(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                             }
                             else
                             {
-                                buddycontroller = new BuddyAI(PetMonster, player.petmonsters.GetSelectedMonsterProfile(-1, PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                buddycontroller = new BuddyAI(PetMonster, player.petmonsters.GetSelectedMonsterProfile(-1, PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                             }
                             
                         }
@@ -268,7 +268,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             petcharacterstatus = new CharacterStatus(player.petmonsters.GetSelectedPetMonsterHeroInfo(IndexArrayInPetMonsters));
             
             PetMonster = new MonsterRenderer(DecksAndDungeons.Characters.CharacterData.GetCharacterInfo(player.petmonsters.pets[IndexArrayInPetMonsters].monster), player.petmonsters.pets[IndexArrayInPetMonsters].monster, true, petcharacterstatus, true, player.petmonsters.pets[IndexArrayInPetMonsters].Skin, false);
-            if (GalvoVio.DebugFlags.IsPremiumPCVersion)
+            if (DebugFlags.IsPremiumPCVersion)
             {
                 PlayerLiveStats.petpowers.SetUpPetPowers(player.petmonsters.pets[IndexArrayInPetMonsters], FromFuse, !(IndexArrayInPetMonsters == player.petmonsters.GetSelectedPetMonsterArrayIndex()), PetSkill.Count);
             }
@@ -563,7 +563,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                 if (PetMonster != null && !PetMonster.GetIsDead())
                 {
 
-                    if (GalvoVio.DebugFlags.IsPremiumPCVersion) { PlayerLiveStats.petpowers.SetDead(false); }
+                    if (DebugFlags.IsPremiumPCVersion) { PlayerLiveStats.petpowers.SetDead(false); }
                     if (PetMonster.charactertype == PlayerLiveStats.petkills[0] && DebugFlags.HasPetSkills)
                     {
                         if (player.petmonsters.GetSelectedPetMonster_MonsterPet(-1) != null && player.petmonsters.GetSelectedPetMonster_MonsterPet(-1).monster == PlayerLiveStats.petkills[0])
@@ -592,7 +592,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                 }
                 else
                 {
-                    if (GalvoVio.DebugFlags.IsPremiumPCVersion) { 
+                    if (DebugFlags.IsPremiumPCVersion) { 
                         PlayerLiveStats.petpowers.SetDead(true); }
                 }
                 PlayerLiveStats.petkills = new List<CharacterType>();
@@ -638,7 +638,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             bool IsMovingOrAttacking = herorenderer.IsCurrentlyMovingOrAttacking();
 
 
-            if (GalvoVio.DebugFlags.IsPremiumPCVersion && PStats.c > 0)
+            if (DebugFlags.IsPremiumPCVersion && PStats.c > 0)
             {
                 player.stats.Givegc(PStats.c);
                 player.livestats.inventory_CollectedThisRun.AddGold(PStats.c);
@@ -714,7 +714,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                             bool AllowMovement = true;
                             if (isPlayerTurn && !IsTakingTurn)
                             {
-                                if (GalvoVio.DebugFlags.IsPremiumPCVersion)
+                                if (DebugFlags.IsPremiumPCVersion)
                                 {
                                     if (JustStartedPlayerTurn_AllowInstaStick)
                                     {
@@ -786,16 +786,16 @@ namespace DecksAndDungeons.GamePlay.Hero
                                                         if (targetting == WeaponSelectionType.AOE)
                                                         {
                                                             aoepositions = herorenderer.characterHUD.GetAllValidAttackLocations(herorenderer.CurrentlyOnThisTile);
-                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
                                                         else if (targetting == WeaponSelectionType.DirectAOE)
                                                         {
                                                             aoepositions = herorenderer.characterHUD.GetAllValidAttackLocations_DirectAOE(herorenderer.CurrentlyOnThisTile, Taploc, DirectionPressed.None);
-                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
                                                         else
                                                         {
-                                                            herorenderer.PlayAttackAnimation(Taploc, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                                            herorenderer.PlayAttackAnimation(Taploc, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
 
                                                         LastSelectedCard = -1;

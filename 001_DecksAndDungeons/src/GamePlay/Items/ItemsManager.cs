@@ -120,7 +120,7 @@ namespace DecksAndDungeons.GamePlay.Items
             else
             {
                 if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && 
-                    (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.ClassicCampaign
+                    (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal
                     && !PlayerDir.PlayerLiveStats.IsDoingTracker))
                 {
                     int OnMob = 0;
@@ -240,7 +240,7 @@ namespace DecksAndDungeons.GamePlay.Items
         {
             itemsonmap.AddItem(item);
             if (AlsoAddToCurrentMapStatus)
-                MapStatus.CurrentMapStatus.AddItem(item);
+                CurrentMapStatus.AddItem(item);
         }
 
         public void SartEnemyTurn()

@@ -2,7 +2,6 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using System.Collections.Generic;
-using static GalvoVio.FunctionLibrary;
 #endregion
 
 

@@ -2,12 +2,10 @@ using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using tp = GalvoVio.Dungeon.TileProperties;
 using GalvoVio;
 using static GalvoVio.RenderMath;
 
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
-using static DecksAndDungeons.UserControl.InputManagement;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio.Localization;
 

@@ -35,7 +35,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.HeroAndNet
 		/// Skin is passed straight to the monster renderer; the hero starts on a 4-frame looping
 		/// idle strip.
 		/// </summary>
-		public HeroAndNetManager(Characters.CharacterType enemy, int Skin)
+		public HeroAndNetManager(DecksAndDungeons.Characters.CharacterType enemy, int Skin)
 		{
 			DrawRect = new Rectangle(1637, 2011, 40, 37);
 			SetDrawOriginToCentre();

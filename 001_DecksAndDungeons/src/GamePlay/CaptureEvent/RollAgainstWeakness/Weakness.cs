@@ -65,7 +65,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
 
             string SText = string.Format(GalvoVio.Localization.Localization.GetText(Localization.CommonTexts.MonsterAlertness), MonsterHealth);
 
-            if(DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.ENGLISH)
+            if(DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.English)
             {
                 simpletext = new SimpleTextHandler(SText.ToUpper(), AssetContainer.ChevyRayRoundabout, true, 0.9f, .5f );
             }
@@ -162,7 +162,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
 
                     }
 
-                    if (DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.ENGLISH)
+                    if (DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.English)
                     {
                         simpletext = new SimpleTextHandler(STExT.ToUpper(), AssetContainer.ChevyRayRoundabout, true, 0.8f, .6f);
                     }
@@ -234,7 +234,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
             {
                 verticalbar.DrawExtraInner(new Vector2(lerper.Value * 1024f, 0), AssetContainer.pointspritebatch05, Color.Orange, Safety, 1);
 
-                if(PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.ENGLISH)
+                if(PlayerDir.PStats.thislanguage == GalvoVio.Localization.Language.English)
                 {
                     TextFunctions.DrawTextWithDropShadow(Localization.Localization.GetText(Localization.CommonTexts.BASELUCKPERCENTAGE), 0.5f,
                     new Vector2(lerper.Value * 1024f, 0) +

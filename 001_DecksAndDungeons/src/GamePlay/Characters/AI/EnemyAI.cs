@@ -283,7 +283,7 @@ namespace DecksAndDungeons.GamePlay.Characters.AI
                     // type; all others replace it with a path-finding result.
                     Vector2Int NextMoveLocation = CurrentMapStatus.GetLoctionAroundThis(monsterrenderer.CurrentlyOnThisTile, MovementType.MoveAnywhere, Game1.Rnd, false);
 
-                    if (monsterrenderer.pathfindingtype != MonsterPathfindingType.NO_PATHFINDNG_SIMPLE)
+                    if (monsterrenderer.pathfindingtype != FootPrintSize_AndPathFinding.Normal)
                     {
                         NextMoveLocation = TargetFinder.GetMoveToLocationSpecialCollision(monsterrenderer.CurrentlyOnThisTile, monsterrenderer.pathfindingtype, MovementType.MoveAnywhere, Game1.Rnd, monsterrenderer, false);
                     }

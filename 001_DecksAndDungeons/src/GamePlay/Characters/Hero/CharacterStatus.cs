@@ -176,7 +176,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Hero
         /// </summary>
         public void GiveHealth(ref int healthToGive)
         {
-            if (!IsEnemy && PlayerLiveStats.GameMode == GameMode.Challenge && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
+            if (!IsEnemy && PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
             {
                 healthToGive = -1;
                 return;
@@ -331,7 +331,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Hero
 
                 // Without healing under the NoHP challenge, absorbed damage is reported as
                 // blocked.
-                if (!IsEnemy && PlayerLiveStats.GameMode == GameMode.Challenge && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
+                if (!IsEnemy && PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
                 {
                     Blocked = Absorbed;
                     Absorbed = -1;

@@ -54,7 +54,7 @@ namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
             // Count and None get no element icon, and only Forest, Water and Fire map to one;
             // warningskull exists only for non-player units, so this method must only be called
             // for enemies.
-            if(element != ElementType.Count && element != ElementType.None)
+            if(element != ElementType.Count && element != ElementType.Neutral)
             {
                 if (element == ElementType.Forest)
                 {

@@ -15,7 +15,7 @@ namespace DecksAndDungeons.GamePlay.HUD.ChallengeUI
 
             // The UI only exists for campaign challenge levels with a real challenge; Count is the
             // "no challenge" value. When inactive the list stays null.
-            if (PlayerLiveStats.GameMode == GameType.Campaign)
+            if (PlayerLiveStats.GameMode == GameType.Normal)
             if (PlayerLiveStats.CurentChallenge != Summer_ChallengeType.Count)
                 if (player.livestats.ChallengeLevel)
                 {

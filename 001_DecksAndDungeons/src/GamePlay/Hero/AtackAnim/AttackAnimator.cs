@@ -165,7 +165,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
             // animator instead of attackinfo.animationtype.
             if (DebugFlags.HasAttackAnimations)
             {
-                if (cardclass == CardClass.Melee || cardclass == CardClass.Gun || cardclass == CardClass.LongSword || cardclass == CardClass.Net || cardclass == CardClass.Dagger || cardclass == CardClass.Axe || cardclass == CardClass.Spear || cardclass == CardClass.Hammer)
+                if (cardclass == CardClass.Sword || cardclass == CardClass.Gun || cardclass == CardClass.LongSword || cardclass == CardClass.Net || cardclass == CardClass.Dagger || cardclass == CardClass.Axe || cardclass == CardClass.Spear || cardclass == CardClass.Hammer)
                 {
 
 

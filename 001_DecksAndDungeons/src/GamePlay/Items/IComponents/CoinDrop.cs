@@ -32,7 +32,7 @@ namespace DecksAndDungeons.GamePlay.Items.IComponents
             GamePlayManager.particlemanager.CreateParticles(ParticleType.Coins, TopCount, Pos, "",0,0);
 
             // A pacing pause is added when at most one destructible remains.
-            if (MapStatus.CurrentMapStatus.HowManyDestructablesOnMap() <= 1)
+            if (CurrentMapStatus.HowManyDestructablesOnMap() <= 1)
             {
                 GameFlags.PacingPause = 1.5f;
             }

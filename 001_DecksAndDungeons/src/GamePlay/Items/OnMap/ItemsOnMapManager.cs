@@ -82,7 +82,7 @@ namespace DecksAndDungeons.GamePlay.Items.OnMap
             {
                 if (itemstorender[x].StartTurn(false, true))
                 {
-                    MapStatus.CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
+                    CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
                     itemstorender.RemoveAt(x);
                 }
             }
@@ -93,7 +93,7 @@ namespace DecksAndDungeons.GamePlay.Items.OnMap
             {
                 if (itemstorender[x].StartTurn(IsEnemyTurn, false))
                 {
-                    MapStatus.CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
+                    CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
                     itemstorender.RemoveAt(x);
                 }
             }
@@ -105,7 +105,7 @@ namespace DecksAndDungeons.GamePlay.Items.OnMap
             {
                 if (itemstorender[x].UpdateTileItem_Or_Effect(DeltaTime))
                 {
-                    MapStatus.CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
+                    CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
                     itemstorender.RemoveAt(x);
                 }
             }

@@ -25,7 +25,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.ChallengeRoom
             {
                 player.livestats.CutSceneText = new System.Collections.Generic.List<string>();
                 player.livestats.CutSceneText.Add("You made it back!~Well...that's disappointing!");
-                player.livestats.cutscenecharacter = Characters.CharacterType.Summer;
+                player.livestats.cutscenecharacter = DecksAndDungeons.Characters.CharacterType.Summer;
                 IsRevisit = true;
                 revisitmanager = new RevisitManager(player);
                 // RevisitManager throws if no challenges are complete, so reaching this room again
@@ -73,7 +73,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.ChallengeRoom
                             MapSeedData.ClaimedChallenge();
                             player.livestats.ChallengeLevel = false;
                             player.livestats.NextChallenge = null;
-                            PlayerLiveStats.CurentChallenge = Challenges.Summer_ChallengeType.Count;
+                            PlayerLiveStats.CurentChallenge = PlayerDir.Challenges.Summer_ChallengeType.Count;
                             return true;
                         }
                     }

@@ -74,7 +74,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Cards
             // Damage is worked out once here and cached. The flag passed in is true only during
             // gameplay in the half-attack-strength challenge, so the number shown matches that
             // mode. It is not refreshed until SetNewCard runs again.
-            DamageOrPower = newcard.GetAttackData(Game1.gamestate == GAMESTATE.GamePlay && PlayerDir.PlayerLiveStats.GameMode == GameMode.Challenge && PlayerDir.PlayerLiveStats.CurentChallenge == PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength).GetDamage();
+            DamageOrPower = newcard.GetAttackData(Game1.gamestate == GAMESTATE.GamePlay && PlayerDir.PlayerLiveStats.GameMode == GameType.Normal && PlayerDir.PlayerLiveStats.CurentChallenge == PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength).GetDamage();
 
             if (!IsSquare)
             {
