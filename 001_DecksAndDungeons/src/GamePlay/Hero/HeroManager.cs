@@ -5,48 +5,27 @@ using GalvoVio.Input;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.HUD;
 using GalvoVio;
-using GalvoVio.Almanac;
-using DecksAndDungeons.GalvoVio_Helper;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.GamePlay.Characters.Maps;
-using DecksAndDungeons.GamePlay.Cards;
 using DecksAndDungeons.GamePlay.Deck;
 using DecksAndDungeons.Cards;
-using GalvoVio.Audio;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.Characters.Hero;
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.GamePlay.HUD.CharacterHUD;
-using DecksAndDungeons.GamePlay.HUD.AttackHUD;
-using GalvoVio.SShape;
 using DecksAndDungeons.GamePlay.Items;
-using DecksAndDungeons.BeforeAndAfterDungeon.Arcade;
 using DecksAndDungeons.GamePlay.Particles;
-using DecksAndDungeons.GamePlay.HUD.TurnCounter;
 using DecksAndDungeons.Tutorials.Special;
 using DecksAndDungeons.Tutorials;
-using DecksAndDungeons.BeforeAndAfterDungeon.MonsterSkillsSetUp;
 using DecksAndDungeons.GamePlay.StatusEffect;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.BeforeAndAfterDungeon.EndScreen;
 using GalvoVio.Localization;
-using GalvoVio.Generic_UI;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.BeforeAndAfterDungeon.TrophyScreen;
-using DecksAndDungeons.BeforeAndAfterDungeon.SummerEvent;
-using DecksAndDungeons.MapPlaceholders;
-using DecksAndDungeons.BeforeAndAfterDungeon.Premium;
-using DecksAndDungeons.BeforeAndAfterDungeon.Premium.Custom;
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
-using DecksAndDungeons.GamePlay.HUD.EnemyHUD;
 using DecksAndDungeons.MonstersKills;
 #if IOS
-using AnalyticsWrapper.iOS;
 #endif
 #if ANDROID
-using AnalyticsWrapper.Android;
 #endif
 
 namespace DecksAndDungeons.GamePlay.Hero
@@ -197,11 +176,11 @@ namespace DecksAndDungeons.GamePlay.Hero
                         {
                             if (player.livestats.friendmonster != null)
                             {
-                                buddycontroller = new BuddyAI(PetMonster, player.livestats.friendmonster.GetSelectedMonsterProfile(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                buddycontroller = new BuddyAI(PetMonster, player.livestats.friendmonster.GetSelectedMonsterProfile(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                             }
                             else
                             {
-                                buddycontroller = new BuddyAI(PetMonster, player.petmonsters.GetSelectedMonsterProfile(-1, PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                buddycontroller = new BuddyAI(PetMonster, player.petmonsters.GetSelectedMonsterProfile(-1, PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                             }
                             
                         }
@@ -289,7 +268,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             petcharacterstatus = new CharacterStatus(player.petmonsters.GetSelectedPetMonsterHeroInfo(IndexArrayInPetMonsters));
             
             PetMonster = new MonsterRenderer(DecksAndDungeons.Characters.CharacterData.GetCharacterInfo(player.petmonsters.pets[IndexArrayInPetMonsters].monster), player.petmonsters.pets[IndexArrayInPetMonsters].monster, true, petcharacterstatus, true, player.petmonsters.pets[IndexArrayInPetMonsters].Skin, false);
-            if (GalvoVio.DebugFlags.IsPremiumPCVersion)
+            if (DebugFlags.IsPremiumPCVersion)
             {
                 PlayerLiveStats.petpowers.SetUpPetPowers(player.petmonsters.pets[IndexArrayInPetMonsters], FromFuse, !(IndexArrayInPetMonsters == player.petmonsters.GetSelectedPetMonsterArrayIndex()), PetSkill.Count);
             }
@@ -584,7 +563,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                 if (PetMonster != null && !PetMonster.GetIsDead())
                 {
 
-                    if (GalvoVio.DebugFlags.IsPremiumPCVersion) { PlayerLiveStats.petpowers.SetDead(false); }
+                    if (DebugFlags.IsPremiumPCVersion) { PlayerLiveStats.petpowers.SetDead(false); }
                     if (PetMonster.charactertype == PlayerLiveStats.petkills[0] && DebugFlags.HasPetSkills)
                     {
                         if (player.petmonsters.GetSelectedPetMonster_MonsterPet(-1) != null && player.petmonsters.GetSelectedPetMonster_MonsterPet(-1).monster == PlayerLiveStats.petkills[0])
@@ -613,7 +592,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                 }
                 else
                 {
-                    if (GalvoVio.DebugFlags.IsPremiumPCVersion) { 
+                    if (DebugFlags.IsPremiumPCVersion) { 
                         PlayerLiveStats.petpowers.SetDead(true); }
                 }
                 PlayerLiveStats.petkills = new List<CharacterType>();
@@ -659,7 +638,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             bool IsMovingOrAttacking = herorenderer.IsCurrentlyMovingOrAttacking();
 
 
-            if (GalvoVio.DebugFlags.IsPremiumPCVersion && PStats.c > 0)
+            if (DebugFlags.IsPremiumPCVersion && PStats.c > 0)
             {
                 player.stats.Givegc(PStats.c);
                 player.livestats.inventory_CollectedThisRun.AddGold(PStats.c);
@@ -735,7 +714,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                             bool AllowMovement = true;
                             if (isPlayerTurn && !IsTakingTurn)
                             {
-                                if (GalvoVio.DebugFlags.IsPremiumPCVersion)
+                                if (DebugFlags.IsPremiumPCVersion)
                                 {
                                     if (JustStartedPlayerTurn_AllowInstaStick)
                                     {
@@ -807,16 +786,16 @@ namespace DecksAndDungeons.GamePlay.Hero
                                                         if (targetting == WeaponSelectionType.AOE)
                                                         {
                                                             aoepositions = herorenderer.characterHUD.GetAllValidAttackLocations(herorenderer.CurrentlyOnThisTile);
-                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
                                                         else if (targetting == WeaponSelectionType.DirectAOE)
                                                         {
                                                             aoepositions = herorenderer.characterHUD.GetAllValidAttackLocations_DirectAOE(herorenderer.CurrentlyOnThisTile, Taploc, DirectionPressed.None);
-                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                                            herorenderer.PlayAttackAnimation(aoepositions, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
                                                         else
                                                         {
-                                                            herorenderer.PlayAttackAnimation(Taploc, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Tutorial && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
+                                                            herorenderer.PlayAttackAnimation(Taploc, DecksAndDungeons.Cards.AttackData.GetAttackData(deckmanager.cards[CardHUDManager.SelectedCard].cardinfo), deckmanager.cards[CardHUDManager.SelectedCard].GetAttackData(PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == DecksAndDungeons.PlayerDir.Challenges.Summer_ChallengeType.HalfAttackSTrength));
                                                         }
 
                                                         LastSelectedCard = -1;

@@ -4,8 +4,6 @@ using System.Linq;
 using GalvoVio;
 using DecksAndDungeons.GamePlay.Items;
 using DecksAndDungeons.GamePlay.Hero;
-using GalvoVio.Sound;
-using DecksAndDungeons.GamePlay.BattleScene;
 using DecksAndDungeons.GamePlay.Characters.CharacterSkills;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay.MapStatus;
@@ -14,7 +12,6 @@ using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.PlayerDir.Mnstr;
 using DecksAndDungeons.PlayerDir.Challenges;
-using GalvoVio.Data;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GData;
 using GalvoVio.Localization;
@@ -179,7 +176,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Hero
         /// </summary>
         public void GiveHealth(ref int healthToGive)
         {
-            if (!IsEnemy && PlayerLiveStats.GameMode == GameMode.Challenge && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
+            if (!IsEnemy && PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
             {
                 healthToGive = -1;
                 return;
@@ -334,7 +331,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Hero
 
                 // Without healing under the NoHP challenge, absorbed damage is reported as
                 // blocked.
-                if (!IsEnemy && PlayerLiveStats.GameMode == GameMode.Challenge && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
+                if (!IsEnemy && PlayerLiveStats.GameMode == GameType.Normal && PlayerLiveStats.CurentChallenge == Summer_ChallengeType.NoHP)
                 {
                     Blocked = Absorbed;
                     Absorbed = -1;
