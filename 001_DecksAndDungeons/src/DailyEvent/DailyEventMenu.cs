@@ -1,5 +1,4 @@
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.LiveStats;
 using DecksAndDungeons.Overworld;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

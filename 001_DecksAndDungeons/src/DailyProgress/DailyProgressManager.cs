@@ -1,7 +1,4 @@
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.LiveStats;
-using DecksAndDungeons.PlayerDir.Ach;
-using DecksAndDungeons.PlayerDir.Stt;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;

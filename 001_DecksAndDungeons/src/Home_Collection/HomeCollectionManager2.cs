@@ -4,9 +4,6 @@ using GalvoVio;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Home_Collection.Storm;
 using DecksAndDungeons.Home_Collection.RealTime;
-using DecksAndDungeons.VisualEffects.PisYak;
-using GalvoVio.ParticleSystems.Physics;
-using DecksAndDungeons.VisualEffects.Primitives;
 
 
 namespace DecksAndDungeons.Home_Collection

@@ -5,10 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 
-using DecksAndDungeons.Debug;
-using DecksAndDungeons.EnvironmentGameTiles;
-using DecksAndDungeons.Shared_Data.StaticData;
-using DecksAndDungeons.MainModes;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GenericUI.TopBarUI;
 using DecksAndDungeons.Audio;
@@ -26,7 +22,6 @@ using DecksAndDungeons.Overworld.BuyMoreLand;
 using DecksAndDungeons.Overworld.NightTime;
 
 using GalvoVio.Camera;
-using GalvoVio.Sprites;
 using GalvoVio.Input;
 using GalvoVio;
 

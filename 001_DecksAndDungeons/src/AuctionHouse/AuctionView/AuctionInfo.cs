@@ -1,6 +1,5 @@
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.imagenames;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Localization;

@@ -8,7 +8,6 @@ using GalvoVio;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using GalvoVio.Localization;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.GamePlay.HUD.Monster_and_Chest.Sub;
 
 
 

@@ -1,11 +1,9 @@
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GenericUI.CharacterAndText;
-using DecksAndDungeons.imagenames;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.Overworld.RealTimeController.Collision;
 using DecksAndDungeons.Overworld.RealTimeController.TownPeople;
 using DecksAndDungeons.Overworld.RealTimeController.TownPeople.GameStart;
-using DecksAndDungeons.Overworld.RealTimeController.TownPeople.Mum;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using Buttons = GalvoVio.Buttons;
@@ -14,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.Overworld.RealTimeController.Rooms.MagicShop;
 
 namespace DecksAndDungeons.AuctionHouse.RealTime
 {

@@ -3,7 +3,6 @@ using DecksAndDungeons.Overworld.BuyMonsterPen.MoveMonster;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Objects;
-using GalvoVio.ParticleEffects2;
 
 namespace DecksAndDungeons.Overworld.MonsterCaught
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GalvoVio;
 using GalvoVio.Objects;
-using GalvoVio.Sound;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.GenericUI;

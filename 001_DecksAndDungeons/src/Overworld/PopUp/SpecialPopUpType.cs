@@ -1,8 +1,5 @@
 using Microsoft.Xna.Framework.Graphics;
-using SpringGame;
-using DecksAndDungeons.ScreenManagers;
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.Utils.Animation_Code;
 using DecksAndDungeons.PlayerDir;
 namespace DecksAndDungeons.Overworld.PopUp
 {

@@ -1,13 +1,8 @@
-using DecksAndDungeons.GamePlay.Monsters;
 using Microsoft.Xna.Framework;
-using DecksAndDungeons.Utils.Camera;
-using SpringGame;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.GamePlay.Hero;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using DecksAndDungeons.ScreenManagers;
-using DecksAndDungeons.EasyStorage;
 using DecksAndDungeons.PlayerDir;
 namespace DecksAndDungeons.Overworld.RealTimeController
 {

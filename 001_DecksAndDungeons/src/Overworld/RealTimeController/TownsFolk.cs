@@ -1,5 +1,4 @@
 using DecksAndDungeons.GenericUI.CharacterAndText;
-using DecksAndDungeons.GenericUI.UIBasic;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Overworld.RealTimeController.TownPeople.GameStart;
 using GalvoVio;

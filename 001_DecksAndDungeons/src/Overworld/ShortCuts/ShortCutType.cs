@@ -1,9 +1,6 @@
-using SpringGame;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.StateMechine;
 using DecksAndDungeons.Utils;
-using DecksAndDungeons.Utils.ColourChange;
 namespace DecksAndDungeons.Overworld.ShortCuts
 {
         /// <summary>

@@ -11,7 +11,6 @@ using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
 
 using GalvoVio.Input;
-using DecksAndDungeons.Vanity;
 using GalvoVio.Localization;
 using GalvoVio.Buttons;
 using DecksAndDungeons.Overworld;

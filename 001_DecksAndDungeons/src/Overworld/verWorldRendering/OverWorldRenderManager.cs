@@ -6,28 +6,15 @@ using GalvoVio;
 using GalvoVio.Input;
 
 using DecksAndDungeons.Audio;
-using DecksAndDungeons.BattleField;
-using DecksAndDungeons.BlueDot;
-using DecksAndDungeons.Cages;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.DeckManagement;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Dungeon;
-using DecksAndDungeons.GamePlay.EventManagement;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
-using DecksAndDungeons.Monsters;
-using DecksAndDungeons.NewMissionDialog;
-using DecksAndDungeons.Monsters.Music.Level_Select;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.PlayerDir.Complex;
-using DecksAndDungeons.PlayerDir.ComplexComplex;
-using DecksAndDungeons.Power;
-using DecksAndDungeons.Spells;
-using DecksAndDungeons.Vanity;
 using DecksAndDungeons.Overworld.NightTime;
 using DecksAndDungeons.PlayerDir.HomeTown;
-using DecksAndDungeons.PlayerDir.RaidDir;
 
 namespace DecksAndDungeons.Overworld.verWorldRendering
 {

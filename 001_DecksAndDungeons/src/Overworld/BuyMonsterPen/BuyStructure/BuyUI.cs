@@ -1,7 +1,5 @@
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.Collision.Mouse;
 using DecksAndDungeons.DungeonTiles;
-using DecksAndDungeons.GamePlay.Interface.IconLabel;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
 using DecksAndDungeons.PlayerDir;
@@ -9,7 +7,6 @@ using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Buttons;
 using GalvoVio.Localization;
-using GalvoVio.MonoGameHelpers;
 
 namespace DecksAndDungeons.Overworld.BuyMonsterPen.BuyStructure
 {

@@ -1,5 +1,4 @@
 using DecksAndDungeons.Collection;
-using DecksAndDungeons.GonksDern;
 using DecksAndDungeons.Overworld.OverworldSelection;
 using DecksAndDungeons.PlayerDir.Mnstr;
 using Microsoft.Xna.Framework;

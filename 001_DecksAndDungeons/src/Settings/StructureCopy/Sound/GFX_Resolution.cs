@@ -2,12 +2,10 @@ using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework;
-using SpringGame;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.Settings.Sound;
 using Microsoft.Xna.Framework.Input;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.Utils.ColourChange;
 namespace DecksAndDungeons.Settings.StructureCopy.Sound
 {
     /// <summary>
