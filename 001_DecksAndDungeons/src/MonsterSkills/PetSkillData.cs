@@ -33,7 +33,7 @@ namespace DecksAndDungeons.MonstersKills
                     return new Rectangle(804, 848, 58, 58);
                 case PetSkill.Laceration:
                     return new Rectangle(966, 650, 58, 58);
-                case PetSkill.Error:
+                case PetSkill.Count:
                     return new Rectangle(0, 0, 1, 1);
 
             }
