@@ -13,6 +13,7 @@ using DecksAndDungeons.Audio;
 using GalvoVio;
 using GalvoVio.Buttons;
 using GalvoVio.Localization;
+using LocalizationPack = GalvoVio.Localization.Localization;
 
 namespace DecksAndDungeons.Collection
 {

@@ -6,6 +6,7 @@ using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Localization;
+using LocalizationPack = GalvoVio.Localization.Localization;
 
 namespace DecksAndDungeons.Collection.Selected
 {

@@ -506,7 +506,7 @@ namespace DecksAndDungeons.DeckManagement.ActionSummary
                             
                             player.SaveThisPlayer();
                         }
-                        else if (eventype == SellCollapseEventType.Dust)
+                        else if (eventype == SellCollapseEventType.Sell)
                         {
                             if (SellingExtras)
                             {
