@@ -2,16 +2,10 @@ using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using tp = GalvoVio.Dungeon.TileProperties;
 using GalvoVio;
 using static GalvoVio.RenderMath;
-using GalvoVio.Lights;
-using GalvoVio.DrawOrder;
 
-using DecksAndDungeons.CardLibrary;
-using MonsterTeams;
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
-using static DecksAndDungeons.UserControl.InputManagement;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio.Localization;
 

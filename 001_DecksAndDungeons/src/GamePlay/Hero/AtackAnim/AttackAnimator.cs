@@ -9,12 +9,9 @@ using GalvoVio.Lerp;
 
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.GamePlay.Garden;
-using DecksAndDungeons.GamePlay.Music;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.GamePlay.Projectiles;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.GamePlay.Characters.AtackAnim;
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.Items.IComponents;
@@ -168,11 +165,11 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
             // animator instead of attackinfo.animationtype.
             if (DebugFlags.HasAttackAnimations)
             {
-                if (cardclass == CardClass.Melee || cardclass == CardClass.Gun || cardclass == CardClass.LongSword || cardclass == CardClass.Net || cardclass == CardClass.Dagger || cardclass == CardClass.Axe || cardclass == CardClass.Spear || cardclass == CardClass.Hammer)
+                if (cardclass == CardClass.Sword || cardclass == CardClass.Gun || cardclass == CardClass.LongSword || cardclass == CardClass.Net || cardclass == CardClass.Dagger || cardclass == CardClass.Axe || cardclass == CardClass.Spear || cardclass == CardClass.Hammer)
                 {
 
 
-                    if (Parent.IsPlayerCharacter && Parent.charactertype == MonsterRenderer.CharacterType.Hero)
+                    if (Parent.IsPlayerCharacter && Parent.charactertype == CharacterType.Hero)
                     {
                         if (cardclass == CardClass.Gun || cardclass == CardClass.Bow)
                         {
