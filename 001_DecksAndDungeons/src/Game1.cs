@@ -12,24 +12,14 @@ using DecksAndDungeons.Audio;
 using DecksAndDungeons.Data.Core;
 using DecksAndDungeons.Settings;
 using Spring.Data.Core;
-using DecksAndDungeons.HUD;
-using GalvoVio.Placement;
 using Spring.Comms;
-using Spring.Comms.Messages.Requests;
-using DecksAndDungeons.Data.Core.Jobs;
 using Spring.Data.Social;
-using DecksAndDungeons.ogAxAI;
 using DecksAndDungeons.DungeonTiles;
-using DecksAndDungeons.HUD.Widgets;
-using SocialManager2._0;
 using GalvoVio.Rendering;
 using GalvoVio.Input;
-using GalvoVio.Audio;
 using TRC_Helper;
 using DecksAndDungeons.AppleDemo;
 using DecksAndDungeons.Server;
-using DecksAndDungeons.AAA;
-using Spring.DataBinderLibrary;
 using Android.OS;
 
 namespace DecksAndDungeons

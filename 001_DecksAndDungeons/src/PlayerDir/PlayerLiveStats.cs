@@ -18,7 +18,6 @@ using DecksAndDungeons.GData;
 using DecksAndDungeons.FriendMonster;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.IAPStore;
-using DecksAndDungeons.Levelling;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.Utils;
@@ -167,7 +166,7 @@ namespace DecksAndDungeons.PlayerDir
 
         public bool IsRogueAscending;
 
-        public List<SharedMonsterRecord.PlayHistory> sharedmonsterhistory;
+        public List<Server.SeverQueue.SharedMonsterRecord.PlayHistory> sharedmonsterhistory;
 
         public bool premiumintro;
 

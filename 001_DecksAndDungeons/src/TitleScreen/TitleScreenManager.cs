@@ -1,8 +1,6 @@
 using DecksAndDungeons.Audio;
-using DecksAndDungeons.CardShop.CardReveal.shader;
 using DecksAndDungeons.Fog;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.GokuRakurai.Demo.NewEncounters;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.TowerIntro;
 using Microsoft.Xna.Framework;

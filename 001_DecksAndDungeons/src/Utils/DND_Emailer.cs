@@ -7,27 +7,16 @@ using Android.Runtime;
 using Android.Views;
 using DecksAndDungeons;
 using GalvoVio;
-using GalvoVio.Paint;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using BrasaVel.Website;
 using Spring.Comms;
 using Microsoft.Xna.Framework.Content;
 using DecksAndDungeons.IAPStore;
-using DecksAndDungeons.Loaders;
 using DecksAndDungeons.PlayerDir;
-using static DecksAndDungeons.MenuReferences;
-using DecksAndDungeons.MyMenuStuff;
-using DecksAndDungeons.Cards.Set01;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.Cards.Set01.Card;
-using DecksAndDungeons.Cards.Set01.Card.Effect;
-using DecksAndDungeons.MyMenuStuff.MenuVersions;
 using DecksAndDungeons.Characters;
-using DecksAndDungeons.Characters.AI;
-using DecksAndDungeons.PartyDir;
 using BrasaVel.Friends;
 
 namespace DecksAndDungeons.Utils

@@ -18,7 +18,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Spring.Comms;
 using Microsoft.Xna.Framework.Content;
 using DecksAndDungeons.PlayerDir;
-using static DecksAndDungeons.MenuReferences;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.Characters;
 

@@ -1,5 +1,3 @@
-using DecksAndDungeons.GamePlay.MenuInDungeon;
-using LOGIC;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;

@@ -2,19 +2,12 @@ using System;
 using System.Collections.Generic;
 using GalvoVio;
 using GalvoVio.Objects;
-using DecksAndDungeons.GamePlay.EnemyAI;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.PlayerDir.Mnstr;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.GamePlay.SetPosData;
 using DecksAndDungeons.GamePlay.Projectiles;
-using DecksAndDungeons.GamePlay.MenuInDungeon;
-using DecksAndDungeons.GamePlay.InventorySys;
-using DecksAndDungeons.GamePlay.InventorySys.EquipSys;
-using LOGIC;
-using DecksAndDungeons.PlayerDir.Currency;
 
 namespace DecksAndDungeons.PlayerDir.Mnstr
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DecksAndDungeons.PVPMainMenu.DungeonBuilder;
 using DecksAndDungeons.GData;
-using DecksAndDungeons.BattleScene.SubClasses;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.PVPMainMenu;
 using DecksAndDungeons.PVPMainMenu.ProgressPanel;
@@ -240,7 +239,7 @@ namespace DecksAndDungeons.PlayerDir.PVP
         /// Empty rooms are skipped and later rooms are renumbered, so room indexes stay contiguous.
         /// Rooms [A],[],[B] give indexes 0 and 1.
         /// </summary>
-        public void SetMonsters(List<ArmyPicker.MonstersByRoom> RoomContenets, Player player)
+        public void SetMonsters(List<PVPMainMenu.DungeonBuilder.ArmyPicker.MonstersByRoom> RoomContenets, Player player)
         {
             beat_CanUload = false;
             HasBeenUploaded = false;
