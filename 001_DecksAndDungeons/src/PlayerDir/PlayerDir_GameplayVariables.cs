@@ -30,7 +30,7 @@ namespace DecksAndDungeons.PlayerDir
         /// <summary>
         /// Where a cut scene plays. None is zero, the default.
         /// </summary>
-        internal enum CutSceneLocation { None, BossZone, NewFloor,CHallengeIntro}
+        internal enum CutSceneLocation { None, BossZone, NewFloor,CHallengeIntro, HeroPondering}
 
 
 

@@ -32,7 +32,7 @@ namespace DecksAndDungeons.PlayerDir
 
         public Stamina()
         {
-            CurrentStami = new Objects.NumberObfiscatorV1();
+            CurrentStami = new GalvoVio.Objects.NumberObfiscatorV1();
             CurrentStami.ForceSetNewValue(Max);
         }
 
@@ -270,7 +270,7 @@ namespace DecksAndDungeons.PlayerDir
         /// </summary>
         public Stamina(Reader reader)
         {
-            CurrentStami = new Objects.NumberObfiscatorV1(reader);
+            CurrentStami = new GalvoVio.Objects.NumberObfiscatorV1(reader);
             LastUsed = reader.ReadDateTime("s");
             FurthestFutureFound = reader.ReadDateTime("s");
         }

@@ -16,7 +16,7 @@ namespace DecksAndDungeons.TitleScreen
 			DrawRect = new Rectangle(0, 756, 520, 268);
 			// Scale to cover the screen: the larger of the two axis ratios, so the image can crop
 			// but never leaves gaps.
-			scale = Math.Max((Game1.SCREEN_WIDTH / (float)DrawRect.Width), (Game1.SCREEN_HEIGHT) / (float)DrawRect.Height);
+			scale = Math.Max((Galvovio.ReferenceScreenRes.X / (float)DrawRect.Width), (Galvovio.ReferenceScreenRes.Y) / (float)DrawRect.Height);
 			SetAllColours(.9f,.1f,.3f);
 		}
 
