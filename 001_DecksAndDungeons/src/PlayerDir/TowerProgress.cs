@@ -324,7 +324,7 @@ namespace DecksAndDungeons.PlayerDir
                         break;
                 }
 
-                if (PlayerLiveStats.GameMode == PlayerDir.Challenges.Fall_GameMode.Challenge)
+                if (PlayerLiveStats.GameMode == GameType.Normal)
                 {
                     if (DebugFlags.HasSafety)
                     {

@@ -17,7 +17,7 @@ namespace DecksAndDungeons.PlayerDir.Challenges
             {
                 if (DebugFlags.HasRogueMode)
                 {
-                    if (PlayerLiveStats.GameMode == GameMode.RogueMode)
+                    if (PlayerLiveStats.GameMode == GameType.Normal)
                     {
                         if (MapSeedData.GetSelectedRoom() != null)
                         {

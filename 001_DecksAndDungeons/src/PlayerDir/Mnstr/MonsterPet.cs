@@ -21,7 +21,7 @@ namespace DecksAndDungeons.PlayerDir.Mnstr
 
             if (player.livestats.RNg)
             {
-                if (PlayerLiveStats.GameMode == GameMode.Default)
+                if (PlayerLiveStats.GameMode == GameType.Normal)
                 {
                     Health *= 2;
                 }
