@@ -210,23 +210,23 @@ namespace DecksAndDungeons.ADplayer
                         // next frame.
                         switch (result)
                         {
-                            case SpringAdvert.AdvertResult.WatchedVideoToEnd:
+                            case SpringAdvert.AdvertResult.CompletedSuccessfully:
                                 IsWaiting = false;
                                 WasSuccess = true;
                                 t_ = Localization.GetText(3);
                                 break;
 
-                            case SpringAdvert.AdvertResult.ClickedAway:
+                            case SpringAdvert.AdvertResult.Cancelled:
                                 t_ = Localization.GetText(4);
                                 IsWaiting = false;
                                 break;
 
-                            case SpringAdvert.AdvertResult.Closed:
+                            case SpringAdvert.AdvertResult.Error_FailedToPlay: case SpringAdvert.AdvertResult.Error_VideosDepleted: case SpringAdvert.AdvertResult.Error_NotConnectedToNet: case SpringAdvert.AdvertResult.Error_ManagerNotInitialized:
                                 t_ = Localization.GetText(5);
                                 IsWaiting = false;
                                 break;
 
-                            case SpringAdvert.AdvertResult.EventOccurred:
+                            case SpringAdvert.AdvertResult.None:
                                 t_ = Localization.GetText(4);
                                 IsWaiting = false;
                                 break;
