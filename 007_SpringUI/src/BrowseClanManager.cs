@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Player;
 using BrasaVel;
-using Spring.Helpers.Extensions;
 
 
 

@@ -141,11 +141,11 @@ namespace Spring.UI
 				socialmanager.GetUser ().GetThisSocialPair (socialType, out authIDValid);
 
 				bool hasFacebookLink = false;
-				socialmanager.GetUser ().GetThisSocialPair (Spring.Comms.SocialType.FACEBOOK, out hasFacebookLink);
+				socialmanager.GetUser ().GetThisSocialPair (Spring.Comms.SocialType.Facebook, out hasFacebookLink);
 
 				if (currentState == SubPanelState.ADD_FRIENDS_LIST)
 				{
-					if(!socialmanager.GetIsSignedIn(Spring.Comms.SocialType.FACEBOOK))
+					if(!socialmanager.GetIsSignedIn(Spring.Comms.SocialType.Facebook))
 					{
 						showSignInMessage = true;
 					}

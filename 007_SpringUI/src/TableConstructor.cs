@@ -9,8 +9,6 @@ using BrasaVel.User;
 using Spring.UI.Colour;
 using Spring.UI.Containers;
 using Spring.UI.Localization;
-using Spring.UI.Box;
-using BrasaVel.Club;
 using BrasaVel;
 using BrasaVel.NameGenerator;
 using BrasaVel.User.Invites;
@@ -174,7 +172,7 @@ namespace Spring.UI
                 // Names from these networks are never offered. Only the other linked networks add
                 // names of their own.
                 if (NetworkList[i] != SocialType.Steam && NetworkList[i] != SocialType.Google &&
-                    NetworkList[i] != SocialType.Apple && NetworkList[i] != SocialType.OK
+                    NetworkList[i] != SocialType.IOS_GAMECENTER && NetworkList[i] != SocialType.OK
                     && NetworkList[i]  != SocialType.XBOX)
                 {
                     bool s;
@@ -369,7 +367,7 @@ namespace Spring.UI
                     if (success3)
                     {
                         TempStorage.Add(new CellInfo(cp.socialdata.PrimaryDisplayName, TextJustification.Left));
-                        TempStorage.Add(new CellInfo(EnumToStrings.PartyRoleToString(PartyUserRole.LEADER), TextJustification.Left));
+                        TempStorage.Add(new CellInfo(EnumToStrings.PartyRoleToString(PartyUserRole.OWNER), TextJustification.Left));
                         if (ShowCheckbox)
                         {
                             TempStorage.Add(new CellInfo(false, CellType.CheckBox));
@@ -396,7 +394,7 @@ namespace Spring.UI
                     if (success3)
                     {
                         TempStorage.Add(new CellInfo(cp.socialdata.PrimaryDisplayName, TextJustification.Left));
-                        TempStorage.Add(new CellInfo(EnumToStrings.PartyRoleToString(PartyUserRole.ADMIN), TextJustification.Left));
+                        TempStorage.Add(new CellInfo(EnumToStrings.PartyRoleToString(PartyUserRole.PARTY_DEPUTY_LEADER), TextJustification.Left));
                         if (ShowCheckbox)
                         {
                             TempStorage.Add(new CellInfo(false, CellType.CheckBox));

@@ -42,6 +42,8 @@ namespace Spring.UI.Localization
 		PartyListMax,
 		PleaseWait,
 		Promote,
+		RedeemCode,
+		EnterRedeemCode,
 		Refresh,
 		RemoveFailedDueToInClan,
 		RemoveVictory,

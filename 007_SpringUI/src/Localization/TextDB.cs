@@ -51,6 +51,8 @@ namespace Spring.UI.Localization
 			{ StringID.PartyListMax, "You can only have {0} people in your {1}" },
 			{ StringID.PleaseWait, SocialRenderingStrings.PleaseWaitMessage },
 			{ StringID.Promote, SocialRenderingStrings.PromoteButton },
+			{ StringID.RedeemCode, "Redeem code" },
+			{ StringID.EnterRedeemCode, "Enter your code" },
 			{ StringID.Refresh, "Refresh" },
 			{ StringID.RemoveFailedDueToInClan, "{0}" + SocialRenderingStrings.RemoveFailedDueToInClan },
 			{ StringID.RemoveVictory, SocialRenderingStrings.RemoveSuccess.Trim() },

@@ -81,7 +81,7 @@ namespace Spring.UI.Panel
                 // Only buttons that overlap the drag zone vertically are drawn.
                 if (ButtonList[i].Location.Y + FinalOffset.Y + ButtonList[i].GetHeight() * 0.5f > dragHandler.GetTopLeftOfDragZone().Y &&
                     ButtonList[i].Location.Y + FinalOffset.Y - ButtonList[i].GetHeight() * 0.5f < dragHandler.GetTopLeftOfDragZone().Y + dragHandler.SizeOfZone.Y)
-                    ButtonList[i].DrawButtonBase(FinalOffset, Utils.AssetContainer.Font, spritebatch);
+                    ButtonList[i].DrawButtonBase(FinalOffset, AssetContainer.Font, spritebatch);
             }
 
             

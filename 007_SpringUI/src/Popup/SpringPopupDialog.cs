@@ -94,7 +94,7 @@ namespace Spring.UI.Popup
                 {
                     if (ServerRequestPublicStatue.serversresults[i].serverrequesttype == CurrentServerRequestType.ClanKickMember)
                     {
-                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NO_ERROR)
+                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NONE)
                         {
                             State = KickMemberState.SUCCESS;
                             SetMessage(MemberName + " successfully kicked!");
@@ -171,7 +171,7 @@ namespace Spring.UI.Popup
                 }
                 // Moving someone up to PartyLeader gets an extra note in the message, because the
                 // current leader steps down.
-                if (roleToUpdate == PartyUserRole.PartyLeader)
+                if (roleToUpdate == PartyUserRole.OWNER)
                 {
                     SetMessage(string.Format("Are you sure you want to  promote {0} from {1} to {2}?~Note: This would mean stepping down as a leader.", dName, Spring.UI.Utils.EnumToStrings.PartyRoleToString(currentRole), Spring.UI.Utils.EnumToStrings.PartyRoleToString(roleToUpdate)));
                 }
@@ -220,7 +220,7 @@ namespace Spring.UI.Popup
                 {
                     if (ServerRequestPublicStatue.serversresults[i].serverrequesttype == CurrentServerRequestType.UpdateUserRole)
                     {
-                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NO_ERROR)
+                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NONE)
                         {
                             state = PromoteMemberState.SUCCESS;
                             if (promote)
@@ -346,7 +346,7 @@ namespace Spring.UI.Popup
                 {
                     if (ServerRequestPublicStatue.serversresults[i].serverrequesttype == CurrentServerRequestType.ChangeDisplayName)
                     {
-                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NO_ERROR)
+                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NONE)
                         {
                             State = ConfirmChangeDisplayNameState.SUCCESS;
                             SetMessage(string.Format(TextDB.GetText(StringID.ChangeNameSuccess), DisplayName));
@@ -424,14 +424,14 @@ namespace Spring.UI.Popup
                 {
                     if (ServerRequestPublicStatue.serversresults[i].serverrequesttype == CurrentServerRequestType.AddUserToFriends)
                     {
-                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NO_ERROR)
+                        if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NONE)
                         {
                             bool success;
                             // A reply with no error only finishes the wait if the new friend is
                             // already in the connected-player list, looked up by the requested
                             // code as a PIXID. In both cases the reply is removed below. If the
                             // lookup fails, IsWaiting stays true and dismissal stays blocked.
-                            ConnectedPlayer c = socialmanager.GetUser().connectedPlayers.GetConnectedPlayerByID(SocialType.PIXID, FriendCodeRequested, out success);
+                            ConnectedPlayer c = socialmanager.GetUser().connectedPlayers.GetConnectedPlayerByID(SocialType.PIX, FriendCodeRequested, out success);
                             if (success)
                             {
                                 IsWaiting = false;
@@ -968,7 +968,7 @@ namespace Spring.UI.Popup
                 // Only Logout, at index 1, is handled here.
                 if (buttonPressed == 1)
                 {
-                    socialmanager.SignOut(SocialType.FACEBOOK);
+                    socialmanager.SignOut(SocialType.Facebook);
                     Deactivate();
                 }
             }

@@ -89,8 +89,8 @@ namespace Spring.UI.Popup.Clan
                 // keeps indices valid across RemoveAt.
                 for (int i = BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults.Count - 1; i > -1; i--)
                 {
-                    if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.UPDATEUSERROLE ||
-                        BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.KICKFROMPARTY)
+                    if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.UpdateUserRole ||
+                        BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].serverrequesttype == BrasaVel.ServerQuery.CurrentServerRequestType.ClanKickMember)
                     {
                         if (BrasaVel.ServerQuery.ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NONE)
                         {

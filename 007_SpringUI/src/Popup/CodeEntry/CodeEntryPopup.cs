@@ -56,7 +56,7 @@ namespace Spring.UI.Popup.CodeEntry
                   // result is consumed, including any left over from an earlier request.
                   for (int i = ServerRequestPublicStatue.serversresults.Count - 1; i > -1; i--)
                   {
-                      if (ServerRequestPublicStatue.serversresults[i].serverrequesttype ==  CurrentServerRequestType.REDEEMCODE)
+                      if (ServerRequestPublicStatue.serversresults[i].serverrequesttype ==  CurrentServerRequestType.RedeemCode)
                       {
                           if( ServerRequestPublicStatue.serversresults[i].error == BrasaVel.ServerCommunicationErrorType.NONE)
                           {

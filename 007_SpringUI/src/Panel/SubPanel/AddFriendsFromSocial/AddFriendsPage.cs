@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
-using Spring.UI.Panel.SubPanel.ListDisplay;
-using Spring.UI.Panel.SubPanel.LongList;
 using Spring.UI.Localization;
-using Spring.UI.Cell.Relationship;
 using Spring.UI.Generic;
-using Spring.UI.Cell.Dragger;
 using Spring.UI.OurGames;
 using Spring.UI.Cell;
 using Spring.UI.Factory;
@@ -15,11 +11,6 @@ using Spring.UI.Factory;
 using GalvoVio;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI.DisplayContainers;
-using Spring.UI.Util;
-using Spring.UI.Util.TableControl;
-using Spring.UI.Generic.ScrollBar.Grid;
-using Spring.UI.Generic.ScrollBar;
-using Spring.UI.Generic.ScrollBar.Vertical;
 using Spring.UI.Panel.SubPanel.BottomBarButtons;
 
 namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
@@ -103,7 +94,7 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
                     int checkedplayers = 0;
                     int peoplelimit = 0;
                     bool partyexists;
-                    BrasaVel.Friends.PartyList p = socialmanager.GetUser().Partylists.GetThisParty(Comms.PartyType.party, out partyexists);
+                    BrasaVel.Friends.PartyList p = socialmanager.GetUser().Partylists.GetThisParty(Comms.PartyType.Friends, out partyexists);
                     if (partyexists)
                     {
                         checkedplayers = p.GetPlayerCount();
@@ -161,7 +152,7 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
                             }
                         }
                     }
-                    user.AddFriend(temp, Spring.Comms.PartyType.party, true);
+                    user.AddFriend(temp, Spring.Comms.PartyType.Friends, true);
                     // Goes backwards so removing an entry does not shift the ones still to be
                     // checked.
                     for (int i = returnedfriends.Count - 1; i > -1; i--)
@@ -198,7 +189,7 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
             
             displayContainer = new DisplayContainers.AddFriendsDisplayContainer();
 
-            displayContainer.SetTableProperties(TextDB.GetText(StringID.SelectFriends), Comms.PartyType.party, returnedfriends, socialmanager.GetUser(), ColourData.TableColourData, AssetContainer.WhitePixelRect, TextJustification.Left, SpringUI_Main.SubPanelWidth - 4, 100, true, tableOrigin, tableSize);
+            displayContainer.SetTableProperties(TextDB.GetText(StringID.SelectFriends), Comms.PartyType.Friends, returnedfriends, socialmanager.GetUser(), ColourData.TableColourData, AssetContainer.WhitePixelRect, TextJustification.Left, SpringUI_Main.SubPanelWidth - 4, 100, true, tableOrigin, tableSize);
 
             SetPositionsOnRotate();
         }

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 
 using GalvoVio;
-using GalvoVio.Serving;
 using GalvoVio.Player;
 using GalvoVio.Text;
 using GalvoVio.Time;
@@ -83,7 +82,7 @@ namespace Spring.UI.Panel.SubPanel.Clan
             bool hasid; //doublecheck if partypeople have my UID.
             // A party that does not list this user's own UID is treated as not loaded, so the
             // player is handled as clanless and gets Create/Find instead of View.
-            if (playerhasclan && thisparty.HasThisUser(user.GetPixUID(out hasid), SocialType.PixUID, user) == false) // if friends list dosent contain YOU, then your profile is not loaded in.
+            if (playerhasclan && thisparty.HasThisUser(user.GetPixUID(out hasid), SocialType.PIX, user) == false) // if friends list dosent contain YOU, then your profile is not loaded in.
             {
                 playerhasclan = false;
             }
@@ -117,7 +116,7 @@ namespace Spring.UI.Panel.SubPanel.Clan
 
                 // A pending member still gets the view button, but its label marks the guild as
                 // pending.
-                if (availableButtons[i] == ClanPageState.VIEW_CLAN && thisparty.GetClanDescriptor().playerrole == PartyUserRole.PARTY_PENDING)
+                if (availableButtons[i] == ClanPageState.VIEW_CLAN && thisparty.GetClanDescriptor().playerrole == PartyUserRole.PENDING)
                 {
                     buttontext = "View Pending Guild";
                 }

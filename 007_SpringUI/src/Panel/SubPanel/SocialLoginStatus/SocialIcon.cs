@@ -29,7 +29,7 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
 
             // Game Center and Google Plus state comes from the platform sign-in. Other networks
             // come from the user's stored social pairs.
-            if (socialType == SocialType.IOS_GAMECENTER || socialType == SocialType.GOOGLE_PLUS )
+            if (socialType == SocialType.IOS_GAMECENTER || socialType == SocialType.Google )
             {
                 HasThisSocial = socialmanager.GetIsSignedIn(socialType);
             }
@@ -64,8 +64,8 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
         {
             switch (socialType)
             {
-                case SocialType.FACEBOOK: DrawRect = AssetContainer.FacebookIconDrawRect;  break;
-                case SocialType.GOOGLE_PLUS: DrawRect = AssetContainer.GooglePlayIconDrawRect;  break;
+                case SocialType.Facebook: DrawRect = AssetContainer.FacebookIconDrawRect;  break;
+                case SocialType.Google: DrawRect = AssetContainer.GooglePlayIconDrawRect;  break;
                 case SocialType.IOS_GAMECENTER: DrawRect = AssetContainer.IOSGameCenterIconDrawRect;  break;
                 case SocialType.SELVANEX: DrawRect = AssetContainer.SelvanexIconDrawRect;  break;
                 case SocialType.VIKINGS: DrawRect = AssetContainer.VikingsIconDrawRect; break;
@@ -79,7 +79,7 @@ namespace Spring.UI.Panel.SubPanel.SocialLoginStatus
                 // These types have no icon, so DrawRect keeps its previous value.
                 case SocialType.REVELARE:
                 case SocialType.UDID:
-                case SocialType.TWITTER:
+                case SocialType.Twitter:
                 case SocialType.FACEBOOK_ENGLISH:
                 case SocialType.GOOGLE_PLUS_MYDIGI:
                 case SocialType.FACEBOOK_SPAIN:

@@ -3,19 +3,17 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI.Localization;
 using Spring.UI.DisplayContainers;
-using Spring.UI.Pagination;
 using Spring.UI.Panel.SubPanel.BottomBarButtons;
 using System.Collections.Generic;
 using GalvoVio.Player;
 using GalvoVio.Input;
 using Spring.UI.Popup;
-using uFOPaint.MenuSystem.Interface.Image;
 using Spring.UI.Keyboard;
-using GalvoVio.Settings;
 using GalvoVio.Text;
 using GalvoVio.Rendering;
 using Spring.Comms;
 using BrasaVel;
+using BrasaVel.Friends;
 
 namespace Spring.UI.Panel.SubPanel.Clan.FindClanByID
 {

@@ -3,14 +3,11 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI.Localization;
 using Spring.UI.DisplayContainers;
-using Spring.UI.Pagination;
 using Spring.UI.Panel.SubPanel.BottomBarButtons;
 using GalvoVio.Player;
 using GalvoVio.Input;
 using Spring.UI.Popup;
-using uFOPaint.MenuSystem.Interface.Image;
 using Spring.UI.Keyboard;
-using GalvoVio.Settings;
 using Spring.UI.Panel.SubPanel.Clan.FindClanByID;
 using BrasaVel;
 

@@ -110,7 +110,7 @@ namespace Spring.UI.Panel.SubPanel.Clan.ViewClan
                                 ConnectedPlayer friend = partylist.partypeople[j].GetRef_friendEntry(user);
 
                                 bool p;
-                                SocialPair socialpair = friend.socialdata.GetThisSocialPair(SocialType.PixUID, out p);
+                                SocialPair socialpair = friend.socialdata.GetThisSocialPair(SocialType.PIX, out p);
 
                                 // A friend lacking a PixUID pair throws; the code treats that pair
                                 // as always present.

@@ -3,22 +3,16 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Spring.UI.Localization;
 using Spring.UI.DisplayContainers;
-using Spring.UI.Pagination;
 using Spring.UI.Panel.SubPanel.BottomBarButtons;
 using System.Collections.Generic;
 using GalvoVio.Player;
 using GalvoVio.Input;
 using Spring.UI.Popup;
-using uFOPaint.MenuSystem.Interface.Image;
 using Spring.UI.Keyboard;
-using GalvoVio.Settings;
 using GalvoVio.Rendering;
 using BrasaVel.Friends;
 using BrasaVel;
 using Spring.Comms;
-using BrasaVel.ServerResponseTypes;
-using Spring.Analytics;
-using Spring.UI.Panel.SubPanel.ProfileOptions.EditGuildProfile;
 
 namespace Spring.UI.Panel.SubPanel.Clan.ViewClan
 {
