@@ -48,11 +48,9 @@ namespace Spring.UI
 		internal static PartyType partytype = PartyType.Clan;
 
 		/// <summary>
-		/// Networks whose connect icon the sign-in page leaves out, and the network the game signs
-		/// players in with.
+		/// Networks whose connect icon the sign-in page leaves out.
 		/// </summary>
 		internal static List<SocialType> HideConnectIcon = new List<SocialType>();
-		internal static SocialType MainSocialType = SocialType.None;
 
 		/// <summary>
 		/// The game hands over its save to upload, and takes a downloaded save to load.
@@ -73,7 +71,9 @@ namespace Spring.UI
 		}
 
 		/// <summary>
-		/// Hands the UI its font and sprite sheet and the main panel buttons the game offers.
+		/// Hands the UI its font and sprite sheet, the main panel buttons the game offers and the
+		/// networks to leave off the sign-in page. This UI has no chat window and signs in on the
+		/// platform's own network, so the chat exclusions and the game's network are not kept.
 		/// </summary>
 		internal static void SetUpSpringUI( SpringFont font, Texture2D socialUI, List<SocialType> excludeSocialTypeInChatWindow, List<SpringUI_Category> availableButtons, List<SocialType> hideConnectIcon, SocialType mainSocialType )
 		{
@@ -81,7 +81,6 @@ namespace Spring.UI
 			AssetContainer.SocialSprite = socialUI;
 			SpringUI_Info.AvailableButtonsList = availableButtons;
 			HideConnectIcon = hideConnectIcon;
-			MainSocialType = mainSocialType;
 		}
 
 		internal static void SetCloudSaveInformation( Del_GetCloudSaveInformation getCloudSave )
