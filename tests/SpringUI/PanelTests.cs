@@ -26,24 +26,48 @@ namespace Tests.SpringUI
             }
         }
 
-        [Fact]
-        public void OpenedOnAPageATapOnAMainPanelButtonShowsThatButtonsPage()
+        static SpringUI_Main OpenOnAbout(SpringUI_Category secondCategory, GalvoVio.Player.Player player, SocialManagerMain socialmanager)
         {
-            SpringUI_Main.SetUpSpringUI(new SpringFont(), null, new List<SocialType>(), new List<SpringUI_Category> { SpringUI_Category.About, SpringUI_Category.YourAccount }, new List<SocialType>(), SocialType.HybridAldeZo);
-            SocialManagerMain socialmanager = NewSocialManager();
-            GalvoVio.Player.Player player = new GalvoVio.Player.Player(0);
+            SpringUI_Main.SetUpSpringUI(new SpringFont(), null, new List<SocialType>(), new List<SpringUI_Category> { SpringUI_Category.About, secondCategory }, new List<SocialType>(), SocialType.HybridAldeZo);
             SpringUI_Main ui = SpringUI_Main.Instance;
-
             ui.ForceToThisOnNextOpen(SubPanelState.ABOUT);
             ui.InitPanels(socialmanager);
             RunUntil(ui, player, socialmanager, SubPanelState.ABOUT);
             Assert.Equal(SubPanelState.ABOUT, ui.GetState());
+            return ui;
+        }
 
-            // The main panel's buttons run down from under its header: About, then Social login.
-            Vector2 socialLoginButton = new Vector2(SpringUI_Main.MainPanelWidth * 0.5f, SpringUI_Info.HeaderPanelHeight + 60f + 60f);
-            RunFrame(ui, player, socialmanager, new TouchLocation(1, TouchLocationState.Pressed, socialLoginButton));
-            RunFrame(ui, player, socialmanager, new TouchLocation(1, TouchLocationState.Released, socialLoginButton));
+        // The main panel's buttons run down from under its header: About first, then the second
+        // category's first page.
+        static void TapSecondButton(SpringUI_Main ui, GalvoVio.Player.Player player, SocialManagerMain socialmanager)
+        {
+            Vector2 button = new Vector2(SpringUI_Main.MainPanelWidth * 0.5f, SpringUI_Info.HeaderPanelHeight + 60f + 60f);
+            RunFrame(ui, player, socialmanager, new TouchLocation(1, TouchLocationState.Pressed, button));
+            RunFrame(ui, player, socialmanager, new TouchLocation(1, TouchLocationState.Released, button));
+        }
+
+        [Fact]
+        public void OpenedOnAPageATapOnAMainPanelButtonShowsThatButtonsPage()
+        {
+            SocialManagerMain socialmanager = NewSocialManager();
+            GalvoVio.Player.Player player = new GalvoVio.Player.Player(0);
+            SpringUI_Main ui = OpenOnAbout(SpringUI_Category.YourAccount, player, socialmanager);
+
+            TapSecondButton(ui, player, socialmanager);
             RunUntil(ui, player, socialmanager, SubPanelState.SOCIAL_LOGIN);
+
+            Assert.Equal(SubPanelState.SOCIAL_LOGIN, ui.GetState());
+        }
+
+        [Fact]
+        public void APageNeedingSignInShowsTheSignInPageToAPlayerNotSignedIn()
+        {
+            SocialManagerMain socialmanager = NewSocialManager();
+            GalvoVio.Player.Player player = new GalvoVio.Player.Player(0);
+            SpringUI_Main ui = OpenOnAbout(SpringUI_Category.Friends, player, socialmanager);
+
+            TapSecondButton(ui, player, socialmanager);
+            RunUntil(ui, player, socialmanager, SubPanelState.FRIENDS_LIST);
 
             Assert.Equal(SubPanelState.SOCIAL_LOGIN, ui.GetState());
         }
