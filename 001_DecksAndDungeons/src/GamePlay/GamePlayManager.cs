@@ -689,9 +689,9 @@ namespace DecksAndDungeons.GamePlay
 
                     }
                     else
-                    if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)MappedInputs.Select] || player.inputmap.PressedThisFrame[(int)MappedInputs.Cancel])
+                    if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] || player.inputmap.PressedThisFrame[(int)ButtonPressed.Back])
                     {
-                        player.inputmap.PressedThisFrame[(int)MappedInputs.Cancel] = false;
+                        player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] = false;
                         
                         if (tdadvertplayer.WasTimeout)
                         {

@@ -30,11 +30,11 @@ namespace DecksAndDungeons.GamePlay.Information.Enemies
 			// is built for it.
 			if (monsterrenderer.charactertype != 0 && !monsterrenderer.IsPlayerCharacter)
 			{
-				textbase = new TextBase(EnemyData.GetEnemyDisplayName(monsterrenderer.charactertype), EnemyDecription.GetEnemyDescription(monsterrenderer.charactertype, monsterrenderer.Ref_characterstatus, player, IsPlayer: false, monsterrenderer.Ref_AttackvaluesForPVPEnemy));
+				textbase = new TextBase(EnemyData.GetEnemyDisplayName(monsterrenderer.charactertype), EnemyDecription.GetEnemyDescription(monsterrenderer.charactertype, monsterrenderer.Ref_characterstatus, player, IsPlayerCharacter: false, monsterrenderer.Ref_AttackvaluesForPVPEnemy));
 			}
 			else
 			{
-				textbase = new TextBase(EnemyData.GetEnemyDisplayName(monsterrenderer.charactertype), EnemyDecription.GetEnemyDescription(monsterrenderer.charactertype, monsterrenderer.Ref_characterstatus, player, IsPlayer: true, monsterrenderer.Ref_AttackvaluesForPVPEnemy));
+				textbase = new TextBase(EnemyData.GetEnemyDisplayName(monsterrenderer.charactertype), EnemyDecription.GetEnemyDescription(monsterrenderer.charactertype, monsterrenderer.Ref_characterstatus, player, IsPlayerCharacter: true, monsterrenderer.Ref_AttackvaluesForPVPEnemy));
 			}
 			simplecharacterrenderer = new SimpleEnemyRenderer(monsterrenderer.charactertype, IsShuff: true, monsterrenderer.ThisSkn);
 			simplecharacterrenderer.scale = 5f;

@@ -186,7 +186,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.PrisonerRoom
 
             // Any tap release or the continue button advances the dialogue, even after it has
             // finished.
-            if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)MappableFunction.SelectOrContinue])
+            if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
             {
                 env.NextText();
             }

@@ -193,7 +193,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.Shop.ProductGrid
 
                 // MessageScroll01 and MessageScroll03 serve as the left and right inputs, with
                 // hold-to-repeat handled by the repeater.
-                if (repeater.UpdateMenuRepeats(DeltaTime, out Dir, false, false, player.inputmap.HeldButtons[(int)MappableFunction.MessageScroll01], player.inputmap.HeldButtons[(int)MappableFunction.MessageScroll03], false))
+                if (repeater.UpdateMenuRepeats(DeltaTime, out Dir, false, false, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight], false))
                 {
                     if (Dir == DirectionPressed.Left)
                     {
