@@ -121,7 +121,7 @@ namespace DecksAndDungeons.GamePlay.Particles
             }
             else
             {
-                drawer.WorldOffsetDraw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, particle.Location, 2f, particle.Rotation, new Rectangle(0, 0, 2, 2), Alpha, particle.Colour);
+                drawer.WorldOffsetDraw(AssetContainer.pointspritebatch, AssetContainer.SpriteSheet, particle.Location, 2f, particle.Rotation, Game1.WhitePixelRect, Alpha, particle.Colour);
             }
         }
 

@@ -1,0 +1,93 @@
+using Microsoft.Xna.Framework;
+using GalvoVio;
+using GalvoVio.Localization;
+using DecksAndDungeons.Audio;
+using DecksAndDungeons.GenericUI;
+using DecksAndDungeons.PlayerDir;
+
+namespace DecksAndDungeons.GamePlay
+{
+    /// <summary>
+    /// The banner at the end of a room: Victory or Battle Lost. After it has shown (a tap ends it
+    /// early) a won room with rooms left, or any won room of a rogue run, goes on (Finished); a
+    /// lost room, or the last room won, ends the run and opens the results, won or lost.
+    /// </summary>
+    class GameOverBanner
+    {
+        const float ShowTime = 2.5f;
+        const float TapAfter = 0.8f;
+        bool Won;
+        float Timer;
+        ScreenHeading heading;
+        SimpleTextHandler energytext;
+        bool Done;
+
+        public GameOverBanner(bool _Won, bool OutOfEnergy, Player player, bool SkipBanner)
+        {
+            Won = _Won;
+            heading = new ScreenHeading(Localization.GetText((int)(Won ? StringID.Victory : StringID.BattleLost)), 300f);
+            heading.Location = new Vector2(512f, 300f);
+            if (Won)
+                heading.SetGold();
+            else
+                heading.SetRed();
+            if (!Won && OutOfEnergy)
+            {
+                energytext = new SimpleTextHandler(Localization.GetText((int)StringID.EnergyDesc), false, 0.6f, 3f);
+                energytext.Location = new Vector2(512f, 380f);
+                energytext.AutoCompleteParagraph();
+            }
+            if (SkipBanner)
+                Timer = ShowTime;
+            SoundEffectsManager.PlaySpecificSound(Won ? SoundEffectType.LevelCompleteSting : SoundEffectType.BackwardsThunder, 0f, 1f);
+        }
+
+        static bool IsRogueRun()
+        {
+            return DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerLiveStats.GameMode == GameType.Normal && !PlayerLiveStats.IsDoingTracker;
+        }
+
+        /// <summary>
+        /// True once the banner is over. Finished tells the caller to build the next room; when it
+        /// is false the run is over and the results come next.
+        /// </summary>
+        public bool UpdateGameOverBanner(float DeltaTime, Player player, out bool Finished)
+        {
+            Finished = false;
+            Timer += DeltaTime;
+            if (!Done && Timer > TapAfter && (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm]))
+            {
+                Timer = ShowTime;
+            }
+            if (Timer < ShowTime)
+                return false;
+
+            if (Won && (IsRogueRun() || player.livestats.RoomsRemainingInDungeon > 0))
+            {
+                Finished = true;
+                return true;
+            }
+
+            if (!Done)
+            {
+                Done = true;
+                player.livestats.v = Won;
+                Game1.SetNextGameState(GAMESTATE.GameResultsSetUp);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// In a rogue run the map slides in over the banner and the banner fades with it (Lerp
+        /// runs from 1 to 0 as the map arrives); otherwise it is drawn in full.
+        /// </summary>
+        public void DrawGameOverBanner(float Lerp, bool RogueRun)
+        {
+            float Alpha = RogueRun ? Lerp : 1f;
+            Alpha *= MathHelper.Clamp(Timer * 4f, 0f, 1f);
+            heading.DrawScreenHeading(Vector2.Zero, AssetContainer.pointspritebatch03, Alpha);
+            if (energytext != null)
+                energytext.DrawSimpleTextHandler(Vector2.Zero, Alpha, AssetContainer.pointspritebatch03);
+        }
+    }
+}
