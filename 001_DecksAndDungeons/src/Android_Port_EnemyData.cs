@@ -4,7 +4,6 @@ using GalvoVio;
 using Buttons = GalvoVio.Buttons;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GData;
-using static DecksAndDungeons.DungeonTiles.DungeonArchetypes;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GamePlay;
 using GalvoVio.Input;
@@ -16,7 +15,7 @@ using DecksAndDungeons.Enemy_Data;
 
 namespace DecksAndDungeons
 {
-    class EnemyData
+    partial class EnemyData
     {
         public EnemyData()
         {

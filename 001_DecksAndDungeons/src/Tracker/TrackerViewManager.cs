@@ -5,7 +5,6 @@ namespace DecksAndDungeons.Tracker
     using DecksAndDungeons.Overworld.ShortCuts;
     using DecksAndDungeons.PlayerDir;
     using DecksAndDungeons.PlayerDir.Tracker;
-    using DecksAndDungeons.Reports;
     using DecksAndDungeons.DungeonTiles;
     using DecksAndDungeons.Tracker.TrackerGirl;
     using DecksAndDungeons.GamePlay;
@@ -14,7 +13,6 @@ namespace DecksAndDungeons.Tracker
     using GalvoVio;
     using Game1 = DecksAndDungeons.Game1;
     using GalvoVio.Camera;
-    using DecksAndDungeons.GenericUI.TrackerStuff.PopUps;
 
     /// <summary>
     /// Tracker screen. The lerper drives a horizontal slide: its value times 1024 is the X offset,
