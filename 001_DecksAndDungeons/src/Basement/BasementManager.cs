@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using GalvoVio.Buttons;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,6 +1,7 @@
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Overworld;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.PlayerDir;

@@ -60,7 +60,7 @@ namespace DecksAndDungeons.Home_Collection
 
             // The basement stays locked until the free card draw tutorial is complete or there is
             // at least one basement pet.
-            if ((PlayerDir.PStats.TutorialsComplete[(int)TutorialDir.TutPart.FreeCardDraw] == false && player.petmonsters.BasementPets.Count == 0) )
+            if ((PlayerDir.PStats.TutorialsComplete[(int)TutorialType.DoFirstCardDraw] == false && player.petmonsters.BasementPets.Count == 0) )
             {
                 basement.SetLockedAlpha(0.2f);
                 BasementIsLocked = true;

@@ -77,7 +77,7 @@ namespace DecksAndDungeons.Overworld
 		internal static ShortCutManager shortcutrmanager;
 
 		//Realtime
-		RealTimeController realtimecontroller;
+		RealTimeController.RealTimeController realtimecontroller;
 
 		//Hud
 		HudElementsManager hudelementsmanager;
@@ -125,7 +125,7 @@ namespace DecksAndDungeons.Overworld
 
 			if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode)
 			{
-				if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameMode.Normal)
+				if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal)
 				{
 					if (!PlayerDir.PlayerLiveStats.IsDoingTracker)
 					{
@@ -163,11 +163,11 @@ namespace DecksAndDungeons.Overworld
 
 			if (DebugFlags.IsPremiumPCVersion)
 			{
-				realtimecontroller = new RealTimeController();
+				realtimecontroller = new RealTimeController.RealTimeController();
 			}
 
 
-			if (player.stats.GetReputationLevel() >= 4)
+			if (player.stats.GetReputationLevel(false, DungeonName._01_TheImpossibleTower) >= 4)
 			{
 				DebugFlags.GiveAsManyCards = false;
 			}
@@ -227,7 +227,7 @@ namespace DecksAndDungeons.Overworld
 
 
 			//Either get pills from tutorial or stamina exhaused
-			if (player.stats.stamina.GetCurrentStamina() == 0 && PlayerDir.PStats.TutorialsComplete[(int)TutorialType.LostAllStamina] == false && !DebugFlags.IsPremiumPCVersion)
+			if (player.stats.stamina.GetCurrentStamina(false) == 0 && PlayerDir.PStats.TutorialsComplete[(int)TutorialType.LostAllStamina] == false && !DebugFlags.IsPremiumPCVersion)
 			{
 				// Marked complete before the pills are given, so the three pills are granted only
 				// once.
@@ -413,7 +413,7 @@ namespace DecksAndDungeons.Overworld
 
 			bool ForceOpenTime = false;
 			//Forced Open
-			if (player.livestats.HasShownTimeLimitedFTBP == false && player.offers.OfferOneActive && player.offers.OfferOneStarted == true && player.stats.GetReputationLevel(true) >= 4)
+			if (player.livestats.HasShownTimeLimitedFTBP == false && player.offers.OfferOneActive && player.offers.OfferOneStarted == true && player.stats.GetReputationLevel(true, DungeonName._01_TheImpossibleTower) >= 4)
 			{
 				PlayerLiveStats.TotalBatlesPlayed = 3;
 				ForceOpenTime = true;
@@ -427,7 +427,7 @@ namespace DecksAndDungeons.Overworld
 
 
 
-				if (ForceOpenTime == true && PopUp == null && player.offers.OfferOneActive && player.stats.GetReputationLevel(true) >= 4 && player.livestats.HasShownTimeLimitedFTBP == false)
+				if (ForceOpenTime == true && PopUp == null && player.offers.OfferOneActive && player.stats.GetReputationLevel(true, DungeonName._01_TheImpossibleTower) >= 4 && player.livestats.HasShownTimeLimitedFTBP == false)
 				{
 					player.livestats.HasShownTimeLimitedFTBP = true;
 					Game1.SetNextGameState(GAMESTATE.IAPStoreSetUp);
@@ -484,7 +484,7 @@ namespace DecksAndDungeons.Overworld
 
 				// The rating popup is checked separately and can still open after the chain above
 				// if no popup was set.
-				if (PopUp == null && !player.stats.ShownRateOurGame && player.stats.GetReputationLevel(true) > 9)
+				if (PopUp == null && !player.stats.ShownRateOurGame && player.stats.GetReputationLevel(true, DungeonName._01_TheImpossibleTower) > 9)
 				{
 					player.stats.ShownRateOurGame = true;
 					PopUp = new ImportantPopUp("dfsdf", "NA", false, false, false, SpecialPopUpType.RateOurGame);
@@ -523,7 +523,7 @@ namespace DecksAndDungeons.Overworld
 			//Escape Mouse
 			if (GalvoVio.Flags.PlatformIsIOS == false)
 			{
-				if (player.inputmap.PressedThisFrame[(int)ButtonName.Cancel] || PC_KeyState.Escape_PressedThisFrame || player.inputmap.PressedThisFrame[1])
+				if (player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] || PC_KeyState.Escape_PressedThisFrame || player.inputmap.PressedThisFrame[1])
 				{
 
 					//This should stop a crash

@@ -222,7 +222,7 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView
                     }
                     else
                     {
-                        tdadvertplayer = new TDAdvertPlayer(false, player);
+                        tdadvertplayer = new TDAdvertPlayer(false, player, false);
                         // ADisab was already false in this branch; the analytics event is recorded
                         // as the advert starts.
                         if(player.stats.ADisab() == false)
@@ -264,14 +264,14 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView
                                     Game1.screenfade.BeginFade(true);
                                     Game1.SetNextGameState(GAMESTATE.OpenCardsSetUp);
                                     player.stats.aslist.AEntries[i].HasBeenPurchased = true;
-                                    player.livestats.OpenCards = true;
+                                    player.livestats.SC = true;
 
                                     // Marked purchased before saving so a reload cannot buy the
                                     // same entry twice.
-                                    player.livestats.GoBackToAH = true;
+                                    player.livestats.GBTAH = true;
 
-                                    player.livestats.OpenCardType = player.stats.aslist.AEntries[i].cardtype;
-                                    player.cardCollection.GetCard(player.stats.aslist.AEntries[i].cardtype, player);
+                                    player.livestats.C = player.stats.aslist.AEntries[i].cardtype;
+                                    player.cardCollection.GC(player.stats.aslist.AEntries[i].cardtype, player);
                                     player.cardCollection.HasAutoSell[(int)player.stats.aslist.AEntries[i].cardtype] = HasAutoSell_Temp;
                                     player.SaveThisPlayer();
 

@@ -43,7 +43,7 @@ namespace DecksAndDungeons.Overworld.BuyMoreLand
         {
             if (bActive)
             {
-                if(OverworldManager.overworldmode != OverworldMode.HomeView)
+                if(OverworldManager.overworldmode != OverworldMode.MainView)
                 {
                     // Fades out over 0.2 seconds outside home view and back in inside it. The
                     // target check keeps the fade from restarting every frame.
@@ -62,7 +62,7 @@ namespace DecksAndDungeons.Overworld.BuyMoreLand
 
                 UpdateColours(DeltaTime);
 
-                if (OverworldManager.overworldmode == OverworldMode.HomeView)
+                if (OverworldManager.overworldmode == OverworldMode.MainView)
                 {
                     // Location is in world space; the button converts it to screen space each
                     // frame so it follows camera movement.

@@ -79,7 +79,7 @@ namespace DecksAndDungeons.Overworld.HudElements
 				locationalerts[Iter_326].UpdateLocationAlert(player, DeltaTime);
 			}
 
-			if (OverworldManager.overworldmode == OverworldMode.Normal)
+			if (OverworldManager.overworldmode == OverworldMode.MainView)
 			{
                 if (!DebugFlags.IsPremiumPCVersion)
 				{
@@ -110,7 +110,7 @@ namespace DecksAndDungeons.Overworld.HudElements
 
 			// Alerts go by the passed mode while buttons go by the global mode; both must be
 			// Normal for all of them to show.
-			if (overworldmode == OverworldMode.Normal)
+			if (overworldmode == OverworldMode.MainView)
 			{
 				for (int Iter_329 = 0; Iter_329 < locationalerts.Count; Iter_329++)
 				{
@@ -120,7 +120,7 @@ namespace DecksAndDungeons.Overworld.HudElements
 
 			}
 
-			if (OverworldManager.overworldmode == OverworldMode.Normal)
+			if (OverworldManager.overworldmode == OverworldMode.MainView)
 			{
 				if (!DebugFlags.IsPremiumPCVersion)
 				{

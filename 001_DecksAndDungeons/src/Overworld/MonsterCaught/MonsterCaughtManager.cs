@@ -198,12 +198,12 @@ namespace DecksAndDungeons.Overworld.MonsterCaught
 					// discard, 1 is keep.
 					if (SellButton != null && RButton != null)
 					{
-						if (ControllerSelectedButton > 0 && player.inputmap.HeldButtons[(int)Button.LeftDPADUP])
+						if (ControllerSelectedButton > 0 && player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.MenuUp])
 						{
 							ControllerSelectedButton --;
 							Audio.SoundEffectsManager.PlaySpecificSound(Audio.SoundEffectType.PopClick, -0.5f, 0.2f, 0);
 						}
-						if (ControllerSelectedButton < 1 && player.inputmap.HeldButtons[(int)Button.LeftDPADDown])
+						if (ControllerSelectedButton < 1 && player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.MenuDown])
                         {
                             ControllerSelectedButton ++;
                             Audio.SoundEffectsManager.PlaySpecificSound(Audio.SoundEffectType.PopClick, -0.5f, 0.2f, 0);
@@ -238,7 +238,7 @@ namespace DecksAndDungeons.Overworld.MonsterCaught
 				{
 					if (this.question != null)
 					{
-						if (this.question.UpdateQuestionMarkButton(this.Offset, player) || player.inputmap.PressedThisFrame[(int)Button.B])
+						if (this.question.UpdateQuestionMarkButton(this.Offset, player) || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXBButton])
                         {
 							this.informationmanager = new GamePlay.Information.InformationManager();
                             informationmanager.ActivateInformationForInfo(GamePlay.Information.InfoGuy.InfoManInfoType.MonsterStorage, player);
@@ -254,8 +254,8 @@ namespace DecksAndDungeons.Overworld.MonsterCaught
 					if (SellButton != null)
 					{
                         if (SellButton.UpdateTextButton(player, Offset, DeltaTime, 0)
-                            || player.inputmap.PressedThisFrame[(int)Button.A]
-                            || (ControllerSelectedButton == 0 && player.inputmap.PressedThisFrame[(int)Button.Button0]))
+                            || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXAButton]
+                            || (ControllerSelectedButton == 0 && player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm]))
 
                         {
 						
@@ -272,8 +272,8 @@ namespace DecksAndDungeons.Overworld.MonsterCaught
 					if (RButton != null)
 					{
                         if (RButton.UpdateTextButton(player, Offset, DeltaTime, 0) ||
-                            (ControllerSelectedButton == 1 && player.inputmap.PressedThisFrame[(int)Button.Button0])
-                            || (ControllerSelectedButton == 0 && SellButton == null && player.inputmap.PressedThisFrame[(int)Button.Button0]))
+                            (ControllerSelectedButton == 1 && player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
+                            || (ControllerSelectedButton == 0 && SellButton == null && player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm]))
                         {
                             Exit();
 

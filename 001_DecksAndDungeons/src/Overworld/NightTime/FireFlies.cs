@@ -4,6 +4,7 @@ using GalvoVio.Objects;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.GenericUI;
+using DecksAndDungeons.GamePlay;
 
 
 namespace DecksAndDungeons.Overworld.NightTime

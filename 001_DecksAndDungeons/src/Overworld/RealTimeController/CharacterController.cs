@@ -121,11 +121,11 @@ namespace DecksAndDungeons.Overworld.RealTimeController
                 // Until the walk to the tower tutorial is done, the hero starts further up the
                 // room facing down. The tutorial is only marked complete here once the tower
                 // stairs tutorial is already done.
-                if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialNAMES.WALKTOTHETOWER])
+                if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PC_TutorialComplete])
                 {
-                    if(PlayerDir.PStats.TutorialsComplete[(int)TutorialNAMES.TOWERSTAIRS])
+                    if(PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PC_IntroTowerEruption])
                     {
-                        PlayerDir.PStats.TutorialsComplete[(int)TutorialNAMES.WALKTOTHETOWER] = true;
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PC_TutorialComplete] = true;
                     }
                     this.FacingThisWay = Buttons.DirectionPressed.Down;
                     this.vLocation = new Vector2(96, (96 * Galvovio.ScreenRatioUpwardsMultiplier.Y));
@@ -293,7 +293,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
 
                     CharacterController.SaySomething = false;
                     this.herotalker = null;
-                    player.inputmap.PressedThisFrame[(int)Buttons.Comfirm_Yes] = false;
+                    player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] = false;
                 }
                 else
                 {

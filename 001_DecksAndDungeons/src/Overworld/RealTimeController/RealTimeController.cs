@@ -31,7 +31,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
 
             // Exactly one of the two townsfolk sets exists, depending on the tower walk tutorial.
             // Update relies on that.
-            if (PlayerDir.PStats.TutorialsComplete[(int)TutorialNAMES.WALKTOTHETOWER] == false)
+            if (PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PC_TutorialComplete] == false)
             {
                 this.townsfolk = new TownsFolk(false);
             }
@@ -43,7 +43,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
 
         public void UpdateRealTimeController(Player player, float DeltaTime)
         {
-            if (player.inputmap.PressedThisFrame[(int)Buttons.OpenCardFilterMenu_AddPots])
+            if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Toggle])
             {
                 if (RealTimeController.arcadepenBuilder == null)
                 {
@@ -68,7 +68,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
             this.playercontrolmap.MovementVector = player.inputmap.MovementStick;
             // Stick Y is positive upwards but screen Y grows downwards, so it is flipped.
             this.playercontrolmap.MovementVector.Y *= -1.0f;
-            this.playercontrolmap.PressedConfirm = player.inputmap.PressedThisFrame[(int)Buttons.Comfirm_Yes] || player.inputmap.PressedThisFrame[(int)Buttons.TowerWardrobe_Escape_Info];
+            this.playercontrolmap.PressedConfirm = player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Back];
 
             // Hero update and exit checks run only with no fade. This also stops an exit from
             // firing again while the fade is in progress.
@@ -199,7 +199,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController
             if (RealTimeController.arcadepenBuilder != null)
             {
                 // Escape closes the builder and skips its update for this frame.
-                if (player.inputmap.PressedThisFrame[(int)Buttons.TowerWardrobe_Escape_Info])
+                if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Back])
                 {
                     RealTimeController.arcadepenBuilder = null;
                     return;

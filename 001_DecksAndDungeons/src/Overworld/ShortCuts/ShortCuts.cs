@@ -176,7 +176,7 @@ namespace DecksAndDungeons.Overworld.ShortCuts
             DirectionPressed dir;
             // Controller input is ignored while a monster is being caught. Holding L2 or R2 is
             // passed to the repeater.
-            if (OverworldManager.overworldmode != OverworldMode.MonsterCaught && (repeater.UpdateMenuRepeats(DeltaTime, out dir,false,false, player.inputmap.HeldButtons[(int)Buttons.L2],player.inputmap.HeldButtons[(int)Buttons.R2],false)))
+            if (OverworldManager.overworldmode != OverworldMode.MonsterCaught && (repeater.UpdateMenuRepeats(DeltaTime, out dir,false,false, player.inputmap.HeldButtons[(int)ButtonPressed.CardCycle_Left],player.inputmap.HeldButtons[(int)ButtonPressed.CardCycle_Right],false)))
             {
                 DecksAndDungeons.Audio.SoundEffectsManager.PlaySpecificSound(Audio.SoundEffectType.PopClick, -0.8f, 0.1f);
                 // Left raises the index because on the premium PC row slot 0 sits leftmost and the
@@ -254,7 +254,7 @@ namespace DecksAndDungeons.Overworld.ShortCuts
 
                 switch (OverworldManager.overworldmode)
                 {
-                    case (OverworldMode.OverWorld):
+                    case (OverworldMode.MainView):
                         {
                             // Starts the slide back in only once, so the lerp is not restarted
                             // every frame.

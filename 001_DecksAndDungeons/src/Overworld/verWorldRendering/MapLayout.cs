@@ -4,6 +4,7 @@ using GalvoVio;
 
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.PlayerDir.HomeTown;
 using System.Runtime.CompilerServices;
 
 namespace DecksAndDungeons.Overworld.verWorldRendering

@@ -37,7 +37,7 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView.TopBar
                 // The funnel event is logged only when player.stats.ADisab() returns false.
                 if (!player.stats.ADisab())
                 {
-                    DecksAndDungeons.Utils.AnnalyticsEvents.AdvertFunnel_AuctionRefresh(player);
+                    DecksAndDungeons.AnnalyticsEvents.AdvertFunnel_AuctionRefresh(player);
                 }
             }
             Dust = new GenericUI.TopBarUI.CurrencyDisplay(RewardType.Dust, false);

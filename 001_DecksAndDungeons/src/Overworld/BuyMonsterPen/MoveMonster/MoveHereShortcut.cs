@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GamePlay;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using DecksAndDungeons.GenericUI;
 
 namespace DecksAndDungeons.Overworld.BuyMonsterPen.MoveMonster
