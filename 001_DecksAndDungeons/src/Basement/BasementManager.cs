@@ -66,13 +66,13 @@ namespace DecksAndDungeons.Basement
             blackout.SetAllColours( new Vector3( 0, 0, 0.2f ) );
             blackout.fAlpha = 0.3f;
 
-            foglayer = new FogLayer( 0 );
-            foglayer2 = new FogLayer( 1 );
+            foglayer = new FogLayer( 0, false );
+            foglayer2 = new FogLayer( 1, false );
 
             foglayer.SetAllColours( 0.2f, 0.2f, 0.4f );
             foglayer2.SetAllColours( 0.4f, 0.2f, 0.1f );
             cam = new CameraManager( false, false, false );
-            foglayer3 = new FogLayer( 2 );
+            foglayer3 = new FogLayer( 2, false );
             foglayer3.SetAllColours( 0.4f, 0.2f, 0.1f );
             repeater = new ButtonRepeater();
 
