@@ -70,9 +70,9 @@ namespace DecksAndDungeons.VirtualMouse
             {
                 // Pressing A, X or the left mouse button hides the pointer. Its location is still
                 // updated this frame.
-                if (player.inputmap.PressedThisFrame[(int)SpringInput.Inputs.InputKeys.SpringA_Grey] ||
-                    player.inputmap.PressedThisFrame[(int)SpringInput.Inputs.InputKeys.MouseLeft] ||
-                    player.inputmap.PressedThisFrame[(int)SpringInput.Inputs.InputKeys.SpringX_Blue])
+                if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXAButton] ||
+                    player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] ||
+                    player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXXButton])
                 {
                     GameFlags.VirtualMouseEnabled = false;
 
