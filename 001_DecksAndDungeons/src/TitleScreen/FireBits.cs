@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
-using GalvoVio.CardUI.Text.Shader;
 using GalvoVio.Objects;
 
 namespace DecksAndDungeons.TitleScreen
