@@ -47,7 +47,7 @@ namespace DecksAndDungeons.HK
             simpletext.DrawSimpleTextHandler(new Vector2(512f, 300), 1f, true);
             if (!IsDoing)
             {
-                savetocloud.DrawTextButton();
+                savetocloud.DrawTextButton(Vector2.Zero);
             }
         }
 

@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Input;
 using DecksAndDungeons.IAPStore;
+using IAPSUmmary = DecksAndDungeons.IAPStore.IAPSUmmary;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Overworld.NightTime;
 

@@ -2,6 +2,7 @@ using DecksAndDungeons.Characters;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using GalvoVio;
