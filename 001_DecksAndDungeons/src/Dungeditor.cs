@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
  
 
-namespace DecksAndDungeons
+namespace DecksAndDungeons.Dungeditor
 {    
     /// <summary>
     /// Used for creating a new dungeon
