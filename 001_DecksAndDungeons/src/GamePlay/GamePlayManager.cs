@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Content;
 using System.Linq;
 
 using DecksAndDungeons.Effects;
-using DecksAndDungeons.Soundboard;
 using DecksAndDungeons.GamePlay.Enemies;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.GamePlay.Items;
@@ -18,19 +17,14 @@ using DecksAndDungeons.GamePlay.HUD;
 using DecksAndDungeons.GamePlay.Dungeon;
 using DecksAndDungeons.GamePlay.Particles;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.GamePlay.GameOverUI;
 using DecksAndDungeons.GamePlay.Information;
 using DecksAndDungeons.GamePlay.SpawningSystem;
 using DecksAndDungeons.GamePlay.ResultsScreen;
 using DecksAndDungeons.ADplayer;
-using DecksAndDungeons.ScreenSelect;
 using DecksAndDungeons.GamePlay.StatusEffect;
-using DecksAndDungeons.ScreenCheck;
-using Spring.DataBinders.DataCache;
 using DecksAndDungeons.GamePlay.FloorIntro;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GamePlay.PauseScreen;
-using DecksAndDungeons.Util;
 using DecksAndDungeons.GamePlay.Camera;
 using DecksAndDungeons.GamePlay.CutScene;
 using DecksAndDungeons.Audio;
@@ -1055,7 +1049,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 if (player.livestats.NextChallenge != null)
                 {
-                    if (player.livestats.NextChallenge.challengetype == Challenges.Summer_ChallengeType.SurviveThisManyTurns)
+                    if (player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.SurviveThisManyTurns)
                     {
                         if (heromanager.GetPetHealth() <= 0)
                         {
@@ -1115,7 +1109,7 @@ namespace DecksAndDungeons.GamePlay
                             {
                                 // The damage challenge is judged only on the last room: too little
                                 // damage taken counts as a loss.
-                                if (player.livestats.RoomsRemainingInDungeon == 0 && player.livestats.NextChallenge.challengetype == Challenges.Summer_ChallengeType.TakeDamageThisManyTimes)
+                                if (player.livestats.RoomsRemainingInDungeon == 0 && player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.TakeDamageThisManyTimes)
                                 {
                                     if (player.livestats.DamageTakenThisGameByHero < player.livestats.NextChallenge.TGTDmg)
                                     {
@@ -1123,7 +1117,7 @@ namespace DecksAndDungeons.GamePlay
                                     }
                                 }
                                 else
-                                if (player.livestats.NextChallenge.challengetype == Challenges.Summer_ChallengeType.MustDestroyEveryCrate && CurrentMapStatus.StillHasDestrictablesOnMap(true))
+                                if (player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.MustDestroyEveryCrate && CurrentMapStatus.StillHasDestrictablesOnMap(true))
                                 {
                                     DoesNotHavePet = true;
                                 }

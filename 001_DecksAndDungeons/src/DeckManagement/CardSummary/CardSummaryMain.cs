@@ -10,16 +10,12 @@ using DecksAndDungeons.Cards;
 using GalvoVio.Objects;
 using GalvoVio.Buttons;
 using DecksAndDungeons.GenericUI;
-using GalvoVio.Data;
-using GalvoVio.Storage;
 using DecksAndDungeons.TitleScreen;
-using DecksAndDungeons.Battle.ManaPips;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.DeckManagement.CardRow;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.PlayerDir;
 
-using DecksAndDungeons.Topbar;
 
 namespace DecksAndDungeons.DeckManagement.CardSummary
 {

@@ -1,9 +1,6 @@
 using DecksAndDungeons.GamePlay.BossData;
 using DecksAndDungeons.GamePlay.Items.OnMap;
 using DecksAndDungeons.GamePlay.MapStatus;
-using DecksAndDungeons.GamePlay.MapStatus.SetUpMap;
-using DecksAndDungeons.GamePlay.MapStatus.TileComponents;
-using DecksAndDungeons.GamePlay.Monsters;
 using DecksAndDungeons.Items;
 using DecksAndDungeons.Tutorials;
 using DecksAndDungeons.Tutorials.Special;
@@ -123,7 +120,7 @@ namespace DecksAndDungeons.GamePlay.Items
             else
             {
                 if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && 
-                    (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.ClassicCampaign
+                    (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal
                     && !PlayerDir.PlayerLiveStats.IsDoingTracker))
                 {
                     int OnMob = 0;
@@ -243,7 +240,7 @@ namespace DecksAndDungeons.GamePlay.Items
         {
             itemsonmap.AddItem(item);
             if (AlsoAddToCurrentMapStatus)
-                MapStatus.CurrentMapStatus.AddItem(item);
+                CurrentMapStatus.AddItem(item);
         }
 
         public void SartEnemyTurn()
