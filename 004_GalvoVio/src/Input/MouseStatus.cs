@@ -18,6 +18,7 @@ public class MouseStatus
 	public static bool LMouseClicked;
 	public static bool LMouseReleased;
 	public static bool RMouseClicked;
+	public static bool RMouseReleased;
 
 	static MouseState LastState;
 
@@ -34,6 +35,7 @@ public class MouseStatus
 		LMouseClicked = LMouseDown && LastState.LeftButton == ButtonState.Released;
 		LMouseReleased = !LMouseDown && LastState.LeftButton == ButtonState.Pressed;
 		RMouseClicked = NewState.RightButton == ButtonState.Pressed && LastState.RightButton == ButtonState.Released;
+		RMouseReleased = NewState.RightButton == ButtonState.Released && LastState.RightButton == ButtonState.Pressed;
 		LastState = NewState;
 	}
 }

@@ -67,6 +67,7 @@ public class PC_KeyState
 	public static bool Four__Held { get { return Held (Keys.D4); } }
 	public static bool Up_Held { get { return Held (Keys.Up); } }
 	public static bool Down_Held { get { return Held (Keys.Down); } }
+	public static bool LeftAlt_Held { get { return Held (Keys.LeftAlt); } }
 
 	public static bool LShift_Released { get { return Released (Keys.LeftShift); } }
 }
