@@ -75,7 +75,7 @@ namespace DecksAndDungeons.GamePlay.HUD
 		public DungeonsToComplete(int DungeonsLeft, int DungeonsAtStart)
 		{
 			Location = new Vector2(150f, 50f * Galvovio.ScreenRationReductionMultiplier.Y);
-			if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.EPlayerGameMode.MainGame && !PlayerDir.PlayerLiveStats.IsDoingTracker && DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
+			if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal && !PlayerDir.PlayerLiveStats.IsDoingTracker && DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
 			{
 				Location.X = 170f;
 				Location.Y = 30f * Galvovio.ScreenRationReductionMultiplier.Y;

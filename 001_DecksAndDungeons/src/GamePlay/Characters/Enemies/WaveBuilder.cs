@@ -51,7 +51,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Enemies
                 // Tracker waves draw from Game1.Rnd, not the seeded generator. They give 3 to 5
                 // enemies, or 7 to 14 for a large den, because the upper bounds are exclusive.
                 TotalEnemiesInWave = Game1.Rnd.Next(3, 6);
-                if (player.trackerinfo.trackingthisden == Tracker.DenSize.Large)
+                if (player.trackerinfo.trackingthisden == PlayerDir.Tracker.DenSize.Large)
                     TotalEnemiesInWave = Game1.Rnd.Next(7, 15);
                 TargetPeak = 0;
                 return;

@@ -62,7 +62,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.DeadMansChoice
                 }
             }
 
-            if ( repeater.UpdateMenuRepeats(DeltaTime, out pressed, false, false, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.MenuNavigateLeft], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.MenuNavigateRight]) )
+            if ( repeater.UpdateMenuRepeats(DeltaTime, out pressed, false, false, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.MenuLeft], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.MenuRight]) )
             {
                 if (pressed == DirectionPressed.Left)
                 {

@@ -210,8 +210,8 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
                 DirectionPressed temp;
                 // UpdateMenuRepeats returns true only on a press or a repeat tick. Each branch
                 // below therefore runs once per D-pad step, not once per frame.
-                if (SelectionDirectionRepeater.UpdateMenuRepeats(DeltaTime, out temp, player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Right)], player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Left)],
-    player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Up)], player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Down)], false))
+                if (SelectionDirectionRepeater.UpdateMenuRepeats(DeltaTime, out temp, player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuRight)], player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuLeft)],
+    player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuUp)], player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuDown)], false))
                 {
 
 
@@ -648,8 +648,8 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
                     DirectionPressed temp;
                     // The result is thrown away here. This call only advances the repeater's timer
                     // while the D-pad is held.
-                    repeater.UpdateMenuRepeats(DeltaTime, out temp, player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Right)], player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Left)],
-                     player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Up)], player.inputmap.HeldButtons[(int)(Input.AllInputs.DPad_Down)], false);
+                    repeater.UpdateMenuRepeats(DeltaTime, out temp, player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuRight)], player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuLeft)],
+                     player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuUp)], player.inputmap.HeldButtons[(int)(PlayerDir.ButtonPressed.MenuDown)], false);
                 }
                              
 

@@ -42,7 +42,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.Shop.ProductGrid
             productentries = new List<ProductEntry>();
 
             //specaila tutroial for beginner
-            if (MapSeedData.CurrentFloor == 0 && GameFlags.SelectedDungeon == DungeonType.Mystic)
+            if (MapSeedData.CurrentFloor == 0 && GameFlags.SelectedDungeon == DungeonTiles.DungeonName._01_TheImpossibleTower)
             {
                 //jsut the firste card
                 TotalCount = 1;
