@@ -48,7 +48,7 @@ namespace DecksAndDungeons
         public bool AttackCardinalOnly = true;
 
         //monster stuff
-        public CharacterSkills.HealthMageType healthMageType;
+        public GamePlay.Characters.CharacterSkills.HealthMageType healthMageType;
         public int HealthUpPercent;
         public int HealthUpValue;
         private Vector2Int MoveSequenceSize;

@@ -27,7 +27,7 @@ namespace DecksAndDungeons.GamePlay.Enemies
 
     private float MinTurnTime;
 
-    public  EnemyManager(Player player, Random SeededRandom, int TotalEnemiesInWave, int TargetPeak, PVP.CStatus pvpdata, int RoomIndex)
+    public  EnemyManager(Player player, Random SeededRandom, int TotalEnemiesInWave, int TargetPeak, PlayerDir.PVP.CStatus pvpdata, int RoomIndex)
     {
       List<Enmy> enemywave = WaveBuilder.GetWave(player, SeededRandom, TotalEnemiesInWave, TargetPeak, pvpdata, RoomIndex);
 
