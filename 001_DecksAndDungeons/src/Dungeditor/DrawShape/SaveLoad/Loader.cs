@@ -1,35 +1,49 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+
 using Microsoft.Xna.Framework.Content;
+
+using DecksAndDungeons.Dungeditor.DrawShape.SaveLoad.Saving;
+using GalvoVio;
 
 namespace DecksAndDungeons.Dungeditor.DrawShape.SaveLoad
 {
     /// <summary>
-    /// Finds the saved editor maps: the files in the Maps folder under the content root.
+    /// The editor's maps: the names of those in Content/Maps, and the last one loaded.
     /// </summary>
     class Loader
     {
         /// <summary>
-        /// Map file names without their folder; null until GetAllFiles has run.
+        /// File names only, sorted; null until GetAllFiles runs.
         /// </summary>
-        internal static string[] FileNames;
+        internal static List<string> FileNames;
+
+        internal static SavedMapLevel loadedMap;
 
         /// <summary>
-        /// An absent Maps folder gives an empty list.
+        /// A missing Maps folder means no maps yet.
         /// </summary>
-        internal static void GetAllFiles(ContentManager contentmanager)
+        internal static void GetAllFiles(ContentManager Content)
         {
-            string folder = Path.Combine(contentmanager.RootDirectory, "Maps");
-            if (!Directory.Exists(folder))
+            FileNames = new List<string>();
+            string folder = Path.Combine(AppContext.BaseDirectory, Content.RootDirectory, "Maps");
+            if (Directory.Exists(folder))
             {
-                FileNames = new string[0];
-                return;
+                foreach (string file in Directory.GetFiles(folder))
+                {
+                    FileNames.Add(Path.GetFileName(file));
+                }
             }
-            string[] paths = Directory.GetFiles(folder);
-            FileNames = new string[paths.Length];
-            for (int i = 0; i < paths.Length; i++)
-            {
-                FileNames[i] = Path.GetFileName(paths[i]);
-            }
+            FileNames.Sort(StringComparer.Ordinal);
+        }
+
+        /// <summary>
+        /// FileName is relative to the game's folder, as "Content/Maps/" names are.
+        /// </summary>
+        internal static void LoadLoadNewMap(string FileName)
+        {
+            loadedMap = new SavedMapLevel(new Reader(Path.Combine(AppContext.BaseDirectory, FileName), false));
         }
     }
 }
