@@ -10,8 +10,9 @@ namespace DecksAndDungeons.GamePlay.Items.IComponents
 {
     /// <summary>
     /// A blast of Damage over every tile within range of where it goes off. The range is the
-    /// card's extra value at its level (1 is the ring round the centre). With the caster immune,
-    /// tiles holding the player's own units are left alone.
+    /// card's extra value at its level (1 is the ring round the centre); a card with none, such as
+    /// a bomb's blast card, reaches the ring round the centre. With the caster immune, tiles
+    /// holding the player's own units are left alone.
     /// </summary>
     class Explosion
     {
@@ -40,6 +41,8 @@ namespace DecksAndDungeons.GamePlay.Items.IComponents
 
         public int GetRange()
         {
+            if (card.ExValue == 0 && card.ExValueMax == 0)
+                return 1;
             return (int)Math.Round(card.ExValue + (card.ExValueMax - card.ExValue) * Level / 98f);
         }
 
