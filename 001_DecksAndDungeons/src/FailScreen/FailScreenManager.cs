@@ -67,7 +67,7 @@ namespace DecksAndDungeons.FailScreen
             {
                 this.characterandtext = new CharacterAndTextManager(CharacterType.TrackerGirl, TrackerGirlManager.GetTextFromFailing(), 0.3f, GameFlags.GetTextBubbleSize(true), false);
             }
-            else if (player.livestats.ChallengeLevel && PlayerLiveStats.GameMode == GameType.Main)
+            else if (player.livestats.ChallengeLevel && PlayerLiveStats.GameMode == GameType.Normal)
             {
                 this.characterandtext = new CharacterAndTextManager(CharacterType.Summer, ChallengeData.GetFailText(), 0.3f, GameFlags.GetTextBubbleSize(true), false);
             }

@@ -3,7 +3,6 @@ using DecksAndDungeons.GData;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.Results.XPDisplay;
-using DecksAndDungeons.StoryData;
 using DecksAndDungeons.TitleScreen;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

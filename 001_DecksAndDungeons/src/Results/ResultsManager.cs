@@ -1,10 +1,8 @@
 using System;
 using Microsoft.Xna.Framework;
 using GalvoVio;
-using DecksAndDungeons.Stats;
 using DecksAndDungeons.Results.ChestReveal;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.Results.Map;
 using DecksAndDungeons.Results.NewCardGet;
 using DecksAndDungeons.GamePlay.Camera;
 using DecksAndDungeons.GamePlay.VictoryHUD;

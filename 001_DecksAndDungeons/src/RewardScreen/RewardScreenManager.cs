@@ -1,11 +1,9 @@
-using DecksAndDungeons.DataBinding.MiscData;
 using DecksAndDungeons.DungeonGen.Styles;
 using DecksAndDungeons.Fog;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Camera;
 using DecksAndDungeons.GamePlay.Dungeon;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
-using DecksAndDungeons.PlayerDir.Stats;
 using DecksAndDungeons.Results.ChestReveal;
 using Microsoft.Xna.Framework;
 

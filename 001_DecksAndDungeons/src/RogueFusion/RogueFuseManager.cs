@@ -2,9 +2,9 @@ using DecksAndDungeons.Characters;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.MonsterFusion;
+using FusionComplete = DecksAndDungeons.MonsterFusion.FusionComplete;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.PlayerDir.Mnstr;
-using DecksAndDungeons.PlayerDir.Stats;
 using GalvoVio;
 using System.Collections.Generic;
 

@@ -5,7 +5,6 @@ using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Camera;
 using DecksAndDungeons.GamePlay.Dungeon;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.Levels.XMLLEvel;
 using DecksAndDungeons.TowerIntro.Amulaet;
 using DecksAndDungeons.TowerIntro.ChallengeAccept;
 using DecksAndDungeons.TowerIntro.RealTime;
@@ -13,7 +12,6 @@ using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Camera;
 using GalvoVio.Lerp;
-using GalvoVio.ScreenaEffect;
 using System.Collections.Generic;
 
 namespace DecksAndDungeons.TowerIntro
@@ -218,7 +216,7 @@ namespace DecksAndDungeons.TowerIntro
             }
             if (player.livestats.NextChallenge != null)
             {
-                if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.MainGame)
+                if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal)
                 {
                     this.challengeaccept = new ChallengeAcceptManager(player, false, false);
                 }

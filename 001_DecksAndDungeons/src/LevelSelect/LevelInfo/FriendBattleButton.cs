@@ -9,28 +9,15 @@ using Spring.Comms;
 using BrasaVel;
 using BrasaVel.Friends;
 using GalvoVio;
-using DecksAndDungeons.Other;
 using DecksAndDungeons.Characters;
-using GalvoVio.TextInput;
-using DecksAndDungeons.StatusEffect;
-using DecksAndDungeons.Levelling;
 using GalvoVio.Buttons;
-using DecksAndDungeons.Steam;
 using DecksAndDungeons.DungeonTiles;
-using DecksAndDungeons.DungeonEditor;
 using DecksAndDungeons.IAPStore;
-using DecksAndDungeons.AdventureMode;
-using DecksAndDungeons.Menu;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.Cheats;
 using DecksAndDungeons.TitleScreen;
 using DecksAndDungeons.Items;
 using DecksAndDungeons.FriendMonster;
-using DecksAndDungeons.Challenge;
 using SpringAdvert;
-using GalvoVio.AI;
-using DecksAndDungeons.CustomRunes;
-using GalvoVio.Services;
 
 namespace DecksAndDungeons.LevelSelect.LevelInfo
 {

@@ -7,22 +7,14 @@ using Android.Views;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using Input = GalvoVio.Input;
-using DecksAndDungeons.Background;
 using DecksAndDungeons.DungeonTiles;
-using DecksAndDungeons.Characters.Monsters;
 using DecksAndDungeons.Items;
 using DecksAndDungeons.Effects;
-using DecksAndDungeons.ItemEffect;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.Effects.Indicators;
-using DecksAndDungeons.Readables;
-using DecksAndDungeons.DB;
-using DecksAndDungeons.Decks;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio.Localization;
-using DecksAndDungeons.Tutorial;
 using DecksAndDungeons.GenericUI;
 
 namespace DecksAndDungeons.LevelSelect.LevelInfo

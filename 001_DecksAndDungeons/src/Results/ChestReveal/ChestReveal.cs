@@ -5,20 +5,15 @@ using DecksAndDungeons.GamePlay;
 using GalvoVio;
 using GalvoVio.Lerp;
 using Microsoft.Xna.Framework.Input;
-using static DecksAndDungeons.Cards.Card;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.Enemy_Data;
-using static DecksAndDungeons.Enemy_Data.EnemyPrediction;
 using DecksAndDungeons.TitleScreen;
 using static DecksAndDungeons.Results.XPDisplay.SimpleCharacterRenderer;
-using DecksAndDungeons.StoryData;
 using Microsoft.Xna.Framework.Media;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
-using DecksAndDungeons.Store;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Audio;
-using DecksAndDungeons.CardShop.SSDez;
 using DecksAndDungeons.Characters;
 
 namespace DecksAndDungeons.Results.ChestReveal

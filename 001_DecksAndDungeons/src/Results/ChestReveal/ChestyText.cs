@@ -1,6 +1,5 @@
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.GenericUI.Particles;
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using GalvoVio;

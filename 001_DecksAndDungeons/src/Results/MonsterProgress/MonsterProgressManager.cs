@@ -10,7 +10,6 @@ using DecksAndDungeons.TitleScreen;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Localization;
-using static DecksAndDungeons.GenericUI.Buttons.New.MoveScreenButtons;
 
 namespace DecksAndDungeons.Results.MonsterProgress
 {

@@ -2,7 +2,6 @@ using DecksAndDungeons.GamePlay.Information;
 using DecksAndDungeons.GamePlay.SpecialRooms.Xtra;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.Villages.WhichVillageManager;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;

@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Localization;
 using System.Collections.Generic;
+using Objects = GalvoVio.Objects;
 
 namespace DecksAndDungeons.Results.MonsterProgress.RepBar
 {
