@@ -2,12 +2,10 @@ using GalvoVio;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
-using DecksAndDungeons.GenericUI.GenericPopups;
 using DecksAndDungeons.DataBinding.GameData;
 using DecksAndDungeons.Server.SeverQueue;
 using GalvoVio.Localization;
 using Microsoft.Xna.Framework;
-using SpriteBatchs;
 
 namespace DecksAndDungeons.ChecUsedMonsters
 {

@@ -3,16 +3,13 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.GamePlay.CombatManager;
 using DecksAndDungeons.GamePlay.Deck;
-using DecksAndDungeons.GamePlay.Targetting;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Overworld;
 using DecksAndDungeons.Overworld.OverworldSelection;
 using DecksAndDungeons.Overworld.RealTimeController;
 using DecksAndDungeons.Overworld.verWorldRendering;
 using GalvoVio;
-using GalvoVio.StaticData;
 
 namespace DecksAndDungeons.GenericUI
 {

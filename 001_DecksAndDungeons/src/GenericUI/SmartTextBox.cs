@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 
 using System.Collections.Generic;
-using Tweening;
 
 namespace DecksAndDungeons.GenericUI {
     /// <summary>

@@ -3,13 +3,9 @@ using GalvoVio;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.GenericUI.CharacterAndText;
-using AssetManager;
 using GalvoVio.Localization;
-using IO_Utilities;
 using DecksAndDungeons.TitleScreen;
 using Microsoft.Xna.Framework.Graphics;
-using StatsAndAnalytics;
-using RemoteContent_Helper;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Dungeon;
 

@@ -1,6 +1,4 @@
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.DayOfTheWeek;
-using DecksAndDungeons.Shop;
 using Microsoft.Xna.Framework.Input;
 using DecksAndDungeons.PlayerDir.PVP;
 using DecksAndDungeons.PVPMainMenu.ProgressPanel;

@@ -5,7 +5,6 @@ namespace DecksAndDungeons.Tracker.TrackerGirl
     using DecksAndDungeons.Overworld;
     using DecksAndDungeons.PlayerDir;
     using DecksAndDungeons.PlayerDir.Tracker;
-    using DecksAndDungeons.Roulette;
     using DecksAndDungeons.Tutorials;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;

@@ -3,7 +3,6 @@ namespace DecksAndDungeons.Tracker.TrackerScreenUI
     using DecksAndDungeons.Characters;
     using DecksAndDungeons.GenericUI;
     using DecksAndDungeons.PlayerDir;
-    using DecksAndDungeons.PlayerDir.Questing;
     using Microsoft.Xna.Framework;
     using GalvoVio;
     using GalvoVio.Localization;

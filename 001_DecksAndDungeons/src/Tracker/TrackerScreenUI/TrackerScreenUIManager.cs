@@ -2,16 +2,9 @@ namespace DecksAndDungeons.Tracker.TrackerScreenUI
 {
     using DecksAndDungeons.ADplayer;
     using DecksAndDungeons.Characters;
-    using DecksAndDungeons.GamePlay.Resource.Types;
-    using DecksAndDungeons.GamePlay.Resource.Types.Priority;
     using DecksAndDungeons.GenericUI;
-    using DecksAndDungeons.GenericUI.ItemTooltips;
-    using DecksAndDungeons.GenericUI.ItemTooltips.Tooltips.Resource;
-    using DecksAndDungeons.GenericUI.ItemTooltips.Tooltips.Shards.Weapons;
-    using DecksAndDungeons.GenericUI.TipsAndTricks;
     using DecksAndDungeons.PlayerDir;
     using DecksAndDungeons.PlayerDir.Tracker;
-    using DecksAndDungeons.Reports;
     using DecksAndDungeons.Tutorials;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
