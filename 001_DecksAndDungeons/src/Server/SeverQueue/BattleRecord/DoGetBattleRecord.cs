@@ -6,7 +6,6 @@ using Spring.DataBinding.Data;
 
 namespace DecksAndDungeons.Server.SeverQueue.BattleRecord
 {
-    internal delegate void DEL_DND_GetBattleRecordResponse(GetBattleRecordResponse due);
     /// <summary>
     /// Requests the player's battle record when constructed and passes the result to the callback.
     /// </summary>

@@ -6,7 +6,6 @@ using Spring.DataBinding.Data;
 
 namespace DecksAndDungeons.Server.SeverQueue.BattleResult
 {
-    internal delegate void DEL_DND_SubmitBattleResponse(SubmitBattleResultResponse due);
     /// <summary>
     /// Sends a battle result to the server when constructed and passes the server's reply to the
     /// callback.

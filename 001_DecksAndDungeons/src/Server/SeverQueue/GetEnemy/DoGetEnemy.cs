@@ -6,7 +6,6 @@ using Spring.DataBinding.Data;
 
 namespace DecksAndDungeons.Server.SeverQueue.GetEnemy
 {
-    internal delegate void DEL_GetEnemyResponse(GetEnemyResponse due);
     /// <summary>
     /// Sends an enemy request when constructed and passes the result to the callback.
     /// </summary>

@@ -6,7 +6,6 @@ using Spring.DataBinding.Data;
 
 namespace DecksAndDungeons.Server.SeverQueue.GetFriendMonsters
 {
-    internal delegate void DEL_GetFriendMonstersResponse(GetFriendMonstersResponse due);
     /// <summary>
     /// Sends a friend monsters request when constructed and passes the result to the callback.
     /// </summary>

@@ -6,7 +6,6 @@ using Spring.DataBinding.Data;
 
 namespace DecksAndDungeons.Server.SeverQueue.HallOfHeroes
 {
-    internal delegate void DEL_GetHeroesResponse(GetHeroesResponse due);
     /// <summary>
     /// Sends a hall of heroes request when constructed and passes the result to the callback.
     /// </summary>

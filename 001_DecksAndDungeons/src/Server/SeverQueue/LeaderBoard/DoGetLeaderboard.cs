@@ -6,7 +6,6 @@ using Spring.DataBinding.Data;
 
 namespace DecksAndDungeons.Server.SeverQueue.LeaderBoard
 {
-    internal delegate void DEL_DND_GetLeaderBoardResponse(GetLeaderBoardResponse due);
     /// <summary>
     /// Sends a leaderboard request when constructed and passes the result to the callback.
     /// </summary>

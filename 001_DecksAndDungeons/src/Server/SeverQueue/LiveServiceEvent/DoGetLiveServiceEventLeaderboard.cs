@@ -10,7 +10,6 @@ namespace DecksAndDungeons.Server.SeverQueue.LiveServiceEvent
     /// Signature of the callback that receives the leaderboard response, whether the request
     /// succeeded or failed.
     /// </summary>
-    internal delegate void DEL_GetLiveServiceEventLeaderboard(GetLiveServiceEventLeaderboardResponse due);
     /// <summary>
     /// Sends a live service event leaderboard request when constructed and passes the result to the
     /// callback.

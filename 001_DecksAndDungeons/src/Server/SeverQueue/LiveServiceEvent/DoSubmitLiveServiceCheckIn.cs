@@ -9,7 +9,6 @@ namespace DecksAndDungeons.Server.SeverQueue.LiveServiceEvent
     /// <summary>
     /// Signature of the callback that receives the check-in response on success or failure.
     /// </summary>
-    internal delegate void DEL_SubmitCheckInResponse(SubmitLiveServiceCheckInResponse rspns);
     /// <summary>
     /// Sends a live service check-in request when constructed and passes the result to the
     /// callback.
