@@ -47,7 +47,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen.RLayout
 
         public bool IsGiantMobRoom;
 
-        public List<BattlePassDisplay.RewardType> thingstosell;
+        public List<IAPStore.IAPSUmmary.BattlePassDisplay.RewardType> thingstosell;
         public List<int> StuffPurchaseInShop = new List<int>();
 
         public bool IsCustomRoom;
