@@ -95,8 +95,10 @@ namespace DecksAndDungeons.GamePlay.MapStatus
                 case SpecialEffectType.Bomb:
                     DetonateOnShoot = effect.WillDetonateOnShoot;
                     countdown = new TargetCountDown(effect.TurnLengthOfEffect, true, WasCreatedInPlayerTurn, false);
-                    int BlastDamage = effect.damagecard != null ? effect.damagecard.Damage : Damage;
-                    explosion = new Explosion(card, CardLevel, BlastDamage, WasCreatedInPlayerTurn && PlayerLiveStats.deadmansskills.HasThisSkill(SkillItem.ImmunityToSelfSetExplosions));
+                    // The blast is the effect's own damage card (the bomb's extra value as fire
+                    // damage) when it has one.
+                    CardInfo blast = effect.damagecard != null ? effect.damagecard : card;
+                    explosion = new Explosion(blast, CardLevel, effect.damagecard != null ? effect.damagecard.Damage : Damage, WasCreatedInPlayerTurn && PlayerLiveStats.deadmansskills.HasThisSkill(SkillItem.ImmunityToSelfSetExplosions));
                     break;
                 case SpecialEffectType.Trap:
                     freezetrap = new Freeze_Trap(effect.TurnLengthOfEffect, WasCreatedInPlayerTurn, Damage);
