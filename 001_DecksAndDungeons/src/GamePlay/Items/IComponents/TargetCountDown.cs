@@ -63,7 +63,7 @@ namespace DecksAndDungeons.GamePlay.Items.IComponents
             // zero-alpha check stops this from re-triggering once hidden.
             if (poplerper.HasCompleted == true && fTargetAlpha != 0f)
             {
-                this.SetAlpha(false, 0.5f); 
+                this.SetAlpha(true, 0.5f, fAlpha); 
                 SetColourDelay(1f);
             }
 

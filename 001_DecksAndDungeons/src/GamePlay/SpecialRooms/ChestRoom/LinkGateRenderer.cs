@@ -209,7 +209,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.ChestRoom
             TopStone.Draw(AssetContainer.pointspritebatch03, AssetContainer.Interiors);
             Glow.Draw(AssetContainer.pointspritebatch03, AssetContainer.Interiors);
 
-            BIGGlow.fAlpha = GalvoVio.Objects.FlashingAlpha.MediumSin* 0.2f;
+            BIGGlow.fAlpha = GalvoVio.Objects.FlashingAlpha.MediumSin.fAlpha* 0.2f;
             BIGGlow.fAlpha += WHITE.fAlpha * 0.4f;
 
             BIGGlow.Draw(AssetContainer.pointBlendBatch04, AssetContainer.SpriteSheet);
