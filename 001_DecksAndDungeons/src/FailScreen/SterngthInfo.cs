@@ -1,6 +1,7 @@
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore;
+using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.Overworld.ShortCuts;
 using Microsoft.Xna.Framework;
 using GalvoVio;

@@ -18,6 +18,7 @@ using DecksAndDungeons.Items;
 using DecksAndDungeons.FriendMonster;
 using GalvoVio.Localization;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Audio;
 

@@ -9,6 +9,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using GalvoVio.Lerp;
+using Localization = GalvoVio.Localization;
 using System.Collections.Generic;
 using static DecksAndDungeons.Characters.CharacterData;
 namespace DecksAndDungeons.ReputationMonsterReveal

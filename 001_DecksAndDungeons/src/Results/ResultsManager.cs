@@ -7,6 +7,7 @@ using DecksAndDungeons.Results.NewCardGet;
 using DecksAndDungeons.GamePlay.Camera;
 using DecksAndDungeons.GamePlay.VictoryHUD;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.Results.Gate;
 using DecksAndDungeons.GamePlay.Dungeon;
@@ -78,7 +79,7 @@ namespace DecksAndDungeons.Results
             newcardget = new NewCardGetmanager(player.livestats.v);
             if (player.livestats.v)
             {
-                if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerLiveStats.GameMode == GameType.Dungeon
+                if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerLiveStats.GameMode == GameType.Normal
                     && !PlayerLiveStats.IsDoingTracker)
                 {
                     player.livestats.inventory_CollectedThisRun = new TempInventory(player);
@@ -88,7 +89,7 @@ namespace DecksAndDungeons.Results
                 // is false.
                 int qWon = player.stats.GetTrueSkill(true, GameFlags.SelectedDungeon, out filled, player.livestats.AutoPlay);
 
-                if (PlayerLiveStats.GameMode == GameType.Dungeon && !player.livestats.DoBoss)
+                if (PlayerLiveStats.GameMode == GameType.Normal && !player.livestats.DoBoss)
                     player.stats.Died = 0;
 
                 // Coins picked up in the loot vault are paid out and then cleared, so they cannot
@@ -109,7 +110,7 @@ namespace DecksAndDungeons.Results
 
                 // Only one branch of this chain chooses the reward, and the earlier branches take
                 // priority. A pending "ma" entry below then overrides whatever was chosen.
-                if(PlayerLiveStats.GameMode==GameType.Dungeon
+                if(PlayerLiveStats.GameMode==GameType.Normal
                     &&player.livestats.NextChallenge!=null
                     &&player.livestats.ChallengeLevel!=false)
                 {
@@ -118,14 +119,14 @@ namespace DecksAndDungeons.Results
 
                     player.stats.Givegc(howmuch);
                 }
-                else if (!PStats.TutorialsComplete[(int)TutorialTypes.WalkCharacter])
+                else if (!PStats.TutorialsComplete[(int)TutorialType.WalkCharacter])
                 {
                     winReward = BattlePassDisplay.RewardType.Coin;
                     // Tutorial wins pay a flat 80 plus three per kill, so 10 kills pay 110 coins.
                     howmuch = 80 +(PlayerLiveStats.GetXPFromKills()*3);
                     player.stats.Givegc(howmuch);
                 }
-                else if (!PStats.TutorialsComplete[(int)TutorialTypes.StaminaTutorial])
+                else if (!PStats.TutorialsComplete[(int)TutorialType.StaminaTutorial])
                 {
                     winReward = BattlePassDisplay.RewardType.Coin;
                     howmuch = 80 + (PlayerLiveStats.GetXPFromKills()*3);
@@ -144,14 +145,14 @@ namespace DecksAndDungeons.Results
                 else if(player.stats.stamina.GetCurrentStamina(true)==0 && !DebugFlags.IsPremiumPCVersion)
                 {
                     bool gavePillTutorial = false;
-                    if (!PStats.TutorialsComplete[(int)TutorialTypes.PropTutorial]
-                        && TutorialManager.ActiveTutorial == TutorialsShowing.None)
+                    if (!PStats.TutorialsComplete[(int)TutorialType.PropTutorial]
+                        && TutorialManager.ActiveTutorial == TutorialType.None)
                     {
                         // The three free pills are given once at most, and only while no other
                         // tutorial is active.
-                        if (!PStats.TutorialsComplete[(int)TutorialTypes.PillTutorial2] || player.stats.GetPills()==0)
+                        if (!PStats.TutorialsComplete[(int)TutorialType.PillTutorial2] || player.stats.GetPills()==0)
                         {
-                            PStats.TutorialsComplete[(int)TutorialTypes.PillTutorial2] = true;
+                            PStats.TutorialsComplete[(int)TutorialType.PillTutorial2] = true;
                             winReward = BattlePassDisplay.RewardType.Pill;
                             TutorialManager.StartPills();
                             player.stats.GivePills(3);
@@ -176,7 +177,7 @@ namespace DecksAndDungeons.Results
                 else if(!player.stats.HasAxeHand()
                     && player.trackerinfo.HasBeenRevealed
                     &&player.stats.BattlesWon>15
-                    && TutorialManager.ActiveTutorial==TutorialsShowing.None)                    // Again, randomness not required.
+                    && TutorialManager.ActiveTutorial==TutorialType.None)                    // Again, randomness not required.
                 {
                     winReward = BattlePassDisplay.RewardType.Axe;
                     howmuch = 1;
@@ -296,20 +297,20 @@ namespace DecksAndDungeons.Results
             {
                 // The death count is raised only by failed dungeon runs that are not boss fights.
                 // A dungeon win, other than a boss win, resets it to zero.
-                if (PlayerLiveStats.GameMode == GameType.Dungeon && !player.livestats.DoBoss)
+                if (PlayerLiveStats.GameMode == GameType.Normal && !player.livestats.DoBoss)
                     player.stats.Died++;
 
 
                 // A loss with no stamina left also triggers the pill tutorial once, giving three
                 // pills.
-                if(player.stats.stamina.GetCurrentStamina(true)==0 && !PStats.TutorialsComplete[(int)TutorialTypes.PropTutorial] && !DebugFlags.IsPremiumPCVersion)
+                if(player.stats.stamina.GetCurrentStamina(true)==0 && !PStats.TutorialsComplete[(int)TutorialType.PropTutorial] && !DebugFlags.IsPremiumPCVersion)
                 {
-                    PStats.TutorialsComplete[(int)TutorialTypes.PropTutorial] = true;
+                    PStats.TutorialsComplete[(int)TutorialType.PropTutorial] = true;
                     TutorialManager.StartPills();
                     player.stats.GivePills(3);
                 }
 
-                if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerLiveStats.GameMode == GameType.Dungeon 
+                if (DebugFlags.IsPremiumPCVersion && DebugFlags.HasRogueMode && PlayerLiveStats.GameMode == GameType.Normal 
                     && !PlayerLiveStats.IsDoingTracker)
                 {
                     // In rogue mode, everything earned during the failed run is taken back before

@@ -55,13 +55,13 @@ namespace DecksAndDungeons.TowerIntro
             player.livestats.premiumintro = false;
             // With direct control this branch dereferences the real-time intro object, which is
             // only created on the premium PC build.
-            if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.IntroToOldMan] &&DebugFlags.IsUsingDirectControl)
+            if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroToOldMan] &&DebugFlags.IsUsingDirectControl)
             {
                 GameFlags.SelectedDungeon = DungeonName.TowerIntoSkyIntro;
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.IntroToOldMan] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroToOldMan] = true;
                 towerintrorealtime.SelectedDungeonOnCreate = GameFlags.SelectedDungeon;
             }
-            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.APremiumBeginnung])
+            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.APremiumBeginnung])
             {
                 // Each branch marks its tutorial complete and saves at once, so the same intro is
                 // not replayed on the next start.
@@ -86,14 +86,14 @@ namespace DecksAndDungeons.TowerIntro
                     player.livestats.SpokenByHero.Add(5);
                     towerintrorealtime.SetForOldAdventurer();
                 }
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.APremiumBeginnung] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.APremiumBeginnung] = true;
                 AnnalyticsEvents.StartedGameFromSplash(player);
                 player.SaveThisPlayer(false, false);
             }
-            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.TIreward_2])
+            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.TIreward_2])
             {
                 player.livestats.MakeRogueData = true;
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.TIreward_2] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.TIreward_2] = true;
                 if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
                 {
                     player.livestats.premiumintro = true;
@@ -115,7 +115,7 @@ namespace DecksAndDungeons.TowerIntro
                     player.livestats.SpokenByHero.Add(7);
                     towerintrorealtime.SetForOldAdventurer();
                 }
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.APremiumBeginnung] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.APremiumBeginnung] = true;
                 AnnalyticsEvents.StartedGameFromSplash(player);
                 player.SaveThisPlayer(false, false);
             }
@@ -137,7 +137,7 @@ namespace DecksAndDungeons.TowerIntro
                     Audio.MusicManager.playsong(Audio.SongTitle.PCDrone05, true, true);
                     if(GameFlags.SelectedDungeon == DungeonName.IntroToOldMan_ExitGame)
                     {
-                        PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.FinishedPremiumIntro] = true;
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.FinishedPremiumIntro] = true;
                     }
                 }
                 else if (!DebugFlags.IsPremiumPCVersion)

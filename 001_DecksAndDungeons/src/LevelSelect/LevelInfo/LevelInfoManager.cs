@@ -261,7 +261,7 @@ namespace DecksAndDungeons.LevelSelect.LevelInfo
             }
             // Auto-play is removed entirely until its tutorial is done. A missing auto-play ticket
             // only dims the button; it does not remove it.
-            if (PStats.TutorialsComplete[(int)Tutorials.AutoPlay] == false)
+            if (PStats.TutorialsComplete[(int)TutorialType.AutoPlay] == false)
             {
                 AutoPlay = null;
             }

@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GamePlay;
 using GalvoVio;
 using GalvoVio.Lerp;
+using Localization = GalvoVio.Localization;
 using Microsoft.Xna.Framework.Input;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.Enemy_Data;

@@ -1,4 +1,5 @@
 using DecksAndDungeons.GamePlay.Information;
+using InfoGuy = DecksAndDungeons.GamePlay.Information.InfoGuy;
 using DecksAndDungeons.GamePlay.SpecialRooms.Xtra;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
