@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using GalvoVio.Localization;
+using DecksAndDungeons.Font;
 
 namespace DecksAndDungeons.Settings.LanguageSelect
 {
