@@ -9,7 +9,6 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Cards;
 using GalvoVio;
 using Buttons = GalvoVio.Buttons;
-using DecksAndDungeons.PlayerDir.Booster_Pack;
 
 namespace DecksAndDungeons.Collection
 {

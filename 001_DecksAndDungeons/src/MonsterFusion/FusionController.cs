@@ -4,14 +4,12 @@ using DecksAndDungeons.Characters;
 using DecksAndDungeons.Enemy_Data;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.GamePlay.Information;
-using DecksAndDungeons.GamePlay.Tip;
 
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 
 using DecksAndDungeons.IAPStore.IAPSUmmary;
-using DecksAndDungeons.Localization;
-using DecksAndDungeons.MonsterData;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 
 using DecksAndDungeons.MonsterFusion.FusionComplete;
 using DecksAndDungeons.MonsterFusion.Pets;
@@ -24,7 +22,6 @@ using DecksAndDungeons.PlayerDir.Mnstr;
 
 using DecksAndDungeons.TitleScreen;
 
-using DecksAndDungeons.Unlockables;
 using DecksAndDungeons.Utils;
 
 using Microsoft.Xna.Framework;
@@ -35,6 +32,7 @@ using GalvoVio;
 using GalvoVio.Buttons;
 using GalvoVio.Input;
 using GalvoVio.Localization;
+using Localization = GalvoVio.Localization;
 
 
 
@@ -786,12 +784,12 @@ namespace DecksAndDungeons.MonsterFusion
             screenheading = new ScreenHeading(Localization.Localization.GetText(523), 300, false);
             closelerp = new LerpHandler_Float();
 
-            if (PStats.TutorialsComplete[(int)GamePlay.Tip.TipData.LocalTipData.CardFuseMenu] == false)
+            if (PStats.TutorialsComplete[(int)TutorialType.IntroducedBreed] == false)
             {
                 CharacterAndTextManager ctxt = new CharacterAndTextManager(CharacterType.Gonky, Localization.Localization.GetText(940), (float)0.7, -1, false);
                 CPopUp = new SimpleCharacterAndTextPopUp(ctxt);
                 // The tutorial is marked done as soon as it is shown, not when it is dismissed.
-                PStats.TutorialsComplete[(int)GamePlay.Tip.TipData.LocalTipData.CardFuseMenu] = true;
+                PStats.TutorialsComplete[(int)TutorialType.IntroducedBreed] = true;
             }
         }
 

@@ -5,7 +5,6 @@ using DecksAndDungeons.Cards;
 using DecksAndDungeons.Enemy_Data;
 using DecksAndDungeons.CardShop.CardReveal;
 using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
-using DecksAndDungeons.Artifacts;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.MonsterSkills;

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Objects;
 using GalvoVio.Lerp;
-using DecksAndDungeons.Save_Data;
 using DecksAndDungeons.Fog;
 using DecksAndDungeons.PlayerDir;
 

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.Save_Data;
 using DecksAndDungeons.TitleScreen;
 using DecksAndDungeons.Fog;
 using DecksAndDungeons.PlayerDir;

@@ -1,9 +1,5 @@
 using DecksAndDungeons.GamePlay.Deck;
-using DecksAndDungeons.GenericUI.UpgradeMenus.CardUpgrades;
-using DecksAndDungeons.LootingAndXP;
 using DecksAndDungeons.PlayerDir.Deck;
-using DecksAndDungeons.Primatives;
-using DecksAndDungeons.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,8 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using Input = GalvoVio.Input;
 using GalvoVio.Buttons;
-using GalvoVio.Interfaces;
-using GalvoVio.Primatives;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 
 namespace DecksAndDungeons.DeckManagement.CardRow

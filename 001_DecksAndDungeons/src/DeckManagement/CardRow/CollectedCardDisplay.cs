@@ -1,19 +1,11 @@
-using DecksAndDungeons.Banks;
 using DecksAndDungeons.Cards;
-using DecksAndDungeons.GamePlay.Backpacking;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Cards;
-using DecksAndDungeons.GamePlay.Levelling;
-using DecksAndDungeons.GamePlay.Particles.CardInspiringParticles;
-using DecksAndDungeons.GamePlay.PowerUps.PowerUpEvents;
-using DecksAndDungeons.GamePlay.Weapons;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.ModsChallenges.Leaderboards;
 using DecksAndDungeons.PlayerDir.Deck;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
-using GalvoVio.Assets;
 using GalvoVio.Localization;
 
 namespace DecksAndDungeons.DeckManagement.CardRow

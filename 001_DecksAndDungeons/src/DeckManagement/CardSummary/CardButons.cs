@@ -11,14 +11,10 @@ using DecksAndDungeons.Cards;
 using GalvoVio.Objects;
 using GalvoVio.Buttons;
 using DecksAndDungeons.GenericUI;
-using GalvoVio.Data;
-using GalvoVio.Storage;
 using DecksAndDungeons.TitleScreen;
-using DecksAndDungeons.Battle.ManaPips;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.DeckManagement.CardRow;
 using DecksAndDungeons.DeckManagement.ActionSummary;
-using DecksAndDungeons.GenericUI.CloseButtonScroller;
 
 
 using DecksAndDungeons.PlayerDir;

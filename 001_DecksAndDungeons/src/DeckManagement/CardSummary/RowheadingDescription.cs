@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Buttons;
-using GalvoVio.Interfaces;
 using GalvoVio.Localization;
 using System.Collections.Generic;
 

@@ -12,18 +12,13 @@ using DecksAndDungeons.Cards;
 using GalvoVio.Objects;
 using GalvoVio.Buttons;
 using DecksAndDungeons.GenericUI;
-using GalvoVio.Data;
-using GalvoVio.Storage;
 using DecksAndDungeons.TitleScreen;
-using DecksAndDungeons.Battle.ManaPips;
 using DecksAndDungeons.Audio;
 using DecksAndDungeons.DeckManagement.CardRow;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
-using GamerServicesDummy;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.PlayerDir;
-using static GalvoVio.Text.ColourCodedTextV1;
 
 namespace DecksAndDungeons.DeckManagement.RowHading
 {

@@ -13,7 +13,6 @@ using DecksAndDungeons.PlayerDir.Mnstr;
 using GalvoVio.Localization;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.Enemy_Data;
-using DecksAndDungeons.Enemy.Displays;
 using DecksAndDungeons.TitleScreen;
 
 namespace DecksAndDungeons.MonsterFusion.FusionComplete

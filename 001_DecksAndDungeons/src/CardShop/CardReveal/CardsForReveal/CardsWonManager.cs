@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.Save_Data;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Cards;
 using DecksAndDungeons.GamePlay.Deck;
 using DecksAndDungeons.Cards;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
-using DecksAndDungeons.Save_Data;
 using DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Cards;
 using DecksAndDungeons.GamePlay.Deck;
 using DecksAndDungeons.Cards;
