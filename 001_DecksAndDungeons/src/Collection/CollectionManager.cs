@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using DecksAndDungeons.GenericUI;
 using GalvoVio;
 using Buttons = GalvoVio.Buttons;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.Collection
 {

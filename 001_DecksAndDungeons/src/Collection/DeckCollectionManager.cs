@@ -9,6 +9,7 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Cards;
 using GalvoVio;
 using Buttons = GalvoVio.Buttons;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.Collection
 {
