@@ -124,7 +124,7 @@ namespace DecksAndDungeons.CardShop.CardReveal.CardsForReveal
             // Taps in the first second after opening are ignored for flipping, so the tap that
             // opened the pack cannot also flip a card.
             DelayForTapFlip += DeltaTime;
-               if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)PuckInputMap.Confirm])
+               if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm])
                {
                    if (DelayForTapFlip > 1)
                          TryToFlipCard();
