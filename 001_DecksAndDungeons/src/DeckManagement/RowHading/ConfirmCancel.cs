@@ -19,7 +19,6 @@ using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.PlayerDir;
-using static GalvoVio.Text.ColourCodedTextV1;
 
 namespace DecksAndDungeons.DeckManagement.RowHading
 {
