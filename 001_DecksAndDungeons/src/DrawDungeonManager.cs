@@ -132,7 +132,7 @@ namespace DecksAndDungeons
                 tileselectionmanager = new TileSelectionManager(textbuttonpressed);
                 return;
             }
-            else if (textbuttonpressed == TextButtonOptions.Change_Style)
+            else if (textbuttonpressed == TextButtonOptions.Style)
             {
                 currentdungeoncontainer.ChangeStyle();
             }

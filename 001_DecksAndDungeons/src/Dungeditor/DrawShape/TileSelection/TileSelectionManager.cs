@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using DecksAndDungeons.DungeonGen.Styles;
 
 using DecksAndDungeons.Dungeditor.DrawShape.Buttons;
-using DecksAndDungeons.Dungeditor.SimpleDSGN;
 using DecksAndDungeons.DungeonGen.Styles.ByTower;
 using GalvoVio;
 using DecksAndDungeons.GenericUI;
