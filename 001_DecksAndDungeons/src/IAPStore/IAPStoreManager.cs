@@ -10,7 +10,6 @@ using GalvoVio;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.TitleScreen;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
-using Spring.Comms.Purchase;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.IAPStore.IAPSideBar;
 using SpringIAP;
