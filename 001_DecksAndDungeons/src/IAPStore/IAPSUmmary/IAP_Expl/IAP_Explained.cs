@@ -1,11 +1,9 @@
 using DecksAndDungeons.GenericUI;
 using GalvoVio;
 using Microsoft.Xna.Framework;
-using SpringTextBox.Cmd;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using GalvoVio.Localization;
-using DecksAndDungeons.IAPStore.IAPSUmmary.PAGE00_BY1Supporter;
 
 namespace DecksAndDungeons.IAPStore.IAPSUmmary.IAP_Expl
 {

@@ -10,7 +10,6 @@ using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Localization;
-using SpringAnalytics;
 using SpringIAP;
 
 namespace DecksAndDungeons.IAPStore.IAPSUmmary.MNSTRIAP

@@ -1,4 +1,3 @@
-using DecksAndDungeons.Action_Panel;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using Microsoft.Xna.Framework;
