@@ -32,6 +32,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.Pieces
         bool UseCleanFontForBum;
         bool UseCleanFontForTop;
         public bool DrawSpecialTimeString;
+        public bool isQantoniumCost;
         public BlockyButtonThing(bool IsBlue, bool IsYellow,string WriteThis,string BumWriter, bool isForDualRow = false,bool _UseCleanFontForTop = false,bool _UseCleanFontForBum = true,bool AddCoin = false,bool IsQuantonium = false)
         {
             float ScreenMult = 1;
