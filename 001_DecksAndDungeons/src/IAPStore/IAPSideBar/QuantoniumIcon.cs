@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using GalvoVio.Localization;
+using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;
 
 namespace DecksAndDungeons.IAPStore.IAPSideBar
 {

@@ -69,7 +69,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.Pieces
             else
             {
                 float XScaleMultToFit = 1;
-                if (PlayerDir.PStats.thislanguage != Language.ENGLISH)
+                if (PlayerDir.PStats.thislanguage != Language.English)
                 {
                     float XSIze = SpringFontUtil.MeasureString(WriteThis, AssetContainer.springFont).X;
                     // For non-English text, anything wider than 82 units is scaled down to fit;
@@ -98,7 +98,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.Pieces
             else
             {
                 float XScaleMultToFit = 1;
-                if (PlayerDir.PStats.thislanguage != Language.ENGLISH)
+                if (PlayerDir.PStats.thislanguage != Language.English)
                 {
                     XScaleMultToFit = TextFunctions.GetStringPercentageReScaledToSpecificLength(BumWriter, 180, 4,AssetContainer.springFont,false);
                 }

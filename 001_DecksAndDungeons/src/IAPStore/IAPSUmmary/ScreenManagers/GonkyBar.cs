@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using System;
+using Language = GalvoVio.Localization.Language;
 
 namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers
 {

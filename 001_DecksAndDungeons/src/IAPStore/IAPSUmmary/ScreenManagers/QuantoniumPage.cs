@@ -2,6 +2,7 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.IAPStore.IAPSUmmary.Pieces;
 using DecksAndDungeons.Utils;
+using DecksAndDungeons.IAPStore.IAPSideBar;
 using Microsoft.Xna.Framework;
 using Spring;
 using GalvoVio;

@@ -41,7 +41,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers.TimeLimited
             GonkeysStubbyEndLeft.DrawRect = new Rectangle(65, 811, 2, 29);
             // Exactly one of Gonkytextbartext and GonkyTongueText is created, and DrawInfoBar
             // picks whichever is non-null.
-            if (PlayerDir.PStats.thislanguage == Language.ENGLISH)
+            if (PlayerDir.PStats.thislanguage == Language.English)
             {
                 Gonkytextbartext = new GameObject();
                 Gonkytextbartext.DrawRect = new Rectangle(65, 777, 215, 16);
