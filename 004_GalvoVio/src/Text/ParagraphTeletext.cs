@@ -70,6 +70,14 @@ public class ParagraphTeletext
 		return WasComplete;
 	}
 
+	/// <summary>
+	/// True once every character is shown.
+	/// </summary>
+	public bool IsComplete()
+	{
+		return CharactersShown >= TotalCharacters;
+	}
+
 	public float GetHeightOfParagraph()
 	{
 		return linemaker.calculatTotalHeight();
