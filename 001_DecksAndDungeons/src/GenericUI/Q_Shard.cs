@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 
 using DecksAndDungeons.IAPStore.IAPSUmmary;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.Characters;
 
 using DecksAndDungeons.Enemy_Data;

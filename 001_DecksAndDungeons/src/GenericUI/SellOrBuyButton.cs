@@ -1,5 +1,6 @@
 using DecksAndDungeons.IAPStore;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;

@@ -1,8 +1,8 @@
 using System;
 using Microsoft.Xna.Framework;
-using GalvoVio.Data;
 using GalvoVio;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using GalvoVio.Localization;
 using GalvoVio.Input;
 
