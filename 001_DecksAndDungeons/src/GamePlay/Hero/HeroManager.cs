@@ -28,6 +28,7 @@ using DecksAndDungeons.MonstersKills;
 #if ANDROID
 #endif
 
+using TopBarUI = DecksAndDungeons.GenericUI.TopBarUI;
 namespace DecksAndDungeons.GamePlay.Hero
 {
     class HeroManager

@@ -11,7 +11,7 @@ using DecksAndDungeons.GamePlay.MapScreen.TemInventory;
 using DecksAndDungeons.GamePlay.MapScreen.MapScreenButtons;
 using DecksAndDungeons.GamePlay.MapScreen.MonstersUsed;
 using DecksAndDungeons.Audio;
-using Les_Ailes_De_de_La_Merveille.Card_Engine.MonsterEncounter;
+using TopBarUI = DecksAndDungeons.GenericUI.TopBarUI;
 using DecksAndDungeons.DeadMan;
 
 namespace DecksAndDungeons.GamePlay.MapScreen

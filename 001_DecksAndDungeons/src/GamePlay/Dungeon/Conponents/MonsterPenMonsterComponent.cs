@@ -148,7 +148,7 @@ namespace DecksAndDungeons.GamePlay.Dungeon.Conponents
         private GalvoVio.Objects.SinSocillator sinner;
         private GamePlay.StatusEffect.StatusIcon staticicon;
 
-        public MovingMonster(Characters.CharacterType monsterhere, bool WillfadeIn, int Skin, bool IsEquippedMonster)
+        public MovingMonster(CharacterType monsterhere, bool WillfadeIn, int Skin, bool IsEquippedMonster)
         {
             DeletingMonster = false;
             simplemonster = new SimpleEnemyRenderer(monsterhere,true, Skin, false);
@@ -206,7 +206,7 @@ namespace DecksAndDungeons.GamePlay.Dungeon.Conponents
         /// Rebuilds the element icon and adds or removes the star each call; only Forest, Water and
         /// Fire get an icon.
         /// </summary>
-        public void CheckMonster(Characters.CharacterType monsterhere, bool IsSSelectedMonster)
+        public void CheckMonster(CharacterType monsterhere, bool IsSSelectedMonster)
         {
             staticicon = null;
             elementforicon = GData.EnmyDta.GetEnemy(monsterhere).Element;
@@ -246,7 +246,7 @@ namespace DecksAndDungeons.GamePlay.Dungeon.Conponents
                 {
                     // When the pen empties the sprite fades out and UpdateMovingMonster reports
                     // removal once alpha reaches 0.
-                    if (monsterhere == Characters.CharacterType.Count)
+                    if (monsterhere == CharacterType.Count)
                     {
                         simplemonster.SetAlpha(false, 0.3f,1,0);
                         DeletingMonster = true;
