@@ -81,7 +81,7 @@ namespace DecksAndDungeons.GenericUI
             return false;
         }
 
-        public void DrawCloseButton(Vector2 Offset, float AlphaMult)
+        public void DrawCloseButton(Vector2 Offset, float AlphaMult = 1)
         {
             DrawCloseButton(Offset, AlphaMult, AssetContainer.pointspritebatch03);
         }

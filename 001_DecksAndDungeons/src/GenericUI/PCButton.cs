@@ -2,6 +2,7 @@ using DecksAndDungeons.IAPStore;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using GalvoVio.Input;
 
 namespace DecksAndDungeons.GenericUI

@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.GenericUI
 {

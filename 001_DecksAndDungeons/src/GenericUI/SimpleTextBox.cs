@@ -1,5 +1,7 @@
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using GalvoVio.Objects;
 
 namespace DecksAndDungeons.GenericUI
 {
@@ -77,15 +79,24 @@ namespace DecksAndDungeons.GenericUI
 
         public void DrawSimpleTextBox(Vector2 Offset = default(Vector2))
         {
+            DrawSimpleTextBox(Offset, 20, AssetContainer.pointspritebatch05);
+        }
+
+        /// <summary>
+        /// Margin is the frame's space round the text, on every side.
+        /// </summary>
+        public void DrawSimpleTextBox(Vector2 Offset, float Margin, SpriteBatch spritebatch = null)
+        {
+            spritebatch = spritebatch ?? AssetContainer.pointspritebatch05;
             Vector2 Slide = new Vector2(lerpontoscreen.Value * 1024f, 0);
-            float Height = text.GetHeightOfParagraph() + 40;
+            float Height = text.GetHeightOfParagraph() + Margin * 2;
             Vector2 Centre = Location + Offset + Slide;
-            FrameForWHoleThing.DrawGameObjectNineSlice(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet, Centre, new Vector2(Width, Height));
-            Vector2 TextStart = new Vector2(Centred ? 0 : -Width * 0.5f + 20, -Height * 0.5f + 20);
-            text.DrawSimpleTextHandler(Centre + TextStart, 1f, true);
+            FrameForWHoleThing.DrawGameObjectNineSlice(spritebatch, AssetContainer.SpriteSheet, Centre, new Vector2(Width, Height));
+            Vector2 TextStart = new Vector2(Centred ? 0 : -Width * 0.5f + Margin, -Height * 0.5f + Margin);
+            text.DrawSimpleTextHandler(Centre + TextStart, 1f, spritebatch);
             if (showicon)
             {
-                icon.Draw(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet, Centre + new Vector2(Width * 0.5f - 20, Height * 0.5f - 20), new Vector2(10, 10), FlashingAlpha.Medium.fAlpha);
+                icon.Draw(spritebatch, AssetContainer.SpriteSheet, Centre + new Vector2(Width * 0.5f - 20, Height * 0.5f - 20), new Vector2(10, 10), FlashingAlpha.Medium.fAlpha);
             }
         }
     }

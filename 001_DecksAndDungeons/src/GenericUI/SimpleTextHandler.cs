@@ -74,7 +74,7 @@ namespace DecksAndDungeons.GenericUI
         /// OnTop draws into the top layer (pointspritebatch05), else into the base layer
         /// (pointspritebatch).
         /// </summary>
-        public void DrawSimpleTextHandler(Vector2 Offset, float Alpha, bool OnTop)
+        public void DrawSimpleTextHandler(Vector2 Offset, float Alpha = 1f, bool OnTop = false)
         {
             DrawSimpleTextHandler(Offset, Alpha, OnTop ? AssetContainer.pointspritebatch05 : AssetContainer.pointspritebatch);
         }

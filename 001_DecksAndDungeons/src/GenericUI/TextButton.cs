@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using GalvoVio.Input;
 using GalvoVio.Objects;
 
@@ -194,14 +195,14 @@ namespace DecksAndDungeons.GenericUI
                     // button answers the A key.
                     if (FlagSettings.SwapABButtons)
                     {
-                        if (player.inputmap.PressedThisFrame[(int)GameKeys.B])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXBButton])
                         {
                             return true;
                         }
                     }
                     else
                     {
-                        if (player.inputmap.PressedThisFrame[(int)GameKeys.A])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXAButton])
                         {
                             return true;
                         }
@@ -211,14 +212,14 @@ namespace DecksAndDungeons.GenericUI
                 {
                     if (FlagSettings.SwapABButtons)
                     {
-                        if (player.inputmap.PressedThisFrame[(int)GameKeys.A])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXAButton])
                         {
                             return true;
                         }
                     }
                     else
                     {
-                        if (player.inputmap.PressedThisFrame[(int)GameKeys.B])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXBButton])
                         {
                             return true;
                         }
@@ -226,14 +227,14 @@ namespace DecksAndDungeons.GenericUI
                 }
                 else if (controllerbutton == ControllerButton.X)
                 {
-                    if (player.inputmap.PressedThisFrame[(int)GameKeys.X])
+                    if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXXButton])
                     {
                         return true;
                     }
                 }
                 else if (controllerbutton == ControllerButton.Y)
                 {
-                    if (player.inputmap.PressedThisFrame[(int)GameKeys.Y])
+                    if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.XBXYButton])
                     {
                         return true;
                     }
