@@ -11,7 +11,6 @@ using DecksAndDungeons.GamePlay.MapScreen.TemInventory;
 using DecksAndDungeons.GamePlay.MapScreen.MapScreenButtons;
 using DecksAndDungeons.GamePlay.MapScreen.MonstersUsed;
 using DecksAndDungeons.Audio;
-using Les_Ailes_De_de_La_Merveille.Card_Engine.MonsterEncounter;
 using DecksAndDungeons.DeadMan;
 
 namespace DecksAndDungeons.GamePlay.MapScreen
@@ -42,7 +41,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen
 
         TextButton Ascend;
 
-        TopBarUI.CurrencyDisplay Coins;
+        GenericUI.TopBarUI.CurrencyDisplay Coins;
         SimpleTextHandler ascendtext;
         bool WillExit;
 
@@ -69,7 +68,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen
             // Copy of the room that was selected when the screen opened. Closing the screen
             // outside next-room picking puts the selection back to this room.
             LevelSelectedAtStart = new Vector2Int(MapSeedData.CurrentLocation);
-            Coins = new TopBarUI.CurrencyDisplay(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Coin);
+            Coins = new GenericUI.TopBarUI.CurrencyDisplay(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Coin);
             IsFloorStart = _IsFloorStart;
             IsPickingNextLevel = PickNextLevel;
 

@@ -42,8 +42,8 @@ namespace DecksAndDungeons.GamePlay.MapScreen.TemInventory
 
             tempmonsters = new TempMonsters(player);
             tempcards = new TempCards(player);
-            Dust = new Q_Shard(BattlePassDisplay.RewardType.Dust,RenderMath.GetPixelSizeBestMatch(1),true);
-            Coins = new Q_Shard(BattlePassDisplay.RewardType.Coin, RenderMath.GetPixelSizeBestMatch(1), true);
+            Dust = new Q_Shard(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Dust,RenderMath.GetPixelSizeBestMatch(1),true);
+            Coins = new Q_Shard(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Coin, RenderMath.GetPixelSizeBestMatch(1), true);
 
             DustValue = player.livestats.inventory_CollectedThisRun.GetDust();
             CoinValue = player.livestats.inventory_CollectedThisRun.GetCoins();
