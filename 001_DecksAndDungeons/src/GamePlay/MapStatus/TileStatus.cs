@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using DecksAndDungeons.Challenges;
-using DecksAndDungeons.GamePlay.Display;
 using DecksAndDungeons.GamePlay.Hero;
 using DecksAndDungeons.Items;
-using DecksAndDungeons.SoundAndMusic;
-using DecksAndDungeons.VisualEffects;
 using GalvoVio;
 
 namespace DecksAndDungeons.GamePlay.MapStatus
