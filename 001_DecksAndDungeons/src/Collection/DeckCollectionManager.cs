@@ -9,7 +9,7 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Cards;
 using GalvoVio;
 using Buttons = GalvoVio.Buttons;
-using DecksAndDungeons.PlayerDir.Booster_Pack;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.Collection
 {

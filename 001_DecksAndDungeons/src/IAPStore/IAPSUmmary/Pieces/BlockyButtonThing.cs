@@ -32,6 +32,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.Pieces
         bool UseCleanFontForBum;
         bool UseCleanFontForTop;
         public bool DrawSpecialTimeString;
+        public bool isQantoniumCost;
         public BlockyButtonThing(bool IsBlue, bool IsYellow,string WriteThis,string BumWriter, bool isForDualRow = false,bool _UseCleanFontForTop = false,bool _UseCleanFontForBum = true,bool AddCoin = false,bool IsQuantonium = false)
         {
             float ScreenMult = 1;
@@ -68,7 +69,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.Pieces
             else
             {
                 float XScaleMultToFit = 1;
-                if (PlayerDir.PStats.thislanguage != Language.ENGLISH)
+                if (PlayerDir.PStats.thislanguage != Language.English)
                 {
                     float XSIze = SpringFontUtil.MeasureString(WriteThis, AssetContainer.springFont).X;
                     // For non-English text, anything wider than 82 units is scaled down to fit;
@@ -97,7 +98,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.Pieces
             else
             {
                 float XScaleMultToFit = 1;
-                if (PlayerDir.PStats.thislanguage != Language.ENGLISH)
+                if (PlayerDir.PStats.thislanguage != Language.English)
                 {
                     XScaleMultToFit = TextFunctions.GetStringPercentageReScaledToSpecificLength(BumWriter, 180, 4,AssetContainer.springFont,false);
                 }
