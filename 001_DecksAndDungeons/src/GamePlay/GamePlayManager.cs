@@ -1049,7 +1049,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 if (player.livestats.NextChallenge != null)
                 {
-                    if (player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.SurviveThisManyTurns)
+                    if (player.livestats.NextChallenge.challengetype == PlayerDir.Challenges.Summer_ChallengeType.PetMustSurvive)
                     {
                         if (heromanager.GetPetHealth() <= 0)
                         {

@@ -375,7 +375,7 @@ namespace DecksAndDungeons.Items
         {
             // Runs before the override, so the empty-floor search happens even when a location is
             // forced.
-            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
 
             if (ForceThisLocation != null) boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetThisTile(ForceThisLocation.X, ForceThisLocation.Y);
 
@@ -395,7 +395,7 @@ namespace DecksAndDungeons.Items
         }
         internal static TileItem_Or_Effect GetCinderPit(Random seededRand, Vector2Int ForceThisLocation = null)
         {
-            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
             if (ForceThisLocation != null) boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetThisTile(ForceThisLocation.X, ForceThisLocation.Y);
 
             if (boss != null)
@@ -410,7 +410,7 @@ namespace DecksAndDungeons.Items
         /// </summary>
         internal static TileItem_Or_Effect GetMollahCrate(Random seededRand, int CN, Vector2Int ForceThisLocation = null)
         {
-            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
             if (ForceThisLocation != null) boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetThisTile(ForceThisLocation.X, ForceThisLocation.Y);
 
             if (boss != null)
@@ -428,7 +428,7 @@ namespace DecksAndDungeons.Items
         /// </summary>
         internal static TileItem_Or_Effect GetSporeImmunity(Random seededRand)
         {
-            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
 
             if (boss != null)
             {
@@ -462,7 +462,7 @@ namespace DecksAndDungeons.Items
             }
             else
             {
-                boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+                boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
             }
 
             if (boss != null)
@@ -478,7 +478,7 @@ namespace DecksAndDungeons.Items
 
             // Returned with no further setup, so the well's behaviour comes only from its
             // ItemType.
-            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
             if (ForceThisLocation != null) boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetThisTile(ForceThisLocation.X, ForceThisLocation.Y);
             if (boss != null)
             {
@@ -496,7 +496,7 @@ namespace DecksAndDungeons.Items
         {
             for (int n = 0; n < 100; n++)
             {
-                TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+                TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
 
                 if (CurrentMapStatus.CheckCanBeRogueExit(boss.TileLocation))
                 {
@@ -512,7 +512,7 @@ namespace DecksAndDungeons.Items
         internal static TileItem_Or_Effect GetEnergyCrate(Random seededRand, Vector2Int ForceThisLocation = null)
         {
 
-            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand);
+            TileStatus boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetEmptyFloor(seededRand, true);
             if (ForceThisLocation != null) boss = DecksAndDungeons.GamePlay.CurrentMapStatus.GetThisTile(ForceThisLocation.X, ForceThisLocation.Y);
             // The stamina check can change or null the tile in the same way as the health crate
             // check.

@@ -21,20 +21,20 @@ namespace DecksAndDungeons.GamePlay.AttackPattern
 
             // The default is the units in the surrounding tiles; the premium build can narrow this
             // when diagonals are not allowed.
-            List<MapStatus.TileStatus> list = CurrentMapStatus.GetUnitsAroundHere(CurrentlyOnThisTile, CanAttackDiagonals: true, flag);
+            List<MapStatus.TileStatus> list = CurrentMapStatus.GetUnitsAroundHere(CurrentlyOnThisTile, GetPlayerCharacters: true, flag);
             // Ranged enemies without diagonal attacks scan straight lines in four directions out
             // to AttackRange instead.
             if (DebugFlags.IsPremiumPCVersion && thisenemy.AttackRange > 1 && !flag)
             {
                 list = new List<MapStatus.TileStatus>();
                 CurrentMapStatus.GetTargetLine(ref list, DirectionPressed.Down, CurrentlyOnThisTile, thisenemy.AttackRange,
-                    thisenemy.MustHaveLineOfSight, GetPlayer, noLineofSigltSight: true);
+                    thisenemy.MustHaveLineOfSight, GetPlayer, OnlyAddTilesWithMonsters: true);
                 CurrentMapStatus.GetTargetLine(ref list, DirectionPressed.Left, CurrentlyOnThisTile, thisenemy.AttackRange,
-                    thisenemy.MustHaveLineOfSight, GetPlayer, noLineofSigltSight: true);
+                    thisenemy.MustHaveLineOfSight, GetPlayer, OnlyAddTilesWithMonsters: true);
                 CurrentMapStatus.GetTargetLine(ref list, DirectionPressed.Right, CurrentlyOnThisTile, thisenemy.AttackRange,
-                    thisenemy.MustHaveLineOfSight, GetPlayer, noLineofSigltSight: true);
+                    thisenemy.MustHaveLineOfSight, GetPlayer, OnlyAddTilesWithMonsters: true);
                 CurrentMapStatus.GetTargetLine(ref list, DirectionPressed.Up, CurrentlyOnThisTile, thisenemy.AttackRange,
-                    thisenemy.MustHaveLineOfSight, GetPlayer, noLineofSigltSight: true);
+                    thisenemy.MustHaveLineOfSight, GetPlayer, OnlyAddTilesWithMonsters: true);
             }
 
             // Units with a larger footprint replace both lists above with the ring of tiles around

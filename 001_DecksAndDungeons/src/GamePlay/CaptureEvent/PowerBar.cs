@@ -1,6 +1,7 @@
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Enemy_Data;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using GalvoVio.Lerp;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,4 +1,5 @@
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Enemy_Data;
 using DecksAndDungeons.GenericUI;

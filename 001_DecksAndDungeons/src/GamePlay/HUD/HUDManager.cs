@@ -234,7 +234,7 @@ namespace DecksAndDungeons.GamePlay.HUD
                                 SoundEffectsManager.PlaySpecificSound(SoundEffectType.CardShuffle, 0, 1, 0);
                             }
 
-                            cardHUD.DoShuffleWholeDeck(deckmanager, player);
+                            cardHUD.DoShuffleWholeDeck(deckmanager, player, false);
 
                             shuffleevent.DoShuffle();
                         }

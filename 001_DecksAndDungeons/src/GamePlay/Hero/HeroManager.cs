@@ -612,11 +612,11 @@ namespace DecksAndDungeons.GamePlay.Hero
                     }
                 }
             }
-            if (TopBarUI.HeroLevel.ForceHeroHPToFull)
+            if (GenericUI.TopBarUI.HeroLevel.ForceHeroHPToFull)
             {
                 if (!IsDead())
                 {
-                    TopBarUI.HeroLevel.ForceHeroHPToFull = false;
+                    GenericUI.TopBarUI.HeroLevel.ForceHeroHPToFull = false;
                     MaxHealth = player.GetHeroInfo().Health;
                     herorenderer.Ref_characterstatus.MaxHealth = MaxHealth;
                     herorenderer.Ref_characterstatus.Health = MaxHealth;

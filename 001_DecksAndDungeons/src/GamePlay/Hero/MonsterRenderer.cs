@@ -177,7 +177,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             characterHUD.StartTurn();
         }
 
-        public void PlayAttackAnimation(Vector2Int targetlocation, AttackInfo attackinfo, AttackValues _attackvalues, Characters.Specials.SpecialController _specialcontroller)
+        public void PlayAttackAnimation(Vector2Int targetlocation, AttackInfo attackinfo, AttackValues _attackvalues, Characters.Specials.SpecialController _specialcontroller = null)
         {
             // Fire pets add the fire element to single-target attacks only. The list overload does
             // not.
@@ -192,7 +192,7 @@ namespace DecksAndDungeons.GamePlay.Hero
             
         }
 
-        public void PlayAttackAnimation(List<Vector2Int> targetlocations, AttackInfo attackinfo, AttackValues _attackvalues, Characters.Specials.SpecialController specialcontroller)
+        public void PlayAttackAnimation(List<Vector2Int> targetlocations, AttackInfo attackinfo, AttackValues _attackvalues, Characters.Specials.SpecialController specialcontroller = null)
         {
             turnstatus.StartAttackAnimation();
             // FireImpact is reset at the start of every attack.

@@ -19,7 +19,7 @@ namespace DecksAndDungeons.GamePlay.Information
         public CardInfoManager(Held_Card card)
         {
             this.weaponattackshape = new WeaponAttackShapeRenderer(card);
-            this.cardrendrer = new CardRendererer(BattleHUD: true);
+            this.cardrendrer = new CardRendererer(_IsSquare: true);
             cardrendrer.SetNewCard(card);
             this.cardrendrer.vLocation = new Vector2(800, 150);
 

@@ -1,4 +1,5 @@
 using GalvoVio;
+using GalvoVio.Input;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.PlayerDir;
 
@@ -18,7 +19,7 @@ namespace DecksAndDungeons.GamePlay.PauseScreen
             scale = 3f;
             if (DebugFlags.IsPremiumPCVersion)
             {
-                scale = RenderMath.GetPixelSizeBestMatch();
+                scale = RenderMath.GetPixelSizeBestMatch(2f);
                 vLocation = new Vector2(40f, 40f);
             }
         }

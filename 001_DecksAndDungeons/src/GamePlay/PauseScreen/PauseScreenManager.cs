@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GalvoVio;
+using GalvoVio.Input;
 using GalvoVio.Buttons;
 using GalvoVio.Localization;
 using Microsoft.Xna.Framework;

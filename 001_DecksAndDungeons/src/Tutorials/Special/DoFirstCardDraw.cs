@@ -23,9 +23,9 @@ namespace DecksAndDungeons.Tutorials.Special
         {
             // Tops the balance up so it ends at one above 100; e.g. with 40 the player is given
             // 61, for 101 in total. A balance of 100 or more is left alone.
-            if (player.stats.GetGC() < 100)
+            if (player.stats.GetGC(true) < 100)
             {
-                player.stats.Givegc(100 - player.stats.GetGC() + 1);
+                player.stats.Givegc(100 - player.stats.GetGC(true) + 1);
             }
 
 

@@ -31,7 +31,7 @@ namespace DecksAndDungeons.Tutorials.Special
             {
                 // Only seeds a pet when the list is empty, so an existing collection is never
                 // changed; the pet is then always at index 0.
-                player.petmonsters.pets.Add(new MonsterPet(CharacterType.ResidentEye, 0, new Vector2Int(23, 11)));
+                player.petmonsters.pets.Add(new MonsterPet(CharacterType.ResidentEye, 0, new Vector2Int(23, 11), 0));
             }
 
             // Runs after the seeding above, so pets[0] exists here even for a player who started
@@ -61,7 +61,7 @@ namespace DecksAndDungeons.Tutorials.Special
 
             string t = Localization.GetText(824);
 
-            simplecharacterandtext = new SimpleCharacterAndTextPopUp(new CharacterAndTextManager(CharacterType.OldAdventurer, t, rolltimetotal: 0.7f));
+            simplecharacterandtext = new SimpleCharacterAndTextPopUp(new CharacterAndTextManager(CharacterType.OldAdventurer, t, _ParaWidth: 0.7f));
         }
         /// <summary>
         /// Returns true once enemy turns are no longer skipped, which happens only through
@@ -95,7 +95,7 @@ namespace DecksAndDungeons.Tutorials.Special
                     {
                         Index++;
 
-                        simplecharacterandtext.Replace(new CharacterAndTextManager(CharacterType.OldAdventurer, Localization.GetText(825), rolltimetotal: 0.7f));
+                        simplecharacterandtext.Replace(new CharacterAndTextManager(CharacterType.OldAdventurer, Localization.GetText(825), _ParaWidth: 0.7f));
                     }
                 }
             }

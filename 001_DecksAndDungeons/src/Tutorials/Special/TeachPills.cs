@@ -52,7 +52,7 @@ namespace DecksAndDungeons.Tutorials.Special
                 if (Index == 0)
                 {
                     Index = 1;
-                    character = new CharacterAndTextManager(CharacterType.Gonky, Localization.GetText(826), rolltimetotal: 0.7f);
+                    character = new CharacterAndTextManager(CharacterType.Gonky, Localization.GetText(826), _ParaWidth: 0.7f);
                     fingerpointer = new FingerPointer(0);
                 }
 
@@ -110,7 +110,7 @@ namespace DecksAndDungeons.Tutorials.Special
 
             if (character != null)
             {
-                character.UpdateCharacterAndTextManager(DeltaTime);
+                character.UpdateCharacterAndTextManager(DeltaTime, true);
             }
 
             if (fingerpointer != null)

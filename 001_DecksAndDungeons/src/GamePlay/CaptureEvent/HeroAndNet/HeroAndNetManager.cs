@@ -44,7 +44,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.HeroAndNet
 			vLocation = new Vector2(512f, 300f);
 			scale = 3f;
 			monsterPosLerper = new SinLerper();
-			simplemonster = new Enemy_Data.SimpleEnemyRenderer(enemy, isevent: true, Skin);
+			simplemonster = new Enemy_Data.SimpleEnemyRenderer(enemy, WillAnimate: true, Skin);
 			SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 			simplemonster.SetDrawOriginToPoint(DrawOriginPosition.Bottom);
 			simplemonster.bActive = true;

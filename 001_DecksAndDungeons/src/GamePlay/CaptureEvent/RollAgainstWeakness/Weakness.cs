@@ -1,6 +1,7 @@
 using DecksAndDungeons.GenericUI;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
 {

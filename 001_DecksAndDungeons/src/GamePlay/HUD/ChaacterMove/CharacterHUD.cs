@@ -284,7 +284,7 @@ namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
                     }
                     else
                     {
-                        attackHUD.DrawAttackHUD(TileLocation, 0.4f, AssetContainer.pointspritebatch03);
+                        attackHUD.DrawAttackHUD(TileLocation, 0.4f, AssetContainer.pointspritebatch03, false);
                         // The dungeon darkening draw runs only in the post pass with the attack
                         // overlay showing.
                         GamePlayManager.dungeonlayout.DrawDungeonLayoutManagerDark();

@@ -169,7 +169,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                 {
 
 
-                    if (Parent.IsPlayerCharacter && Parent.charactertype == CharacterType.Hero)
+                    if (Parent.IsPlayerCharacter && Parent.charactertype == DecksAndDungeons.Characters.CharacterType.Hero)
                     {
                         if (cardclass == CardClass.Gun || cardclass == CardClass.Bow)
                         {

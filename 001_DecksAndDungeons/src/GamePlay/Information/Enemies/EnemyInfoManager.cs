@@ -36,7 +36,7 @@ namespace DecksAndDungeons.GamePlay.Information.Enemies
 			{
 				textbase = new TextBase(EnemyData.GetEnemyDisplayName(monsterrenderer.charactertype), EnemyDecription.GetEnemyDescription(monsterrenderer.charactertype, monsterrenderer.Ref_characterstatus, player, IsPlayerCharacter: true, monsterrenderer.Ref_AttackvaluesForPVPEnemy));
 			}
-			simplecharacterrenderer = new SimpleEnemyRenderer(monsterrenderer.charactertype, IsShuff: true, monsterrenderer.ThisSkn);
+			simplecharacterrenderer = new SimpleEnemyRenderer(monsterrenderer.charactertype, WillAnimate: true, monsterrenderer.ThisSkn);
 			simplecharacterrenderer.scale = 5f;
 			if (monsterrenderer.charactertype == CharacterType.BossCacodemon)
 			{
@@ -365,7 +365,7 @@ namespace DecksAndDungeons.GamePlay.Information.Enemies
 		public TransferMonsterFromBasement(PlayerDir.Mnstr.MonsterPet monsterPet, int Slots)
 		{
 			ref_MonsterPet = monsterPet;
-			simplecharacterrenderer = new SimpleEnemyRenderer(monsterPet.monster, IsShuff: true, monsterPet.Skin);
+			simplecharacterrenderer = new SimpleEnemyRenderer(monsterPet.monster, WillAnimate: true, monsterPet.Skin);
 			simplecharacterrenderer.vLocation = new Vector2(512f, 600f);
 			simplecharacterrenderer.scale = 3f;
 			// With no free slots only the explanation is shown and no button is created, so the

@@ -115,7 +115,7 @@ namespace DecksAndDungeons.GamePlay.Information.InfoGuy
 				characterType = CharacterType.Milla;
 				break;
 			case InfoManInfoType.ShuffleButton:
-				shuffle = new ShuffleButton(player, EverInFightMode: true);
+				shuffle = new ShuffleButton(player, _IsForInfoManager: true);
 				shuffle.vLocation = new Vector2(400f, 600f);
 				WatchAd = new WatchAdvertButton(Localization.GetText(627), player);
 				WatchAd.Location = shuffle.vLocation;
@@ -125,16 +125,16 @@ namespace DecksAndDungeons.GamePlay.Information.InfoGuy
 				WatchAd.Location.X += 135f;
 				title = Localization.GetText(627);
 				// Fewer than 3 free shuffles left turns the advert button into a free shuffle.
-				if (player.stats.FreeShuff.SmartGetValue(returnthis: false, 10) < 3)
+				if (player.stats.FreeShuff.SmartGetValue(QuickGet: false, 10) < 3)
 				{
 					WatchAd.SetFree();
 				}
 				PixelSize = 0.8f;
 				DoNotShow = new TextButton(Localization.GetText(628), 200f);
 				DoNotShow.vLocation = new Vector2(900f, shuffle.vLocation.Y);
-				DoNotShow.AddControllerButton(GameFlags.GetCorrectButtonFace(PlayerDir.ButtonPressed.Confirm), no_clear: true);
+				DoNotShow.AddControllerButton(GameFlags.GetCorrectButtonFace(PlayerDir.ButtonPressed.Confirm), IsRenderOnly: true);
 				text = Localization.GetText(629);
-				WatchAd.button.AddControllerButton(GameFlags.GetCorrectButtonFace(PlayerDir.ButtonPressed.Confirm), no_clear: true);
+				WatchAd.button.AddControllerButton(GameFlags.GetCorrectButtonFace(PlayerDir.ButtonPressed.Confirm), IsRenderOnly: true);
 				break;
 			case InfoManInfoType.ChallengModifier:
 				// No title is set for this type because its heading is replaced by text 1180
@@ -205,7 +205,7 @@ namespace DecksAndDungeons.GamePlay.Information.InfoGuy
 			}
 			screen = new ScreenHeading(heading, 500f);
 			screen.vLocation = new Vector2(300f, 100f);
-			float TextSize = GameFlags.GetTextBubbleSize(NeedsToBePremium: true);
+			float TextSize = GameFlags.GetTextBubbleSize(SCALEDOW: true);
 			characterandtext = new CharacterAndTextManager(characterType, text, PixelSize, TextSize);
 			characterandtext.Location = new Vector2(150f, 600f);
 		}
@@ -279,7 +279,7 @@ namespace DecksAndDungeons.GamePlay.Information.InfoGuy
 			}
 			if (characterandtext != null)
 			{
-				characterandtext.DrawCharacterAndTextManager(Offset, spritebatch, pointLayer: false);
+				characterandtext.DrawCharacterAndTextManager(Offset, spritebatch, DrawTExtBoxOnly: false);
 				// The heading is drawn only when a character is present, which excludes the plain
 				// text variant.
 				screen.DrawScreenHeading(Offset, spritebatch);

@@ -608,7 +608,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
             if (SelectionType == WeaponSelectionType.AOE)
             {
 
-                atacksweep[0].SetUpAttackSweepHUD(AttackShape, facingthisway, Range);
+                atacksweep[0].SetUpAttackSweepHUD(AttackShape, facingthisway, Range, false, 0);
             }
             else if (SelectionType == WeaponSelectionType.DirectAOE)
             {

@@ -291,7 +291,7 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Cards
             return scale;
         }
 
-        public void DrawCardRendererer(Vector2 Offset, bool Selected, bool DoingAttack,float AlphaMult=1,bool DrawCardevel=false,bool DrawDamage = false)
+        public void DrawCardRendererer(Vector2 Offset, bool Selected = false, bool DoingAttack = false,float AlphaMult=1,bool DrawCardevel=false,bool DrawDamage = false)
         {
             DrawCardRendererer(Offset, Selected, DoingAttack, AssetContainer.pointspritebatch03, AlphaMult,DrawCardevel, DrawDamage);
         }

@@ -16,7 +16,7 @@ namespace DecksAndDungeons.GamePlay.SpecialRooms.Shop.ProductGrid
         GameObjectNineSlice BG, BGOver;
         public Vector2 VSCale;
         public bool MouseOver;
-        public ShopThingFrame (bool IsBlue, bool IsYellow)
+        public ShopThingFrame (bool IsBlue, bool IsYellow = false)
         {
             {
                 // Blue takes priority over yellow; with neither flag, the middle sprite region is
