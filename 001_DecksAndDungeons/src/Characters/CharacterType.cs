@@ -621,8 +621,8 @@ namespace DecksAndDungeons.Characters
 
 		/// <summary>
 		/// Characters that wave and room code names but no sprite, profile or enemy table has a
-		/// row for: the tower guardians (boss waves, six rooms a dungeon), the tutorial wave
-		/// enemies and the hidden profile portrait. From 565, past every table's size.
+		/// row for: the tower guardians (boss waves, six rooms a dungeon) and the hidden profile
+		/// portrait. From 565, past every table's size.
 		/// </summary>
 		G_First_Brazier,
 		G_First_Archer,
@@ -714,16 +714,22 @@ namespace DecksAndDungeons.Characters
 		G_Fore_Sixteen,
 		G_Fore_Seventeen,
 		G_Fore_Eighteen,
-		GuardSkell,
-		Koplig,
-		Geenbug,
-		RatFromAbove,
-		Strop_,
 		HIDDEN,
 
 		/// <summary>
 		/// One past the last member and larger than every other member.
 		/// </summary>
-		FullCount
+		FullCount,
+
+		/// <summary>
+		/// The tutorial and first free levels' wave enemies, which have no rows of their own: they
+		/// are the first tower's opening monsters. Geenbug also indexes the tower's list of
+		/// available enemies, so it stays a low value.
+		/// </summary>
+		GuardSkell = ResidentEye,
+		Koplig = GreenTerror,
+		Geenbug = GreenTerror,
+		RatFromAbove = ResidentEye,
+		Strop_ = ResidentEye
 	}
 }
