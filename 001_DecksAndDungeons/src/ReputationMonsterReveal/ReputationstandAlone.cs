@@ -3,13 +3,13 @@ using DecksAndDungeons.GData;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.Results.XPDisplay;
-using DecksAndDungeons.StoryData;
 using DecksAndDungeons.TitleScreen;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GalvoVio;
 using GalvoVio.Lerp;
+using Localization = GalvoVio.Localization;
 using System.Collections.Generic;
 using static DecksAndDungeons.Characters.CharacterData;
 namespace DecksAndDungeons.ReputationMonsterReveal

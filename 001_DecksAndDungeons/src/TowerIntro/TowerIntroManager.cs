@@ -5,7 +5,6 @@ using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Camera;
 using DecksAndDungeons.GamePlay.Dungeon;
 using DecksAndDungeons.GenericUI;
-using DecksAndDungeons.Levels.XMLLEvel;
 using DecksAndDungeons.TowerIntro.Amulaet;
 using DecksAndDungeons.TowerIntro.ChallengeAccept;
 using DecksAndDungeons.TowerIntro.RealTime;
@@ -13,7 +12,6 @@ using Microsoft.Xna.Framework;
 using GalvoVio;
 using GalvoVio.Camera;
 using GalvoVio.Lerp;
-using GalvoVio.ScreenaEffect;
 using System.Collections.Generic;
 
 namespace DecksAndDungeons.TowerIntro
@@ -57,13 +55,13 @@ namespace DecksAndDungeons.TowerIntro
             player.livestats.premiumintro = false;
             // With direct control this branch dereferences the real-time intro object, which is
             // only created on the premium PC build.
-            if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.IntroToOldMan] &&DebugFlags.IsUsingDirectControl)
+            if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroToOldMan] &&DebugFlags.IsUsingDirectControl)
             {
                 GameFlags.SelectedDungeon = DungeonName.TowerIntoSkyIntro;
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.IntroToOldMan] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroToOldMan] = true;
                 towerintrorealtime.SelectedDungeonOnCreate = GameFlags.SelectedDungeon;
             }
-            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.APremiumBeginnung])
+            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.APremiumBeginnung])
             {
                 // Each branch marks its tutorial complete and saves at once, so the same intro is
                 // not replayed on the next start.
@@ -88,14 +86,14 @@ namespace DecksAndDungeons.TowerIntro
                     player.livestats.SpokenByHero.Add(5);
                     towerintrorealtime.SetForOldAdventurer();
                 }
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.APremiumBeginnung] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.APremiumBeginnung] = true;
                 AnnalyticsEvents.StartedGameFromSplash(player);
                 player.SaveThisPlayer(false, false);
             }
-            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.TIreward_2])
+            else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.TIreward_2])
             {
                 player.livestats.MakeRogueData = true;
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.TIreward_2] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.TIreward_2] = true;
                 if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
                 {
                     player.livestats.premiumintro = true;
@@ -117,7 +115,7 @@ namespace DecksAndDungeons.TowerIntro
                     player.livestats.SpokenByHero.Add(7);
                     towerintrorealtime.SetForOldAdventurer();
                 }
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.APremiumBeginnung] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.APremiumBeginnung] = true;
                 AnnalyticsEvents.StartedGameFromSplash(player);
                 player.SaveThisPlayer(false, false);
             }
@@ -139,7 +137,7 @@ namespace DecksAndDungeons.TowerIntro
                     Audio.MusicManager.playsong(Audio.SongTitle.PCDrone05, true, true);
                     if(GameFlags.SelectedDungeon == DungeonName.IntroToOldMan_ExitGame)
                     {
-                        PlayerDir.PStats.TutorialsComplete[(int)TutorialTemplate.FinishedPremiumIntro] = true;
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.FinishedPremiumIntro] = true;
                     }
                 }
                 else if (!DebugFlags.IsPremiumPCVersion)
@@ -218,7 +216,7 @@ namespace DecksAndDungeons.TowerIntro
             }
             if (player.livestats.NextChallenge != null)
             {
-                if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.MainGame)
+                if (PlayerDir.PlayerLiveStats.GameMode == PlayerDir.GameType.Normal)
                 {
                     this.challengeaccept = new ChallengeAcceptManager(player, false, false);
                 }

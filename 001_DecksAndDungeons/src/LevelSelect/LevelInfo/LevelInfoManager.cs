@@ -7,22 +7,14 @@ using Android.Views;
 using Microsoft.Xna.Framework;
 using GalvoVio;
 using Input = GalvoVio.Input;
-using DecksAndDungeons.Background;
 using DecksAndDungeons.DungeonTiles;
-using DecksAndDungeons.Characters.Monsters;
 using DecksAndDungeons.Items;
 using DecksAndDungeons.Effects;
-using DecksAndDungeons.ItemEffect;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.GamePlay;
-using DecksAndDungeons.Effects.Indicators;
-using DecksAndDungeons.Readables;
-using DecksAndDungeons.DB;
-using DecksAndDungeons.Decks;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio.Localization;
-using DecksAndDungeons.Tutorial;
 using DecksAndDungeons.GenericUI;
 
 namespace DecksAndDungeons.LevelSelect.LevelInfo
@@ -269,7 +261,7 @@ namespace DecksAndDungeons.LevelSelect.LevelInfo
             }
             // Auto-play is removed entirely until its tutorial is done. A missing auto-play ticket
             // only dims the button; it does not remove it.
-            if (PStats.TutorialsComplete[(int)Tutorials.AutoPlay] == false)
+            if (PStats.TutorialsComplete[(int)TutorialType.AutoPlay] == false)
             {
                 AutoPlay = null;
             }

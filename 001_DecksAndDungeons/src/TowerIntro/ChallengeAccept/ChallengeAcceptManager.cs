@@ -1,8 +1,8 @@
 using DecksAndDungeons.GamePlay.Information;
+using InfoGuy = DecksAndDungeons.GamePlay.Information.InfoGuy;
 using DecksAndDungeons.GamePlay.SpecialRooms.Xtra;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
-using DecksAndDungeons.Villages.WhichVillageManager;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;
