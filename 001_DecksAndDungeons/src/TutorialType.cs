@@ -1,8 +1,8 @@
 namespace DecksAndDungeons
 {
 	/// <summary>
-	/// Count is last, so it equals the number of tutorial steps and can size per-step arrays. Add
-	/// new steps above it.
+	/// Count follows the last step, so it equals the number of tutorial steps and can size
+	/// per-step arrays. Add new steps above it.
 	/// </summary>
 	enum TutorialType
 	{
@@ -49,6 +49,24 @@ namespace DecksAndDungeons
 
 		ExitedFirstLevelIGC,
 
-		Count
+		/// <summary>
+		/// Done-flags the tower intro, overworld and results screens set and read under these names.
+		/// </summary>
+		IntroToOldMan,
+		APremiumBeginnung,
+		FinishedPremiumIntro,
+		TIreward_2,
+		LostAllStamina,
+		PropTutorial,
+		PillTutorial2,
+
+		Count,
+
+		/// <summary>
+		/// Other names callers give existing steps: no tutorial, and the first visit to the basement
+		/// (set there, read by the overworld's basement alert).
+		/// </summary>
+		NA = None,
+		CharacterPetInfo = HasGoneToBasement
 	}
 }

@@ -203,7 +203,7 @@ namespace DecksAndDungeons.PlayerDir
 
       stamina = new Stamina();
       // Tutorial flags are static, so building a new PStats resets them for every instance.
-      TutorialsComplete = new bool[28];
+      TutorialsComplete = new bool[(int)TutorialType.Count];
 
       TrueSkillRankOverride = new int[11];
       for (int i = 0; i < TrueSkillRankOverride.Length; i++)
@@ -1125,9 +1125,10 @@ namespace DecksAndDungeons.PlayerDir
       C2checkin = new DailyCheckIn(reader, true);
       C1checkin = new DailyCheckIn(reader, true);
       advertcheckin = new DailyCheckIn(reader, true);
-      // Rebuilt at 28 entries whatever the save holds; a save with a longer list would overflow
+      // Rebuilt at one entry per tutorial step whatever the save holds; a save with a longer
+      // list would overflow
       // this array.
-      TutorialsComplete = new bool[28];
+      TutorialsComplete = new bool[(int)TutorialType.Count];
       reader.ReadInt("p", ref a);
       for (int i = 0; i < a; i++)
       {

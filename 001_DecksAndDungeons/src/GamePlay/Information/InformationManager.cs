@@ -10,13 +10,14 @@ using DecksAndDungeons.GamePlay.Information.InfoGuy;
 using DecksAndDungeons.GamePlay.Information.Items;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.GenericUI;
+using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.PlayerDir;
 
 namespace DecksAndDungeons.GamePlay.Information
 {
     /// <summary>
-    /// The information pop-up: one monster, the things on a tile, a card, or the info character
-    /// on a topic (or a plain text). It slides in from the right over a dark backdrop and slides
+    /// The information pop-up: one monster, the things on a tile, a card, the info character on a
+    /// topic (or a plain text), or a reward just won. It slides in from the right over a dark backdrop and slides
     /// out on a tap, confirm or back, or when the info character asks to close. It counts as open
     /// until it has slid out, and Update says so, so callers hold the screen behind it.
     /// </summary>
@@ -29,6 +30,8 @@ namespace DecksAndDungeons.GamePlay.Information
         ItemInfoManager iteminfo;
         CardInfoManager cardinfo;
         InfoManManager infoman;
+        Q_Shard lootshard;
+        SimpleTextHandler loottext;
         BlackOut blackout;
 
         public InformationManager()
@@ -67,12 +70,27 @@ namespace DecksAndDungeons.GamePlay.Information
             infoman = new InfoManManager(infotype, player);
         }
 
+        /// <summary>
+        /// Shows the reward's icon with the amount won beneath it.
+        /// </summary>
+        public void ActivateLootReward(RewardType reward, int Amount)
+        {
+            Open();
+            lootshard = new Q_Shard(reward, 6f);
+            lootshard.vLocation = new Vector2(512f, 330f);
+            loottext = new SimpleTextHandler("+" + Amount + " " + RewardPackage.GetRewardTypeToString(reward), true, 0.8f, 4f);
+            loottext.Location = new Vector2(512f, 450f);
+            loottext.AutoCompleteParagraph();
+        }
+
         void Open()
         {
             enemyinfo = null;
             iteminfo = null;
             cardinfo = null;
             infoman = null;
+            lootshard = null;
+            loottext = null;
             PopUpIsActive = true;
             IsClosing = false;
             lerper.SetLerp(false, 0f, 1f, 8f);
@@ -98,6 +116,8 @@ namespace DecksAndDungeons.GamePlay.Information
                     iteminfo = null;
                     cardinfo = null;
                     infoman = null;
+                    lootshard = null;
+                    loottext = null;
                 }
             }
             else
@@ -107,6 +127,7 @@ namespace DecksAndDungeons.GamePlay.Information
                 if (iteminfo != null) iteminfo.UpdateEnemyInfoManager(DeltaTime);
                 if (cardinfo != null) cardinfo.UpdateCardInfoManager();
                 if (infoman != null) infoman.UpdateInfoManManager(DeltaTime, lerper.IsComplete(), player, ref ForceExit);
+                if (lootshard != null) lootshard.UpdateQ_Shard();
 
                 if (lerper.IsComplete() && (ForceExit
                     || player.player.touchinput.ReleaseTapArray[0].X > 0
@@ -136,6 +157,8 @@ namespace DecksAndDungeons.GamePlay.Information
             if (iteminfo != null) iteminfo.DrawEnemyInfoManager(Offset);
             if (cardinfo != null) cardinfo.DrawCardInfoManager(Offset);
             if (infoman != null) infoman.DrawInfoManManager(Offset, spritebatch);
+            if (lootshard != null) lootshard.DrawQ_Shard(Offset, spritebatch);
+            if (loottext != null) loottext.DrawSimpleTextHandler(Offset, 1f, spritebatch);
         }
     }
 }
