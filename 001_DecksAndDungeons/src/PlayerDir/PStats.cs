@@ -1126,8 +1126,7 @@ namespace DecksAndDungeons.PlayerDir
       C1checkin = new DailyCheckIn(reader, true);
       advertcheckin = new DailyCheckIn(reader, true);
       // Rebuilt at one entry per tutorial step whatever the save holds; a save with a longer
-      // list would overflow
-      // this array.
+      // list would overflow this array.
       TutorialsComplete = new bool[(int)TutorialType.Count];
       reader.ReadInt("p", ref a);
       for (int i = 0; i < a; i++)
