@@ -1,8 +1,8 @@
 namespace DecksAndDungeons
 {
 	/// <summary>
-	/// Count follows the last step, so it equals the number of tutorial steps and can size
-	/// per-step arrays. Add new steps above it.
+	/// Count is last, so it equals the number of tutorial steps and can size per-step arrays. Add
+	/// new steps above it.
 	/// </summary>
 	enum TutorialType
 	{
@@ -60,13 +60,6 @@ namespace DecksAndDungeons
 		PropTutorial,
 		PillTutorial2,
 
-		Count,
-
-		/// <summary>
-		/// Other names callers give existing steps: no tutorial, and the first visit to the basement
-		/// (set there, read by the overworld's basement alert).
-		/// </summary>
-		NA = None,
-		CharacterPetInfo = HasGoneToBasement
+		Count
 	}
 }
