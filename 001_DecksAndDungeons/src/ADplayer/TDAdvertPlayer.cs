@@ -39,7 +39,7 @@ namespace DecksAndDungeons.ADplayer
         internal static bool WasPlayingAdvert;
 
         bool SkipAD;
-        public TDAdvertPlayer(bool _IsInterstitial, Player player, bool SKIPPLAY)
+        public TDAdvertPlayer(bool _IsInterstitial, Player player, bool SKIPPLAY = false)
         {
             // The bitwise | evaluates both sides, so ADisab() is always called even when SKIPPLAY
             // is true.

@@ -2,6 +2,7 @@ using DecksAndDungeons.GenericUI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using System;
 using Language = GalvoVio.Localization.Language;
 

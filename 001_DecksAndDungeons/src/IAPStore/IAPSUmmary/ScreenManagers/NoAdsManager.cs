@@ -8,6 +8,7 @@ using DecksAndDungeons.Items;
 using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using System.Collections.Generic;
 
 namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers

@@ -2,6 +2,7 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using GalvoVio.Text;
 
 namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers

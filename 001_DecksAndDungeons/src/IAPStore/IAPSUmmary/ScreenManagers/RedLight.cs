@@ -24,7 +24,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers
             }
         }
 
-        public void DrawRedLight(Vector2 Offset, bool UseTopBatch)
+        public void DrawRedLight(Vector2 Offset, bool UseTopBatch = false)
         {
 
             if(UseTopBatch)

@@ -34,7 +34,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers.TimeLimited
             X2Dmg.DrawRect = new Rectangle(130, 735, 84, 24);
 
             // Any language other than English uses a second label sprite beside the English one.
-            if (player.stats.GetLanguage() != Language.English_En)
+            if (player.stats.GetLanguage() != Language.English)
             {
                 X2Dmg.DrawRect = new Rectangle(215, 735, 84, 24);
             }
