@@ -13,6 +13,7 @@ using DecksAndDungeons.Utils;
 using DecksAndDungeons.IAPStore.IAPSUmmary.MNSTRIAP;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.GamePlay.Information;
+using InfoGuy = DecksAndDungeons.GamePlay.Information.InfoGuy;
 
 namespace DecksAndDungeons.IAPStore.IAPSUmmary
 {
