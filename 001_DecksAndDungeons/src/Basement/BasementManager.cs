@@ -79,9 +79,9 @@ namespace DecksAndDungeons.Basement
 
             // The tutorial is marked complete when the popup is created, so it never shows again
             // even if the screen is left early.
-            if ( !PlayerDir.PStats.TutorialsComplete[(int)TutorialType.CharacterPetInfo] )
+            if ( !PlayerDir.PStats.TutorialsComplete[(int)TutorialType.HasGoneToBasement] )
             {
-                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.CharacterPetInfo] = true;
+                PlayerDir.PStats.TutorialsComplete[(int)TutorialType.HasGoneToBasement] = true;
                 tutpop = new SimpleCharacterAndTextPopUp( new CharacterAndTextManager(CharacterType.Gonky, Localization.Localization.GetText( 593 ) , 0.7f ) );
 
             }

@@ -206,7 +206,7 @@ namespace DecksAndDungeons.Overworld
 					if (MusicManager.CurrentlyPlayingSong != SongTitle.RandomOverWorldMusic)
 					{
 
-						if (DebugFlags.IsPremiumPCVersion && !PlayerDir.PStats.TutorialsComplete[(int)TutorialType.Track1])
+						if (DebugFlags.IsPremiumPCVersion && !PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PC_TutorialComplete])
 						{
 							if (MusicManager.CurrentlyPlayingSong != SongTitle.DroneTown01)
 							{
@@ -420,7 +420,7 @@ namespace DecksAndDungeons.Overworld
 			}
 
 
-			if ((PlayerDir.PlayerLiveStats.TotalBatlesPlayed > 2 && player.stats.TotalBattlesStarted > 9|| ForceOpenTime) && TutorialManager.ActiveTutorial == TutorialType.NA)
+			if ((PlayerDir.PlayerLiveStats.TotalBatlesPlayed > 2 && player.stats.TotalBattlesStarted > 9|| ForceOpenTime) && TutorialManager.ActiveTutorial == TutorialType.None)
 			{
 				// Resets the counter so popups only come back after more battles.
 				PlayerDir.PlayerLiveStats.TotalBatlesPlayed = 0;

@@ -215,7 +215,7 @@ namespace DecksAndDungeons.Overworld.OverworldSelection
 										// Until the click-other-tile tutorial is done, shifted
 										// catch on non-premium builds blocks the switch to pen
 										// mode.
-										if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.ClickOnOtherTileTutorial])
+										if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.CatchAPet_New])
 										{
 											if (DebugFlags.ShiftedCatch)
 											{
