@@ -101,7 +101,7 @@ namespace DecksAndDungeons.Overworld.PopUp
 
             //this is for tutorial detection, if not complete another stage,dont let them leave the popup without going back
 
-            if ((PlayerDir.PStats.TutorialsComplete[(int)GameFlags.TutorialData.IAP] == false && (DebugFlags.ShiftedCatch == true && DebugFlags.IsPremiumPCVersion == false)) )
+            if ((PlayerDir.PStats.TutorialsComplete[(int)TutorialType.PetMonsterTutorial] == false && (DebugFlags.ShiftedCatch == true && DebugFlags.IsPremiumPCVersion == false)) )
             {
                 // While the store tutorial is incomplete under these flags, all store routing and
                 // the left button are removed, leaving only the close button.
