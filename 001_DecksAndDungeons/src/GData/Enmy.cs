@@ -185,7 +185,7 @@ namespace DecksAndDungeons.GData
                 }  
             }
 
-            enmys = new Enmy[(int)CharacterType.TotalTypes];
+            enmys = new Enmy[(int)CharacterType.FullCount];
 
             // Row 0 is the header. If a name appears twice, the later row replaces the earlier
             // one.
