@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using Microsoft.Xna.Framework.Graphics;
 
 using DecksAndDungeons;

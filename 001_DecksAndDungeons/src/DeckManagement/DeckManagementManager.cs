@@ -169,7 +169,7 @@ namespace DecksAndDungeons.DeckManagement
             {
                 if (cardcollection.SelectedEntry > -1)
                 {
-                    cardcollection.Delect();
+                    cardcollection.Delect(cardcollection.SelectedEntry);
                     return;
                 }
                 // Exiting guards against starting a second state change and fade while the first

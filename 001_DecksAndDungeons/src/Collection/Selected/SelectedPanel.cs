@@ -40,7 +40,7 @@ namespace DecksAndDungeons.Collection.Selected
             {
                 // Unlocked entries show the enemy profile stats, then the pet-level stats rounded
                 // to one decimal.
-                MNSTLVL MonsterStats = lvlsim.GetMonsterStats(selectedmonster);
+                MNSTLVL MonsterStats = lvlsim.GetMonsterStats(selectedmonster, 0);
                 EnemyProfile profile = EnemyData.GetEnemyProfile(selectedmonster);
                 Description = EnemyData.GetEnemyDisplayName(selectedmonster) + "~" + String.Format(LocalizationPack.GetText(168),
                 player.petmonsters.PetStatus[(int)selectedmonster])

@@ -80,7 +80,7 @@ namespace DecksAndDungeons.DeckManagement.ActionSummary
             CanDo = true;
             Leftcardrendrere = new CardRendererer(true);
             Leftcardrendrere.scale = 2.0f;
-            Leftcardrendrere.SetNewCard(new DecksAndDungeons.GamePlay.Deck.Held_Card(cardtype));
+            Leftcardrendrere.SetNewCard(new DecksAndDungeons.GamePlay.Deck.Held_Card(cardtype, 0));
             string TEXT = "";
 
             Leftcardrendrere.vLocation = new Vector2(300, 450);

@@ -180,7 +180,7 @@ namespace DecksAndDungeons.DeckManagement.RowHading
                 // to sell one card instead of running the main action.
                 if (sellorbuymanagerForOne != null)
                 {
-                    if (sellorbuymanagerForOne.UpdateSellOrBuyButton(player, Offset + sellorbuymanager.Location - OffsetForBuySell, DeltaTime, out PlaySound, direcontroller: DirectConfirm))
+                    if (sellorbuymanagerForOne.UpdateSellOrBuyButton(player, Offset + sellorbuymanager.Location - OffsetForBuySell, DeltaTime, out PlaySound, ForceFromCntroller: DirectConfirm))
                     {
                         SoundEffectsManager.PlaySpecificSound(SoundEffectType.ClickOne, 0, 1f, 0);
                         SellOne = true;
@@ -188,7 +188,7 @@ namespace DecksAndDungeons.DeckManagement.RowHading
                     }
                 }
 
-                if (sellorbuymanager.UpdateSellOrBuyButton(player, Offset + OffsetForBuySell, DeltaTime, out PlaySound, direcontroller: DirectCancel))
+                if (sellorbuymanager.UpdateSellOrBuyButton(player, Offset + OffsetForBuySell, DeltaTime, out PlaySound, ForceFromCntroller: DirectCancel))
                 {
                     SoundEffectsManager.PlaySpecificSound(SoundEffectType.ClickOne, 0, 1f, 0);
                     return true;
