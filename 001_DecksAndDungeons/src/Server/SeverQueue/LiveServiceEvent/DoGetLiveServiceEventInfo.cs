@@ -35,7 +35,7 @@ namespace DecksAndDungeons.Server.SeverQueue.LiveServiceEvent
 		public override void HandleFailedResponse(ErrorDataPacket edp)
 		{
 			GetLiveServiceEventResponse obj = new GetLiveServiceEventResponse();
-			obj.responseType = DecksServerResponseType.Type_ServerError;
+			obj.responseType = DecksServerResponseType.Error;
 			CallBack(obj);
 			// Unlike the other handlers, the base failure handling also runs, after the callback.
 			base.HandleFailedResponse(edp);

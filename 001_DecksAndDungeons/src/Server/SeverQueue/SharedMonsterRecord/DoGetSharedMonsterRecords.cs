@@ -28,7 +28,7 @@ namespace DecksAndDungeons.Server.SeverQueue.SharedMonsterRecord
 		public override void HandleFailedResponse(ErrorDataPacket edp)
 		{
 			GetSharedMnstRecsResponse obj = new GetSharedMnstRecsResponse();
-			obj.responseType = DecksServerResponseType.Type_ServerError;
+			obj.responseType = DecksServerResponseType.Error;
 			CallBack(obj);
 		}
 	}

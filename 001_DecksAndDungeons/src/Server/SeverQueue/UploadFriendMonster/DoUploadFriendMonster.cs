@@ -29,7 +29,7 @@ namespace DecksAndDungeons.Server.SeverQueue.UploadFriendMonster
 
 		public override void HandleFailedResponse(ErrorDataPacket edp)
 		{
-			UploadFriendMonsterResponse obj = new UploadFriendMonsterResponse(DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Type_ServerError);
+			UploadFriendMonsterResponse obj = new UploadFriendMonsterResponse(DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Error);
 			CallBack(obj);
 		}
 	}

@@ -27,7 +27,7 @@ namespace DecksAndDungeons.Server.SeverQueue.UploadMonsters
 
 		public override void HandleFailedResponse(ErrorDataPacket edp)
 		{
-			UploadMonsterResponse obj = new UploadMonsterResponse(DecksServerResponseType.Type_ServerError);
+			UploadMonsterResponse obj = new UploadMonsterResponse(DecksServerResponseType.Error);
 			CallBack(obj);
 		}
 	}

@@ -30,7 +30,7 @@ namespace DecksAndDungeons.Server.SeverQueue.UseFriendsMonstee
 		public override void HandleFailedResponse(ErrorDataPacket edp)
 		{
 			UsedFriendsMonsterResponse obj = new UsedFriendsMonsterResponse();
-			obj.responseType = DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Type_ServerError;
+			obj.responseType = DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Error;
 			CallBack(obj);
 		}
 	}
