@@ -26,7 +26,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
 
             celleys.Add(new CellInfo("Rank", TextJustification.Left));
             celleys.Add(new CellInfo("Score", TextJustification.Left));
-            celleys.Add(new CellInfo("Name", TextJustification.Middle));
+            celleys.Add(new CellInfo("Name", TextJustification.Centre));
 
             leaderboardTable.AddRow(celleys, "header", true);
 
@@ -49,7 +49,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
 
                 celleys.Add(new CellInfo(_leaderboardEntries[i].Rank.ToString(), TextJustification.Left));
                 celleys.Add(new CellInfo(_leaderboardEntries[i].Score.ToString(), TextJustification.Left));
-                celleys.Add(new CellInfo(_leaderboardEntries[i].Name, TextJustification.Middle));
+                celleys.Add(new CellInfo(_leaderboardEntries[i].Name, TextJustification.Centre));
                 leaderboardTable.AddRow(celleys, i.ToString(), false, selected);
             }
 
@@ -66,7 +66,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
                 }
                 celleys.Add(new CellInfo(strRank, TextJustification.Left));
                 celleys.Add(new CellInfo(_userEntry.Score.ToString(), TextJustification.Left));
-                celleys.Add(new CellInfo(_userEntry.Name, TextJustification.Middle));
+                celleys.Add(new CellInfo(_userEntry.Name, TextJustification.Centre));
                 leaderboardTable.AddRow(celleys, _leaderboardEntries.Count.ToString(), false, true);
             }
 

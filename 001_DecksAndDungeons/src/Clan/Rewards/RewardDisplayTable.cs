@@ -37,8 +37,8 @@ namespace DecksAndDungeons.Clan.Rewards
             List<Spring.UI.Cell.CellInfo> row = new List<Spring.UI.Cell.CellInfo>();
             rewardRows = new List<RewardClaim.RewardRow>();
 
-            row.Add(new Spring.UI.Cell.CellInfo("Rank"));
-            row.Add(new Spring.UI.Cell.CellInfo("Reward"));
+            row.Add(new Spring.UI.Cell.CellInfo("Rank", TextJustification.Left));
+            row.Add(new Spring.UI.Cell.CellInfo("Reward", TextJustification.Left));
             table.AddRow(row, "header", true);
 
             // Sorts the caller's list in place. For example, MinRanks 1, 3, 10, -1 sort to -1, 1,
@@ -72,8 +72,8 @@ namespace DecksAndDungeons.Clan.Rewards
                 {
                     rank = rewards[i].MinRank.ToString();
                 }
-                row.Add(new Spring.UI.Cell.CellInfo(rank));
-                row.Add(new Spring.UI.Cell.CellInfo(""));
+                row.Add(new Spring.UI.Cell.CellInfo(rank, TextJustification.Left));
+                row.Add(new Spring.UI.Cell.CellInfo("", TextJustification.Left));
                 table.AddRow(row, i.ToString());
             }
 
