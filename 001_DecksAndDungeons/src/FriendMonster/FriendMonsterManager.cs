@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
 using Microsoft.Xna.Framework;
-using Spring.AssetHandling;
 using DecksAndDungeons.FriendMonster.UpdateYourMonster;
 
 namespace DecksAndDungeons.FriendMonster
