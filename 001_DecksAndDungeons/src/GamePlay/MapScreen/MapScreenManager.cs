@@ -11,6 +11,7 @@ using DecksAndDungeons.GamePlay.MapScreen.TemInventory;
 using DecksAndDungeons.GamePlay.MapScreen.MapScreenButtons;
 using DecksAndDungeons.GamePlay.MapScreen.MonstersUsed;
 using DecksAndDungeons.Audio;
+using TopBarUI = DecksAndDungeons.GenericUI.TopBarUI;
 using DecksAndDungeons.DeadMan;
 
 namespace DecksAndDungeons.GamePlay.MapScreen
