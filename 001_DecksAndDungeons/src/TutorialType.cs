@@ -49,6 +49,17 @@ namespace DecksAndDungeons
 
 		ExitedFirstLevelIGC,
 
+		/// <summary>
+		/// Done-flags the tower intro, overworld and results screens set and read under these names.
+		/// </summary>
+		IntroToOldMan,
+		APremiumBeginnung,
+		FinishedPremiumIntro,
+		TIreward_2,
+		LostAllStamina,
+		PropTutorial,
+		PillTutorial2,
+
 		Count
 	}
 }

@@ -1,47 +1,48 @@
-using System;
-
 namespace GalvoVio.Text
 {
 
 /// <summary>
-/// Fits a one-line string into MaxWidth (at scale 1): a string that fits is shown whole; a longer
-/// one scrolls through a window of characters that fits, a few characters a second, and starts
-/// again from its beginning after a gap.
+/// A string for a box MaxWidth wide: one that fits is shown whole; a longer one is shown as the
+/// part that fits, starting a little further along as time passes and going back to the start
+/// after the last character.
 /// </summary>
 public class StringScroller
 {
 	const float CharactersPerSecond = 4f;
-	const string Gap = "   ";
+	float MaxWidth;
 	string Text;
-	int WindowLength;
+	SpringFont font;
 	float Position;
 
-	public StringScroller(float MaxWidth, string _Text, SpringFont font)
+	public StringScroller(float _MaxWidth, string _Text, SpringFont _font)
 	{
+		MaxWidth = _MaxWidth;
 		Text = _Text ?? "";
-		WindowLength = Text.Length;
-		while (WindowLength > 0 && SpringFontUtil.MeasureString(Text.Substring(0, WindowLength), font).X > MaxWidth)
-		{
-			WindowLength--;
-		}
+		font = _font;
 	}
 
 	public void UpdateStringScroller(float DeltaTime)
 	{
-		if (WindowLength < Text.Length)
+		Position += DeltaTime * CharactersPerSecond;
+		if (Position >= Text.Length)
 		{
-			Position = (Position + DeltaTime * CharactersPerSecond) % (Text.Length + Gap.Length);
+			Position = 0;
 		}
 	}
 
 	public string GetString()
 	{
-		if (WindowLength >= Text.Length)
+		if (SpringFontUtil.MeasureString(Text, font).X <= MaxWidth)
 		{
 			return Text;
 		}
-		string Loop = Text + Gap + Text;
-		return Loop.Substring((int)Position, WindowLength);
+		int start = (int)Position;
+		int length = 1;
+		while (start + length < Text.Length && SpringFontUtil.MeasureString(Text.Substring(start, length + 1), font).X <= MaxWidth)
+		{
+			length++;
+		}
+		return Text.Substring(start, length);
 	}
 }
 }
