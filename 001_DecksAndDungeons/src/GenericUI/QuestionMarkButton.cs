@@ -72,7 +72,7 @@ namespace DecksAndDungeons.GenericUI
         /// <summary>
         /// Defaults to pointspritebatch03.
         /// </summary>
-        public void DrawQuestionMarkButton(Vector2 Offset, float AlphaMult)
+        public void DrawQuestionMarkButton(Vector2 Offset, float AlphaMult = 1)
         {
             DrawQuestionMarkButton(Offset, AlphaMult, AssetContainer.pointspritebatch03);
         }

@@ -27,7 +27,7 @@ namespace DecksAndDungeons.GenericUI
         /// Width is the frame's width in screen pixels; the text wraps 40 pixels inside it.
         /// showicon adds a flashing marker at the frame's lower right, asking for a tap.
         /// </summary>
-        public SimpleTextBox(string _text, float _Width, bool _Centred, float _Scale, bool showicon = false)
+        public SimpleTextBox(string _text, float _Width, bool _Centred = true, float _Scale = 3f, bool showicon = false)
         {
             Width = _Width;
             Scale = _Scale;

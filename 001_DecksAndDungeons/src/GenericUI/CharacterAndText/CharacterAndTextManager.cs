@@ -89,7 +89,7 @@ namespace DecksAndDungeons.GenericUI.CharacterAndText
         /// <summary>
         /// The character keeps animating even when the text box is held still.
         /// </summary>
-        public void UpdateCharacterAndTextManager(float DeltaTime, bool AllowTextBoxUpdate)
+        public void UpdateCharacterAndTextManager(float DeltaTime, bool AllowTextBoxUpdate = true)
         {
             if (AllowTextBoxUpdate)
             speechbubble.UpdateSpeechBubble(DeltaTime);
