@@ -42,7 +42,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen
 
         TextButton Ascend;
 
-        GenericUI.TopBarUI.CurrencyDisplay Coins;
+        TopBarUI.CurrencyDisplay Coins;
         SimpleTextHandler ascendtext;
         bool WillExit;
 
@@ -69,7 +69,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen
             // Copy of the room that was selected when the screen opened. Closing the screen
             // outside next-room picking puts the selection back to this room.
             LevelSelectedAtStart = new Vector2Int(MapSeedData.CurrentLocation);
-            Coins = new GenericUI.TopBarUI.CurrencyDisplay(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Coin);
+            Coins = new TopBarUI.CurrencyDisplay(IAPStore.IAPSUmmary.BattlePassDisplay.RewardType.Coin);
             IsFloorStart = _IsFloorStart;
             IsPickingNextLevel = PickNextLevel;
 
