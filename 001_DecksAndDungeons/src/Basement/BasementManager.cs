@@ -132,7 +132,7 @@ namespace DecksAndDungeons.Basement
             foglayer3.UpdateFogLayer( DeltaTime* 0.2f );
 
 
-            if ( repeater.UpdateMenuRepeats(DeltaTime, out var Direction, player.inputmap.HeldButtons[(int)ButtonPressed.Right], player.inputmap.HeldButtons[(int)ButtonPressed.Left], player.inputmap.HeldButtons[(int)ButtonPressed.Up], player.inputmap.HeldButtons[(int)ButtonPressed.Down ]  ))
+            if ( repeater.UpdateMenuRepeats(DeltaTime, out var Direction, player.inputmap.HeldButtons[(int)ButtonPressed.AnyRight], player.inputmap.HeldButtons[(int)ButtonPressed.AnyLeft], player.inputmap.HeldButtons[(int)ButtonPressed.AnyUp], player.inputmap.HeldButtons[(int)ButtonPressed.AnyDown ]  ))
             {
 
                 // With zero or one pet there is nothing to move between, so direction input is

@@ -119,10 +119,10 @@ namespace DecksAndDungeons.Home_Collection
             else
             {
                 GalvoVio.Buttons.DirectionPressed dp;
-                if (repeater.UpdateMenuRepeats(DeltaTime, out dp, player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.RIGHT],
-                    player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.LEFT],
-                    player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.DOWN],
-                    player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.UP], false))
+                if (repeater.UpdateMenuRepeats(DeltaTime, out dp, player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.AnyRight],
+                    player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.AnyLeft],
+                    player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.AnyDown],
+                    player.inputmap.HeldButtons[(int)DecksAndDungeons.PlayerDir.ButtonPressed.AnyUp], false))
                 {
                     bool pressed = false;
 

@@ -144,7 +144,7 @@ namespace DecksAndDungeons.Settings
             if (this.lerparray.IsComplete() && !this.Exiting)
             {
                 DirectionPressed pressed;
-                if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Down], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Up], false, false, false))
+                if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyDown], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyUp], false, false, false))
                 {
                     if (pressed == DirectionPressed.Down)
                     {

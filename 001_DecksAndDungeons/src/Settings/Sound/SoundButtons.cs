@@ -90,7 +90,7 @@ namespace DecksAndDungeons.Settings.Sound
             if (this.lerparray.IsComplete())
             {
                 DirectionPressed pressed;
-                if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Down], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Up], false, false, false))
+                if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyDown], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyUp], false, false, false))
                 {
                     if (pressed == DirectionPressed.Down)
                     {
@@ -150,7 +150,7 @@ namespace DecksAndDungeons.Settings.Sound
             // Repeats on held Confirm, a tap on a row, or held Left/Right, so holding a key steps
             // the volume again and again.
             if (ConfirmeRepeater.UpdateMenuRepeats(DeltaTime, out directionpressed, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Confirm], btn > -1,
-                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Left], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Right],
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight],
                 false
                 ))
             {

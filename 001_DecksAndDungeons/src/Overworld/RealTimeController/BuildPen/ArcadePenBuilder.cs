@@ -54,11 +54,11 @@ namespace DecksAndDungeons.Overworld.RealTimeController.BuildPen
             // Right decreases Y.
             if (lastfacing == DirectionPressed.Down || lastfacing== DirectionPressed.Up)
             {
-                if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Left] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Right])
+                if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyLeft] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyRight])
                 {
                     if (lastfacing == DirectionPressed.Down)
                     {
-                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Right])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyRight])
                         {
                             // The sideways Y offset is kept within -1..2. At -1 a further right
                             // press is ignored.
@@ -79,7 +79,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController.BuildPen
                     }
                     else
                     {
-                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Right])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyRight])
                         {
                             if ((directionoffsets[1].Y <=-1)==false)
                             {
@@ -102,11 +102,11 @@ namespace DecksAndDungeons.Overworld.RealTimeController.BuildPen
             {
                 // When facing left or right, only up/down presses nudge, and they move X within
                 // 0..3. Up decreases X.
-                if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Up] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Down])
+                if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyUp] || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyDown])
                 {
                     if (lastfacing == DirectionPressed.Left)
                     {
-                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Up])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyUp])
                         {
                             if ((directionoffsets[0].X <= 0)==false)
                             {
@@ -125,7 +125,7 @@ namespace DecksAndDungeons.Overworld.RealTimeController.BuildPen
                     }
                     else
                     {
-                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Up])
+                        if (player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyUp])
                         {
                             if ((directionoffsets[2].X <=0)==false)
                             {
