@@ -87,13 +87,13 @@ namespace DecksAndDungeons {
                
                     if (NewUser)
                     {
-                        Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.SETTINGSPIXBOXSIGNIN);
+                        Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.SOCIAL_LOGIN);
                     }
                     springUImanager = new SpringUI.SpringUIManager(player);
                 }
                 else if (settingsmainbuttons.settingss[settingsmainbuttons.Selected] == Settings.SettingsButton.CloudSave)
                 {
-                    Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.CloudSave);
+                    Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.CLOUD_SAVE);
                     springUImanager = new SpringUI.SpringUIManager(player);
                 }
                 else if (settingsmainbuttons.settingss[settingsmainbuttons.Selected] == Settings.SettingsButton.RestorePurchases)
