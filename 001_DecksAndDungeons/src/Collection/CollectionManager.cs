@@ -92,8 +92,8 @@ namespace DecksAndDungeons.Collection
                 Buttons.DirectionPressed D;
 
                 // Shoulder buttons switch tabs: right goes to monsters, left goes to cards.
-                bool IsRepeat = Categoryrepeater.UpdateMenuRepeats(DeltaTime, out D, false, false, player.inputmap.HeldButtons[(int)InputMap.keyboardbuttons.LeftShoulder],
-                    player.inputmap.HeldButtons[(int)InputMap.keyboardbuttons.RightShoulder]);
+                bool IsRepeat = Categoryrepeater.UpdateMenuRepeats(DeltaTime, out D, false, false, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.CardCycle_Left],
+                    player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.CardCycle_Right]);
 
 
                 if (IsRepeat)

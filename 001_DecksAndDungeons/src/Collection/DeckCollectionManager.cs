@@ -201,10 +201,10 @@ namespace DecksAndDungeons.Collection
 
             bool KeyBoardShortCut = false;
 
-            if (repeater.UpdateMenuRepeats(DeltaTime, out dp, player.inputmap.HeldButtons[(int)InputMap.keyboardbuttons.Right], 
-                player.inputmap.HeldButtons[(int)InputMap.keyboardbuttons.Left],
-                player.inputmap.HeldButtons[(int)InputMap.keyboardbuttons.Down],
-                player.inputmap.HeldButtons[(int)InputMap.keyboardbuttons.Up]))
+            if (repeater.UpdateMenuRepeats(DeltaTime, out dp, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyDown], 
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyUp],
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft],
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight]))
             {
                 switch (dp)
                 {

@@ -457,10 +457,10 @@ namespace DecksAndDungeons.Collection
             // entry.
             if(repeater != null  || (GameFlags.IsUsingController && ControllerSelected == -1))
             {
-                if (repeater != null && repeater.UpdateMenuRepeats(DeltaTime, out DirectionPressed dir, player.inputmap.HeldButtons[(int)ButtonName.Right],
-                player.inputmap.HeldButtons[(int)ButtonName.Left],
-                player.inputmap.HeldButtons[(int)ButtonName.Down],
-                player.inputmap.HeldButtons[(int)ButtonName.Up]))
+                if (repeater != null && repeater.UpdateMenuRepeats(DeltaTime, out DirectionPressed dir, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyDown],
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyUp],
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft],
+                player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight]))
                 {
                     switch (dir)
                     {

@@ -523,7 +523,7 @@ namespace DecksAndDungeons.MonsterFusion
 
 
             DirectionPressed controlleraction;
-            if (repeater.UpdateMenuRepeats(DeltaTime, out controlleraction, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.PageRight], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.PageLeft], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.ColourUp], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.ColourDown], false))
+            if (repeater.UpdateMenuRepeats(DeltaTime, out controlleraction, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyDown], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyUp], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight], false))
             {
                 if (controlleraction == DirectionPressed.Down)
                 {

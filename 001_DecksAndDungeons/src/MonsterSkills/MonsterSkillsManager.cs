@@ -149,8 +149,8 @@ namespace DecksAndDungeons.MonstersKills
 
 
 
-            if (repeater.UpdateMenuRepeats(DeltaTime, out DrctnP, player.inputmap.HeldButtons[(int)ButtonPressed.Down],
-                player.inputmap.HeldButtons[(int)ButtonPressed.Up], false, false, false))
+            if (repeater.UpdateMenuRepeats(DeltaTime, out DrctnP, player.inputmap.HeldButtons[(int)ButtonPressed.AnyDown],
+                player.inputmap.HeldButtons[(int)ButtonPressed.AnyUp], false, false, false))
             {
                 // Y_Minus moves down the list. Rows are laid out at y = 200 + i*100, so a higher
                 // index sits lower. The index is clamped to 0..2.

@@ -81,7 +81,7 @@ namespace DecksAndDungeons.DeckManagement.CardRow
             // The checkbox only responds while the stack is closed, matching when it is drawn.
             if (DebugFlags.HasDeckManagement && checkbox != null && FanOutMultiplier == 0f)
             {
-                if (checkbox.UpdateCheckBox(player, Offset + Location) || (ControllerSelected && player.inputmap.PressedThisFrame[(int)SpringInputs.Parry]))
+                if (checkbox.UpdateCheckBox(player, Offset + Location) || (ControllerSelected && player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Toggle]))
                 {
                     TappedCheckBox = true;
                 }
