@@ -46,7 +46,7 @@ namespace DecksAndDungeons.Dungeditor.DrawShape.TileSelection
         {
             tilelist.UpdateTileListRenderer(DeltaTime);
 
-            if(player.inputmap.PressedThisFrame[(int)Inputmap.Button.Select])
+            if(player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.CardCycle_Left])
             {
                 return true;
             }
