@@ -4,6 +4,13 @@ using Microsoft.Xna.Framework.Graphics;
 using SpringIAP;
 using DecksAndDungeons.SplashScreen;
 using DecksAndDungeons.TitleScreen;
+using DecksAndDungeons.DeckManagement;
+using DecksAndDungeons.DeckManagement.CardFuseReveal;
+using DecksAndDungeons.CardShop;
+using DecksAndDungeons.CardShop.CardReveal;
+using DecksAndDungeons.Collection;
+using DecksAndDungeons.MonsterFusion;
+using DecksAndDungeons.MonstersKills;
 
 namespace DecksAndDungeons
 {
@@ -22,6 +29,13 @@ namespace DecksAndDungeons
 
         SplashManager splashmanager;
         TitleScreenManager titlescreenmanager;
+        DeckManagementManager deckmanagementmanager;
+        FusionRevealManager fusionrevealmanager;
+        CardShopManager cardshopmanager;
+        OpenCards opencards;
+        CollectionManager collectionmanager;
+        MonsterFusionManager monsterfusionmanager;
+        MonsterSkillsManager monsterskillsmanager;
 
         public GameStateManager()
         {
@@ -51,6 +65,55 @@ namespace DecksAndDungeons
                 case GAMESTATE.TitleScreen:
                     titlescreenmanager.UpdateTitleScreenManager(players[0], DeltaTime);
                     break;
+                case GAMESTATE.DeckManagementSetUp:
+                    deckmanagementmanager = new DeckManagementManager(players[0]);
+                    Game1.gamestate = GAMESTATE.DeckManagement;
+                    break;
+                case GAMESTATE.DeckManagement:
+                    deckmanagementmanager.UpdateDeckManagementManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.CardFusionRevealSetUp:
+                    fusionrevealmanager = new FusionRevealManager();
+                    Game1.gamestate = GAMESTATE.CardFusionReveal;
+                    break;
+                case GAMESTATE.CardFusionReveal:
+                    fusionrevealmanager.UpdateFusionRevealManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.CardShopSetUp:
+                    cardshopmanager = new CardShopManager();
+                    Game1.gamestate = GAMESTATE.CardShop;
+                    break;
+                case GAMESTATE.CardShop:
+                    cardshopmanager.UpdateCardShopManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.OpenCardsSetUp:
+                    opencards = new OpenCards(players[0]);
+                    Game1.gamestate = GAMESTATE.OpenCards;
+                    break;
+                case GAMESTATE.OpenCards:
+                    opencards.UpdateOpenCards(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.CollectionViewSetUp:
+                    collectionmanager = new CollectionManager(players[0]);
+                    Game1.gamestate = GAMESTATE.CollectionView;
+                    break;
+                case GAMESTATE.CollectionView:
+                    collectionmanager.UpdateCollectionManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.MonsterFusionSetUp:
+                    monsterfusionmanager = new MonsterFusionManager(players[0]);
+                    Game1.gamestate = GAMESTATE.MonsterFusion;
+                    break;
+                case GAMESTATE.MonsterFusion:
+                    monsterfusionmanager.UpdateMonsterFusionManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.MonsterSkillSetUp:
+                    monsterskillsmanager = new MonsterSkillsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.MonsterSkill;
+                    break;
+                case GAMESTATE.MonsterSkill:
+                    monsterskillsmanager.UpdateMonsterSkillsManager(players[0], DeltaTime);
+                    break;
             }
         }
 
@@ -76,6 +139,13 @@ namespace DecksAndDungeons
             Game1.SetNextGameState(GAMESTATE.None);
             splashmanager = null;
             titlescreenmanager = null;
+            deckmanagementmanager = null;
+            fusionrevealmanager = null;
+            cardshopmanager = null;
+            opencards = null;
+            collectionmanager = null;
+            monsterfusionmanager = null;
+            monsterskillsmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -88,6 +158,27 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.TitleScreen:
                     titlescreenmanager.DrawTitleScreenManager();
+                    break;
+                case GAMESTATE.DeckManagement:
+                    deckmanagementmanager.DrawDeckManagementManager();
+                    break;
+                case GAMESTATE.CardFusionReveal:
+                    fusionrevealmanager.DrawFusionRevealManager();
+                    break;
+                case GAMESTATE.CardShop:
+                    cardshopmanager.DrawCardShopManager();
+                    break;
+                case GAMESTATE.OpenCards:
+                    opencards.DrawOpenCards();
+                    break;
+                case GAMESTATE.CollectionView:
+                    collectionmanager.DrawCollectionManager();
+                    break;
+                case GAMESTATE.MonsterFusion:
+                    monsterfusionmanager.DrawMonsterFusionManager();
+                    break;
+                case GAMESTATE.MonsterSkill:
+                    monsterskillsmanager.DrawMonsterSkillsManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
