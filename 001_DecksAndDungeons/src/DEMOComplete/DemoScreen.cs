@@ -108,7 +108,7 @@ namespace DecksAndDungeons.DEMOComplete
                 {
                     return close.UpdateCloseButton(Vector2.Zero, player);
                 }
-                else if (player.player.touchinput.MultiTouchTapArray[0].X > 0f ||player.inputmap.PressedThisFrame[(int)Inputmap.Button.C])
+                else if (player.player.touchinput.MultiTouchTapArray[0].X > 0f ||player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.CardCycle_Left])
                 {
                     return true;
                 }

@@ -112,7 +112,7 @@ namespace DecksAndDungeons.LevelSelect
                 }
             }
             DirectionPressed pressed;
-            if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, false, false, player.inputmap.HeldButtons[(int)CONTROLS.RIGHT], player.inputmap.HeldButtons[(int)CONTROLS.LEFT], false))
+            if (repeater.UpdateMenuRepeats(DeltaTime, out pressed, false, false, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight], player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft], false))
             {
                 // The right-stick order is 4 -> 6 -> 5 because the daily tag (6) sits between
                 // dungeon 4 and the versus tag (5) on the map.

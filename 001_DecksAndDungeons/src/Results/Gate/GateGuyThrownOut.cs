@@ -80,7 +80,7 @@ namespace DecksAndDungeons.Results.Gate
                 {
                     // A released tap, the Right button or the Confirm button starts the exit.
                     if(player.player.touchinput.ReleaseTapArray[0].X >=0
-                        || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Right]
+                        || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.AnyRight]
                         || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
                     {
                         IsExiting = true;

@@ -67,7 +67,7 @@ namespace DecksAndDungeons.Results.MonsterProgress.RepBar
 
             List<GData.Enmy> EnemyList = new List<GData.Enmy>();
 
-            for (int i = 0; i < (int)Characters.CharacterType.MaxSize; i++)
+            for (int i = 0; i < (int)Characters.CharacterType.FullCount; i++)
             {
                 GData.Enmy enmy = GData.EnmyDta.GetEnemy((Characters.CharacterType)i);
 
