@@ -11,6 +11,17 @@ using DecksAndDungeons.CardShop.CardReveal;
 using DecksAndDungeons.Collection;
 using DecksAndDungeons.MonsterFusion;
 using DecksAndDungeons.MonstersKills;
+using DecksAndDungeons.Overworld;
+using DecksAndDungeons.Home_Collection;
+using DecksAndDungeons.Basement;
+using DecksAndDungeons.BuyLand;
+using DecksAndDungeons.NightTime;
+using DecksAndDungeons.AuctionHouse;
+using DecksAndDungeons.BarretsHouse;
+using DecksAndDungeons.Settings;
+using DecksAndDungeons.InternetTimeStatus;
+using DecksAndDungeons.HK;
+using DecksAndDungeons.DailyEvent;
 
 namespace DecksAndDungeons
 {
@@ -36,6 +47,22 @@ namespace DecksAndDungeons
         CollectionManager collectionmanager;
         MonsterFusionManager monsterfusionmanager;
         MonsterSkillsManager monsterskillsmanager;
+        /// <summary>
+        /// The overworld is kept while the buy-land, dailies and night screens are up: they draw
+        /// over it and go back to its screen state, not its set-up. The auction house is kept while
+        /// cards bought there are opened, which go back to its screen state.
+        /// </summary>
+        OverworldManager overworldmanager;
+        AuctionHouseManager auctionhousemanager;
+        HomeCollectionManager homecollectionmanager;
+        BasementManager basementmanager;
+        BuyLandManager buylandmanager;
+        NightTime_Manager nighttimemanager;
+        BarretsHouseManager barretshousemanager;
+        SettingsManager settingsmanager;
+        InternetTimeStatusManager internettimestatusmanager;
+        HKViewManager hkviewmanager;
+        DailyEventMenu dailyeventmenu;
 
         public GameStateManager()
         {
@@ -114,6 +141,87 @@ namespace DecksAndDungeons
                 case GAMESTATE.MonsterSkill:
                     monsterskillsmanager.UpdateMonsterSkillsManager(players[0], DeltaTime);
                     break;
+                case GAMESTATE.OverWorldSetUp:
+                    overworldmanager = new OverworldManager(players[0]);
+                    // The overworld may send the game on to another set-up state as it is built.
+                    if (Game1.gamestate == GAMESTATE.OverWorldSetUp)
+                    {
+                        Game1.gamestate = GAMESTATE.OverWorld;
+                    }
+                    break;
+                case GAMESTATE.OverWorld:
+                    overworldmanager.UpdateOverworldManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.HomeHouseSetUp:
+                    homecollectionmanager = new HomeCollectionManager(players[0]);
+                    Game1.gamestate = GAMESTATE.HomeHouse;
+                    break;
+                case GAMESTATE.HomeHouse:
+                    homecollectionmanager.UpdateHomeCollectionManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.BasementSetUp:
+                    basementmanager = new BasementManager(players[0]);
+                    Game1.gamestate = GAMESTATE.Basement;
+                    break;
+                case GAMESTATE.Basement:
+                    basementmanager.UpdateBasementManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.BuyLandSetUp:
+                    buylandmanager = new BuyLandManager(players[0]);
+                    Game1.gamestate = GAMESTATE.BuyLand;
+                    break;
+                case GAMESTATE.BuyLand:
+                    buylandmanager.UpdateBuyLandManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.NightTimeSetUp:
+                    nighttimemanager = new NightTime_Manager(players[0]);
+                    Game1.gamestate = GAMESTATE.NightTime;
+                    break;
+                case GAMESTATE.NightTime:
+                    nighttimemanager.UpdateNightTimeManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.AuctionHouseSetUp:
+                    auctionhousemanager = new AuctionHouseManager(players[0]);
+                    Game1.gamestate = GAMESTATE.AuctionHouse;
+                    break;
+                case GAMESTATE.AuctionHouse:
+                    auctionhousemanager.UpdateAuctionHouseManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.BarretsHouseSetUp:
+                    barretshousemanager = new BarretsHouseManager(players[0]);
+                    Game1.gamestate = GAMESTATE.BarretsHouse;
+                    break;
+                case GAMESTATE.BarretsHouse:
+                    barretshousemanager.UpdateBarretsHouseManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.SettingsSetUp:
+                    settingsmanager = new SettingsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.Settings;
+                    break;
+                case GAMESTATE.Settings:
+                    settingsmanager.UpdatSettingsManager(DeltaTime, players[0], graphics, _GraphicsDevice);
+                    break;
+                case GAMESTATE.InternetTimeGetSetUp:
+                    internettimestatusmanager = new InternetTimeStatusManager();
+                    Game1.gamestate = GAMESTATE.InternetTimeGet;
+                    break;
+                case GAMESTATE.InternetTimeGet:
+                    internettimestatusmanager.UpdateInternetTimeStatusManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.HackSetUp:
+                    hkviewmanager = new HKViewManager();
+                    Game1.gamestate = GAMESTATE.Hack;
+                    break;
+                case GAMESTATE.Hack:
+                    hkviewmanager.UpdateHKViewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.DailiesSetUp:
+                    dailyeventmenu = new DailyEventMenu(players[0]);
+                    Game1.gamestate = GAMESTATE.Dailies;
+                    break;
+                case GAMESTATE.Dailies:
+                    dailyeventmenu.UpdateDailyEventMenu(DeltaTime, players[0]);
+                    break;
             }
         }
 
@@ -146,6 +254,15 @@ namespace DecksAndDungeons
             collectionmanager = null;
             monsterfusionmanager = null;
             monsterskillsmanager = null;
+            homecollectionmanager = null;
+            basementmanager = null;
+            buylandmanager = null;
+            nighttimemanager = null;
+            barretshousemanager = null;
+            settingsmanager = null;
+            internettimestatusmanager = null;
+            hkviewmanager = null;
+            dailyeventmenu = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -179,6 +296,39 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.MonsterSkill:
                     monsterskillsmanager.DrawMonsterSkillsManager();
+                    break;
+                case GAMESTATE.OverWorld:
+                    overworldmanager.DrawOverworldManager();
+                    break;
+                case GAMESTATE.HomeHouse:
+                    homecollectionmanager.DrawHomeCollectionManager();
+                    break;
+                case GAMESTATE.Basement:
+                    basementmanager.DrawBasementManager();
+                    break;
+                case GAMESTATE.BuyLand:
+                    buylandmanager.DrawBuyLandManager(overworldmanager);
+                    break;
+                case GAMESTATE.NightTime:
+                    nighttimemanager.DrawNightTimeManager();
+                    break;
+                case GAMESTATE.AuctionHouse:
+                    auctionhousemanager.DrawAuctionHouseManager();
+                    break;
+                case GAMESTATE.BarretsHouse:
+                    barretshousemanager.DrawBarretsHouseManager();
+                    break;
+                case GAMESTATE.Settings:
+                    settingsmanager.DrawSettingsManagerr();
+                    break;
+                case GAMESTATE.InternetTimeGet:
+                    internettimestatusmanager.DrawInternetTimeStatusManager();
+                    break;
+                case GAMESTATE.Hack:
+                    hkviewmanager.DrawHKViewManager();
+                    break;
+                case GAMESTATE.Dailies:
+                    dailyeventmenu.DrawDailyEventMenu(overworldmanager);
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
