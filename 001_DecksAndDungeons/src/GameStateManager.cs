@@ -36,6 +36,7 @@ namespace DecksAndDungeons
         CollectionManager collectionmanager;
         MonsterFusionManager monsterfusionmanager;
         MonsterSkillsManager monsterskillsmanager;
+        DungeditorManager dungeditormanager;
 
         public GameStateManager()
         {
@@ -114,6 +115,13 @@ namespace DecksAndDungeons
                 case GAMESTATE.MonsterSkill:
                     monsterskillsmanager.UpdateMonsterSkillsManager(players[0], DeltaTime);
                     break;
+                case GAMESTATE.DungeonEditorSetUp:
+                    dungeditormanager = new DungeditorManager(contentmanager);
+                    Game1.gamestate = GAMESTATE.DungeonEditor;
+                    break;
+                case GAMESTATE.DungeonEditor:
+                    dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
+                    break;
             }
         }
 
@@ -146,6 +154,7 @@ namespace DecksAndDungeons
             collectionmanager = null;
             monsterfusionmanager = null;
             monsterskillsmanager = null;
+            dungeditormanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -179,6 +188,9 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.MonsterSkill:
                     monsterskillsmanager.DrawMonsterSkillsManager();
+                    break;
+                case GAMESTATE.DungeonEditor:
+                    dungeditormanager.DrawDungeditor();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);

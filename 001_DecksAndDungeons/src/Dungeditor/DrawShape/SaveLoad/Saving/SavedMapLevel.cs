@@ -11,7 +11,7 @@ namespace DecksAndDungeons.Dungeditor.DrawShape.SaveLoad.Saving
     /// A map as the editor saves it: one SavedMapTile per cell, indexed [x, y], written and read
     /// through GalvoVio's Writer and Reader.
     /// </summary>
-    class SavedMapLevel
+    partial class SavedMapLevel
     {
         public SavedMapTile[,] savedmaptiles;
 
