@@ -63,6 +63,7 @@ namespace DecksAndDungeons
         InternetTimeStatusManager internettimestatusmanager;
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
+        DungeditorManager dungeditormanager;
 
         public GameStateManager()
         {
@@ -222,6 +223,13 @@ namespace DecksAndDungeons
                 case GAMESTATE.Dailies:
                     dailyeventmenu.UpdateDailyEventMenu(DeltaTime, players[0]);
                     break;
+                case GAMESTATE.DungeonEditorSetUp:
+                    dungeditormanager = new DungeditorManager(contentmanager);
+                    Game1.gamestate = GAMESTATE.DungeonEditor;
+                    break;
+                case GAMESTATE.DungeonEditor:
+                    dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
+                    break;
             }
         }
 
@@ -263,6 +271,7 @@ namespace DecksAndDungeons
             internettimestatusmanager = null;
             hkviewmanager = null;
             dailyeventmenu = null;
+            dungeditormanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -329,6 +338,9 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.Dailies:
                     dailyeventmenu.DrawDailyEventMenu(overworldmanager);
+                    break;
+                case GAMESTATE.DungeonEditor:
+                    dungeditormanager.DrawDungeditor();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
