@@ -97,7 +97,7 @@ namespace DecksAndDungeons
         public void UpdateGamePlayer(float DeltaTime)
         {
             player.UpdatePlayer(DeltaTime);
-            inputmap.UpdateInputMap(player.genericinput,DeltaTime,player,userkeybindings);
+            inputmap.UpdateInputMap(player.genericinput,DeltaTime,this,userkeybindings);
             mousepositionhandler.UpdateMousePositionHandler(this, DeltaTime);
             socialmanager.UpdateSocialManager();
             livestats.UpdateLiveStats(DeltaTime, iapuser ,this);
@@ -391,7 +391,7 @@ namespace DecksAndDungeons
         {
             // The premium PC build saves nothing until the FirstUpUnlock tutorial is done. A
             // request for a cloud string throws so no empty cloud save is sent.
-            if (DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.TutorialsComplete[(int)PlayerDir.PStats.Tutorial.FirstUpUnlock] == false)
+            if (DebugFlags.IsPremiumPCVersion && PlayerDir.PStats.TutorialsComplete[(int)TutorialType.FirstUpUnlock] == false)
             {
                 if(GetAsString)
                 {

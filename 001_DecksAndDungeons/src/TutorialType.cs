@@ -60,6 +60,20 @@ namespace DecksAndDungeons
 		PropTutorial,
 		PillTutorial2,
 
+		/// <summary>
+		/// Done-flags the dungeon rooms, the card draw, the level and results screens and the save
+		/// read under these names.
+		/// </summary>
+		Standard,
+		BackupHeroes,
+		LeaveTileTutorial,
+		EquipCardsNew,
+		ClickNextAgainAndBattle,
+		WalkCharacter,
+		StaminaTutorial,
+		AutoPlay,
+		FirstUpUnlock,
+
 		Count
 	}
 }

@@ -56,7 +56,7 @@ public static class RenderMath
 	/// The scale nearest to PixelSize that shows each texel as a whole number of screen pixels (at least
 	/// one).
 	/// </summary>
-	public static float GetPixelSizeBestMatch(float PixelSize)
+	public static float GetPixelSizeBestMatch(float PixelSize = 1f)
 	{
 		float perunit = RealPixelsPerUnit();
 		float pixels = Math.Max(1f, (float)Math.Round(PixelSize * perunit));

@@ -44,6 +44,15 @@ namespace DecksAndDungeons.Audio
             }
         }
 
+        /// <summary>
+        /// A new instance of a loaded effect, for LoopingSoundHandler; null before it is loaded.
+        /// </summary>
+        internal static SoundEffectInstance CreateInstance(SoundEffectType soundeffecttype)
+        {
+            SoundEffect soundeffect = soundeffects[(int)soundeffecttype];
+            return soundeffect == null ? null : soundeffect.CreateInstance();
+        }
+
         static void LoadThisSound(SoundEffectType soundeffecttype)
         {
             soundeffects[(int)soundeffecttype] = Game1.SFXMngr.Load<SoundEffect>("SFX/" + soundeffecttype.ToString());
@@ -73,6 +82,7 @@ namespace DecksAndDungeons.Audio
         /// </summary>
         internal static void CleanSoundEffects(float DeltaTime)
         {
+            LoopingSoundHandler.UpdateLoopingSounds(DeltaTime);
             CleanTimer += DeltaTime;
             if (CleanTimer < CleanEvery)
             {

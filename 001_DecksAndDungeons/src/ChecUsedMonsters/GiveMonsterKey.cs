@@ -355,15 +355,15 @@ namespace DecksAndDungeons.ChecUsedMonsters
 
             this.textbox.UpdateSimpleTextBox(DeltaTime, player);
 
-            // NONE means no answer yet, so the screen keeps waiting until pvpstuff holds a result.
-            if (this.IsWaiting && player.pvpstuff.UploadSharedMonsterRecordsResult != DecksServerResponseType.NONE)
+            // Type_None means no answer yet, so the screen keeps waiting until pvpstuff holds a result.
+            if (this.IsWaiting && player.pvpstuff.UploadSharedMonsterRecordsResult != DecksServerResponseType.Type_None)
             {
                 this.IsWaiting = false;
 
 
-                if (player.pvpstuff.UploadSharedMonsterRecordsResult == DecksServerResponseType.OK)
+                if (player.pvpstuff.UploadSharedMonsterRecordsResult == DecksServerResponseType.Success)
                 {
-                    // Clearing friendmonster only on OK keeps the record available for the retry
+                    // Clearing friendmonster only on Success keeps the record available for the retry
                     // path. This is also why friendmonster is still set when the retry button
                     // below reads it.
                     player.livestats.friendmonster = null;

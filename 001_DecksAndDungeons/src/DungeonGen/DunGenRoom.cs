@@ -195,7 +195,7 @@ namespace DecksAndDungeons.DungeonGen
             if (IsBoss)
             {
                 if (DebugFlags.HasRogueMode && DebugFlags.IsPremiumPCVersion)
-                    Size = BossData.SpecialBosses.GetDungeonSizeAndSetBoss();
+                    Size = GamePlay.BossData.SpecialBosses.GetDungeonSizeAndSetBoss();
                 else
                 {
                     Size.X = 12;

@@ -53,9 +53,9 @@ namespace DecksAndDungeons.Events
         {
             if(isWaiting)
             {
-                // Unknown means no response yet; it is reset after handling so the next request
+                // Type_None means no response yet; it is reset after handling so the next request
                 // starts clean.
-                if(player.eventuser.GetLiveServiceEventResponseResult != DecksServerResponseType.Unknown)
+                if(player.eventuser.GetLiveServiceEventResponseResult != DecksServerResponseType.Type_None)
                 {
                     isWaiting = false;
 
@@ -64,7 +64,7 @@ namespace DecksAndDungeons.Events
                         //good
                         Success = true;
                     }
-                    else if(player.eventuser.GetLiveServiceEventResponseResult == DecksServerResponseType.TimeOut)
+                    else if(player.eventuser.GetLiveServiceEventResponseResult == DecksServerResponseType.ServerTimeOut)
                     {
                         textRenderer.SetNewTextAndState(EventTextState.ServerTimeOut);
                     }
@@ -73,7 +73,7 @@ namespace DecksAndDungeons.Events
                         textRenderer.SetNewTextAndState(EventTextState.ServerError);
                     }
 
-                    player.eventuser.GetLiveServiceEventResponseResult = DecksServerResponseType.Unknown;
+                    player.eventuser.GetLiveServiceEventResponseResult = DecksServerResponseType.Type_None;
                     // Saved after every response, whether or not it succeeded.
                     player.SaveThisPlayer();
                 }

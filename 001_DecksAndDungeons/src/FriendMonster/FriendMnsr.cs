@@ -51,7 +51,7 @@ namespace DecksAndDungeons.FriendMonster
             cInfo.DamageMax = (int)num;
             return new EnemyProfile((int)System.Math.Round(hP), new AttackValues(cInfo))
             {
-                attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.MonsterSlide, AttackSlide: true)
+                attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.MonsterSlide, true)
             };
         }
     }

@@ -148,7 +148,7 @@ namespace DecksAndDungeons.GamePlay
             if (specialcontroller != null &&
                     currentmaptiles[location.X, location.Y].monsterrenderer != null &&
                     !currentmaptiles[location.X, location.Y].monsterrenderer.IsPet &&
-                    specialcontroller.element != ElementType.None)
+                    specialcontroller.element != ElementType.Neutral)
             {
                 // Elements other than Forest, Fire and Water leave this at None, and None is still
                 // passed to ActivateEffect.
@@ -198,7 +198,7 @@ namespace DecksAndDungeons.GamePlay
                 // Only a player-side hit from something other than the player character, landing
                 // on a unit that is not a player character, lets pet powers react.
                 if (AttackedByPlayer &&
-                    attacker != CharacterType.Player &&
+                    attacker != CharacterType.Hero &&
                     !currentmaptiles[location.X, location.Y].monsterrenderer.IsPlayerCharacter)
                 {
                     PlayerLiveStats.petpowers.CheckOnEnemyHitPet(currentmaptiles[location.X, location.Y].monsterrenderer);
@@ -262,7 +262,7 @@ namespace DecksAndDungeons.GamePlay
 
                                 // Any attacker other than the player character is passed on as the
                                 // pet that made the kill.
-                                if (attacker != CharacterType.Player)
+                                if (attacker != CharacterType.Hero)
                                 {
                                     PlayerLiveStats.PetKilledSomething(attacker);
                                 }
@@ -305,7 +305,7 @@ namespace DecksAndDungeons.GamePlay
                             // Units bigger than one tile are taken off every tile they fill by
                             // TargetFinder; a one-tile unit only clears this tile.
                             FootPrintSize_AndPathFinding footsize = currentmaptiles[location.X, location.Y].monsterrenderer.pathfindingtype;
-                            if (footsize != FootPrintSize_AndPathFinding.X1_Y1)
+                            if (footsize != FootPrintSize_AndPathFinding.Normal)
                             {
                                 TargetFinder.MoveUnitAwayFromHere(currentmaptiles[location.X, location.Y].monsterrenderer.CurrentlyOnThisTile, footsize, currentmaptiles[location.X, location.Y].monsterrenderer);
                             }

@@ -41,7 +41,7 @@ namespace DecksAndDungeons.GenericUI
             EXTRA = 100f;
             Darken = _Darken;
             MainText = Main;
-            button = new TextButton("    " + Localization.Localization.GetText(LOCALISATIONINDEX.BUYMENUQUANTONIUMPART) + " " + Cost.ToString()+" ", Length);
+            button = new TextButton("    " + Localization.Localization.GetText(Localization.TextEnum.BUYMENUQUANTONIUMPART) + " " + Cost.ToString()+" ", Length);
             TXT = new GameObject();
             TXT.SetAllColours(ColourData.Gold);
             TXT.scale = 3f;
@@ -234,7 +234,7 @@ namespace DecksAndDungeons.GenericUI
             }
 
             float percentScale = 1f;
-            if (PlayerDir.PStats.thislanguage != Localization.Language.GBEnglish)
+            if (PlayerDir.PStats.thislanguage != Localization.Language.English)
             {
                 // Non-English labels shrink to fit the space left of the button. With the 112
                 // extra width, that space is 92 px.

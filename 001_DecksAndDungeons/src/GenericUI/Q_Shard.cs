@@ -121,7 +121,7 @@ namespace DecksAndDungeons.GenericUI
         /// </summary>
         public void SetUpAsMonster(CharacterType monster,Vector2 SizeMax,int SKin=0,float MaxDrawScale = 10)
         {
-           simplemonster = new SimpleEnemyRenderer(monster, simpleOrFull: false,MonsterSkin:SKin);
+           simplemonster = new SimpleEnemyRenderer(monster, false, SKin);
             simplemonster.SetMaxSize(SizeMax.X,SizeMax.Y,MaxDrawScale);
             simplemonster.vLocation = vLocation;
         }
@@ -133,7 +133,7 @@ namespace DecksAndDungeons.GenericUI
         public void SetUpAsCard(Cards.CardType cardType,int cardLevel, Vector2 size,float maxDrawScale = 10)
         {
         
-             cardRenderer = new CardRendererer();
+             cardRenderer = new CardRendererer(false);
             cardRenderer.SetNewCard(new GamePlay.Deck.Held_Card(cardType, cardLevel));
             cardRenderer.SetMaxSize(size.X , size.Y , maxDrawScale);
             

@@ -50,7 +50,7 @@ namespace DecksAndDungeons.GenericUI
 
             // Only gold prices get a "$" prefix; other currencies show the bare number.
             string currency = "$";
-            if (thiscurrency != BattlePassDisplay.RewardType.GC)
+            if (thiscurrency != BattlePassDisplay.RewardType.Coin)
             {
                 currency = "";
             }
@@ -143,7 +143,7 @@ namespace DecksAndDungeons.GenericUI
 
             // The initial lock compares balance < Cost. A sell button with a negative cost locks
             // only if the balance is below that negative number.
-            if (thiscurrency == BattlePassDisplay.RewardType.GC)
+            if (thiscurrency == BattlePassDisplay.RewardType.Coin)
             {
                 if (player.stats.GetGC(true) < Cost)
                 {
@@ -233,7 +233,7 @@ namespace DecksAndDungeons.GenericUI
                     // balance covers the cost.
                     if (LockedFromNotEnoughCurrency)
                     {
-                        if (thiscurrency == BattlePassDisplay.RewardType.GC)
+                        if (thiscurrency == BattlePassDisplay.RewardType.Coin)
                         {
                             if (player.stats.GetGC(true) >= CostUnob)
                             {
@@ -305,7 +305,7 @@ namespace DecksAndDungeons.GenericUI
                             }
                         }
 
-                        else if (thiscurrency == BattlePassDisplay.RewardType.GC)
+                        else if (thiscurrency == BattlePassDisplay.RewardType.Coin)
                         {
                             if (DebugFlags.IsPremiumPCVersion == false)
                             {
@@ -356,7 +356,7 @@ namespace DecksAndDungeons.GenericUI
                             }
                         }
 
-                        else if (thiscurrency == BattlePassDisplay.RewardType.GC)
+                        else if (thiscurrency == BattlePassDisplay.RewardType.Coin)
                         {
                             if (Cst.GetUnvallidatedValue() < 0)
                             {

@@ -98,7 +98,7 @@ namespace DecksAndDungeons.GenericUI
             float ButtonScale = RenderMath.GetPixelSizeBestMatch(2 * Galvovio.ScreenRationReductionMultiplier.Y * Galvovio.UltraWideSreenUpwardsMultiplier);
             if (GameFlags.IsConsoleVersion)
             {
-                if (PlayerDir.PStats.thislanguage == Localization.Language.Simplified_Chinese || PlayerDir.PStats.thislanguage == Localization.Language.Traditional_Chinese || PlayerDir.PStats.thislanguage == Localization.Language.Korean || PlayerDir.PStats.thislanguage == Localization.Language.Japanese || PlayerDir.PStats.thislanguage == Localization.Language.English || PlayerDir.PStats.thislanguage == Localization.Language.Dutch)
+                if (PlayerDir.PStats.thislanguage == Localization.Language.Chinese_Simplified || PlayerDir.PStats.thislanguage == Localization.Language.Chinese_Traditional || PlayerDir.PStats.thislanguage == Localization.Language.Korean || PlayerDir.PStats.thislanguage == Localization.Language.Japanese || PlayerDir.PStats.thislanguage == Localization.Language.English || PlayerDir.PStats.thislanguage == Localization.Language.Dutch)
                 {
                     ButtonScale = RenderMath.GetPixelSizeBestMatch(3 * Galvovio.ScreenRationReductionMultiplier.Y * Galvovio.UltraWideSreenUpwardsMultiplier);
                 }

@@ -735,7 +735,7 @@ namespace DecksAndDungeons.PlayerDir
       p.SmartAddValue_MinimumThreshold(false, ValueToAddOrRemove, 0, 0);
     }
 
-    public int GetQDst(bool QuickGet)
+    public int GetQDst(bool QuickGet = false)
     {
       return qd.SmartGetValue(QuickGet, 0);
     }
@@ -777,12 +777,12 @@ namespace DecksAndDungeons.PlayerDir
       XPProgress.ForceSetNewValue(0);
     }
 
-    public int GetPlayerLevel(bool QuickGet)
+    public int GetPlayerLevel(bool QuickGet = false)
     {
       return CurrentXPLevel.SmartGetValue(QuickGet, 0);
     }
 
-    public int GetXPProgress(bool QuickGet)
+    public int GetXPProgress(bool QuickGet = false)
     {
       return XPProgress.SmartGetValue(QuickGet, 0);
     }
@@ -944,7 +944,7 @@ namespace DecksAndDungeons.PlayerDir
       gc.SmartAddValue_MinimumThreshold(false, GiveThis, 0, 0);
     }
 
-    public int GetGC(bool QuickGet)
+    public int GetGC(bool QuickGet = false)
     {
       return gc.SmartGetValue(QuickGet, 0);
     }
@@ -965,7 +965,7 @@ namespace DecksAndDungeons.PlayerDir
       monkey.SmartAddValue_MinimumThreshold(false, GiveThis, 0, 0);
     }
 
-    public int GetMonkey(bool QuickGet)
+    public int GetMonkey(bool QuickGet = false)
     {
       return monkey.SmartGetValue(QuickGet, 0);
     }
@@ -986,7 +986,7 @@ namespace DecksAndDungeons.PlayerDir
       pc.SmartAddValue_MinimumThreshold(false, GiveThis, 0, 0);
     }
 
-    public int GetPC(bool QuickGet)
+    public int GetPC(bool QuickGet = false)
     {
       return pc.SmartGetValue(QuickGet, 0);
     }

@@ -129,9 +129,9 @@ namespace DecksAndDungeons.PlayerDir
             }
             for (int i = 0; i < this.petskillcontroller.Count; i++)
             {
-                // StrongBite and ToughShell both act on the same Damage in list order, so the
+                // ProtectiveArmor and ToughShell both act on the same Damage in list order, so the
                 // order skills were added can change the result.
-                if(this.petskillcontroller[i].skill == PetSkill.StrongBite)
+                if(this.petskillcontroller[i].skill == PetSkill.ProtectiveArmor)
                 {
                     this.petskillcontroller[i].ModifyDamageOnPetAttack(ref Damage);
                 }

@@ -35,7 +35,7 @@ namespace DecksAndDungeons.SpringUI
             bool Closed;
             // Cancel is passed by ref so the UI can use up the press; Closed reports that the UI
             // shut.
-            SpringUI_Main.Instance.Update(player.player,  DeltaTime, player.socialmanager, out Closed, ref player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Cancel], out ForceOffUI);
+            SpringUI_Main.Instance.Update(player.player,  DeltaTime, player.socialmanager, out Closed, ref player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Back], out ForceOffUI);
             // Closing the UI clears the forced sign-in request, so it is not reopened straight
             // away.
             if (Closed && player.livestats.ForceToSignIn)

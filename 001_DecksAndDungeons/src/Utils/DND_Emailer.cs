@@ -63,19 +63,19 @@ namespace DecksAndDungeons.Utils
             {
                 s += "\n DND ID: " + Aa.UID;
             }
-            Aa = d.socialpaircontainer.GetThisSocialPair(SocialType.GameCenter, out o);
+            Aa = d.socialpaircontainer.GetThisSocialPair(SocialType.IOS_GAMECENTER, out o);
             if (o)
             {
                 s += "\n Game Center: " + Aa.UID;
             }
-            Aa = d.socialpaircontainer.GetThisSocialPair(SocialType.GooglePlayGames, out o);
+            Aa = d.socialpaircontainer.GetThisSocialPair(SocialType.Google, out o);
             if (o)
             {
                 s += "\n Google Play: " + Aa.UID;
             }
             bool po = false;
             // A guild line is added only when a clan party is found.
-            BrasaVel.Friends.PartyList Party = d.Partylists.GetThisParty(Spring.Comms.PartyType.ClansParty, out po);
+            BrasaVel.Friends.PartyList Party = d.Partylists.GetThisParty(Spring.Comms.PartyType.Clan, out po);
             if (po)
             {
                 string t = Party.GetClanDescriptor().ClanID;

@@ -150,7 +150,7 @@ namespace DecksAndDungeons.Utils
                                         player.petmonsters.AddMonsterPetToBasement((Characters.CharacterType)Value, Value2, true);
 
                                     if (!SkipTRC)
-                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + Characters.EnemyData.GetEnemyDisplayName((Characters.CharacterType)Value) + " has been added to your basement", TRC_Helper.Notifications.NotificationType.Generic));
+                                    TRC_Helper.TRC_Main.notificationmanager.AddNewNotifications(new TRC_Helper.Notifications.NotificationInfo("" + EnemyData.GetEnemyDisplayName((Characters.CharacterType)Value) + " has been added to your basement", TRC_Helper.Notifications.NotificationType.Generic));
 
                                 }
                                 else

@@ -57,6 +57,14 @@ public class Localization
 		return text.ToString();
 	}
 
+	/// <summary>
+	/// Texts asked for by key have no number in the data files, so their key is shown.
+	/// </summary>
+	public static string GetText(string key)
+	{
+		return key;
+	}
+
 	static string GetText(Language language, int ID)
 	{
 		if ((int)language >= Texts.Length || ID < 0 || ID >= NumberOfStrings)

@@ -54,7 +54,7 @@ public class NumberObfiscatorV1
 	/// <summary>
 	/// Gives ValueIfChanged instead when the value was changed from outside (checked unless QuickGet).
 	/// </summary>
-	public int SmartGetValue(bool QuickGet, int ValueIfChanged)
+	public int SmartGetValue(bool QuickGet = false, int ValueIfChanged = 0)
 	{
 		if (QuickGet == false && IsValid() == false)
 		{

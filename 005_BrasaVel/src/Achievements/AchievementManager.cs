@@ -19,9 +19,10 @@ namespace BrasaVel
         }
 
         /// <summary>
-        /// Achievement is the game's index; Progress runs 0 to 1.
+        /// Achievement is the game's index; Progress runs 0 to 1. Count, the number of steps behind
+        /// Progress, is not kept: Progress carries it.
         /// </summary>
-        public void AchievementProgressMade(int Achievement, float Progress, SocialType socialtype)
+        public void AchievementProgressMade(int Achievement, float Progress, SocialType socialtype, int Count = 0)
         {
             UserData user = socialmanager.GetUser();
             if (user.Achievements.SetProgress(socialtype, Achievement, Progress))

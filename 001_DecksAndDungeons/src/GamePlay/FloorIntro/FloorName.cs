@@ -39,7 +39,7 @@ namespace DecksAndDungeons.GamePlay.FloorIntro
                 addthis = Dungenerator.thisdungeonstyle.GetSetName();
                 if (player.livestats.DoBoss)
                 {
-                    addthis = GalvoVio.Localization.Localization.GetText(LocalizeText.BossRoundState);
+                    addthis = GalvoVio.Localization.Localization.GetText(GalvoVio.Localization.TextEnum.BossRoundState);
                 }
             }
             float TextSize = 3f;

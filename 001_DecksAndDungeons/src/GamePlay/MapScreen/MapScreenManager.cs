@@ -1,5 +1,6 @@
 using GalvoVio;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.PlayerDir.Mnstr;
 using DecksAndDungeons.GenericUI;
 using Microsoft.Xna.Framework;
 using GalvoVio.Localization;
@@ -86,8 +87,8 @@ namespace DecksAndDungeons.GamePlay.MapScreen
             if (PickNextLevel == true)
             {
                 // Challenge points only count in Normal mode while a challenge is active.
-                // Challenges.Summer_ChallengeType.Count means no challenge is running.
-                if (PlayerLiveStats.GameMode == PlayerDir.GameModeType.Normal && PlayerLiveStats.CurentChallenge != Challenges.Summer_ChallengeType.Count)
+                // PlayerDir.Challenges.Summer_ChallengeType.Count means no challenge is running.
+                if (PlayerLiveStats.GameMode == PlayerDir.GameType.Normal && PlayerLiveStats.CurentChallenge != PlayerDir.Challenges.Summer_ChallengeType.Count)
                 {
 
                     if (player.livestats.ChallengeLevel == true)

@@ -17,7 +17,7 @@ namespace DecksAndDungeons.GamePlay.StatusEffect
         /// ThisIndex is not used; every icon starts at (220, 35). Immune icons use the neighbouring
         /// sprite cell of the same size.
         /// </summary>
-        public StatusIcon(MainStatus statustype, int ThisIndex, bool _IsImmune, bool WillLerp = true)
+        public StatusIcon(MainStatus statustype, int ThisIndex, bool _IsImmune = false, bool WillLerp = true)
         {
             IsImmune = _IsImmune;
             mainstatus = statustype;

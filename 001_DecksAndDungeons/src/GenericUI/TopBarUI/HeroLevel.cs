@@ -217,7 +217,7 @@ namespace DecksAndDungeons.GenericUI.TopBarUI
                     // same frame.
                     if (PlayerLiveStats.LevelledUp == true)
                     {
-                        CHaracterHUD.levelUp.LevelUpEffect.ActivateEffect = true; 
+                        GamePlay.HUD.CHaracterHUD.levelUp.LevelUpEffect.ActivateEffect = true; 
                         stringfornewXP = "Level Up";
                         HeroIntLevel = player.stats.GetPlayerLevel();
                         PlayerLiveStats.LevelledUp = false;

@@ -381,7 +381,7 @@ namespace DecksAndDungeons.GenericUI.TopBarUI
             Coins.Location.Y = 45f * GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y * GalvoVio.Galvovio.UltraWideSreenDownardsMultiplier;
         }
 
-        public void UpdateTopBarUIManager(Player player, float DeltaTime,bool LerpOfffBecausePenActive)
+        public void UpdateTopBarUIManager(Player player, float DeltaTime,bool LerpOfffBecausePenActive = false)
         {
             if(FeatureFlags.BlockTopBar)
             {

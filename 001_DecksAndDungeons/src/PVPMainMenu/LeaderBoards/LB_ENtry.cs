@@ -1,4 +1,5 @@
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using DecksAndDungeons.GenericUI;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.PVPMainMenu.ProgressPanel;

@@ -52,7 +52,7 @@ namespace DecksAndDungeons.PVPMainMenu.LeaderBoards
                 IsWaiting = true;
                 // Result is reset so update waits for a fresh response rather than reading a stale
                 // one.
-                player.pvpstuff.GetLeaderboardresult = DecksServerResponseType.UNSET;
+                player.pvpstuff.GetLeaderboardresult = DecksServerResponseType.Type_None;
                 return;
             }
             if (DataThere)
@@ -67,11 +67,11 @@ namespace DecksAndDungeons.PVPMainMenu.LeaderBoards
             if (IsWaiting)
             {
                 waitscreen.UpdateWaitTextRenderer(DeltaTime);
-                // Any non-FAILED result is treated as success and builds the board from whatever
+                // Any non-Error result is treated as success and builds the board from whatever
                 // data is present.
-                if (player.pvpstuff.GetLeaderboardresult != DecksServerResponseType.UNSET)
+                if (player.pvpstuff.GetLeaderboardresult != DecksServerResponseType.Type_None)
                 {
-                    if (player.pvpstuff.GetLeaderboardresult == DecksServerResponseType.FAILED)
+                    if (player.pvpstuff.GetLeaderboardresult == DecksServerResponseType.Error)
                     {
                         waitscreen.ForceText(Localization.GetText(973));
                         IsWaiting = false;

@@ -61,8 +61,8 @@ namespace DecksAndDungeons.PlayerDir.Deck
             heldcards[(int)CardType.CommonBow].GiveCard(0);
             CardsHeldEver[(int)CardType.CommonBow]++;
 
-            heldcards[(int)CardType.CommonMace].GiveCard(0);
-            CardsHeldEver[(int)CardType.CommonMace]++;
+            heldcards[(int)CardType.CommonHammer].GiveCard(0);
+            CardsHeldEver[(int)CardType.CommonHammer]++;
 
             heldcards[(int)CardType.CommonAntidote].GiveCard(0);
             CardsHeldEver[(int)CardType.CommonAntidote]++;
@@ -102,8 +102,8 @@ namespace DecksAndDungeons.PlayerDir.Deck
         public int GetGolds()
         {
             int gold = 0;
-            // The sum starts at CommonHealth; types before it in the enum are not counted.
-            for (int ctype = (int)CardType.CommonHealth; ctype < heldcards.Length; ctype++)
+            // The sum starts at CommonPotion; types before it in the enum are not counted.
+            for (int ctype = (int)CardType.CommonPotion; ctype < heldcards.Length; ctype++)
             {
                 //-For each quantity and level 
                 for (int i = 0; i < heldcards[ctype].TotalCardsAndLevels.Length; i++)

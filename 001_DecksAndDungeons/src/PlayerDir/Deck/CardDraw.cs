@@ -178,7 +178,7 @@ namespace DecksAndDungeons.PlayerDir.Deck
                                     (CardData.GetCardInfo(cardcollection.heldcards[i].ThisCardType).cardclass != CardClass.Net) )
                                 {
                                     //-BLOCK HP UP IF NO MAX LIFE CHALLENGE ( reward for player avoiding hp up ) 
-                                    if (player.livestats.ChallengeLevel && player.livestats.NextChallenge.challengetype == Summer_ChallengeType.NoHP && (int)PlayerLiveStats.GameMode == (int)RunType.Dungeon && CardData.GetCardInfo(cardcollection.heldcards[i].ThisCardType).cardclass == CardClass.HealthUp)
+                                    if (player.livestats.ChallengeLevel && player.livestats.NextChallenge.challengetype == Summer_ChallengeType.NoHP && (int)PlayerLiveStats.GameMode == (int)GameType.Normal && CardData.GetCardInfo(cardcollection.heldcards[i].ThisCardType).cardclass == CardClass.HealthUp)
                                     {
                                     }
                                     else
@@ -210,7 +210,7 @@ namespace DecksAndDungeons.PlayerDir.Deck
                                     {
 
                                         //-BLOCK HP UP IF NO MAX LIFE CHALLENGE ( reward for player avoiding hp up ) 
-                                        if (player.livestats.ChallengeLevel && player.livestats.NextChallenge.challengetype == Summer_ChallengeType.NoHP && (int)PlayerLiveStats.GameMode == (int)RunType.Dungeon && CardData.GetCardInfo(cardcollection.heldcards[i].ThisCardType).cardclass == CardClass.HealthUp)
+                                        if (player.livestats.ChallengeLevel && player.livestats.NextChallenge.challengetype == Summer_ChallengeType.NoHP && (int)PlayerLiveStats.GameMode == (int)GameType.Normal && CardData.GetCardInfo(cardcollection.heldcards[i].ThisCardType).cardclass == CardClass.HealthUp)
                                         {
                                         }
                                         else

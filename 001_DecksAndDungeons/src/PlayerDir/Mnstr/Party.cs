@@ -25,6 +25,10 @@ namespace DecksAndDungeons.PlayerDir.Mnstr
         /// means caught. AddMonsterPetToBasement counts up from 0 when adding to the collection.
         /// </summary>
         public int[] PetStatus;
+        /// <summary>
+        /// The bat the pet monster tutorial hands over to be fused.
+        /// </summary>
+        internal const CharacterType RockBat = CharacterType.DemonBat;
 
         public List<MonsterPet> BasementPets;
         public SkinInf[] PetSkins;

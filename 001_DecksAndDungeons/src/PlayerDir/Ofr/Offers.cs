@@ -127,7 +127,7 @@ namespace DecksAndDungeons.PlayerDir.Ofr {
 
                     AnnalyticsEvents.SetOfferTwo(player);
 
-                    player.SaveThisPlayer(volatilesave: false, skipClouds: false);
+                    player.SaveThisPlayer(false, false);
                 }
             }
             else
@@ -150,7 +150,7 @@ namespace DecksAndDungeons.PlayerDir.Ofr {
                         
                         AnnalyticsEvents.IAPGroupSet(player);
 
-                        player.SaveThisPlayer(volatilesave: false, skipClouds: false);
+                        player.SaveThisPlayer(false, false);
                     }
                 }
             }

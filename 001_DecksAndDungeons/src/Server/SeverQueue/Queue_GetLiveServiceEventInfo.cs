@@ -68,7 +68,7 @@ namespace DecksAndDungeons.Server.SeverQueue
                         masterEvent.LatestEventIDFromServer = finalresponse.eventIDreturned;
                     }
                     Event thisEventVersion;
-                    if(eventType == LiveServiceEventTYPE.CheckIn)
+                    if(eventType == LiveServiceEventTYPE.CHECKIN_EVENT)
                     {
                         thisEventVersion = new CheckInEvent(request.MasterID, finalresponse.endDate, finalresponse.eventIDreturned, finalresponse.payload);
                     }

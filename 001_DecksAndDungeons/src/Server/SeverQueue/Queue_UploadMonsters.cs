@@ -39,11 +39,11 @@ namespace DecksAndDungeons.Server.SeverQueue
 			// sent.
 			if (ReploadPreviousParty)
 			{
-				Monsters = player.pvpstuff.lastuploaded_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out num, out num2, allowdecay: false));
+				Monsters = player.pvpstuff.lastuploaded_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out num, out num2, false));
 			}
 			else
 			{
-				Monsters = player.pvpstuff.temp_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out num, out num2, allowdecay: false));
+				Monsters = player.pvpstuff.temp_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out num, out num2, false));
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace DecksAndDungeons.Server.SeverQueue
 		public void ProcessResult(Player player)
 		{
 			player.pvpstuff.UploadMonsterPartyResult = FinalResponse.responsetype;
-			if (FinalResponse.responsetype == DecksServerResponseType.Type_GotData)
+			if (FinalResponse.responsetype == DecksServerResponseType.Success)
 			{
 				player.pvpstuff.SetLastServerCurrentEventID(FinalResponse.CurrentEventID);
 				player.pvpstuff.HasShownIntro = true;
@@ -107,7 +107,7 @@ namespace DecksAndDungeons.Server.SeverQueue
 					player.pvpstuff.lastuploaded_Cstate = player.pvpstuff.temp_Cstate;
 					player.pvpstuff.temp_Cstate = new PlayerDir.PVP.CStatus(player.pvpstuff.lastuploaded_Cstate);
 				}
-				player.SaveThisPlayer(InitialLoading: false, PlayerSwap: false);
+				player.SaveThisPlayer(false, false);
 			}
 			else if (FinalResponse.responsetype == DecksServerResponseType.Type_InvalidMonsters || FinalResponse.responsetype == DecksServerResponseType.Type_Cheater)
 			{

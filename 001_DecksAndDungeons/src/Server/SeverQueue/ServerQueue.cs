@@ -998,7 +998,7 @@ namespace DecksAndDungeons.Server.SeverQueue
            payload += MyPixID;
            payload += "Œ";
 
-           Battlefield.MatchResultCombatState currentmatch = player.pvpstuff.lastuploaded_Cstate;
+           PlayerDir.PVP.CStatus currentmatch = player.pvpstuff.lastuploaded_Cstate;
 
 
            int test, test2;

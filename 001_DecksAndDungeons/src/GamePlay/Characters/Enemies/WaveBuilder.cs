@@ -467,7 +467,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Enemies
             return enemies;
         }
 
-        static internal List<Enmy> GetWave(Player player, Random SeededRandom, int TotalEnemiesInWave, int TargetPeak, PlayerDir.PVP.CStatus pvpdata, int ThisRoom)
+        static internal List<Enmy> GetWave(Player player, Random SeededRandom, int TotalEnemiesInWave, int TargetPeak, PlayerDir.PVP.CStatus pvpdata = null, int ThisRoom = 0)
         {
 
             List<Enmy> enemies = new List<Enmy>();

@@ -223,7 +223,7 @@ namespace DecksAndDungeons.GamePlay.Dungeon.Conponents
                 SelectedStar = null;
             }
 
-            if (elementforicon!= ElementType.Count && elementforicon != ElementType.None)
+            if (elementforicon!= ElementType.Count && elementforicon != ElementType.Neutral)
             {
 
                 if (elementforicon == ElementType.Forest)

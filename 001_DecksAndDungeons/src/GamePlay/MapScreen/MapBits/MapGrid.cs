@@ -102,10 +102,10 @@ namespace DecksAndDungeons.GamePlay.MapScreen.MapBits
 			{
 				// Controller movement steps one cell, only into an in-bounds neighbour that holds
 				// a room.
-				if (repeater.UpdateMenuRepeats(DeltaTime, out dr, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Right],
-					player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Left],
-					player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Down],
-					player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.Up]))
+				if (repeater.UpdateMenuRepeats(DeltaTime, out dr, player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyRight],
+					player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyLeft],
+					player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyDown],
+					player.inputmap.HeldButtons[(int)PlayerDir.ButtonPressed.AnyUp]))
 				{
 					switch (dr)
 					{

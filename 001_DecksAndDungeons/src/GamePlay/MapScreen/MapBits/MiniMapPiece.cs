@@ -537,7 +537,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen.MapBits
                 // The second link gate layer pulses only while the gate is unused.
                 if (!REF_roomandexits.LinkGateHasBeenUsed)
                 {
-                    LayerTwoThing.fAlpha = FlashingAlpha.MediumSin;
+                    LayerTwoThing.fAlpha = FlashingAlpha.MediumSin.fAlpha;
                     LayerTwoThing.Draw(spritebatch, DrawWIthThis, Offset);
                 }
             }

@@ -5,6 +5,7 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using DecksAndDungeons.Characters;
 
 using DecksAndDungeons.GenericUI;

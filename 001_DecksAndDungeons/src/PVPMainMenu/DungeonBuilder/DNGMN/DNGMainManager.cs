@@ -2,6 +2,7 @@ using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using System;
 namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.DNGMN
 {

@@ -163,7 +163,7 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.DungeonMaker
         {
             dungeonlayout.UpdateDungeonLayoutManager(DeltaTime);
             cameramanager.UpdateCamera(player,DeltaTime);
-            enemymanager.UpdateEnemyManager(DeltaTime);
+            enemymanager.UpdateEnemyManager(DeltaTime, false);
             itemsmanager.UpdateItemsManager(DeltaTime);
             bool HeroFlag = false;
             heromanager.UpdateHeroManager(player, DeltaTime, false, false, ref HeroFlag);
@@ -177,9 +177,9 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.DungeonMaker
         public void DrawDungeonRenderingAndMakingThing()
         {
             dungeonlayout.DrawDungeonLayoutManager();
-            enemymanager.DrawEnemyManager();
+            enemymanager.DrawEnemyManager(false);
             itemsmanager.DrawItemsManager();
-            heromanager.DrawHeroManager();
+            heromanager.DrawHeroManager(false);
 
             if (GamePlay.GamePlayManager.particlemanager != null)
             {

@@ -44,7 +44,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers.TimeLimited
             SetDrawOriginToCentre();
 
             Leftcardrendrere = new CardRendererer(true);
-            Leftcardrendrere.SetNewCard(new Held_Card(CardType.NormalSpear));
+            Leftcardrendrere.SetNewCard(new Held_Card(CardType.NormalSpear, 0));
 
             this.spinnystuff.StartFlip();
         }
