@@ -2,6 +2,7 @@ using DecksAndDungeons.TitleScreen;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using GalvoVio.Lerp;
 using System.Collections.Generic;
 
@@ -111,7 +112,7 @@ namespace DecksAndDungeons.GenericUI
             
             // English uses a different font at scale 1, nudged 5 px down. Other languages use
             // springFont at scale 4.
-            if (PlayerDir.PStats.thislanguage == Localization.Language.GBEnglish)
+            if (PlayerDir.PStats.thislanguage == Localization.Language.English)
             {
                 TextFunctions.DrawJustifiedText(TextToWrite, 1f * poplerp.CurrentValue, Location + Offset + new Vector2(0f, 5f), txt.GetColour(), txt.fAlpha, AssetContainer.ChevyRayRoundabout, AssetContainer.pointspritebatch03, false, true);
             }
