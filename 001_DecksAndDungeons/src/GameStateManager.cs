@@ -22,6 +22,14 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.TowerIntro;
+using DecksAndDungeons.LevelSelect;
+using DecksAndDungeons.Results;
+using DecksAndDungeons.RewardScreen;
+using DecksAndDungeons.ReputationMonsterReveal;
+using DecksAndDungeons.Results.MonsterProgress;
+using DecksAndDungeons.RogueFusion;
+using DecksAndDungeons.DEMOComplete;
 
 namespace DecksAndDungeons
 {
@@ -64,6 +72,18 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        TowerIntroManager towerintromanager;
+        /// <summary>
+        /// Level select is kept while the monster progress screen it opens is up, which goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        LevelSelectManager levelselectmanager;
+        ResultsManager resultsmanager;
+        RewardScreenManager rewardscreenmanager;
+        RepMonsterManager repmonstermanager;
+        MonsterProgressManager monsterprogressmanager;
+        RogueFuseManager roguefusemanager;
+        DemoCompletionManager democompletionmanager;
 
         public GameStateManager()
         {
@@ -230,6 +250,66 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.TowerIntroSetUp:
+                    towerintromanager = new TowerIntroManager(players[0]);
+                    Game1.gamestate = GAMESTATE.TowerIntro;
+                    break;
+                case GAMESTATE.TowerIntro:
+                    towerintromanager.UpdateTowerIntroManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.LevelSelectSetUp:
+                    levelselectmanager = new LevelSelectManager(players[0]);
+                    Game1.gamestate = GAMESTATE.LevelSelect;
+                    break;
+                case GAMESTATE.LevelSelect:
+                    levelselectmanager.UpdateLevelSelectManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.GameResultsSetUp:
+                    resultsmanager = new ResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GameResults;
+                    break;
+                case GAMESTATE.GameResults:
+                    resultsmanager.UpdateResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.RewardSetUp:
+                    rewardscreenmanager = new RewardScreenManager(players[0]);
+                    // With no reward to show, the reward screen sends the game back to the title as it is built.
+                    if (Game1.gamestate == GAMESTATE.RewardSetUp)
+                    {
+                        Game1.gamestate = GAMESTATE.Reward;
+                    }
+                    break;
+                case GAMESTATE.Reward:
+                    rewardscreenmanager.UpdateRewardScreenManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.ReputationNewMonsterSetup:
+                    repmonstermanager = new RepMonsterManager(players[0]);
+                    Game1.gamestate = GAMESTATE.ReputationNewMonster;
+                    break;
+                case GAMESTATE.ReputationNewMonster:
+                    repmonstermanager.UpdateRepMonsterManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.MonsterProgressSetUp:
+                    monsterprogressmanager = new MonsterProgressManager(players[0]);
+                    Game1.gamestate = GAMESTATE.MonsterProgress;
+                    break;
+                case GAMESTATE.MonsterProgress:
+                    monsterprogressmanager.UpdateMonsterProgressManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.RogueFusionSetUp:
+                    roguefusemanager = new RogueFuseManager(players[0]);
+                    Game1.gamestate = GAMESTATE.RogueFusion;
+                    break;
+                case GAMESTATE.RogueFusion:
+                    roguefusemanager.UpdateRogueFuseManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.DemoOutroSetUp:
+                    democompletionmanager = new DemoCompletionManager(players[0]);
+                    Game1.gamestate = GAMESTATE.DemoOutro;
+                    break;
+                case GAMESTATE.DemoOutro:
+                    democompletionmanager.UpdateDemoCompletionManager(DeltaTime, players[0]);
+                    break;
             }
         }
 
@@ -272,6 +352,13 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            towerintromanager = null;
+            resultsmanager = null;
+            rewardscreenmanager = null;
+            repmonstermanager = null;
+            monsterprogressmanager = null;
+            roguefusemanager = null;
+            democompletionmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -341,6 +428,30 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.TowerIntro:
+                    towerintromanager.DrawTowerIntroManager();
+                    break;
+                case GAMESTATE.LevelSelect:
+                    levelselectmanager.DrawLevelSelectManager();
+                    break;
+                case GAMESTATE.GameResults:
+                    resultsmanager.DrawResultsManager();
+                    break;
+                case GAMESTATE.Reward:
+                    rewardscreenmanager.DrawRewardScreenManager();
+                    break;
+                case GAMESTATE.ReputationNewMonster:
+                    repmonstermanager.DrawRepMonsterManager();
+                    break;
+                case GAMESTATE.MonsterProgress:
+                    monsterprogressmanager.DrawMonsterProgressManager();
+                    break;
+                case GAMESTATE.RogueFusion:
+                    roguefusemanager.DrawRogueFuseManager();
+                    break;
+                case GAMESTATE.DemoOutro:
+                    democompletionmanager.DrawDemoCompletionManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
