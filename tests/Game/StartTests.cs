@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.TitleScreen;
+using DecksAndDungeons;
+using Xunit;
+
+// Game1 and the save folder are shared by the whole program, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs Game1 as MainActivity starts it, one frame at a time, until the state asked for.
+    /// </summary>
+    static class GameStart
+    {
+        /// <summary>
+        /// Kept, not disposed: GalvoVio keeps the game's content for the text that later tests
+        /// measure, as the one game of a real start does.
+        /// </summary>
+        static readonly List<Game1> Started = new List<Game1>();
+
+        internal static Game1 StartTo(GAMESTATE state, double seconds = 15)
+        {
+            // A save asked for by an earlier test's purchase would run before the splash loads.
+            global::SpringIAP.SpringIAPManager.Instance.SetWaitingToSave(false);
+            Game1.refMainActivity = new DecksAndDungeon_Android.MainActivity();
+            Game1 game = new Game1();
+            Started.Add(game);
+            Stopwatch watch = Stopwatch.StartNew();
+            do
+            {
+                game.RunOneFrame();
+            }
+            while (watch.Elapsed.TotalSeconds < seconds && Game1.gamestate != state);
+            return game;
+        }
+
+        internal static Player PlayerOf(Game1 game)
+        {
+            return ((Player[])typeof(Game1).GetField("players", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game))[0];
+        }
+    }
+
+    [Collection("Game")]
+    public class StartTests
+    {
+        [Fact]
+        public void FirstStartSavesANewPlayerAndMovesFromSplashToTitleAndTheNextStartLoadsIt()
+        {
+            if (Directory.Exists("Saves"))
+            {
+                Directory.Delete("Saves", true);
+            }
+            Game1 first = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Assert.Equal(GAMESTATE.TitleScreen, Game1.gamestate);
+            Assert.True(GalvoVio.Reader.DoesFileExist(Player.FileNameForSave));
+            Assert.False(Player.HasCompletedFileLoad);
+
+            // A new player's tap on the title screen starts the tower intro.
+            Player player = GameStart.PlayerOf(first);
+            TitleScreenManager title = new TitleScreenManager();
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.StartPause] = true;
+            title.UpdateTitleScreenManager(player, 0.016f);
+            Assert.Equal(GAMESTATE.TowerIntroSetUp, Game1.GetNextGameState());
+
+            GameStart.StartTo(GAMESTATE.TitleScreen);
+            Assert.Equal(GAMESTATE.TitleScreen, Game1.gamestate);
+            Assert.True(Player.HasCompletedFileLoad);
+        }
+    }
+}
