@@ -24,6 +24,22 @@ namespace Tests
         }
 
         [Fact]
+        public void GoldIsSpentOnlyWhenThereIsEnoughAndKeepsItsValueThroughASave()
+        {
+            var stats = new PStats();
+            int start = stats.GetGC();
+            stats.Givegc(30);
+            Assert.False(stats.SpendGC(start + 50));
+            Assert.True(stats.SpendGC(20));
+            var writer = new Writer("StatsTest.dat", false);
+            stats.SavePlayerStats(writer);
+            var reader = new Reader();
+            reader.FromString(writer.PrepareAndGetDataToWrite());
+
+            Assert.Equal(start + 10, new PStats(reader, DecksAndDungeons.Game1.VersionNumber).GetGC());
+        }
+
+        [Fact]
         public void LanguageWithoutTextIsNotLocalizedSoTheGameFallsBackToEnglish()
         {
             Assert.True(LoadFontSet.CheckIfLanguageLocalized(Language.Korean));
