@@ -1,8 +1,13 @@
 using DecksAndDungeons;
+using DecksAndDungeons.Characters;
+using DecksAndDungeons.DungeonGen.Styles;
+using DecksAndDungeons.FailScreen;
+using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.LevelSelect;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.ReputationMonsterReveal;
 using DecksAndDungeons.RewardScreen;
-using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
+using DecksAndDungeons.TowerIntro;
 using Xunit;
 
 namespace Tests
@@ -16,6 +21,38 @@ namespace Tests
             GameVariables.InitializeGameVariables(ref players);
             Game1.SetNextGameState(GAMESTATE.None);
             return players[0];
+        }
+
+        static Player StartAtTitle(out Game1 game)
+        {
+            game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Game1.SetNextGameState(GAMESTATE.None);
+            return GameStart.PlayerOf(game);
+        }
+
+        /// <summary>The game's state manager moves to the set-up state and builds its screen.</summary>
+        static void SwitchTo(Game1 game, GAMESTATE setUp)
+        {
+            Game1.SetNextGameState(setUp);
+            Game1.ForceSwitchToNextGameState = true;
+            game.RunOneFrame();
+        }
+
+        /// <summary>As at the end of a run: the tower's dungeon style is in use.</summary>
+        static void EndRun(Player player, bool won)
+        {
+            TowerStyles.CreateDungeonStyles();
+            Dungenerator.thisdungeonstyle = TowerStyles.towerstyles[(int)GameFlags.SelectedDungeon].stylesets[0];
+            player.livestats.SetXPeeForStam(player, Game1.Rnd);
+            player.livestats.v = won;
+        }
+
+        static void ClearFade()
+        {
+            while (Game1.screenfade.FadeActive || Game1.screenfade.fAlpha > 0f)
+            {
+                Game1.screenfade.UpdateScreenFade(0.1f);
+            }
         }
 
         [Fact]
@@ -51,6 +88,88 @@ namespace Tests
             LevelSelectManager.TryAndStartNormalLevel(player, false);
 
             Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void TowerIntroCutSceneTappedThroughLeadsIntoTheRun()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            player.livestats.SetCutSceneData(CharacterType.OldAdventurer, "Go in.");
+
+            TowerIntroManager intro = new TowerIntroManager(player);
+            for (int i = 0; i < 200 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
+                Game1.screenfade.UpdateScreenFade(0.05f);
+                intro.UpdateTowerIntroManager(player, 0.05f);
+            }
+
+            Assert.Equal(GAMESTATE.GamePlaySetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void ResultsOfAWonRunAddXPAndCoinsToThePlayer()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            EndRun(player, true);
+            int level = player.stats.GetPlayerLevel();
+            int xp = player.stats.GetXPProgress();
+            int coins = player.stats.GetGC();
+
+            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+
+            Assert.Equal(GAMESTATE.GameResults, Game1.gamestate);
+            Assert.True(player.stats.GetPlayerLevel() > level || player.stats.GetXPProgress() > xp);
+            Assert.True(player.stats.GetGC() > coins);
+        }
+
+        [Fact]
+        public void LostRunIsCountedAndTheFailScreenReturnsToTheTown()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            EndRun(player, false);
+            int lost = player.stats.TotalBattlesLost;
+
+            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+            Assert.Equal(lost + 1, player.stats.TotalBattlesLost);
+
+            FailScreenManager fail = new FailScreenManager(player);
+            ClearFade();
+            player.inputmap.PressedThisFrame[1] = true;
+            fail.UpdateFailScreenManager(0.016f, player);
+
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void ReputationRevealWaitsASecondThenReturnsToTheTown()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            SwitchTo(game, GAMESTATE.ReputationNewMonsterSetup);
+            Assert.Equal(GAMESTATE.ReputationNewMonster, Game1.gamestate);
+
+            RepMonsterManager reveal = new RepMonsterManager(player);
+            player.inputmap.PressedThisFrame[1] = true;
+            reveal.UpdateRepMonsterManager(0.5f, player);
+            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+            reveal.UpdateRepMonsterManager(0.6f, player);
+            reveal.UpdateRepMonsterManager(0.016f, player);
+
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void RewardScreenShowsAnEventRewardOnce()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            player.livestats.EventRewardType = RewardType.Coin;
+            player.livestats.Evr = -10;
+
+            SwitchTo(game, GAMESTATE.RewardSetUp);
+
+            Assert.Equal(GAMESTATE.Reward, Game1.gamestate);
+            Assert.Equal(RewardType.None, player.livestats.EventRewardType);
+            Assert.Equal(0, player.livestats.Evr);
         }
 
         [Fact]
