@@ -16,7 +16,7 @@ namespace DecksAndDungeons.PVPMainMenu
 		int EventUIDToBeClaimed;
 		float Timer;
 
-		public DebugStatus(bool IsClaimRewards ,int RewardtoClaim)
+		public DebugStatus(bool IsClaimRewards ,int RewardtoClaim = -1)
 		{
 			_IsClaimRewards= IsClaimRewards;
 			EventUIDToBeClaimed = RewardtoClaim;

@@ -111,7 +111,7 @@ namespace DecksAndDungeons.PVPMainMenu
                 {
                     if (!player.pvpstuff.GetHasUploadedArmyThisEvent())
                     {
-                        if (ServerRequestManager.currentserveraction == Shared.ServerAction.None)
+                        if (ServerRequestManager.currentserveraction == CurrentServerAction.None)
                         {
                             // Marks the upload so the records screen is not opened in the same
                             // visit as a fresh submit.

@@ -105,10 +105,10 @@ namespace DecksAndDungeons.PVPResults
 						if (OK != null)
 						{
 							//OK
-							if (OK.UpdateTextButton(player, Vector2.Zero, DeltaTime, 0f) || player.inputmap.PressedThisFrame[(int)PressedAction.SelectKey])
+							if (OK.UpdateTextButton(player, Vector2.Zero, DeltaTime, 0f) || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
 							{
 								pvpprogressdisplay = new PVP_ProgressDisplay(player, waitscreen);
-								player.inputmap.PressedThisFrame[(int)PressedAction.SelectKey] = false;
+								player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] = false;
 								return;
 							}
 						}

@@ -83,10 +83,10 @@ namespace DecksAndDungeons.PVPResults
 		{
 			// The server result is read once and then set back to None so the same reply is not
 			// handled twice.
-			if (player.pvpstuff.SubmitPVPBattleResult != DecksServerResponseType.None)
+			if (player.pvpstuff.SubmitPVPBattleResult != DecksServerResponseType.Type_None)
 			{
 				IsWaiting = false;
-				if (player.pvpstuff.SubmitPVPBattleResult == DecksServerResponseType.UploadOK)
+				if (player.pvpstuff.SubmitPVPBattleResult == DecksServerResponseType.Success)
 				{
 					SetComplete();
 				}
@@ -103,7 +103,7 @@ namespace DecksAndDungeons.PVPResults
 				}
 			   
 
-				player.pvpstuff.SubmitPVPBattleResult = DecksServerResponseType.None;
+				player.pvpstuff.SubmitPVPBattleResult = DecksServerResponseType.Type_None;
 			}
 
 			charcter.UpdateCharacterAndTextManager(DeltaTime, true);

@@ -84,9 +84,9 @@ namespace DecksAndDungeons.PVPResults
 				OKlerper.UpdateLerpHandler(DeltaTime);
 				if (OKlerper.Value == 0)
 				{
-					if (OK.UpdateTextButton(player, Vector2.Zero, DeltaTime, 0f) || player.inputmap.PressedThisFrame[(int)PressedAction.SelectKey])
+					if (OK.UpdateTextButton(player, Vector2.Zero, DeltaTime, 0f) || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
 					{
-						player.inputmap.PressedThisFrame[(int)PressedAction.SelectKey] = false;
+						player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] = false;
 						Game1.screenfade.BeginFade(true);
 						Game1.SetNextGameState(GAMESTATE.PVPMenuSetUp);
 					}
@@ -95,9 +95,9 @@ namespace DecksAndDungeons.PVPResults
 
 			bool Tap = false;
 			// A tap or the select key creates OK on the first tap; later taps do nothing more.
-			if (player.player.touchinput.MultiTouchTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)PressedAction.SelectKey])
+			if (player.player.touchinput.MultiTouchTapArray[0].X > 0 || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
 			{
-				player.inputmap.PressedThisFrame[(int)PressedAction.SelectKey] = false;
+				player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] = false;
 				Tap = true;
 			}
 

@@ -58,7 +58,7 @@ namespace DecksAndDungeons.PVPMainMenu.HallOfHeroes
                 waitrenderer.UpdateWaitTextRenderer(DeltaTime);
                 // Any response other than None ends the wait; only Success builds the list, any
                 // other result keeps the wait renderer alive to show the failure text.
-                if (  player.pvpstuff.GetHallOfHeroes !=  DataBinding.GameData.DecksServerResponseType.None)
+                if (  player.pvpstuff.GetHallOfHeroes !=  DataBinding.GameData.DecksServerResponseType.Type_None)
                 {
                     if (player.pvpstuff.GetHallOfHeroes ==  DataBinding.GameData.DecksServerResponseType.Success)
                     {

@@ -1,4 +1,5 @@
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers;

@@ -65,7 +65,7 @@ namespace DecksAndDungeons.PVPMainMenu.PVPProgress
         {
             // When the table already exists from the constructor, waitscreen is null and this
             // branch must not be taken; it relies on the result not being Pending in that case.
-            if (player.pvpstuff.GetPVPBattleRecordsResult == DataBinding.GameData.DecksServerResponseType.Pending)
+            if (player.pvpstuff.GetPVPBattleRecordsResult == DataBinding.GameData.DecksServerResponseType.Type_None)
             {
                 waitscreen.UpdateWaitTextRenderer(DeltaTime);
             }

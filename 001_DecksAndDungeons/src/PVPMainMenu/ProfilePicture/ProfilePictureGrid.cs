@@ -26,7 +26,7 @@ namespace DecksAndDungeons.PVPMainMenu.ProfilePicture
 
             // Bundle owners get five extra portraits with indices 5000 to 5004, placed ahead of
             // the regular ones.
-            if(player.offers.PCount[(int)Offers.OfferNames.Profile_Pic_Bundle]>0)
+            if(player.offers.PCount[(int)Utils.IAPTYPE.FTBP01]>0)
             {
                 for (int i = 0; i < 5; i++)
                 {

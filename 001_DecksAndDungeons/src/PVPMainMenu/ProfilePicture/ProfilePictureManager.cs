@@ -1,5 +1,6 @@
 using DecksAndDungeons.GenericUI;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.PVPMainMenu.ProgressPanel;
 using DecksAndDungeons.TitleScreen;

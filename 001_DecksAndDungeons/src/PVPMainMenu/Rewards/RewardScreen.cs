@@ -293,7 +293,7 @@ namespace DecksAndDungeons.PVPMainMenu.Rewards
                 if (IsWaiting == true)
                 {
                     //Server side stuff
-                    IsWaiting = !player.livestats.GotLeaderBoadForOldBoard ||  player.pvpstuff.GetLeaderboardresult == DataBinding.GameData.DecksServerResponseType.Null;
+                    IsWaiting = !player.livestats.GotLeaderBoadForOldBoard ||  player.pvpstuff.GetLeaderboardresult == DataBinding.GameData.DecksServerResponseType.Type_None;
                     if (IsWaiting == false)//Got result
                     {
                         if (player.livestats.GotLeaderBoadForOldBoard==true && (

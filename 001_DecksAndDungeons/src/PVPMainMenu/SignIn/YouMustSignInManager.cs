@@ -59,7 +59,7 @@ namespace DecksAndDungeons.PVPMainMenu.SignIn
                 textbutton.vLocation = new Vector2(512, 100);
                 IsActive = true;
             }
-            charcter = new CharacterAndTextManager(CharacterType.PVPKnight,
+            charcter = new CharacterAndTextManager(Characters.CharacterType.PVPKnight,
                      text, 0.7f);
             close = new CloseButton();
 

@@ -3,6 +3,7 @@ using DecksAndDungeons.GenericUI.CharacterAndText;
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using System.Collections.Generic;
 namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.ArmyPicker
 {

@@ -1,6 +1,7 @@
 using DecksAndDungeons.PlayerDir;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.UploadDungeon
 {
     /// <summary>
@@ -100,10 +101,10 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.UploadDungeon
 
             // Polls the shared result each frame; it is reset to NONE below so each response is
             // handled exactly once.
-            if(player.pvpstuff.UploadMonsterPartyResult!=DataBinding.GameData.DecksServerResponseType.NONE)
+            if(player.pvpstuff.UploadMonsterPartyResult!=DataBinding.GameData.DecksServerResponseType.Type_None)
             {
                 IsWaiting = false;
-                if (player.pvpstuff.UploadMonsterPartyResult== DataBinding.GameData.DecksServerResponseType.DecksOK)
+                if (player.pvpstuff.UploadMonsterPartyResult== DataBinding.GameData.DecksServerResponseType.Success)
                 {
                     player.livestats.MakingNewTable = false;
 
@@ -133,7 +134,7 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.UploadDungeon
                lerper.SetLerp(true, 1, 0, 3);
                textbutton.vLocation = new Vector2(800, 700);
 
-                player.pvpstuff.UploadMonsterPartyResult = DataBinding.GameData.DecksServerResponseType.NONE;
+                player.pvpstuff.UploadMonsterPartyResult = DataBinding.GameData.DecksServerResponseType.Type_None;
             }
 
             return false;

@@ -75,7 +75,7 @@ namespace DecksAndDungeons.PVPMainMenu.FindBattle.Retrieving
 
             // The server result is handled once: it is reset to None at the end of this block so
             // the next frame does not handle it again.
-            if (player.pvpstuff.GetMonsterPartyResult!= DecksServerResponseType.None)
+            if (player.pvpstuff.GetMonsterPartyResult!= DecksServerResponseType.Type_None)
             {
                 IsWaiting = false;
                 if (player.pvpstuff.GetMonsterPartyResult == DecksServerResponseType.Success)
@@ -104,7 +104,7 @@ namespace DecksAndDungeons.PVPMainMenu.FindBattle.Retrieving
                 {
                     charcter = new CharacterAndTextManager(Characters.CharacterType.PVPKnight, GalvoVio.Localization.Localization.GetText(730), 0.7f, 3, false);
                 }
-                player.pvpstuff.GetMonsterPartyResult = DecksServerResponseType.None;
+                player.pvpstuff.GetMonsterPartyResult = DecksServerResponseType.Type_None;
             }
 
 
