@@ -22,6 +22,11 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.PVPMainMenu;
+using DecksAndDungeons.PVPPreview;
+using DecksAndDungeons.PVPResults;
+using DecksAndDungeons.PVPTestResults;
+using DecksAndDungeons.PVPEventFlip;
 
 namespace DecksAndDungeons
 {
@@ -64,6 +69,15 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        /// <summary>
+        /// The PVP menu is kept while the opponent preview it opens is up: the preview goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        PVPMainMenuManager pvpmainmenumanager;
+        PVPPreviewManager pvppreviewmanager;
+        PVPResultsManager pvpresultsmanager;
+        PVPTestResultsManager pvptestresultsmanager;
+        PVPEventFlipManager pvpeventflipmanager;
 
         public GameStateManager()
         {
@@ -76,6 +90,8 @@ namespace DecksAndDungeons
         {
             Game1.screenfade.UpdateScreenFade(DeltaTime);
             SwitchToNextGameState();
+            // Queued server requests are started and their replies handled every frame, whatever the screen.
+            if (servercalls != null) servercalls.UpdateServerCalls(DeltaTime, players[0]);
 
             switch (Game1.gamestate)
             {
@@ -230,6 +246,41 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.PVPMenuSetUp:
+                    pvpmainmenumanager = new PVPMainMenuManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPMenu;
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.UpdatePVPMainMenu(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPPreviewSetUp:
+                    pvppreviewmanager = new PVPPreviewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPPreview;
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.UpdatePVPPreviewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPResultsSetUp:
+                    pvpresultsmanager = new PVPResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPResults;
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.UpdatePVPResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPTestResultsSetUp:
+                    pvptestresultsmanager = new PVPTestResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPTestResults;
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.UpdatePVPTestResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPEventFlipSetUp:
+                    pvpeventflipmanager = new PVPEventFlipManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPEventFlip;
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
+                    break;
             }
         }
 
@@ -272,6 +323,11 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            if (next != GAMESTATE.PVPPreviewSetUp && next != GAMESTATE.PVPMenu) pvpmainmenumanager = null;
+            pvppreviewmanager = null;
+            pvpresultsmanager = null;
+            pvptestresultsmanager = null;
+            pvpeventflipmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -341,6 +397,21 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.DrawPVPMainMenu();
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.DrawPVPPreviewManager();
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.DrawPVPResultsManager();
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.DrawPVPTestResultsManager();
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.DrawPVPEventFlipManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
