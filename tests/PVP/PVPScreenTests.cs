@@ -58,5 +58,35 @@ namespace Tests.PVP
                 server.Stop();
             }
         }
+
+        [Fact]
+        public void LeaderboardIsFetchedThroughTheQueueFromTheStandIn()
+        {
+            TcpListener server = StandInServer.Start(0);
+            try
+            {
+                Assert.True(SpringCommManager.Singleton.StartSession(((IPEndPoint)server.LocalEndpoint).Port));
+                Player player = NewPlayer();
+                player.pvpstuff.CheckPVPLeaderboards(player, out bool noInternet, out bool notLoggedIn, out _, out _);
+                Assert.False(noInternet || notLoggedIn);
+                RunQueueUntil(player, () => player.pvpstuff.GetLeaderboardresult != DecksServerResponseType.Type_None);
+                Assert.Equal(DecksServerResponseType.Success, player.pvpstuff.GetLeaderboardresult);
+                Assert.True(player.pvpstuff.leaderboard.HasPulledLeaderBoards);
+            }
+            finally
+            {
+                SpringCommManager.Singleton.ForceDisconnect();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void LeaderboardWithoutAServerSessionReportsNotLoggedIn()
+        {
+            SpringCommManager.Singleton.ForceDisconnect();
+            Player player = NewPlayer();
+            player.pvpstuff.CheckPVPLeaderboards(player, out _, out bool notLoggedIn, out _, out _);
+            Assert.True(notLoggedIn);
+        }
     }
 }
