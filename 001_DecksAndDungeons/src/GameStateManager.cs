@@ -30,6 +30,11 @@ using DecksAndDungeons.ReputationMonsterReveal;
 using DecksAndDungeons.Results.MonsterProgress;
 using DecksAndDungeons.RogueFusion;
 using DecksAndDungeons.DEMOComplete;
+using DecksAndDungeons.PVPMainMenu;
+using DecksAndDungeons.PVPPreview;
+using DecksAndDungeons.PVPResults;
+using DecksAndDungeons.PVPTestResults;
+using DecksAndDungeons.PVPEventFlip;
 
 namespace DecksAndDungeons
 {
@@ -84,6 +89,15 @@ namespace DecksAndDungeons
         MonsterProgressManager monsterprogressmanager;
         RogueFuseManager roguefusemanager;
         DemoCompletionManager democompletionmanager;
+        /// <summary>
+        /// The PVP menu is kept while the opponent preview it opens is up: the preview goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        PVPMainMenuManager pvpmainmenumanager;
+        PVPPreviewManager pvppreviewmanager;
+        PVPResultsManager pvpresultsmanager;
+        PVPTestResultsManager pvptestresultsmanager;
+        PVPEventFlipManager pvpeventflipmanager;
 
         public GameStateManager()
         {
@@ -96,6 +110,8 @@ namespace DecksAndDungeons
         {
             Game1.screenfade.UpdateScreenFade(DeltaTime);
             SwitchToNextGameState();
+            // Queued server requests are started and their replies handled every frame, whatever the screen.
+            if (servercalls != null) servercalls.UpdateServerCalls(DeltaTime, players[0]);
 
             switch (Game1.gamestate)
             {
@@ -309,6 +325,40 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DemoOutro:
                     democompletionmanager.UpdateDemoCompletionManager(DeltaTime, players[0]);
+                case GAMESTATE.PVPMenuSetUp:
+                    pvpmainmenumanager = new PVPMainMenuManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPMenu;
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.UpdatePVPMainMenu(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPPreviewSetUp:
+                    pvppreviewmanager = new PVPPreviewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPPreview;
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.UpdatePVPPreviewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPResultsSetUp:
+                    pvpresultsmanager = new PVPResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPResults;
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.UpdatePVPResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPTestResultsSetUp:
+                    pvptestresultsmanager = new PVPTestResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPTestResults;
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.UpdatePVPTestResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPEventFlipSetUp:
+                    pvpeventflipmanager = new PVPEventFlipManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPEventFlip;
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
                     break;
             }
         }
@@ -359,6 +409,11 @@ namespace DecksAndDungeons
             monsterprogressmanager = null;
             roguefusemanager = null;
             democompletionmanager = null;
+            if (next != GAMESTATE.PVPPreviewSetUp && next != GAMESTATE.PVPMenu) pvpmainmenumanager = null;
+            pvppreviewmanager = null;
+            pvpresultsmanager = null;
+            pvptestresultsmanager = null;
+            pvpeventflipmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -452,6 +507,20 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DemoOutro:
                     democompletionmanager.DrawDemoCompletionManager();
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.DrawPVPMainMenu();
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.DrawPVPPreviewManager();
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.DrawPVPResultsManager();
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.DrawPVPTestResultsManager();
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.DrawPVPEventFlipManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
