@@ -22,6 +22,8 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.GamePlay;
+using DecksAndDungeons.SelectMonsterInGame;
 
 namespace DecksAndDungeons
 {
@@ -64,6 +66,12 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        /// <summary>
+        /// Gameplay is kept while the screens it opens are up (deck, monster skills, pet switch,
+        /// cards bought in a shop room): they go back to its screen state, not its set-up.
+        /// </summary>
+        GamePlayManager gameplaymanager;
+        SelectMonsterInGameManager selectmonsteringamemanager;
 
         public GameStateManager()
         {
@@ -230,6 +238,20 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.GamePlaySetUp:
+                    gameplaymanager = new GamePlayManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GamePlay;
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.UpdateGamePlayManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.SelectAlternateMonsterSetUp:
+                    selectmonsteringamemanager = new SelectMonsterInGameManager(players[0], gameplaymanager);
+                    Game1.gamestate = GAMESTATE.SelectAlternateMonster;
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    selectmonsteringamemanager.UpdateSelectMonsterInGameManager(DeltaTime, players[0], gameplaymanager);
+                    break;
             }
         }
 
@@ -272,6 +294,7 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            selectmonsteringamemanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -341,6 +364,14 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.DrawGamePlayManager();
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    // The pet switch slides in over the room.
+                    gameplaymanager.DrawGamePlayManager();
+                    selectmonsteringamemanager.DrawSelectMonsterInGameManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
