@@ -375,7 +375,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                     CurrentTileStatus = CurrentMapStatus.AddUnitHere(Location, this, AllowOverwritePlayerUnit);
                     
                     MovingToThisTile = new Vector2Int(Location);
-                    if (Instant)
+                    if (Instant || CurrentlyOnThisTile == null)
                     {
                         CurrentlyOnThisTile = new Vector2Int(MovingToThisTile);
                         vLocation = TileMath.GetTileToWorldSpace(CurrentlyOnThisTile);
