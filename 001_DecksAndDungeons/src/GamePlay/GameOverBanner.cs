@@ -73,6 +73,7 @@ namespace DecksAndDungeons.GamePlay
                 Done = true;
                 player.livestats.v = Won;
                 Game1.SetNextGameState(GAMESTATE.GameResultsSetUp);
+                Game1.screenfade.BeginFade(true);
             }
             return true;
         }

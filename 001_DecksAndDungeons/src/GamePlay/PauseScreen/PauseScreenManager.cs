@@ -92,6 +92,8 @@ namespace DecksAndDungeons.GamePlay.PauseScreen
                             Game1.SetNextGameState(GAMESTATE.SettingsSetUp);
                             break;
                     }
+                    if (buttontypes[i] != PauseScreenButton.Resume)
+                        Game1.screenfade.BeginFade(true);
                     return true;
                 }
             }
