@@ -35,6 +35,8 @@ using DecksAndDungeons.PVPPreview;
 using DecksAndDungeons.PVPResults;
 using DecksAndDungeons.PVPTestResults;
 using DecksAndDungeons.PVPEventFlip;
+using DecksAndDungeons.GamePlay;
+using DecksAndDungeons.SelectMonsterInGame;
 
 namespace DecksAndDungeons
 {
@@ -98,6 +100,12 @@ namespace DecksAndDungeons
         PVPResultsManager pvpresultsmanager;
         PVPTestResultsManager pvptestresultsmanager;
         PVPEventFlipManager pvpeventflipmanager;
+        /// <summary>
+        /// Gameplay is kept while the screens it opens are up (deck, monster skills, pet switch,
+        /// cards bought in a shop room): they go back to its screen state, not its set-up.
+        /// </summary>
+        GamePlayManager gameplaymanager;
+        SelectMonsterInGameManager selectmonsteringamemanager;
 
         public GameStateManager()
         {
@@ -359,6 +367,19 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.PVPEventFlip:
                     pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
+                case GAMESTATE.GamePlaySetUp:
+                    gameplaymanager = new GamePlayManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GamePlay;
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.UpdateGamePlayManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.SelectAlternateMonsterSetUp:
+                    selectmonsteringamemanager = new SelectMonsterInGameManager(players[0], gameplaymanager);
+                    Game1.gamestate = GAMESTATE.SelectAlternateMonster;
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    selectmonsteringamemanager.UpdateSelectMonsterInGameManager(DeltaTime, players[0], gameplaymanager);
                     break;
             }
         }
@@ -414,6 +435,7 @@ namespace DecksAndDungeons
             pvpresultsmanager = null;
             pvptestresultsmanager = null;
             pvpeventflipmanager = null;
+            selectmonsteringamemanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -521,6 +543,13 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.PVPEventFlip:
                     pvpeventflipmanager.DrawPVPEventFlipManager();
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.DrawGamePlayManager();
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    // The pet switch slides in over the room.
+                    gameplaymanager.DrawGamePlayManager();
+                    selectmonsteringamemanager.DrawSelectMonsterInGameManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
