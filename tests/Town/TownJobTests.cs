@@ -1,0 +1,121 @@
+using DecksAndDungeons;
+using DecksAndDungeons.Cards;
+using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.PlayerDir.Dly;
+using Vector2Int = GalvoVio.Vector2Int;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The town's jobs through the player data the screens change and save.
+    /// </summary>
+    [Collection("Player save")]
+    public class TownJobTests
+    {
+        static Player NewPlayer()
+        {
+            Player[] players = null;
+            GameVariables.InitializeGameVariables(ref players);
+            Game1.timemanager = new GalvoVio.Time.DateTimeManager();
+            return players[0];
+        }
+
+        [Fact]
+        public void BoughtLandIsAFreeRowBelowTheOldLand()
+        {
+            int usable = HomeLayout.UsableYHeight;
+            int sizeY = GameFlags.HomeSizeY;
+            try
+            {
+                var land = new HomeLayout();
+                var newTile = new Vector2Int(10, usable + 2);
+                Assert.True(land.IsThisTileInTheForbiddenZone(newTile));
+
+                land.AddRow();
+
+                Assert.Equal(usable + 4, HomeLayout.UsableYHeight);
+                Assert.False(land.IsThisTileInTheForbiddenZone(newTile));
+            }
+            finally
+            {
+                HomeLayout.UsableYHeight = usable;
+                GameFlags.HomeSizeY = sizeY;
+            }
+        }
+
+        [Fact]
+        public void LandCostsShardsAndCannotBeBoughtWithoutThem()
+        {
+            var player = NewPlayer();
+            player.stats.Givepc(2000);
+
+            Assert.True(player.stats.SpendPC(2000));
+            Assert.Equal(0, player.stats.GetPC());
+            Assert.False(player.stats.SpendPC(2000));
+        }
+
+        [Fact]
+        public void AuctionStockIsPricedByRarityAndRefreshesOncePerDay()
+        {
+            var player = NewPlayer();
+            var stock = player.stats.aslist;
+
+            Assert.Equal(5, stock.AEntries.Count);
+            foreach (var entry in stock.AEntries)
+            {
+                int price = CardData.GetCardInfo(entry.cardtype).rarity switch
+                {
+                    RarityType.Common => 20, RarityType.Uncommon => 80, RarityType.Rare => 160, RarityType.Epic => 400, _ => 1600
+                };
+                Assert.Equal(price, entry.cost.GetUnvallidatedValue());
+            }
+            Assert.True(stock.RefreshStock(player));
+            Assert.False(stock.RefreshStock(player));
+        }
+
+        [Fact]
+        public void AChangedSettingIsSavedAndLoadedBack()
+        {
+            var player = NewPlayer();
+            float before = DecksAndDungeons.Audio.MusicManager.MusicVol;
+            try
+            {
+                DecksAndDungeons.Audio.MusicManager.MusicVol = 0.4f;
+                player.SaveThisPlayer();
+                DecksAndDungeons.Audio.MusicManager.MusicVol = 1f;
+
+                Assert.True(new Player(0).LoadThisPlayer());
+                Assert.Equal(0.4f, DecksAndDungeons.Audio.MusicManager.MusicVol);
+            }
+            finally
+            {
+                DecksAndDungeons.Audio.MusicManager.MusicVol = before;
+            }
+        }
+
+        [Fact]
+        public void ADailyIsClaimableOnceDoneAndCompleteAllCountsTheOtherThree()
+        {
+            var player = NewPlayer();
+            // CheckNewDaily makes these four once the server's time is known.
+            var dailies = player.dailydata.dailyentries;
+            for (int i = 0; i < 4; i++)
+            {
+                dailies.Add(new DailyEntry(dailies, player, i));
+            }
+            Assert.Equal(DailyChallenge.CompleteAll, dailies[3].thischallenge);
+            Assert.False(player.dailydata.GetHasSomethingToClaim());
+
+            dailies[0].MadeProgress(100);
+            Assert.True(player.dailydata.GetHasSomethingToClaim());
+            dailies[0].Claimed = true;
+            Assert.False(dailies[0].GetHasSomethingToClaim());
+
+            dailies[1].MadeProgress(100);
+            dailies[2].MadeProgress(100);
+            player.dailydata.CheckClaimAll();
+            Assert.True(dailies[3].GetCanClaim());
+        }
+    }
+}
