@@ -8,7 +8,6 @@ namespace Tests
     /// <summary>
     /// Cards, decks and monsters through the player data the screens change and save.
     /// </summary>
-    [Collection("Player save")]
     public class CardJobTests
     {
         static Player NewPlayer()

@@ -10,7 +10,6 @@ namespace Tests
     /// <summary>
     /// The town's jobs through the player data the screens change and save.
     /// </summary>
-    [Collection("Player save")]
     public class TownJobTests
     {
         static Player NewPlayer()
