@@ -22,6 +22,10 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.IAPStore;
+using DecksAndDungeons.IAPStore.IAPSUmmary.MNSTRIAP;
+using DecksAndDungeons.BattlePass;
+using DecksAndDungeons.EventSkin;
 
 namespace DecksAndDungeons
 {
@@ -64,6 +68,14 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        IAPStoreManager iapstoremanager;
+        BattlePassmanager battlepassmanager;
+        /// <summary>
+        /// The monster of the week on its own screen; a key purchase it starts waits here.
+        /// </summary>
+        MonsterOfTheWeekManager monsteroftheweekmanager;
+        IAPWaitManager monsteroftheweekwait;
+        EventSkinViewManager eventskinviewmanager;
 
         public GameStateManager()
         {
@@ -230,6 +242,48 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.IAPStoreSetUp:
+                    iapstoremanager = new IAPStoreManager(players[0]);
+                    Game1.gamestate = GAMESTATE.IAPStore;
+                    break;
+                case GAMESTATE.IAPStore:
+                    iapstoremanager.UpdateIAPStoreManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.BattlePassViewSetUp:
+                    battlepassmanager = new BattlePassmanager();
+                    Game1.gamestate = GAMESTATE.BattlePassView;
+                    break;
+                case GAMESTATE.BattlePassView:
+                    battlepassmanager.UpdateBattlePassmanager();
+                    break;
+                case GAMESTATE.MonsterOfTheWeekSetUp:
+                    monsteroftheweekmanager = new MonsterOfTheWeekManager(players[0], true);
+                    Game1.gamestate = GAMESTATE.MonsterOfTheWeek;
+                    break;
+                case GAMESTATE.MonsterOfTheWeek:
+                    // As in the store: while a purchase waits, only the wait runs; a tap clears its message.
+                    if (monsteroftheweekwait != null)
+                    {
+                        monsteroftheweekwait.UpdateIAPWaitManager(DeltaTime, players[0]);
+                        if (!monsteroftheweekwait.IsActive && (monsteroftheweekwait.IsDone_DontWaitForInput || players[0].player.touchinput.ReleaseTapArray[0].X > 0f))
+                        {
+                            if (monsteroftheweekwait.IsDone_DontWaitForInput)
+                            {
+                                Utils.IAPHolder.CheckPurchases(SpringIAPManager.Instance, players[0]);
+                            }
+                            monsteroftheweekwait = null;
+                        }
+                        break;
+                    }
+                    monsteroftheweekmanager.UpdateMonsterOfTheWeek(DeltaTime, players[0], new Vector2(512f, 384f), ref monsteroftheweekwait);
+                    break;
+                case GAMESTATE.SkinEventSetUp:
+                    eventskinviewmanager = new EventSkinViewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.SkinEvent;
+                    break;
+                case GAMESTATE.SkinEvent:
+                    eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
+                    break;
             }
         }
 
@@ -272,6 +326,11 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            iapstoremanager = null;
+            battlepassmanager = null;
+            monsteroftheweekmanager = null;
+            monsteroftheweekwait = null;
+            eventskinviewmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -341,6 +400,22 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.IAPStore:
+                    iapstoremanager.DrawIAPStoreManager(player);
+                    break;
+                case GAMESTATE.BattlePassView:
+                    battlepassmanager.DrawBattlePassmanager();
+                    break;
+                case GAMESTATE.MonsterOfTheWeek:
+                    monsteroftheweekmanager.DrawMonsterOfTheWeek(new Vector2(512f, 384f));
+                    if (monsteroftheweekwait != null)
+                    {
+                        monsteroftheweekwait.DrawIAPWaitManager(Vector2.Zero, AssetContainer.pointspritebatch05);
+                    }
+                    break;
+                case GAMESTATE.SkinEvent:
+                    eventskinviewmanager.DrawEventSkinViewManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
