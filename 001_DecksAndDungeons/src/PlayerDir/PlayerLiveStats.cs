@@ -91,7 +91,7 @@ namespace DecksAndDungeons.PlayerDir
         internal static int FailedWeakens = 0;
         internal static int FailedP1 = 0;
 
-        public IAPStore.IAPPageType StoreGoToThis = IAPStore.IAPPageType.None;
+        public IAPStore.IAPPageType StoreGoToThis = IAPStore.IAPPageType.Count;
 
         public bool RebuildBasement = false;
         static int MNCS = 100;
