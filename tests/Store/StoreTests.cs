@@ -1,4 +1,8 @@
+using System.Reflection;
 using DecksAndDungeons;
+using DecksAndDungeons.ADplayer;
+using GalvoVio;
+using IronSourceMediation;
 using DecksAndDungeons.IAPStore;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
 using DecksAndDungeons.IAPStore.IAPSideBar;
@@ -93,6 +97,65 @@ namespace Tests.Store
             Tap(store, Page + new Vector2(-250f, 0f));
             Assert.Equal(0, player.stats.GetPC());
             Assert.Equal(gold + 2500, player.stats.GetGC());
+        }
+    
+        static IAPWaitManager WaitOf(IAPStoreManager store)
+        {
+            return (IAPWaitManager)typeof(IAPStoreManager).GetField("iapwaitmanager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(store);
+        }
+
+        [Fact]
+        public void BuyingNoAdvertsAsksTheStoreAndEndsNotBought()
+        {
+            IAPStoreManager store = Open(IAPPageType.NoAdverts);
+            Assert.False(player.stats.ADisab());
+
+            Tap(store, new Vector2(Page.X, 768 - 100 * Galvovio.UltraWideSreenUpwardsMultiplier * Galvovio.UltraWideSreenDownardsMultiplier));
+            Assert.True(WaitOf(store).IsActive);
+            Run(store, 0.2f);
+
+            Assert.False(WaitOf(store).IsActive);
+            Assert.False(WaitOf(store).IsDone_DontWaitForInput);
+            Assert.False(player.stats.ADisab());
+            Assert.Empty(global::SpringIAP.SpringIAPManager.Instance.GetPurchasesThatAreReadyToConsume_ByGame(player.iapuser));
+            // The message stays until a tap, then the page is back.
+            Tap(store, Page);
+            Assert.Null(WaitOf(store));
+        }
+
+        [Fact]
+        public void WeeklyMonsterLookIsUnlockedWithAHundredKeysAndOtherwiseOffersKeysForSale()
+        {
+            IAPStoreManager store = Open(IAPPageType.WeeklyMonster);
+            int monster = player.even.PSKIN;
+            Vector2 button = Page + new Vector2(150f, 180f + 20f * Galvovio.ScreenRatioUpwardsMultiplier.Y);
+            player.stats.SpendMonkey(player.stats.GetMonkey());
+
+            Tap(store, button);
+            Assert.NotNull(WaitOf(store));
+            Run(store, 0.2f);
+            Tap(store, Page);
+            Assert.False(player.petmonsters.PetSkins[monster].HasThisSkin(1));
+
+            player.stats.GiveMonkey(100);
+            Run(store, 0.2f);
+            Tap(store, button);
+            Assert.Equal(0, player.stats.GetMonkey());
+            Assert.True(player.petmonsters.PetSkins[monster].HasThisSkin(1));
+        }
+
+        [Fact]
+        public void FreeCardAdvertWithNoAdGivesNoCards()
+        {
+            IronSourceManager.SetAdsAvailableForTest(false, false);
+            Started();
+            TDAdvertPlayer advert = new TDAdvertPlayer(false, player);
+            for (int i = 0; i < 300 && advert.IsWaiting; i++)
+            {
+                advert.UpdateAdvertPlayer(0.1f);
+            }
+            Assert.False(advert.IsWaiting);
+            Assert.False(advert.WasSuccess);
         }
     }
 }
