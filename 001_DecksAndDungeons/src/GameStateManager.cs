@@ -37,6 +37,10 @@ using DecksAndDungeons.PVPTestResults;
 using DecksAndDungeons.PVPEventFlip;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.SelectMonsterInGame;
+using DecksAndDungeons.IAPStore;
+using DecksAndDungeons.IAPStore.IAPSUmmary.MNSTRIAP;
+using DecksAndDungeons.BattlePass;
+using DecksAndDungeons.EventSkin;
 
 namespace DecksAndDungeons
 {
@@ -106,6 +110,14 @@ namespace DecksAndDungeons
         /// </summary>
         GamePlayManager gameplaymanager;
         SelectMonsterInGameManager selectmonsteringamemanager;
+        IAPStoreManager iapstoremanager;
+        BattlePassmanager battlepassmanager;
+        /// <summary>
+        /// The monster of the week on its own screen; a key purchase it starts waits here.
+        /// </summary>
+        MonsterOfTheWeekManager monsteroftheweekmanager;
+        IAPWaitManager monsteroftheweekwait;
+        EventSkinViewManager eventskinviewmanager;
 
         public GameStateManager()
         {
@@ -380,6 +392,47 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.SelectAlternateMonster:
                     selectmonsteringamemanager.UpdateSelectMonsterInGameManager(DeltaTime, players[0], gameplaymanager);
+                case GAMESTATE.IAPStoreSetUp:
+                    iapstoremanager = new IAPStoreManager(players[0]);
+                    Game1.gamestate = GAMESTATE.IAPStore;
+                    break;
+                case GAMESTATE.IAPStore:
+                    iapstoremanager.UpdateIAPStoreManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.BattlePassViewSetUp:
+                    battlepassmanager = new BattlePassmanager();
+                    Game1.gamestate = GAMESTATE.BattlePassView;
+                    break;
+                case GAMESTATE.BattlePassView:
+                    battlepassmanager.UpdateBattlePassmanager();
+                    break;
+                case GAMESTATE.MonsterOfTheWeekSetUp:
+                    monsteroftheweekmanager = new MonsterOfTheWeekManager(players[0], true);
+                    Game1.gamestate = GAMESTATE.MonsterOfTheWeek;
+                    break;
+                case GAMESTATE.MonsterOfTheWeek:
+                    // As in the store: while a purchase waits, only the wait runs; a tap clears its message.
+                    if (monsteroftheweekwait != null)
+                    {
+                        monsteroftheweekwait.UpdateIAPWaitManager(DeltaTime, players[0]);
+                        if (!monsteroftheweekwait.IsActive && (monsteroftheweekwait.IsDone_DontWaitForInput || players[0].player.touchinput.ReleaseTapArray[0].X > 0f))
+                        {
+                            if (monsteroftheweekwait.IsDone_DontWaitForInput)
+                            {
+                                Utils.IAPHolder.CheckPurchases(SpringIAPManager.Instance, players[0]);
+                            }
+                            monsteroftheweekwait = null;
+                        }
+                        break;
+                    }
+                    monsteroftheweekmanager.UpdateMonsterOfTheWeek(DeltaTime, players[0], new Vector2(512f, 384f), ref monsteroftheweekwait);
+                    break;
+                case GAMESTATE.SkinEventSetUp:
+                    eventskinviewmanager = new EventSkinViewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.SkinEvent;
+                    break;
+                case GAMESTATE.SkinEvent:
+                    eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
                     break;
             }
         }
@@ -436,6 +489,11 @@ namespace DecksAndDungeons
             pvptestresultsmanager = null;
             pvpeventflipmanager = null;
             selectmonsteringamemanager = null;
+            iapstoremanager = null;
+            battlepassmanager = null;
+            monsteroftheweekmanager = null;
+            monsteroftheweekwait = null;
+            eventskinviewmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -550,6 +608,21 @@ namespace DecksAndDungeons
                     // The pet switch slides in over the room.
                     gameplaymanager.DrawGamePlayManager();
                     selectmonsteringamemanager.DrawSelectMonsterInGameManager();
+                case GAMESTATE.IAPStore:
+                    iapstoremanager.DrawIAPStoreManager(player);
+                    break;
+                case GAMESTATE.BattlePassView:
+                    battlepassmanager.DrawBattlePassmanager();
+                    break;
+                case GAMESTATE.MonsterOfTheWeek:
+                    monsteroftheweekmanager.DrawMonsterOfTheWeek(new Vector2(512f, 384f));
+                    if (monsteroftheweekwait != null)
+                    {
+                        monsteroftheweekwait.DrawIAPWaitManager(Vector2.Zero, AssetContainer.pointspritebatch05);
+                    }
+                    break;
+                case GAMESTATE.SkinEvent:
+                    eventskinviewmanager.DrawEventSkinViewManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
