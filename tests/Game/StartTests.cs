@@ -55,6 +55,8 @@ namespace Tests
             {
                 Directory.Delete("Saves", true);
             }
+            // As in a fresh process: an earlier test's start may have loaded a save.
+            Player.HasCompletedFileLoad = false;
             Game1 first = GameStart.StartTo(GAMESTATE.TitleScreen);
             Assert.Equal(GAMESTATE.TitleScreen, Game1.gamestate);
             Assert.True(GalvoVio.Reader.DoesFileExist(Player.FileNameForSave));
