@@ -142,6 +142,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAutoPlayedRunIsAlwaysAWin()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            EndRun(player, false);
+            player.livestats.AutoPlay = true;
+            int lost = player.stats.TotalBattlesLost;
+
+            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+
+            Assert.True(player.livestats.v);
+            Assert.Equal(lost, player.stats.TotalBattlesLost);
+        }
+
+        [Fact]
         public void ReputationRevealWaitsASecondThenReturnsToTheTown()
         {
             Player player = StartAtTitle(out Game1 game);
