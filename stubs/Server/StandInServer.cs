@@ -2,7 +2,8 @@
 // request through the project's own data binding (CommsWire and the registered workers) and answers
 // plainly: a new, default instance of the response type the client asked for, its result code (a
 // DecksServerResponseType field) set to Success and its lists and strings empty, or an ErrorDataPacket with
-// SERVER_ERROR when that cannot be written. It keeps no game rules and no state.
+// SERVER_ERROR when that cannot be written. It also answers the game's time queries (an empty HTTP
+// reply, whose Date header is the time now). It keeps no game rules and no state.
 using System;
 using System.Buffers.Binary;
 using System.Net;
@@ -27,6 +28,8 @@ namespace ServerStandIn
             int port = args.Length > 0 ? int.Parse(args[0]) : ServerSettings.GetPort("LIVE");
             TcpListener listener = Start(port);
             Console.WriteLine("Server stand-in listening on " + listener.LocalEndpoint);
+            // Where GalvoVio's DateTimeManager.TimeURL points.
+            StartTime("http://127.0.0.1:8080/");
             Thread.Sleep(Timeout.Infinite);
         }
 
@@ -60,6 +63,34 @@ namespace ServerStandIn
             });
             accept.IsBackground = true;
             accept.Start();
+            return listener;
+        }
+
+        /// <summary>
+        /// Answers each HTTP request on inPrefix with an empty reply, whose Date header the game
+        /// reads as server time; Stop the returned listener to end it.
+        /// </summary>
+        public static HttpListener StartTime(string inPrefix)
+        {
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(inPrefix);
+            listener.Start();
+            Thread answer = new Thread(delegate ()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        listener.GetContext().Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // The listener was stopped.
+                }
+            });
+            answer.IsBackground = true;
+            answer.Start();
             return listener;
         }
 

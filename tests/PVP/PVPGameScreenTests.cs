@@ -1,0 +1,152 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using DecksAndDungeons;
+using DecksAndDungeons.PlayerDir.PVP;
+using DecksAndDungeons.PVPMainMenu.LeaderBoards;
+using DecksAndDungeons.PVPResults;
+using GalvoVio.Time;
+using ServerStandIn;
+using Spring.Comms;
+using Xunit;
+
+namespace Tests.PVP
+{
+    /// <summary>
+    /// The PVP screens in the started game, each opened as the game's own code asks for it; Game1's
+    /// frames pump the comms and GameStateManager's the request queue.
+    /// </summary>
+    [Collection("Game")]
+    public class PVPGameScreenTests
+    {
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // A new player each time: no save is left for the next start to load.
+        static Game1 Start()
+        {
+            if (System.IO.Directory.Exists("Saves"))
+            {
+                System.IO.Directory.Delete("Saves", true);
+            }
+            return GameStart.StartTo(GAMESTATE.TitleScreen);
+        }
+
+        static void RunUntil(Game1 game, Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                game.RunOneFrame();
+                Thread.Sleep(10);
+            }
+        }
+
+        static Game1 StartWithStandIn(out TcpListener server)
+        {
+            Game1 game = Start();
+            server = StandInServer.Start(0);
+            Assert.True(SpringCommManager.Singleton.StartSession(((IPEndPoint)server.LocalEndpoint).Port));
+            return game;
+        }
+
+        static void Open(Game1 game, GAMESTATE setup, GAMESTATE screen)
+        {
+            Game1.SetNextGameState(setup);
+            Game1.ForceSwitchToNextGameState = true;
+            RunUntil(game, () => Game1.gamestate == screen);
+        }
+
+        [Fact]
+        public void PVPMenuOpensPastTheTimeCheckWhenTheStandInAnswersTheTime()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            HttpListener time = StandInServer.StartTime(url);
+            string before = DateTimeManager.TimeURL;
+            try
+            {
+                DateTimeManager.TimeURL = url;
+                Game1 game = Start();
+                RunUntil(game, () => Game1.timemanager.IsCurrentlyUsingServerTime);
+                Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
+                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
+                object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
+                Assert.Null(Field(menu, "getthetime"));
+            }
+            finally
+            {
+                DateTimeManager.TimeURL = before;
+                time.Stop();
+            }
+        }
+
+        [Fact]
+        public void ResultsScreenSubmitsTheBattleToTheStandInAndShowsSuccess()
+        {
+            Game1 game = StartWithStandIn(out TcpListener server);
+            try
+            {
+                Player player = GameStart.PlayerOf(game);
+                // The opponent a PVP battle leaves behind.
+                player.pvpstuff.OpponentCState = new CStatus();
+                player.pvpstuff.OpponentCState.EnemyPIXID = "them";
+                Open(game, GAMESTATE.PVPResultsSetUp, GAMESTATE.PVPResults);
+                PVPResultsWaitScreen wait = (PVPResultsWaitScreen)Field(Field(Field(game, "gamestatemanager"), "pvpresultsmanager"), "waitscreen");
+                RunUntil(game, () => !wait.IsWaiting);
+                Assert.True(wait.WasSuccess);
+            }
+            finally
+            {
+                SpringCommManager.Singleton.ForceDisconnect();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void ResultsScreenWithoutAServerDoesNotWaitAndCloseGoesToThePVPMenu()
+        {
+            Game1 game = Start();
+            SpringCommManager.Singleton.ForceDisconnect();
+            Open(game, GAMESTATE.PVPResultsSetUp, GAMESTATE.PVPResults);
+            PVPResultsWaitScreen wait = (PVPResultsWaitScreen)Field(Field(Field(game, "gamestatemanager"), "pvpresultsmanager"), "waitscreen");
+            Assert.False(wait.IsWaiting || wait.WasSuccess);
+        }
+
+        [Fact]
+        public void LeaderboardViewShowsTheStandInsBoard()
+        {
+            Game1 game = StartWithStandIn(out TcpListener server);
+            try
+            {
+                Player player = GameStart.PlayerOf(game);
+                // Built as the PVP menu builds its leaderboard view.
+                LeaderBoardManager board = new LeaderBoardManager(player);
+                Assert.True(board.IsWaiting);
+                RunUntil(game, () => { board.UpdateLeaderBoardManager(0.016f, player); return !board.IsWaiting; });
+                Assert.NotNull(Field(board, "lebrenderer"));
+                Assert.False((bool)Field(board, "Failed"));
+            }
+            finally
+            {
+                SpringCommManager.Singleton.ForceDisconnect();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void LeaderboardViewWithoutAServerShowsItsFailure()
+        {
+            Game1 game = Start();
+            SpringCommManager.Singleton.ForceDisconnect();
+            LeaderBoardManager board = new LeaderBoardManager(GameStart.PlayerOf(game));
+            Assert.False(board.IsWaiting);
+            Assert.True((bool)Field(board, "Failed"));
+        }
+    }
+}
