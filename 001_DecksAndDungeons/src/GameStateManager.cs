@@ -246,16 +246,41 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
-                case GAMESTATE.PVPMenuSetUp: pvpmainmenumanager = new PVPMainMenuManager(players[0]); Game1.gamestate = GAMESTATE.PVPMenu; break;
-                case GAMESTATE.PVPMenu: pvpmainmenumanager.UpdatePVPMainMenu(players[0], DeltaTime); break;
-                case GAMESTATE.PVPPreviewSetUp: pvppreviewmanager = new PVPPreviewManager(players[0]); Game1.gamestate = GAMESTATE.PVPPreview; break;
-                case GAMESTATE.PVPPreview: pvppreviewmanager.UpdatePVPPreviewManager(DeltaTime, players[0]); break;
-                case GAMESTATE.PVPResultsSetUp: pvpresultsmanager = new PVPResultsManager(players[0]); Game1.gamestate = GAMESTATE.PVPResults; break;
-                case GAMESTATE.PVPResults: pvpresultsmanager.UpdatePVPResultsManager(players[0], DeltaTime); break;
-                case GAMESTATE.PVPTestResultsSetUp: pvptestresultsmanager = new PVPTestResultsManager(players[0]); Game1.gamestate = GAMESTATE.PVPTestResults; break;
-                case GAMESTATE.PVPTestResults: pvptestresultsmanager.UpdatePVPTestResultsManager(players[0], DeltaTime); break;
-                case GAMESTATE.PVPEventFlipSetUp: pvpeventflipmanager = new PVPEventFlipManager(players[0]); Game1.gamestate = GAMESTATE.PVPEventFlip; break;
-                case GAMESTATE.PVPEventFlip: pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]); break;
+                case GAMESTATE.PVPMenuSetUp:
+                    pvpmainmenumanager = new PVPMainMenuManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPMenu;
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.UpdatePVPMainMenu(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPPreviewSetUp:
+                    pvppreviewmanager = new PVPPreviewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPPreview;
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.UpdatePVPPreviewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPResultsSetUp:
+                    pvpresultsmanager = new PVPResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPResults;
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.UpdatePVPResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPTestResultsSetUp:
+                    pvptestresultsmanager = new PVPTestResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPTestResults;
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.UpdatePVPTestResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPEventFlipSetUp:
+                    pvpeventflipmanager = new PVPEventFlipManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPEventFlip;
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
+                    break;
             }
         }
 
@@ -373,11 +398,21 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
                     break;
-                case GAMESTATE.PVPMenu: pvpmainmenumanager.DrawPVPMainMenu(); break;
-                case GAMESTATE.PVPPreview: pvppreviewmanager.DrawPVPPreviewManager(); break;
-                case GAMESTATE.PVPResults: pvpresultsmanager.DrawPVPResultsManager(); break;
-                case GAMESTATE.PVPTestResults: pvptestresultsmanager.DrawPVPTestResultsManager(); break;
-                case GAMESTATE.PVPEventFlip: pvpeventflipmanager.DrawPVPEventFlipManager(); break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.DrawPVPMainMenu();
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.DrawPVPPreviewManager();
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.DrawPVPResultsManager();
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.DrawPVPTestResultsManager();
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.DrawPVPEventFlipManager();
+                    break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
         }
