@@ -9,13 +9,13 @@ namespace GalvoVio
 /// by alpha. A drop shadow is the text in black at half the alpha, offset down and right by a
 /// tenth of the line height.
 /// </summary>
-public class TextFunctions
+public static class TextFunctions
 {
 	/// <summary>
 	/// Draws the text centred on Location.X. When CentreOnThisText is given, the line is placed as
 	/// if it were that text, so a string that grows (such as trailing dots) does not move.
 	/// </summary>
-	public static void DrawJustifiedText(string Text, float Scale, Vector2 Location, Color Colour, float Alpha, SpringFont font, SpriteBatch spritebatch, bool DropShadow = false, bool UpperCase = false, string CentreOnThisText = null)
+	public static void DrawJustifiedText(this string Text, float Scale, Vector2 Location, Color Colour, float Alpha, SpringFont font, SpriteBatch spritebatch, bool DropShadow = false, bool UpperCase = false, string CentreOnThisText = null)
 	{
 		if (UpperCase)
 		{
@@ -39,7 +39,7 @@ public class TextFunctions
 	/// is set. CentreVertically puts the middle of the line at Location.Y. The shadow offsets are
 	/// added to the usual one, in font pixels.
 	/// </summary>
-	public static void DrawTextWithDropShadow(string Text, float Scale, Vector2 Location, Color Colour, float Alpha, SpringFont font, SpriteBatch spritebatch, bool UpperCase = false, bool RightAlign = false, bool CentreVertically = false, float ShadowOffsetX = 0f, float ShadowOffsetY = 0f)
+	public static void DrawTextWithDropShadow(this string Text, float Scale, Vector2 Location, Color Colour, float Alpha, SpringFont font, SpriteBatch spritebatch, bool UpperCase = false, bool RightAlign = false, bool CentreVertically = false, float ShadowOffsetX = 0f, float ShadowOffsetY = 0f)
 	{
 		if (UpperCase)
 		{

@@ -7,6 +7,7 @@ using DecksAndDungeons.Clan.Text;
 using DecksAndDungeons.Clan.RewardClaim;
 
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.GenericUI.TopBarUI;
 
 namespace DecksAndDungeons.ChecUsedMonsters
@@ -224,7 +225,7 @@ namespace DecksAndDungeons.ChecUsedMonsters
             bgimage.DrawBGImage();
            
 
-            TitleScreenManager.upwardsparticles.DrawUpwardsParticles(Microsoft.Xna.Framework.Vector2.Zero, AssetContainer.pointspritebatch05, 0.6f, _scale: 1);
+            TitleScreenManager.upwardsparticles.DrawUpwardsParticles(Microsoft.Xna.Framework.Vector2.Zero, AssetContainer.pointspritebatch05, 0.6f, ScaleMult: 1);
             screener.DrawScreenHeading(new Microsoft.Xna.Framework.Vector2(250, 80));
 
             if (state == ScreenState.WaitingToUpload)

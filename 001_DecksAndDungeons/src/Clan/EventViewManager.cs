@@ -98,7 +98,7 @@ namespace DecksAndDungeons.Clan
                             // View Guild and Create/Join Guild both open the settings sign-in
                             // panel and close the event menu.
                             case ClanButtonType.CreateOrJoinClan: //go to the settings - enable clan screen - and close the event menu
-                                Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.GooglePlaySignIn);
+                                Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.SOCIAL_LOGIN);
                                 player.livestats.ForceToSignIn = true;
                                 Game1.SetNextGameState(GAMESTATE.SettingsSetUp);
                                 Game1.screenfade.BeginFade(true);

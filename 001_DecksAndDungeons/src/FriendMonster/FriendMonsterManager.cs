@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using Microsoft.Xna.Framework;
 using DecksAndDungeons.FriendMonster.UpdateYourMonster;
 
@@ -230,7 +231,7 @@ namespace DecksAndDungeons.FriendMonster
 
                 if (friendsscreenstate == FriendMonsterScreenState.WaitingForServer)
                 {
-                    if (player.pvpstuff.GetFriendMonsterResult != DataBinding.GameData.DecksServerResponseType.None)
+                    if (player.pvpstuff.GetFriendMonsterResult != DataBinding.GameData.DecksServerResponseType.Type_None)
                     {
 
                         if (player.pvpstuff.GetFriendMonsterResult == DataBinding.GameData.DecksServerResponseType.Success)
@@ -310,11 +311,11 @@ namespace DecksAndDungeons.FriendMonster
                                 // flag turns off the Facebook path.
                                 if (noFacebookAccount && DebugFlags.TempRemoveFBFriendAdd == false)
                                 {
-                                    Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.SpringIDMenu);
+                                    Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.FRIEND_CODE);
                                 }
                                 else
                                 {
-                                    Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.AddFriendPagesMenu);
+                                    Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.ADD_FRIENDS_LIST);
                                 }
                                 player.livestats.ForceToSignIn = true;
                                 Game1.SetNextGameState(GAMESTATE.SettingsSetUp);
@@ -325,7 +326,7 @@ namespace DecksAndDungeons.FriendMonster
                                 break;
                             case FriendMonsterScreenState.DoesNotHavePixID:
                                 
-                                Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.GameSignins);
+                                Spring.UI.SpringUI_Main.Instance.ForceToThisOnNextOpen(Spring.UI.SubPanelState.SOCIAL_LOGIN);
                                 
                                 player.livestats.ForceToSignIn = true;
                                 Game1.SetNextGameState(GAMESTATE.SettingsSetUp);

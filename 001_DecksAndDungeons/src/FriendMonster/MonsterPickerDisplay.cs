@@ -5,6 +5,7 @@ using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.FriendMonster
 {

@@ -5,6 +5,7 @@ using DecksAndDungeons.Characters;
 using DecksAndDungeons.GenericUI.CharacterAndText;
 using GalvoVio.Lerp;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 using DecksAndDungeons.CardShop.CardReveal.CardsForReveal;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.TitleScreen;

@@ -9,6 +9,7 @@ using DecksAndDungeons.Server.SeverQueue;
 using GalvoVio;
 using DecksAndDungeons.Clan.RewardClaim;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
+using BattlePassDisplay = DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.Utils;
 using DecksAndDungeons.RewardScreen;
 using DecksAndDungeons.DungeonTiles;
@@ -76,7 +77,7 @@ namespace DecksAndDungeons.Clan.CheckIn
                 rewards = clandailystuff.cdsr(player, new PromoCode("Check In Reward", player.eventuser.temp_payload[0].Payload), true, true);
                 for (int i = 0; i < rewards.Count; i++)
                 {
-                    rewards[i].Give(player);
+                    rewards[i].Give(player, 0);
                 }
                 //clear the payload once the rewards are given
                 player.eventuser.temp_payload = null;
@@ -145,7 +146,7 @@ namespace DecksAndDungeons.Clan.CheckIn
                     else if (player.eventuser.SubmitCheckInResponseResult == DecksServerResponseType.ThisclanUsersClanDataIsdifferentFromExpected)
                     {
                         textRenderer.SetNewTextAndState(EventTextState.ClanNotInSync);
-                        player.socialmanager.GetUser().GetParty(PartyType.Clan);
+                        player.socialmanager.GetUser().GetParty(Spring.Comms.PartyType.Clan);
                     }
                     else if (player.eventuser.SubmitCheckInResponseResult == DecksServerResponseType.EventNotFound || player.eventuser.SubmitCheckInResponseResult == DecksServerResponseType.NoEventActive)
                     {

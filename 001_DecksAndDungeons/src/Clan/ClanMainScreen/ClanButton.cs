@@ -26,7 +26,7 @@ namespace DecksAndDungeons.Clan.ClanMainScreen
         public bool UpdateClanButton(Player player, float DeltaTime)
         {
 
-            if (buttonType == ClanButtonType.View)
+            if (buttonType == ClanButtonType.CheckIn)
             {
 
                 // Only check-in events get a countdown. Other View buttons keep whatever text they

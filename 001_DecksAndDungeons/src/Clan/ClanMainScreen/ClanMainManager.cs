@@ -50,15 +50,15 @@ namespace DecksAndDungeons.Clan.ClanMainScreen
             }
 
             bool hasPIX;
-            var user = player.socialmanager.GetUser().GetThisSocialPair(SocialType.PlayerInteractivity, out hasPIX);
+            var user = player.socialmanager.GetUser().GetThisSocialPair(SocialType.PIX, out hasPIX);
 
          
             bool hasClan;
             var clan = player.socialmanager.GetUser().Partylists.GetThisParty(PartyType.Clan, out hasClan);
             if (hasClan)
             {
-                if (clan.GetClanDescriptor().playerrole == PartyUserRole.Leader ||
-                   clan.GetClanDescriptor().playerrole == PartyUserRole.Probationary)
+                if (clan.GetClanDescriptor().playerrole == PartyUserRole.OWNER ||
+                   clan.GetClanDescriptor().playerrole == PartyUserRole.PENDING)
                 {
                     hasClan = false;
                 }
@@ -193,7 +193,7 @@ namespace DecksAndDungeons.Clan.ClanMainScreen
 #if !SAMSUNG
             if (closeButton != null)
             {
-                bool clicked = closeButton.UpdateCloseButton( vOffset: Vector2.Zero,  player);
+                bool clicked = closeButton.UpdateCloseButton( Offset: Vector2.Zero,  player);
                 if (clicked)
                 {
                     return true;

@@ -56,7 +56,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
 
         public bool UpdateGetLeaderboardManager(Player player, float DeltaTime)
         {
-            if (isWaiting && player.eventuser.GetLiveServiceEventLeaderboardResult != DecksServerResponseType.None)
+            if (isWaiting && player.eventuser.GetLiveServiceEventLeaderboardResult != DecksServerResponseType.Type_None)
             {
                 isWaiting = false;
 
@@ -66,7 +66,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
                 {
                     this.Success = true;
                 }
-                else if (player.eventuser.GetLiveServiceEventLeaderboardResult == DecksServerResponseType.Timeout)
+                else if (player.eventuser.GetLiveServiceEventLeaderboardResult == DecksServerResponseType.ServerTimeOut)
                 {
                     textRenderer.SetNewTextAndState(EventTextState.ServerTimeOut);
                 }
@@ -85,7 +85,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
                 {
                     textRenderer.SetNewTextAndState(EventTextState.ClanNotInSync);
                     // A clan mismatch starts a reload of the player's social party.
-                    player.socialmanager.GetUser().GetParty(Spring.Comms.PartyType.SOCIAL);
+                    player.socialmanager.GetUser().GetParty(Spring.Comms.PartyType.Clan);
                 }
                 else if (player.eventuser.GetLiveServiceEventLeaderboardResult == DecksServerResponseType.PlayerDoesNotQualify)
                 {
@@ -98,7 +98,7 @@ namespace DecksAndDungeons.Clan.Leaderboard
 
                 // The shared result is reset to None so the next request does not pick up this
                 // answer.
-                player.eventuser.GetLiveServiceEventLeaderboardResult = DecksServerResponseType.None;
+                player.eventuser.GetLiveServiceEventLeaderboardResult = DecksServerResponseType.Type_None;
             }
 
             textRenderer.UpdateEventTextRenderer(player, DeltaTime);

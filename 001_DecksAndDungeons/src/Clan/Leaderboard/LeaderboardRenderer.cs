@@ -1,6 +1,7 @@
 using DecksAndDungeons.Data.Core.GameData.LiveServiceEvent;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using Spring.UI;
 using Spring.UI.Cell;
 using Spring.UI.Colour;
 using Spring.UI.Containers;

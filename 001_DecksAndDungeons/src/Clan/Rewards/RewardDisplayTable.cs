@@ -74,7 +74,7 @@ namespace DecksAndDungeons.Clan.Rewards
                 }
                 row.Add(new Spring.UI.Cell.CellInfo(rank, TextJustification.Left));
                 row.Add(new Spring.UI.Cell.CellInfo("", TextJustification.Left));
-                table.AddRow(row, i.ToString());
+                table.AddRow(row, i.ToString(), false);
             }
 
             table.SetPositionsOnRotate();

@@ -33,7 +33,7 @@ namespace DecksAndDungeons.Clan.Text
                 //enough to be an information bar
                 Timer = 0.0f;
 
-                Events.PlayerDir.MasterEvent me = player.eventuser.GetThisMasterEvent(MasterID);
+                DecksAndDungeons.Events.PlayerDir.MasterEvent me = player.eventuser.GetThisMasterEvent(MasterID);
                 if (me != null)
                 {
                     // For example, a current event ID of 12 shows "EVENT 12", and flags are

@@ -5,6 +5,7 @@ using DecksAndDungeons.Utils;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GalvoVio;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.FriendMonster.UpdateYourMonster
 {

@@ -1,6 +1,7 @@
 using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Server.SeverQueue;
 using Microsoft.Xna.Framework;
+using Localization = GalvoVio.Localization;
 
 namespace DecksAndDungeons.FriendMonster.UpdateYourMonster
 {
@@ -51,7 +52,7 @@ namespace DecksAndDungeons.FriendMonster.UpdateYourMonster
             textbox.UpdateSimpleTextBox(DeltaTime, player);
             if(Waiting)
             {
-                if (player.pvpstuff.UploadMonsterForFriendsResult != DataBinding.GameData.DecksServerResponseType.None)
+                if (player.pvpstuff.UploadMonsterForFriendsResult != DataBinding.GameData.DecksServerResponseType.Type_None)
                 {
                     if (player.pvpstuff.UploadMonsterForFriendsResult == DataBinding.GameData.DecksServerResponseType.Success)
                     {

@@ -64,7 +64,7 @@ namespace DecksAndDungeons.Tracker.TrackerGirl
                 IsOnLastLine = true;
 
                 // GetText sets TotalLines, so the check below must come after this call.
-                charactertextmanager = new CharacterAndTextManager(CharacterType.TrackerGirl, GetText(player, ThisLine), rolltimetotal: 0.5f);
+                charactertextmanager = new CharacterAndTextManager(CharacterType.TrackerGirl, GetText(player, ThisLine));
 
                 charactertextmanager.Location = new Vector2(100, 600);
 
@@ -150,7 +150,7 @@ namespace DecksAndDungeons.Tracker.TrackerGirl
                         // Done
                         TutorialManager.ActiveTutorial = TutorialType.None;
                         PStats.TutorialsComplete[(int)TutorialType.RevealedTracker] = true;
-                        player.SaveThisPlayer(ShowDataSavedThing: false);
+                        player.SaveThisPlayer();
                         return Localization.GetText(783);
                 }
             }
@@ -294,7 +294,7 @@ namespace DecksAndDungeons.Tracker.TrackerGirl
                     {
                         if (TotalLines > 1)
                         {
-                            charactertextmanager = new CharacterAndTextManager(CharacterType.TrackerGirl, GetText(player, ThisLine), rolltimetotal: 0.6f);
+                            charactertextmanager = new CharacterAndTextManager(CharacterType.TrackerGirl, GetText(player, ThisLine));
                             charactertextmanager.Location = new Vector2(100, 600);
                             ThisLine++;
 

@@ -72,7 +72,7 @@ namespace DecksAndDungeons.Tracker.TrackerScreenUI
                 {
                     // New tracking always uses a Medium den and is saved at once.
                     player.trackerinfo.StartTracking(SelectedCharacter, DenSize.Medium, player);
-                    player.SaveThisPlayer(ShowDataSavedThing:false);
+                    player.SaveThisPlayer();
                     return true;
                 }
             }
