@@ -22,6 +22,12 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.ChecUsedMonsters;
+using DecksAndDungeons.br;
+using DecksAndDungeons.Tracker;
+using DecksAndDungeons.Clan;
+using DecksAndDungeons.NotificationState;
+using DecksAndDungeons.DataBinding.GameData;
 
 namespace DecksAndDungeons
 {
@@ -64,6 +70,15 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        CheckUsedMonstersManager checkusedmonstersmanager;
+        BRManager brmanager;
+        TrackerViewManager trackerviewmanager;
+        /// <summary>
+        /// The guild event screen is kept while the reward screen its check-in and reward claim open is up:
+        /// that screen goes back to ClanEventView, not its set-up.
+        /// </summary>
+        EventViewManager eventviewmanager;
+        NotificationStateManager notificationstatemanager;
 
         public GameStateManager()
         {
@@ -76,6 +91,8 @@ namespace DecksAndDungeons
         {
             Game1.screenfade.UpdateScreenFade(DeltaTime);
             SwitchToNextGameState();
+            // Queued server requests are started and their replies handled every frame, whatever the screen.
+            if (servercalls != null) servercalls.UpdateServerCalls(DeltaTime, players[0]);
 
             switch (Game1.gamestate)
             {
@@ -230,6 +247,42 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.CheckFriendsUsedMyMonsterSetUp:
+                    checkusedmonstersmanager = new CheckUsedMonstersManager(players[0]);
+                    Game1.gamestate = GAMESTATE.CheckFriendsUsedMyMonster;
+                    break;
+                case GAMESTATE.CheckFriendsUsedMyMonster:
+                    checkusedmonstersmanager.UpdateCheckUsedMonstersManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.BrSetUp:
+                    brmanager = new BRManager(players[0]);
+                    Game1.gamestate = GAMESTATE.Br;
+                    break;
+                case GAMESTATE.Br:
+                    brmanager.UpdateBRManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.TrackerHomeSetUp:
+                    trackerviewmanager = new TrackerViewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.TrackerHome;
+                    break;
+                case GAMESTATE.TrackerHome:
+                    trackerviewmanager.UpdateTrackerViewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.ClanEventViewSetup:
+                    // The guild event screen shows the clan check-in event (the one master event the data names).
+                    eventviewmanager = new EventViewManager(players[0], LiveServiceEventData.DND_ClanCheckInMasterID, LiveServiceEventTYPE.CHECKIN_EVENT);
+                    Game1.gamestate = GAMESTATE.ClanEventView;
+                    break;
+                case GAMESTATE.ClanEventView:
+                    eventviewmanager.UpdateEventViewManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.NotificationSetUp:
+                    notificationstatemanager = new NotificationStateManager();
+                    Game1.gamestate = GAMESTATE.Notification;
+                    break;
+                case GAMESTATE.Notification:
+                    notificationstatemanager.UpdateNotificationStateManager(players[0], DeltaTime);
+                    break;
             }
         }
 
@@ -272,6 +325,10 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            checkusedmonstersmanager = null;
+            brmanager = null;
+            trackerviewmanager = null;
+            notificationstatemanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -341,6 +398,21 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.CheckFriendsUsedMyMonster:
+                    checkusedmonstersmanager.DrawCheckUsedMonstersManager();
+                    break;
+                case GAMESTATE.Br:
+                    brmanager.DrawBRManager();
+                    break;
+                case GAMESTATE.TrackerHome:
+                    trackerviewmanager.DrawTrackerViewManager();
+                    break;
+                case GAMESTATE.ClanEventView:
+                    eventviewmanager.DrawEventViewManager();
+                    break;
+                case GAMESTATE.Notification:
+                    notificationstatemanager.DrawNotificationStateManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);

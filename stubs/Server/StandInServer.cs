@@ -1,15 +1,18 @@
 // Stands in for the game's server, which is not rebuilt here. It listens on 127.0.0.1, reads each
 // request through the project's own data binding (CommsWire and the registered workers) and answers
-// plainly: a new, default instance of the response type the client asked for, or an ErrorDataPacket
-// with SERVER_ERROR when that cannot be written. It keeps no game rules and no state.
+// plainly: a new, default instance of the response type the client asked for, its result code (a
+// DecksServerResponseType field) set to Success and its lists empty, or an ErrorDataPacket with
+// SERVER_ERROR when that cannot be written. It keeps no game rules and no state.
 using System;
 using System.Buffers.Binary;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Threading;
 using Spring.Comms;
 using Spring.Comms.Errors;
 using Spring.DataBinding.Data;
+using DecksAndDungeons.DataBinding.GameData;
 
 namespace ServerStandIn
 {
@@ -88,7 +91,19 @@ namespace ServerStandIn
                 Type responseType;
                 object request = CommsWire.ReadRequest(inRequestBody, out requestID, out responseType);
                 Console.WriteLine("Server stand-in: " + request.GetType().Name + " -> " + responseType.Name);
-                return CommsWire.WriteResponse(requestID, Activator.CreateInstance(responseType));
+                object response = Activator.CreateInstance(responseType);
+                foreach (FieldInfo field in responseType.GetFields())
+                {
+                    if (field.FieldType == typeof(DecksServerResponseType))
+                    {
+                        field.SetValue(response, DecksServerResponseType.Success);
+                    }
+                    else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && field.GetValue(response) == null)
+                    {
+                        field.SetValue(response, Activator.CreateInstance(field.FieldType));
+                    }
+                }
+                return CommsWire.WriteResponse(requestID, response);
             }
             catch (Exception ex)
             {
