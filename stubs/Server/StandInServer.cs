@@ -1,7 +1,7 @@
 // Stands in for the game's server, which is not rebuilt here. It listens on 127.0.0.1, reads each
 // request through the project's own data binding (CommsWire and the registered workers) and answers
 // plainly: a new, default instance of the response type the client asked for, its result code (a
-// DecksServerResponseType field) set to Success and its lists empty, or an ErrorDataPacket with
+// DecksServerResponseType field) set to Success and its lists and strings empty, or an ErrorDataPacket with
 // SERVER_ERROR when that cannot be written. It keeps no game rules and no state.
 using System;
 using System.Buffers.Binary;
@@ -101,6 +101,10 @@ namespace ServerStandIn
                     else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && field.GetValue(response) == null)
                     {
                         field.SetValue(response, Activator.CreateInstance(field.FieldType));
+                    }
+                    else if (field.FieldType == typeof(string) && field.GetValue(response) == null)
+                    {
+                        field.SetValue(response, "");
                     }
                 }
                 return CommsWire.WriteResponse(requestID, response);

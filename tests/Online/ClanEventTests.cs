@@ -46,6 +46,11 @@ namespace Tests.Online
         {
             Game1.SetNextGameState(state);
             Game1.ForceSwitchToNextGameState = true;
+            Run(game, until, seconds);
+        }
+
+        internal static void Run(Game1 game, Func<bool> until, double seconds = 10)
+        {
             Stopwatch watch = Stopwatch.StartNew();
             do
             {

@@ -68,7 +68,7 @@ namespace DecksAndDungeons.ChecUsedMonsters
             }
 #endif
             if(Waiting)
-            if (player.pvpstuff.GetSharedMonsterRecordsResult != DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Error)
+            if (player.pvpstuff.GetSharedMonsterRecordsResult != DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Type_None)
             {
                 Waiting = false;
                 if (player.pvpstuff.GetSharedMonsterRecordsResult == DecksAndDungeons.DataBinding.GameData.DecksServerResponseType.Success)
