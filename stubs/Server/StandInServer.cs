@@ -98,13 +98,13 @@ namespace ServerStandIn
                     {
                         field.SetValue(response, DecksServerResponseType.Success);
                     }
-                    else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && field.GetValue(response) == null)
-                    {
-                        field.SetValue(response, Activator.CreateInstance(field.FieldType));
-                    }
                     else if (field.FieldType == typeof(string) && field.GetValue(response) == null)
                     {
                         field.SetValue(response, "");
+                    }
+                    else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && field.GetValue(response) == null)
+                    {
+                        field.SetValue(response, Activator.CreateInstance(field.FieldType));
                     }
                 }
                 return CommsWire.WriteResponse(requestID, response);

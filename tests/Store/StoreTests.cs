@@ -1,0 +1,161 @@
+using System.Reflection;
+using DecksAndDungeons;
+using DecksAndDungeons.ADplayer;
+using GalvoVio;
+using IronSourceMediation;
+using DecksAndDungeons.IAPStore;
+using DecksAndDungeons.IAPStore.IAPSUmmary;
+using DecksAndDungeons.IAPStore.IAPSideBar;
+using Game1 = DecksAndDungeons.Game1;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Tests.Store
+{
+    [Collection("Game")]
+    public class StoreTests
+    {
+        // The store page's frame centre once its slide-in has ended.
+        static readonly Vector2 Page = new Vector2(500f + IAPButton.ButtonWidth / 2f, 432f);
+
+        static Game1 game;
+        static Player player;
+
+        static Player Started()
+        {
+            if (game == null)
+            {
+                game = GameStart.StartTo(GAMESTATE.TitleScreen);
+                player = GameStart.PlayerOf(game);
+            }
+            return player;
+        }
+
+        /// <summary>
+        /// Opens the store as the game's callers do, and runs it until the page has slid in.
+        /// </summary>
+        static IAPStoreManager Open(IAPPageType page)
+        {
+            Player p = Started();
+            p.livestats.StoreGoToThis = page;
+            p.livestats.IAPPrevious = GAMESTATE.TitleScreenSetUp;
+            IAPStoreManager store = new IAPStoreManager(p);
+            Run(store, 4f);
+            return store;
+        }
+
+        static void Run(IAPStoreManager store, float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.1f)
+            {
+                player.player.touchinput.EmptyTouchInput(true);
+                store.UpdateIAPStoreManager(player, 0.1f);
+            }
+        }
+
+        static void Tap(IAPStoreManager store, Vector2 at)
+        {
+            player.player.touchinput.ReleaseTapArray[0] = at;
+            store.UpdateIAPStoreManager(player, 0.1f);
+            player.player.touchinput.EmptyTouchInput(true);
+        }
+
+        [Fact]
+        public void StoreOpensOnEachPageFromTheGameStateAndOnCardsWhenNoPageIsAsked()
+        {
+            Started();
+            foreach (IAPPageType page in new[] { IAPPageType.Cards, IAPPageType.NoAdverts, IAPPageType.BattlePass, IAPPageType.CurrencyQuantonium, IAPPageType.CurrencyGOld, IAPPageType.TimeLimitedOffer, IAPPageType.WeeklyMonster })
+            {
+                player.livestats.StoreGoToThis = page;
+                Game1.SetNextGameState(GAMESTATE.IAPStoreSetUp);
+                Game1.ForceSwitchToNextGameState = true;
+                for (int i = 0; i < 10; i++)
+                {
+                    game.RunOneFrame();
+                }
+                Assert.Equal(GAMESTATE.IAPStore, Game1.gamestate);
+                Assert.Equal(page == IAPPageType.Cards, IAPSummaryManager.cardviewmanegr != null);
+            }
+
+            // A new player's first visit, with no page asked for, opens on the first page.
+            player.livestats = new DecksAndDungeons.PlayerDir.PlayerLiveStats();
+            Run(new IAPStoreManager(player), 0.2f);
+            Assert.NotNull(IAPSummaryManager.cardviewmanegr);
+        }
+
+        [Fact]
+        public void GoldIsBoughtWithShardsOnlyWhenThePlayerHasThem()
+        {
+            IAPStoreManager store = Open(IAPPageType.CurrencyGOld);
+            player.stats.SpendPC(player.stats.GetPC());
+            int gold = player.stats.GetGC();
+
+            Tap(store, Page + new Vector2(-250f, 0f));
+            Assert.Equal(gold, player.stats.GetGC());
+
+            player.stats.Givepc(25);
+            Tap(store, Page + new Vector2(-250f, 0f));
+            Assert.Equal(0, player.stats.GetPC());
+            Assert.Equal(gold + 2500, player.stats.GetGC());
+        }
+    
+        static IAPWaitManager WaitOf(IAPStoreManager store)
+        {
+            return (IAPWaitManager)typeof(IAPStoreManager).GetField("iapwaitmanager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(store);
+        }
+
+        [Fact]
+        public void BuyingNoAdvertsAsksTheStoreAndEndsNotBought()
+        {
+            IAPStoreManager store = Open(IAPPageType.NoAdverts);
+            Assert.False(player.stats.ADisab());
+
+            Tap(store, new Vector2(Page.X, 768 - 100 * Galvovio.UltraWideSreenUpwardsMultiplier * Galvovio.UltraWideSreenDownardsMultiplier));
+            Assert.True(WaitOf(store).IsActive);
+            Run(store, 0.2f);
+
+            Assert.False(WaitOf(store).IsActive);
+            Assert.False(WaitOf(store).IsDone_DontWaitForInput);
+            Assert.False(player.stats.ADisab());
+            Assert.Empty(global::SpringIAP.SpringIAPManager.Instance.GetPurchasesThatAreReadyToConsume_ByGame(player.iapuser));
+            // The message stays until a tap, then the page is back.
+            Tap(store, Page);
+            Assert.Null(WaitOf(store));
+        }
+
+        [Fact]
+        public void WeeklyMonsterLookIsUnlockedWithAHundredKeysAndOtherwiseOffersKeysForSale()
+        {
+            IAPStoreManager store = Open(IAPPageType.WeeklyMonster);
+            int monster = player.even.PSKIN;
+            Vector2 button = Page + new Vector2(150f, 180f + 20f * Galvovio.ScreenRatioUpwardsMultiplier.Y);
+            player.stats.SpendMonkey(player.stats.GetMonkey());
+
+            Tap(store, button);
+            Assert.NotNull(WaitOf(store));
+            Run(store, 0.2f);
+            Tap(store, Page);
+            Assert.False(player.petmonsters.PetSkins[monster].HasThisSkin(1));
+
+            player.stats.GiveMonkey(100);
+            Run(store, 0.2f);
+            Tap(store, button);
+            Assert.Equal(0, player.stats.GetMonkey());
+            Assert.True(player.petmonsters.PetSkins[monster].HasThisSkin(1));
+        }
+
+        [Fact]
+        public void FreeCardAdvertWithNoAdGivesNoCards()
+        {
+            IronSourceManager.SetAdsAvailableForTest(false, false);
+            Started();
+            TDAdvertPlayer advert = new TDAdvertPlayer(false, player);
+            for (int i = 0; i < 300 && advert.IsWaiting; i++)
+            {
+                advert.UpdateAdvertPlayer(0.1f);
+            }
+            Assert.False(advert.IsWaiting);
+            Assert.False(advert.WasSuccess);
+        }
+    }
+}
