@@ -6,7 +6,7 @@ using static Tests.Online.ClanEventTests;
 namespace Tests.Online
 {
     [Collection("Game")]
-    public class BRTests
+    public class BRTests : OnlineTest
     {
         [Fact]
         public void APlayerFromBeforeVersion55ComingToTownIsShownTheBRScreenAndGivenACosmo()

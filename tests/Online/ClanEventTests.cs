@@ -16,8 +16,24 @@ namespace Tests.Online
     /// The guild event screen, opened by the game's own route with the server stand-in answering
     /// (or with no server).
     /// </summary>
+    /// <summary>
+    /// Each test leaves no save behind and the load flag as a first start finds it, as the other
+    /// tests that start the game expect.
+    /// </summary>
+    public abstract class OnlineTest : IDisposable
+    {
+        public void Dispose()
+        {
+            if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
+            {
+                System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
+            }
+            Player.HasCompletedFileLoad = false;
+        }
+    }
+
     [Collection("Game")]
-    public class ClanEventTests
+    public class ClanEventTests : OnlineTest
     {
         internal static object Field(object owner, string name)
         {
@@ -113,11 +129,6 @@ namespace Tests.Online
         [Fact]
         public void SignInOnTheGuildEventOpensTheSocialPanelInSettings()
         {
-            // A new player, not signed in.
-            if (System.IO.Directory.Exists("Saves"))
-            {
-                System.IO.Directory.Delete("Saves", true);
-            }
             Game1 game;
             TcpListener server;
             Player player = StartWithStandIn(out game, out server);

@@ -11,7 +11,7 @@ namespace Tests.Online
     /// and the records of friends who used the player's monster are fetched.
     /// </summary>
     [Collection("Game")]
-    public class FriendsUsedMyMonsterTests
+    public class FriendsUsedMyMonsterTests : OnlineTest
     {
         [Fact]
         public void WinWithAFriendsMonsterIsSentEarnsAKeyAndShowsTheRecordsAnswer()

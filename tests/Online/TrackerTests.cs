@@ -9,7 +9,7 @@ using static Tests.Online.ClanEventTests;
 namespace Tests.Online
 {
     [Collection("Game")]
-    public class TrackerTests
+    public class TrackerTests : OnlineTest
     {
         static TrackerViewManager OpenTracker(Game1 game)
         {
