@@ -345,6 +345,7 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DemoOutro:
                     democompletionmanager.UpdateDemoCompletionManager(DeltaTime, players[0]);
+                    break;
                 case GAMESTATE.PVPMenuSetUp:
                     pvpmainmenumanager = new PVPMainMenuManager(players[0]);
                     Game1.gamestate = GAMESTATE.PVPMenu;
@@ -379,6 +380,7 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.PVPEventFlip:
                     pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
+                    break;
                 case GAMESTATE.GamePlaySetUp:
                     gameplaymanager = new GamePlayManager(players[0]);
                     Game1.gamestate = GAMESTATE.GamePlay;
@@ -392,6 +394,7 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.SelectAlternateMonster:
                     selectmonsteringamemanager.UpdateSelectMonsterInGameManager(DeltaTime, players[0], gameplaymanager);
+                    break;
                 case GAMESTATE.IAPStoreSetUp:
                     iapstoremanager = new IAPStoreManager(players[0]);
                     Game1.gamestate = GAMESTATE.IAPStore;
@@ -587,6 +590,7 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DemoOutro:
                     democompletionmanager.DrawDemoCompletionManager();
+                    break;
                 case GAMESTATE.PVPMenu:
                     pvpmainmenumanager.DrawPVPMainMenu();
                     break;
@@ -601,6 +605,7 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.PVPEventFlip:
                     pvpeventflipmanager.DrawPVPEventFlipManager();
+                    break;
                 case GAMESTATE.GamePlay:
                     gameplaymanager.DrawGamePlayManager();
                     break;
@@ -608,6 +613,7 @@ namespace DecksAndDungeons
                     // The pet switch slides in over the room.
                     gameplaymanager.DrawGamePlayManager();
                     selectmonsteringamemanager.DrawSelectMonsterInGameManager();
+                    break;
                 case GAMESTATE.IAPStore:
                     iapstoremanager.DrawIAPStoreManager(player);
                     break;
