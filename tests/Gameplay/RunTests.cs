@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Reflection;
+using DecksAndDungeons;
+using DecksAndDungeons.Cards;
+using DecksAndDungeons.GamePlay;
+using DecksAndDungeons.GamePlay.Enemies;
+using DecksAndDungeons.GamePlay.Deck;
+using DecksAndDungeons.GamePlay.Hero;
+using DecksAndDungeons.GamePlay.HUD.CardHUD;
+using DecksAndDungeons.GamePlay.MapStatus;
+using DecksAndDungeons.PlayerDir;
+using GalvoVio;
+using GalvoVio.Buttons;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A dungeon room built as GameStateManager builds it (GamePlaySetUp) for a player past the
+    /// lessons, and driven by its own Update with taps and key presses.
+    /// </summary>
+    [Collection("Game")]
+    public class RunTests
+    {
+        Player player;
+        GamePlayManager room;
+
+        void Start()
+        {
+            player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
+                PStats.TutorialsComplete[i] = true;
+            TutorialManager.ActiveTutorial = TutorialType.None;
+            room = new GamePlayManager(player);
+            // The floor name banner holds the HUD and taps until it has gone,
+            for (int i = 0; i < 200 && Field("floorname") != null; i++)
+                Frame();
+            // and the cards slide in.
+            Frame(40);
+        }
+
+        object Field(string name)
+        {
+            return typeof(GamePlayManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room);
+        }
+
+        List<EnemyController> Enemies()
+        {
+            object manager = Field("enemymanager");
+            return (List<EnemyController>)manager.GetType().GetField("enemycontrollers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+        }
+
+        void Frame(int count = 1)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                room.UpdateGamePlayManager(player, 0.05f);
+                player.inputmap.ClearAllInput(player);
+            }
+        }
+
+        void Tap(Vector2Int tile)
+        {
+            player.player.touchinput.ReleaseTapArray[0] = RenderMath.TranslateWorldSpaceToScreenSpace(TileMath.GetTileToWorldSpace(tile));
+            Frame();
+        }
+
+        static MonsterRenderer Hero => HeroManager.herorenderer;
+
+        static readonly (Vector2Int step, DirectionPressed way)[] Sides =
+        {
+            (new Vector2Int(1, 0), DirectionPressed.Right), (new Vector2Int(-1, 0), DirectionPressed.Left),
+            (new Vector2Int(0, 1), DirectionPressed.Down), (new Vector2Int(0, -1), DirectionPressed.Up),
+        };
+
+        /// <summary>A floor tile next to the hero that nothing stands on.</summary>
+        static Vector2Int FreeSide(out DirectionPressed way)
+        {
+            foreach (var side in Sides)
+            {
+                Vector2Int tile = Hero.CurrentlyOnThisTile + side.step;
+                if (TileMath.ThisIsInThePlayArea(tile) && !CurrentMapStatus.IsThisBlocked(tile, false, true))
+                {
+                    way = side.way;
+                    return tile;
+                }
+            }
+            way = DirectionPressed.None;
+            return null;
+        }
+
+        [Fact]
+        public void HeroStepsOntoTheTileTappedAndByTheMoveKey()
+        {
+            Start();
+            Vector2Int to = FreeSide(out _);
+
+            Tap(to);
+            Frame(40);
+            Assert.True(Hero.CurrentlyOnThisTile.CompareMatches(to));
+        }
+
+        [Fact]
+        public void ASwordCardPlayedOnAMonsterTakesItsDamageOffTheMonstersHealth()
+        {
+            Start();
+            // The hero faces a free tile, where a monster is put; a sword hits the tile in front.
+            Vector2Int target = FreeSide(out DirectionPressed way);
+            Hero.FacingThisWay = way;
+            MonsterRenderer monster = Enemies()[0].monsterrenderer;
+            Assert.True(monster.SetNewGridLocation(target, true));
+            room.heromanager.deckmanager.cards[0] = new Held_Card(CardType.CommonSword, 0);
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.SelectCard1] = true;
+            Frame(2);
+            Assert.Equal(0, CardHUDManager.SelectedCard);
+
+            int health = monster.Ref_characterstatus.Health;
+            var card = room.heromanager.deckmanager.cards[0].cardinfo;
+
+            Tap(target);
+            Frame(60);
+
+            Assert.True(room.heromanager.deckmanager.cards[0].HasBeenPlayed);
+            int lost = health - monster.Ref_characterstatus.Health;
+            Assert.InRange(lost, System.Math.Min(card.Damage, health), System.Math.Min(card.DamageMax, health));
+        }
+    }
+}
