@@ -22,6 +22,21 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.TowerIntro;
+using DecksAndDungeons.LevelSelect;
+using DecksAndDungeons.Results;
+using DecksAndDungeons.RewardScreen;
+using DecksAndDungeons.ReputationMonsterReveal;
+using DecksAndDungeons.Results.MonsterProgress;
+using DecksAndDungeons.RogueFusion;
+using DecksAndDungeons.DEMOComplete;
+using DecksAndDungeons.PVPMainMenu;
+using DecksAndDungeons.PVPPreview;
+using DecksAndDungeons.PVPResults;
+using DecksAndDungeons.PVPTestResults;
+using DecksAndDungeons.PVPEventFlip;
+using DecksAndDungeons.GamePlay;
+using DecksAndDungeons.SelectMonsterInGame;
 using DecksAndDungeons.IAPStore;
 using DecksAndDungeons.IAPStore.IAPSUmmary.MNSTRIAP;
 using DecksAndDungeons.BattlePass;
@@ -68,6 +83,33 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        TowerIntroManager towerintromanager;
+        /// <summary>
+        /// Level select is kept while the monster progress screen it opens is up, which goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        LevelSelectManager levelselectmanager;
+        ResultsManager resultsmanager;
+        RewardScreenManager rewardscreenmanager;
+        RepMonsterManager repmonstermanager;
+        MonsterProgressManager monsterprogressmanager;
+        RogueFuseManager roguefusemanager;
+        DemoCompletionManager democompletionmanager;
+        /// <summary>
+        /// The PVP menu is kept while the opponent preview it opens is up: the preview goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        PVPMainMenuManager pvpmainmenumanager;
+        PVPPreviewManager pvppreviewmanager;
+        PVPResultsManager pvpresultsmanager;
+        PVPTestResultsManager pvptestresultsmanager;
+        PVPEventFlipManager pvpeventflipmanager;
+        /// <summary>
+        /// Gameplay is kept while the screens it opens are up (deck, monster skills, pet switch,
+        /// cards bought in a shop room): they go back to its screen state, not its set-up.
+        /// </summary>
+        GamePlayManager gameplaymanager;
+        SelectMonsterInGameManager selectmonsteringamemanager;
         IAPStoreManager iapstoremanager;
         BattlePassmanager battlepassmanager;
         /// <summary>
@@ -88,6 +130,8 @@ namespace DecksAndDungeons
         {
             Game1.screenfade.UpdateScreenFade(DeltaTime);
             SwitchToNextGameState();
+            // Queued server requests are started and their replies handled every frame, whatever the screen.
+            if (servercalls != null) servercalls.UpdateServerCalls(DeltaTime, players[0]);
 
             switch (Game1.gamestate)
             {
@@ -242,6 +286,115 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.TowerIntroSetUp:
+                    towerintromanager = new TowerIntroManager(players[0]);
+                    Game1.gamestate = GAMESTATE.TowerIntro;
+                    break;
+                case GAMESTATE.TowerIntro:
+                    towerintromanager.UpdateTowerIntroManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.LevelSelectSetUp:
+                    levelselectmanager = new LevelSelectManager(players[0]);
+                    Game1.gamestate = GAMESTATE.LevelSelect;
+                    break;
+                case GAMESTATE.LevelSelect:
+                    levelselectmanager.UpdateLevelSelectManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.GameResultsSetUp:
+                    resultsmanager = new ResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GameResults;
+                    break;
+                case GAMESTATE.GameResults:
+                    resultsmanager.UpdateResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.RewardSetUp:
+                    rewardscreenmanager = new RewardScreenManager(players[0]);
+                    // With no reward to show, the reward screen sends the game back to the title as it is built.
+                    if (Game1.gamestate == GAMESTATE.RewardSetUp)
+                    {
+                        Game1.gamestate = GAMESTATE.Reward;
+                    }
+                    break;
+                case GAMESTATE.Reward:
+                    rewardscreenmanager.UpdateRewardScreenManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.ReputationNewMonsterSetup:
+                    repmonstermanager = new RepMonsterManager(players[0]);
+                    Game1.gamestate = GAMESTATE.ReputationNewMonster;
+                    break;
+                case GAMESTATE.ReputationNewMonster:
+                    repmonstermanager.UpdateRepMonsterManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.MonsterProgressSetUp:
+                    monsterprogressmanager = new MonsterProgressManager(players[0]);
+                    Game1.gamestate = GAMESTATE.MonsterProgress;
+                    break;
+                case GAMESTATE.MonsterProgress:
+                    monsterprogressmanager.UpdateMonsterProgressManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.RogueFusionSetUp:
+                    roguefusemanager = new RogueFuseManager(players[0]);
+                    Game1.gamestate = GAMESTATE.RogueFusion;
+                    break;
+                case GAMESTATE.RogueFusion:
+                    roguefusemanager.UpdateRogueFuseManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.DemoOutroSetUp:
+                    democompletionmanager = new DemoCompletionManager(players[0]);
+                    Game1.gamestate = GAMESTATE.DemoOutro;
+                    break;
+                case GAMESTATE.DemoOutro:
+                    democompletionmanager.UpdateDemoCompletionManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPMenuSetUp:
+                    pvpmainmenumanager = new PVPMainMenuManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPMenu;
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.UpdatePVPMainMenu(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPPreviewSetUp:
+                    pvppreviewmanager = new PVPPreviewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPPreview;
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.UpdatePVPPreviewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPResultsSetUp:
+                    pvpresultsmanager = new PVPResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPResults;
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.UpdatePVPResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPTestResultsSetUp:
+                    pvptestresultsmanager = new PVPTestResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPTestResults;
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.UpdatePVPTestResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPEventFlipSetUp:
+                    pvpeventflipmanager = new PVPEventFlipManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPEventFlip;
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.GamePlaySetUp:
+                    gameplaymanager = new GamePlayManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GamePlay;
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.UpdateGamePlayManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.SelectAlternateMonsterSetUp:
+                    selectmonsteringamemanager = new SelectMonsterInGameManager(players[0], gameplaymanager);
+                    Game1.gamestate = GAMESTATE.SelectAlternateMonster;
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    selectmonsteringamemanager.UpdateSelectMonsterInGameManager(DeltaTime, players[0], gameplaymanager);
+                    break;
                 case GAMESTATE.IAPStoreSetUp:
                     iapstoremanager = new IAPStoreManager(players[0]);
                     Game1.gamestate = GAMESTATE.IAPStore;
@@ -326,6 +479,19 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            towerintromanager = null;
+            resultsmanager = null;
+            rewardscreenmanager = null;
+            repmonstermanager = null;
+            monsterprogressmanager = null;
+            roguefusemanager = null;
+            democompletionmanager = null;
+            if (next != GAMESTATE.PVPPreviewSetUp && next != GAMESTATE.PVPMenu) pvpmainmenumanager = null;
+            pvppreviewmanager = null;
+            pvpresultsmanager = null;
+            pvptestresultsmanager = null;
+            pvpeventflipmanager = null;
+            selectmonsteringamemanager = null;
             iapstoremanager = null;
             battlepassmanager = null;
             monsteroftheweekmanager = null;
@@ -400,6 +566,53 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.TowerIntro:
+                    towerintromanager.DrawTowerIntroManager();
+                    break;
+                case GAMESTATE.LevelSelect:
+                    levelselectmanager.DrawLevelSelectManager();
+                    break;
+                case GAMESTATE.GameResults:
+                    resultsmanager.DrawResultsManager();
+                    break;
+                case GAMESTATE.Reward:
+                    rewardscreenmanager.DrawRewardScreenManager();
+                    break;
+                case GAMESTATE.ReputationNewMonster:
+                    repmonstermanager.DrawRepMonsterManager();
+                    break;
+                case GAMESTATE.MonsterProgress:
+                    monsterprogressmanager.DrawMonsterProgressManager();
+                    break;
+                case GAMESTATE.RogueFusion:
+                    roguefusemanager.DrawRogueFuseManager();
+                    break;
+                case GAMESTATE.DemoOutro:
+                    democompletionmanager.DrawDemoCompletionManager();
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.DrawPVPMainMenu();
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.DrawPVPPreviewManager();
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.DrawPVPResultsManager();
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.DrawPVPTestResultsManager();
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.DrawPVPEventFlipManager();
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.DrawGamePlayManager();
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    // The pet switch slides in over the room.
+                    gameplaymanager.DrawGamePlayManager();
+                    selectmonsteringamemanager.DrawSelectMonsterInGameManager();
                     break;
                 case GAMESTATE.IAPStore:
                     iapstoremanager.DrawIAPStoreManager(player);
