@@ -1,5 +1,6 @@
 using DecksAndDungeons;
 using DecksAndDungeons.Characters;
+using DecksAndDungeons.DEMOComplete;
 using DecksAndDungeons.DungeonGen.Styles;
 using DecksAndDungeons.FailScreen;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
@@ -170,6 +171,27 @@ namespace Tests
             reveal.UpdateRepMonsterManager(0.016f, player);
 
             Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void DemoEndScreensConfirmedInTurnReturnToTheTown()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            player.livestats.inventory_CollectedThisRun = new TempInventory(player);
+            SwitchTo(game, GAMESTATE.DemoOutroSetUp);
+            Assert.Equal(GAMESTATE.DemoOutro, Game1.gamestate);
+
+            DemoCompletionManager demo = new DemoCompletionManager(player);
+            int frames = 0;
+            for (; frames < 500 && Game1.GetNextGameState() == GAMESTATE.None; frames++)
+            {
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.CardCycle_Left] = true;
+                player.inputmap.PressedThisFrame[1] = true;
+                demo.UpdateDemoCompletionManager(0.1f, player);
+            }
+
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+            Assert.True(frames > 30);
         }
 
         [Fact]
