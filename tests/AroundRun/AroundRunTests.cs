@@ -2,11 +2,11 @@ using DecksAndDungeons;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.DEMOComplete;
 using DecksAndDungeons.DungeonGen.Styles;
-using DecksAndDungeons.FailScreen;
 using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.LevelSelect;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.ReputationMonsterReveal;
+using DecksAndDungeons.Results;
 using DecksAndDungeons.RewardScreen;
 using DecksAndDungeons.TowerIntro;
 using Xunit;
@@ -46,14 +46,6 @@ namespace Tests
             Dungenerator.thisdungeonstyle = TowerStyles.towerstyles[(int)GameFlags.SelectedDungeon].stylesets[0];
             player.livestats.SetXPeeForStam(player, Game1.Rnd);
             player.livestats.v = won;
-        }
-
-        static void ClearFade()
-        {
-            while (Game1.screenfade.FadeActive || Game1.screenfade.fAlpha > 0f)
-            {
-                Game1.screenfade.UpdateScreenFade(0.1f);
-            }
         }
 
         [Fact]
@@ -125,19 +117,21 @@ namespace Tests
         }
 
         [Fact]
-        public void LostRunIsCountedAndTheFailScreenReturnsToTheTown()
+        public void LostRunIsCountedAndItsResultsTappedThroughReturnToTheTown()
         {
             Player player = StartAtTitle(out Game1 game);
             EndRun(player, false);
             int lost = player.stats.TotalBattlesLost;
 
-            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+            ResultsManager results = new ResultsManager(player);
             Assert.Equal(lost + 1, player.stats.TotalBattlesLost);
-
-            FailScreenManager fail = new FailScreenManager(player);
-            ClearFade();
-            player.inputmap.PressedThisFrame[1] = true;
-            fail.UpdateFailScreenManager(0.016f, player);
+            for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
+                player.inputmap.PressedThisFrame[1] = i % 20 == 0;
+                Game1.screenfade.UpdateScreenFade(0.05f);
+                results.UpdateResultsManager(player, 0.05f);
+            }
 
             Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
         }
