@@ -148,5 +148,45 @@ namespace Tests.PVP
             Assert.False(board.IsWaiting);
             Assert.True((bool)Field(board, "Failed"));
         }
+
+        [Fact]
+        public void ClosingThePreviewGoesBackToTheSameMenu()
+        {
+            Game1 game = Start();
+            Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
+            object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
+            // The preview's close asks for the menu's screen state, not its set-up.
+            Game1.SetNextGameState(GAMESTATE.PVPMenu);
+            Game1.ForceSwitchToNextGameState = true;
+            game.RunOneFrame();
+            Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
+            Assert.Same(menu, Field(Field(game, "gamestatemanager"), "pvpmainmenumanager"));
+        }
+
+        [Fact]
+        public void TestBattleWonAndNotYetUploadedMayBeUploaded()
+        {
+            Game1 game = Start();
+            Player player = GameStart.PlayerOf(game);
+            player.livestats.v = true;
+            Open(game, GAMESTATE.PVPTestResultsSetUp, GAMESTATE.PVPTestResults);
+            Assert.True(player.pvpstuff.temp_Cstate.beat_CanUload);
+        }
+
+        [Fact]
+        public void EventFlipOpensOnTheEventOverBanner()
+        {
+            Game1 game = Start();
+            // As the request queue does when the server says the event has ended.
+            Game1.SetNextGameState(GAMESTATE.PVPEventFlipSetUp);
+            Game1.screenfade.BeginFade(true);
+            RunUntil(game, () => Game1.gamestate == GAMESTATE.PVPEventFlip);
+            for (int i = 0; i < 30; i++)
+            {
+                game.RunOneFrame();
+            }
+            Assert.Equal(GAMESTATE.PVPEventFlip, Game1.gamestate);
+            Assert.True((bool)Field(Field(Field(game, "gamestatemanager"), "pvpeventflipmanager"), "ShowingEventOver"));
+        }
     }
 }

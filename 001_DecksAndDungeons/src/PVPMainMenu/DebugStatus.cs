@@ -11,7 +11,7 @@ namespace DecksAndDungeons.PVPMainMenu
 	/// </summary>
 	class DebugStatus
 	{
-		string DEBUGNFO;
+		string DEBUGNFO = "";
 		bool _IsClaimRewards;
 		int EventUIDToBeClaimed;
 		float Timer;
