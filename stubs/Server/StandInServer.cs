@@ -28,8 +28,15 @@ namespace ServerStandIn
             int port = args.Length > 0 ? int.Parse(args[0]) : ServerSettings.GetPort("LIVE");
             TcpListener listener = Start(port);
             Console.WriteLine("Server stand-in listening on " + listener.LocalEndpoint);
-            // Where GalvoVio's DateTimeManager.TimeURL points.
-            StartTime("http://127.0.0.1:8080/");
+            // Where GalvoVio's DateTimeManager.TimeURL points; another stand-in may answer it already.
+            try
+            {
+                StartTime("http://127.0.0.1:8080/");
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Server stand-in: not answering the time: " + ex.Message);
+            }
             Thread.Sleep(Timeout.Infinite);
         }
 
