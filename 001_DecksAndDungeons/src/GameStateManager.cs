@@ -23,6 +23,7 @@ using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
 using DecksAndDungeons.ChecUsedMonsters;
+using DecksAndDungeons.FriendMonster;
 using DecksAndDungeons.br;
 using DecksAndDungeons.Tracker;
 using DecksAndDungeons.Clan;
@@ -90,6 +91,7 @@ namespace DecksAndDungeons
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
         CheckUsedMonstersManager checkusedmonstersmanager;
+        FriendMonsterManager friendmonstermanager;
         BRManager brmanager;
         TrackerViewManager trackerviewmanager;
         /// <summary>
@@ -300,6 +302,13 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.FriendMonsterSetUp:
+                    friendmonstermanager = new FriendMonsterManager(players[0]);
+                    Game1.gamestate = GAMESTATE.FriendMonster;
+                    break;
+                case GAMESTATE.FriendMonster:
+                    friendmonstermanager.UpdateFriendMonsterManager(players[0], DeltaTime);
                     break;
                 case GAMESTATE.CheckFriendsUsedMyMonsterSetUp:
                     checkusedmonstersmanager = new CheckUsedMonstersManager(players[0]);
@@ -531,6 +540,7 @@ namespace DecksAndDungeons
             dailyeventmenu = null;
             dungeditormanager = null;
             checkusedmonstersmanager = null;
+            friendmonstermanager = null;
             brmanager = null;
             trackerviewmanager = null;
             notificationstatemanager = null;
@@ -621,6 +631,9 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.FriendMonster:
+                    friendmonstermanager.DrawFriendMonsterManager();
                     break;
                 case GAMESTATE.CheckFriendsUsedMyMonster:
                     checkusedmonstersmanager.DrawCheckUsedMonstersManager();

@@ -40,9 +40,9 @@ namespace Tests
             DailyCheckIn checkin = new DailyCheckIn(true);
 
             Assert.False(checkin.TryToCollect(timemanager, true, false));
-            Assert.True(checkin.TryToCollect(timemanager));
+            Assert.True(checkin.TryToCollect(timemanager, true));
             Assert.True(checkin.HasBeenClaimed(timemanager));
-            Assert.False(checkin.TryToCollect(timemanager));
+            Assert.False(checkin.TryToCollect(timemanager, true));
         }
     }
 }

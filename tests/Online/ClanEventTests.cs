@@ -37,7 +37,7 @@ namespace Tests.Online
     {
         internal static object Field(object owner, string name)
         {
-            return owner == null ? null : owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+            return owner == null ? null : owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
         }
 
         /// <summary>

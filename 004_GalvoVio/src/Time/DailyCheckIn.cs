@@ -47,10 +47,10 @@ public class DailyCheckIn
 	}
 
 	/// <summary>
-	/// True when a check-in is due; with Collect it is also taken. Unless AllowLocalTime, the time
+	/// True when a check-in is due; with Collect it is also taken (without, it only asks). Unless AllowLocalTime, the time
 	/// must be server time.
 	/// </summary>
-	public bool TryToCollect(DateTimeManager timemanager, bool Collect = true, bool AllowLocalTime = true)
+	public bool TryToCollect(DateTimeManager timemanager, bool Collect = false, bool AllowLocalTime = true)
 	{
 		DateTime now = timemanager.GetDateTimeNow(out bool IsServerTime);
 		if ((IsServerTime == false && AllowLocalTime == false) || now < GetNextCheckIn())

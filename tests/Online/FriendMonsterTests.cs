@@ -1,0 +1,57 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using BrasaVel;
+using DecksAndDungeons;
+using DecksAndDungeons.Characters;
+using DecksAndDungeons.FriendMonster;
+using DecksAndDungeons.PlayerDir.FriendMonsters;
+using Microsoft.Xna.Framework;
+using Spring.Comms;
+using Xunit;
+using static Tests.Online.ClanEventTests;
+
+namespace Tests.Online
+{
+    [Collection("Game")]
+    public class FriendMonsterTests : OnlineTest
+    {
+        [Fact]
+        public void FriendsMonstersAreFetchedAndAFriendsMonsterIsChosenForTheRun()
+        {
+            Game1 game;
+            TcpListener server;
+            Player player = StartWithStandIn(out game, out server);
+            try
+            {
+                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+                player.socialmanager.GetUser().AddFriend(new List<SocialPair> { new SocialPair(SocialType.PIX, "Friend", "pix-friend", "") }, PartyType.Friends, false);
+                player.friendmonsterinfo.LastMonsterUploadPayLoad = FriendMonsterSerializer.GetFriendMonsterSerializer(CharacterType.Cacodemon, 3, 0);
+                object gsm = Field(game, "gamestatemanager");
+                RunTo(game, GAMESTATE.FriendMonsterSetUp, () => Field(Field(gsm, "friendmonstermanager"), "friendviewer") != null);
+
+                // The stand-in's answer (no monsters from friends) leaves only the player's own row.
+                FriendMonsterManager screen = (FriendMonsterManager)Field(gsm, "friendmonstermanager");
+                Assert.Equal(FriendMonsterScreenState.DisplayingFriends, Field(screen, "friendsscreenstate"));
+                Assert.Single((IList)Field(Field(screen, "friendviewer"), "friendrows"));
+
+                // A friend's monster as a server answer leaves it, shown and then chosen.
+                player.friendmonsterinfo.friendmonsters.Add(new FriendMonsterSet { PIXID = "pix-friend", thismonster = CharacterType.Voxel, Level = 2 });
+                screen.CreateFriendsDisplay(player);
+                Run(game, null, 1);
+                IList rows = (IList)Field(Field(screen, "friendviewer"), "friendrows");
+                player.player.touchinput.ReleaseTapArray[0] = (Vector2)Field(rows[1], "Location") + new Vector2(300, 0);
+                screen.UpdateFriendMonsterManager(player, 0.016f);
+                player.player.touchinput.ReleaseTapArray[0] = new Vector2(-1, -1);
+
+                Assert.Equal("pix-friend", player.livestats.friendmonster.PIXID);
+                Assert.Equal(CharacterType.Voxel, player.livestats.friendmonster.monster);
+            }
+            finally
+            {
+                Game1.SetNextGameState(GAMESTATE.None);
+                Stop(server);
+            }
+        }
+    }
+}
