@@ -155,5 +155,29 @@ namespace Tests.Online
                 Stop(server);
             }
         }
+
+        [Fact]
+        public void CheckInSentToTheServerWaitsForItsAnswerAndSucceeds()
+        {
+            Game1 game;
+            TcpListener server;
+            Player player = StartWithStandIn(out game, out server);
+            try
+            {
+                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+                player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+                object gsm = Field(game, "gamestatemanager");
+                RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
+                // As the event view builds it when Check In is picked.
+                var checkin = new DecksAndDungeons.Clan.CheckIn.CheckInManager(player, LiveServiceEventData.DND_ClanCheckInMasterID, LiveServiceEventTYPE.CHECKIN_EVENT);
+                Run(game, () => { checkin.UpdateCheckInManager(player, 0.016f); return Field(checkin, "close") != null; });
+
+                Assert.Equal("CheckInSuccess", Field(checkin, "currentState").ToString());
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
     }
 }

@@ -124,7 +124,7 @@ namespace DecksAndDungeons.Clan.CheckIn
 
             if (currentState == CurrentEventAction.CheckingIn)
             {
-                if (player.eventuser.SubmitCheckInResponseResult != DecksServerResponseType.Error)
+                if (player.eventuser.SubmitCheckInResponseResult != DecksServerResponseType.Type_None)
                 {
                     if (player.eventuser.SubmitCheckInResponseResult == DecksServerResponseType.Success)
                     {
@@ -160,7 +160,7 @@ namespace DecksAndDungeons.Clan.CheckIn
                     }
 
                     close = new CloseButton();
-                    player.eventuser.SubmitCheckInResponseResult = DecksServerResponseType.Error;
+                    player.eventuser.SubmitCheckInResponseResult = DecksServerResponseType.Type_None;
                 }
             }
 
