@@ -10,6 +10,7 @@ using DecksAndDungeons.GamePlay.HUD.CardHUD;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.PlayerDir;
 using GalvoVio;
+using Game1 = DecksAndDungeons.Game1;
 using GalvoVio.Buttons;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -57,6 +58,8 @@ namespace Tests
             {
                 room.UpdateGamePlayManager(player, 0.05f);
                 player.inputmap.ClearAllInput(player);
+                // As Game1 does each frame: sounds that have played are let go.
+                DecksAndDungeons.Audio.SoundEffectsManager.CleanSoundEffects(0.05f);
             }
         }
 
@@ -91,7 +94,7 @@ namespace Tests
         }
 
         [Fact]
-        public void HeroStepsOntoTheTileTappedAndByTheMoveKey()
+        public void HeroStepsOntoTheTileTapped()
         {
             Start();
             Vector2Int to = FreeSide(out _);
@@ -124,6 +127,53 @@ namespace Tests
             Assert.True(room.heromanager.deckmanager.cards[0].HasBeenPlayed);
             int lost = health - monster.Ref_characterstatus.Health;
             Assert.InRange(lost, System.Math.Min(card.Damage, health), System.Math.Min(card.DamageMax, health));
+        }
+    
+        [Fact]
+        public void AMonsterNextToTheHeroAttacksItOnItsTurn()
+        {
+            Start();
+            Vector2Int side = FreeSide(out _);
+            Assert.True(Enemies()[0].monsterrenderer.SetNewGridLocation(side, true));
+            int health = Hero.Ref_characterstatus.Health;
+
+            // The hero passes each turn; the monsters move and attack by their profiles.
+            for (int i = 0; i < 600 && Hero.Ref_characterstatus.Health == health; i++)
+            {
+                if ((bool)Field("IsPlayerTurn"))
+                    Hero.turnstatus.ForceEndTurn();
+                Frame();
+            }
+            Assert.True(Hero.Ref_characterstatus.Health < health);
+        }
+
+        void RunToTheEnd()
+        {
+            for (int i = 0; i < 400 && Game1.GetNextGameState() != GAMESTATE.GameResultsSetUp; i++)
+                Frame();
+            Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void TheLastRoomWonEndsTheRunAtTheResultsAsAWin()
+        {
+            Start();
+            player.livestats.RoomsRemainingInDungeon = 0;
+            foreach (EnemyController enemy in Enemies())
+                enemy.DebugKill();
+            RunToTheEnd();
+            Assert.True(player.livestats.v);
+        }
+
+        [Fact]
+        public void TheHeroKilledEndsTheRunAtTheResultsAsALoss()
+        {
+            Start();
+            // The revive offer has been used up.
+            player.livestats.HasUsedAdvert = true;
+            Hero.DoDamage(new AttackValues(1000), out _);
+            RunToTheEnd();
+            Assert.False(player.livestats.v);
         }
     }
 }

@@ -64,6 +64,10 @@ namespace DecksAndDungeons.Audio
         /// </summary>
         internal static void PlaySpecificSound(SoundEffectType soundeffecttype, float Pitch = 0f, float Volume = 1f, float Pan = 0f)
         {
+            if (soundeffecttype == SoundEffectType.None)
+            {
+                return;
+            }
             SoundEffect soundeffect = soundeffects[(int)soundeffecttype];
             if (soundeffect == null)
             {

@@ -48,8 +48,9 @@ namespace DecksAndDungeons.GamePlay
         }
 
         /// <summary>
-        /// True once the banner is over. Finished tells the caller to build the next room; when it
-        /// is false the run is over and the results come next.
+        /// True while the banner is up: it takes the frame, so the room's outcome is not judged
+        /// again under it. Finished tells the caller, once the banner is over, to build the next
+        /// room; otherwise the run is over and the results come next.
         /// </summary>
         public bool UpdateGameOverBanner(float DeltaTime, Player player, out bool Finished)
         {
@@ -60,7 +61,7 @@ namespace DecksAndDungeons.GamePlay
                 Timer = ShowTime;
             }
             if (Timer < ShowTime)
-                return false;
+                return true;
 
             if (Won && (IsRogueRun() || player.livestats.RoomsRemainingInDungeon > 0))
             {
