@@ -19,22 +19,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ADeckEditIsSavedAndLoadedBack()
-        {
-            var player = NewPlayer();
-            var sword = player.cardCollection.heldcards[(int)CardType.CommonSword];
-            sword.SetCardIsInDeck(true);
-            player.SaveThisPlayer(false, false);
-            sword.SetCardIsInDeck(false);
-            player.SaveThisPlayer(false, false);
-
-            var loaded = new Player(0);
-            Assert.True(loaded.LoadThisPlayer());
-            Assert.False(loaded.cardCollection.heldcards[(int)CardType.CommonSword].CardIsInUse());
-            Assert.Equal(1, loaded.cardCollection.heldcards[(int)CardType.CommonSword].GetTotalOfThisCard());
-        }
-
-        [Fact]
         public void ABoughtCardIsKeptUnlessItsTypeIsAutoSoldForDust()
         {
             var player = NewPlayer();

@@ -1,7 +1,13 @@
 using System.Collections.Generic;
 using DecksAndDungeons;
 using DecksAndDungeons.CardShop.CardReveal;
+using DecksAndDungeons.Cards;
 using DecksAndDungeons.Characters;
+using DecksAndDungeons.Collection;
+using DecksAndDungeons.DeckManagement;
+using DecksAndDungeons.DeckManagement.ActionSummary;
+using DecksAndDungeons.DeckManagement.CardRow;
+using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.MonsterFusion.FusionComplete;
 using DecksAndDungeons.MonstersKills;
 using Vector2Int = GalvoVio.Vector2Int;
@@ -45,6 +51,7 @@ namespace Tests
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
             var pets = player.petmonsters;
+            pets.pets.Clear();
             pets.BasementPets.Clear();
             pets.AddMonsterPetToBasement(CharacterType.JellySlime);
             pets.AddMonsterPetToBasement(CharacterType.JellySlime);
@@ -84,6 +91,96 @@ namespace Tests
             var loaded = new Player(0);
             Assert.True(loaded.LoadThisPlayer());
             Assert.Equal(1, loaded.petmonsters.pets[0].SkillLevels[0]);
+        }
+    
+        [Fact]
+        public void ACardTakenOutOfTheDeckIsSavedWhenTheDeckScreenCloses()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            // The starting cards (a saved bomb or trap would stop the screen: see the report).
+            player.cardCollection = new DecksAndDungeons.PlayerDir.Deck.CardCollection();
+            var held = player.cardCollection.heldcards;
+            // Fifteen kinds of weapons and potions: more than the smallest deck, so one can be
+            // taken out, and four rows, so the grid does not scroll.
+            for (int i = 0; i <= 16; i++)
+            {
+                if (i != (int)CardType.CommonBomb && i != (int)CardType.CommonTrap)
+                {
+                    held[i].GiveCard(0);
+                    held[i].SetCardIsInDeck(true);
+                }
+            }
+            PStats.TutorialsComplete[15] = true;
+            var screen = new DeckManagementManager(player);
+            for (int i = 0; i < 30; i++)
+            {
+                screen.UpdateDeckManagementManager(0.1f, player);
+            }
+            // The first row's checkbox, above its card's right side.
+            float ratio = GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y;
+            player.player.touchinput.ReleaseTapArray[0] = new Vector2(75 + 50, 200 * ratio - 50 * ratio);
+            screen.UpdateDeckManagementManager(0.016f, player);
+            player.player.touchinput.ReleaseTapArray[0] = new Vector2(-1, -1);
+            Assert.False(held[0].CardIsInUse());
+
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] = true;
+            screen.UpdateDeckManagementManager(0.016f, player);
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+            var loaded = new Player(0);
+            Assert.True(loaded.LoadThisPlayer());
+            Assert.False(loaded.cardCollection.heldcards[0].CardIsInUse());
+            Assert.True(loaded.cardCollection.heldcards[1].CardIsInUse());
+        }
+
+        [Fact]
+        public void TwoCardsOfALevelAreFusedIntoOneHigherCardForCoins()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            player.stats.Givegc(100000);
+            int coins = player.stats.GetGC();
+            var sword = player.cardCollection.heldcards[(int)CardType.CommonSword];
+            sword.TotalCardsAndLevels = new int[sword.TotalCardsAndLevels.Length];
+            sword.GiveCard(0);
+            sword.GiveCard(0);
+            var row = new List<CollectedCardDisplay> { new CollectedCardDisplay(CardType.CommonSword, 0, 2, 0f, 2, true) };
+            var fuse = new DoSellOrCollapse(SellCollapseEventType.Merge, player, new List<int> { 0 }, row, CardType.CommonSword);
+            for (int i = 0; i < 30; i++)
+            {
+                fuse.UpdateDoSellOrCollapse(0.1f, player, out bool _);
+            }
+            try
+            {
+                GameFlags.IsUsingController = true;
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = true;
+                fuse.UpdateDoSellOrCollapse(0.016f, player, out bool _);
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = false;
+            }
+            finally
+            {
+                GameFlags.IsUsingController = false;
+            }
+
+            Assert.Equal(1, sword.GetTotalOfThisCard());
+            Assert.Equal(0, sword.TotalCardsAndLevels[0]);
+            Assert.True(player.stats.GetGC() < coins);
+        }
+
+        [Fact]
+        public void TheCollectionShowsATappedMonsterAndClosesToTheHouse()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            Game1.screenfade.fAlpha = 0f;
+            var screen = new CollectionManager(player);
+            screen.UpdateCollectionManager(player, 0.1f);
+
+            player.player.touchinput.ReleaseTapArray[0] = new Vector2(80, 120 + 70 * GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y);
+            screen.UpdateCollectionManager(player, 0.016f);
+            player.player.touchinput.ReleaseTapArray[0] = new Vector2(-1, -1);
+            Assert.NotNull(typeof(CollectionManager).GetField("selectedpanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(screen));
+
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] = true;
+            screen.UpdateCollectionManager(player, 0.016f);
+            Assert.Equal(GAMESTATE.HomeHouseSetUp, Game1.GetNextGameState());
         }
     }
 }

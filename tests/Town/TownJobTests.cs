@@ -74,26 +74,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AChangedSettingIsSavedAndLoadedBack()
-        {
-            var player = NewPlayer();
-            float before = DecksAndDungeons.Audio.MusicManager.MusicVol;
-            try
-            {
-                DecksAndDungeons.Audio.MusicManager.MusicVol = 0.4f;
-                player.SaveThisPlayer();
-                DecksAndDungeons.Audio.MusicManager.MusicVol = 1f;
-
-                Assert.True(new Player(0).LoadThisPlayer());
-                Assert.Equal(0.4f, DecksAndDungeons.Audio.MusicManager.MusicVol);
-            }
-            finally
-            {
-                DecksAndDungeons.Audio.MusicManager.MusicVol = before;
-            }
-        }
-
-        [Fact]
         public void ADailyIsClaimableOnceDoneAndCompleteAllCountsTheOtherThree()
         {
             var player = NewPlayer();

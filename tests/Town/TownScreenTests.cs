@@ -1,4 +1,11 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using DecksAndDungeons;
+using DecksAndDungeons.AuctionHouse.AuctionView;
+using DecksAndDungeons.Home_Collection;
+using DecksAndDungeons.Overworld;
 using DecksAndDungeons.BuyLand;
 using DecksAndDungeons.DailyEvent;
 using DecksAndDungeons.PlayerDir;
@@ -19,6 +26,78 @@ namespace Tests
         static void Tap(Player player, Vector2 at)
         {
             player.player.touchinput.ReleaseTapArray[0] = at;
+        }
+
+        [Fact]
+        public void TheHouseTappedInTownOpensAndItsCloseGoesBackToTown()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            // A player past the first lessons, which hold the town's taps.
+            for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
+            {
+                PStats.TutorialsComplete[i] = true;
+            }
+            TutorialManager.ActiveTutorial = TutorialType.None;
+            var town = new OverworldManager(player);
+            for (int i = 0; i < 30; i++)
+            {
+                town.UpdateOverworldManager(0.1f, player);
+            }
+            var house = new GalvoVio.Vector2Int(19, 11);
+            Tap(player, GalvoVio.RenderMath.TranslateWorldSpaceToScreenSpace(DecksAndDungeons.GamePlay.TileMath.GetTileToWorldSpace(house)));
+            town.UpdateOverworldManager(0.016f, player);
+            Assert.Equal(GAMESTATE.HomeHouseSetUp, Game1.GetNextGameState());
+
+            Tap(player, new Vector2(-1, -1));
+            var home = new HomeCollectionManager(player);
+            home.UpdateHomeCollectionManager(player, 0.1f);
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] = true;
+            home.UpdateHomeCollectionManager(player, 0.016f);
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void ACardBoughtAtTheAuctionIsPaidInDustAndOpened()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            // The stock is shown only with the time server's time.
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using HttpListener timeserver = new HttpListener();
+            timeserver.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            timeserver.Start();
+            Task.Run(() => timeserver.GetContext().Response.Close());
+            GalvoVio.Time.DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
+            Game1.timemanager = new GalvoVio.Time.DateTimeManager();
+            for (int i = 0; i < 100 && Game1.timemanager.isQueryingForServerDateTime; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            player.stats.GQDst(1600);
+            int dust = player.stats.GetQDst(false);
+            foreach (var saved in player.stats.aslist.AEntries)
+            {
+                saved.HasBeenPurchased = false;
+            }
+            // Opening the auction brings in the day's stock.
+            var auction = new AuctionViewManager(player);
+            var lot = player.stats.aslist.AEntries[0];
+            int held = player.cardCollection.heldcards[(int)lot.cardtype].GetTotalOfThisCard();
+            for (int i = 0; i < 30; i++)
+            {
+                auction.UpdateAuctionViewManager(player, 0.1f);
+            }
+            // The first lot's buy button.
+            Tap(player, new Vector2(512 + 256, 230 - 35 + 80));
+            auction.UpdateAuctionViewManager(player, 0.016f);
+
+            Assert.True(lot.HasBeenPurchased);
+            Assert.Equal(dust - lot.cost.GetUnvallidatedValue(), player.stats.GetQDst(false));
+            Assert.Equal(held + 1, player.cardCollection.heldcards[(int)lot.cardtype].GetTotalOfThisCard());
+            Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
         }
 
         [Fact]
