@@ -22,6 +22,31 @@ using DecksAndDungeons.Settings;
 using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
+using DecksAndDungeons.ChecUsedMonsters;
+using DecksAndDungeons.br;
+using DecksAndDungeons.Tracker;
+using DecksAndDungeons.Clan;
+using DecksAndDungeons.NotificationState;
+using DecksAndDungeons.DataBinding.GameData;
+using DecksAndDungeons.TowerIntro;
+using DecksAndDungeons.LevelSelect;
+using DecksAndDungeons.Results;
+using DecksAndDungeons.RewardScreen;
+using DecksAndDungeons.ReputationMonsterReveal;
+using DecksAndDungeons.Results.MonsterProgress;
+using DecksAndDungeons.RogueFusion;
+using DecksAndDungeons.DEMOComplete;
+using DecksAndDungeons.PVPMainMenu;
+using DecksAndDungeons.PVPPreview;
+using DecksAndDungeons.PVPResults;
+using DecksAndDungeons.PVPTestResults;
+using DecksAndDungeons.PVPEventFlip;
+using DecksAndDungeons.GamePlay;
+using DecksAndDungeons.SelectMonsterInGame;
+using DecksAndDungeons.IAPStore;
+using DecksAndDungeons.IAPStore.IAPSUmmary.MNSTRIAP;
+using DecksAndDungeons.BattlePass;
+using DecksAndDungeons.EventSkin;
 
 namespace DecksAndDungeons
 {
@@ -64,6 +89,50 @@ namespace DecksAndDungeons
         HKViewManager hkviewmanager;
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
+        CheckUsedMonstersManager checkusedmonstersmanager;
+        BRManager brmanager;
+        TrackerViewManager trackerviewmanager;
+        /// <summary>
+        /// The guild event screen is kept while the reward screen its check-in and reward claim open is up:
+        /// that screen goes back to ClanEventView, not its set-up.
+        /// </summary>
+        EventViewManager eventviewmanager;
+        NotificationStateManager notificationstatemanager;
+        TowerIntroManager towerintromanager;
+        /// <summary>
+        /// Level select is kept while the monster progress screen it opens is up, which goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        LevelSelectManager levelselectmanager;
+        ResultsManager resultsmanager;
+        RewardScreenManager rewardscreenmanager;
+        RepMonsterManager repmonstermanager;
+        MonsterProgressManager monsterprogressmanager;
+        RogueFuseManager roguefusemanager;
+        DemoCompletionManager democompletionmanager;
+        /// <summary>
+        /// The PVP menu is kept while the opponent preview it opens is up: the preview goes back
+        /// to its screen state, not its set-up.
+        /// </summary>
+        PVPMainMenuManager pvpmainmenumanager;
+        PVPPreviewManager pvppreviewmanager;
+        PVPResultsManager pvpresultsmanager;
+        PVPTestResultsManager pvptestresultsmanager;
+        PVPEventFlipManager pvpeventflipmanager;
+        /// <summary>
+        /// Gameplay is kept while the screens it opens are up (deck, monster skills, pet switch,
+        /// cards bought in a shop room): they go back to its screen state, not its set-up.
+        /// </summary>
+        GamePlayManager gameplaymanager;
+        SelectMonsterInGameManager selectmonsteringamemanager;
+        IAPStoreManager iapstoremanager;
+        BattlePassmanager battlepassmanager;
+        /// <summary>
+        /// The monster of the week on its own screen; a key purchase it starts waits here.
+        /// </summary>
+        MonsterOfTheWeekManager monsteroftheweekmanager;
+        IAPWaitManager monsteroftheweekwait;
+        EventSkinViewManager eventskinviewmanager;
 
         public GameStateManager()
         {
@@ -76,6 +145,8 @@ namespace DecksAndDungeons
         {
             Game1.screenfade.UpdateScreenFade(DeltaTime);
             SwitchToNextGameState();
+            // Queued server requests are started and their replies handled every frame, whatever the screen.
+            if (servercalls != null) servercalls.UpdateServerCalls(DeltaTime, players[0]);
 
             switch (Game1.gamestate)
             {
@@ -230,6 +301,193 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.CheckFriendsUsedMyMonsterSetUp:
+                    checkusedmonstersmanager = new CheckUsedMonstersManager(players[0]);
+                    Game1.gamestate = GAMESTATE.CheckFriendsUsedMyMonster;
+                    break;
+                case GAMESTATE.CheckFriendsUsedMyMonster:
+                    checkusedmonstersmanager.UpdateCheckUsedMonstersManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.BrSetUp:
+                    brmanager = new BRManager(players[0]);
+                    Game1.gamestate = GAMESTATE.Br;
+                    break;
+                case GAMESTATE.Br:
+                    brmanager.UpdateBRManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.TrackerHomeSetUp:
+                    trackerviewmanager = new TrackerViewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.TrackerHome;
+                    break;
+                case GAMESTATE.TrackerHome:
+                    trackerviewmanager.UpdateTrackerViewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.ClanEventViewSetup:
+                    // The guild event screen shows the clan check-in event (the one master event the data names).
+                    eventviewmanager = new EventViewManager(players[0], LiveServiceEventData.DND_ClanCheckInMasterID, LiveServiceEventTYPE.CHECKIN_EVENT);
+                    Game1.gamestate = GAMESTATE.ClanEventView;
+                    break;
+                case GAMESTATE.ClanEventView:
+                    eventviewmanager.UpdateEventViewManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.NotificationSetUp:
+                    notificationstatemanager = new NotificationStateManager();
+                    Game1.gamestate = GAMESTATE.Notification;
+                    break;
+                case GAMESTATE.Notification:
+                    notificationstatemanager.UpdateNotificationStateManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.TowerIntroSetUp:
+                    towerintromanager = new TowerIntroManager(players[0]);
+                    Game1.gamestate = GAMESTATE.TowerIntro;
+                    break;
+                case GAMESTATE.TowerIntro:
+                    towerintromanager.UpdateTowerIntroManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.LevelSelectSetUp:
+                    levelselectmanager = new LevelSelectManager(players[0]);
+                    Game1.gamestate = GAMESTATE.LevelSelect;
+                    break;
+                case GAMESTATE.LevelSelect:
+                    levelselectmanager.UpdateLevelSelectManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.GameResultsSetUp:
+                    resultsmanager = new ResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GameResults;
+                    break;
+                case GAMESTATE.GameResults:
+                    resultsmanager.UpdateResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.RewardSetUp:
+                    rewardscreenmanager = new RewardScreenManager(players[0]);
+                    // With no reward to show, the reward screen sends the game back to the title as it is built.
+                    if (Game1.gamestate == GAMESTATE.RewardSetUp)
+                    {
+                        Game1.gamestate = GAMESTATE.Reward;
+                    }
+                    break;
+                case GAMESTATE.Reward:
+                    rewardscreenmanager.UpdateRewardScreenManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.ReputationNewMonsterSetup:
+                    repmonstermanager = new RepMonsterManager(players[0]);
+                    Game1.gamestate = GAMESTATE.ReputationNewMonster;
+                    break;
+                case GAMESTATE.ReputationNewMonster:
+                    repmonstermanager.UpdateRepMonsterManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.MonsterProgressSetUp:
+                    monsterprogressmanager = new MonsterProgressManager(players[0]);
+                    Game1.gamestate = GAMESTATE.MonsterProgress;
+                    break;
+                case GAMESTATE.MonsterProgress:
+                    monsterprogressmanager.UpdateMonsterProgressManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.RogueFusionSetUp:
+                    roguefusemanager = new RogueFuseManager(players[0]);
+                    Game1.gamestate = GAMESTATE.RogueFusion;
+                    break;
+                case GAMESTATE.RogueFusion:
+                    roguefusemanager.UpdateRogueFuseManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.DemoOutroSetUp:
+                    democompletionmanager = new DemoCompletionManager(players[0]);
+                    Game1.gamestate = GAMESTATE.DemoOutro;
+                    break;
+                case GAMESTATE.DemoOutro:
+                    democompletionmanager.UpdateDemoCompletionManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPMenuSetUp:
+                    pvpmainmenumanager = new PVPMainMenuManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPMenu;
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.UpdatePVPMainMenu(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPPreviewSetUp:
+                    pvppreviewmanager = new PVPPreviewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPPreview;
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.UpdatePVPPreviewManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.PVPResultsSetUp:
+                    pvpresultsmanager = new PVPResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPResults;
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.UpdatePVPResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPTestResultsSetUp:
+                    pvptestresultsmanager = new PVPTestResultsManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPTestResults;
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.UpdatePVPTestResultsManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.PVPEventFlipSetUp:
+                    pvpeventflipmanager = new PVPEventFlipManager(players[0]);
+                    Game1.gamestate = GAMESTATE.PVPEventFlip;
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.UpdatePVPEventFlipManager(DeltaTime, players[0]);
+                    break;
+                case GAMESTATE.GamePlaySetUp:
+                    gameplaymanager = new GamePlayManager(players[0]);
+                    Game1.gamestate = GAMESTATE.GamePlay;
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.UpdateGamePlayManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.SelectAlternateMonsterSetUp:
+                    selectmonsteringamemanager = new SelectMonsterInGameManager(players[0], gameplaymanager);
+                    Game1.gamestate = GAMESTATE.SelectAlternateMonster;
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    selectmonsteringamemanager.UpdateSelectMonsterInGameManager(DeltaTime, players[0], gameplaymanager);
+                    break;
+                case GAMESTATE.IAPStoreSetUp:
+                    iapstoremanager = new IAPStoreManager(players[0]);
+                    Game1.gamestate = GAMESTATE.IAPStore;
+                    break;
+                case GAMESTATE.IAPStore:
+                    iapstoremanager.UpdateIAPStoreManager(players[0], DeltaTime);
+                    break;
+                case GAMESTATE.BattlePassViewSetUp:
+                    battlepassmanager = new BattlePassmanager();
+                    Game1.gamestate = GAMESTATE.BattlePassView;
+                    break;
+                case GAMESTATE.BattlePassView:
+                    battlepassmanager.UpdateBattlePassmanager();
+                    break;
+                case GAMESTATE.MonsterOfTheWeekSetUp:
+                    monsteroftheweekmanager = new MonsterOfTheWeekManager(players[0], true);
+                    Game1.gamestate = GAMESTATE.MonsterOfTheWeek;
+                    break;
+                case GAMESTATE.MonsterOfTheWeek:
+                    // As in the store: while a purchase waits, only the wait runs; a tap clears its message.
+                    if (monsteroftheweekwait != null)
+                    {
+                        monsteroftheweekwait.UpdateIAPWaitManager(DeltaTime, players[0]);
+                        if (!monsteroftheweekwait.IsActive && (monsteroftheweekwait.IsDone_DontWaitForInput || players[0].player.touchinput.ReleaseTapArray[0].X > 0f))
+                        {
+                            if (monsteroftheweekwait.IsDone_DontWaitForInput)
+                            {
+                                Utils.IAPHolder.CheckPurchases(SpringIAPManager.Instance, players[0]);
+                            }
+                            monsteroftheweekwait = null;
+                        }
+                        break;
+                    }
+                    monsteroftheweekmanager.UpdateMonsterOfTheWeek(DeltaTime, players[0], new Vector2(512f, 384f), ref monsteroftheweekwait);
+                    break;
+                case GAMESTATE.SkinEventSetUp:
+                    eventskinviewmanager = new EventSkinViewManager(players[0]);
+                    Game1.gamestate = GAMESTATE.SkinEvent;
+                    break;
+                case GAMESTATE.SkinEvent:
+                    eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
+                    break;
             }
         }
 
@@ -272,6 +530,28 @@ namespace DecksAndDungeons
             hkviewmanager = null;
             dailyeventmenu = null;
             dungeditormanager = null;
+            checkusedmonstersmanager = null;
+            brmanager = null;
+            trackerviewmanager = null;
+            notificationstatemanager = null;
+            towerintromanager = null;
+            resultsmanager = null;
+            rewardscreenmanager = null;
+            repmonstermanager = null;
+            monsterprogressmanager = null;
+            roguefusemanager = null;
+            democompletionmanager = null;
+            if (next != GAMESTATE.PVPPreviewSetUp && next != GAMESTATE.PVPMenu) pvpmainmenumanager = null;
+            pvppreviewmanager = null;
+            pvpresultsmanager = null;
+            pvptestresultsmanager = null;
+            pvpeventflipmanager = null;
+            selectmonsteringamemanager = null;
+            iapstoremanager = null;
+            battlepassmanager = null;
+            monsteroftheweekmanager = null;
+            monsteroftheweekwait = null;
+            eventskinviewmanager = null;
             Game1.screenfade.BeginFade(false);
         }
 
@@ -341,6 +621,84 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.CheckFriendsUsedMyMonster:
+                    checkusedmonstersmanager.DrawCheckUsedMonstersManager();
+                    break;
+                case GAMESTATE.Br:
+                    brmanager.DrawBRManager();
+                    break;
+                case GAMESTATE.TrackerHome:
+                    trackerviewmanager.DrawTrackerViewManager();
+                    break;
+                case GAMESTATE.ClanEventView:
+                    eventviewmanager.DrawEventViewManager();
+                    break;
+                case GAMESTATE.Notification:
+                    notificationstatemanager.DrawNotificationStateManager();
+                    break;
+                case GAMESTATE.TowerIntro:
+                    towerintromanager.DrawTowerIntroManager();
+                    break;
+                case GAMESTATE.LevelSelect:
+                    levelselectmanager.DrawLevelSelectManager();
+                    break;
+                case GAMESTATE.GameResults:
+                    resultsmanager.DrawResultsManager();
+                    break;
+                case GAMESTATE.Reward:
+                    rewardscreenmanager.DrawRewardScreenManager();
+                    break;
+                case GAMESTATE.ReputationNewMonster:
+                    repmonstermanager.DrawRepMonsterManager();
+                    break;
+                case GAMESTATE.MonsterProgress:
+                    monsterprogressmanager.DrawMonsterProgressManager();
+                    break;
+                case GAMESTATE.RogueFusion:
+                    roguefusemanager.DrawRogueFuseManager();
+                    break;
+                case GAMESTATE.DemoOutro:
+                    democompletionmanager.DrawDemoCompletionManager();
+                    break;
+                case GAMESTATE.PVPMenu:
+                    pvpmainmenumanager.DrawPVPMainMenu();
+                    break;
+                case GAMESTATE.PVPPreview:
+                    pvppreviewmanager.DrawPVPPreviewManager();
+                    break;
+                case GAMESTATE.PVPResults:
+                    pvpresultsmanager.DrawPVPResultsManager();
+                    break;
+                case GAMESTATE.PVPTestResults:
+                    pvptestresultsmanager.DrawPVPTestResultsManager();
+                    break;
+                case GAMESTATE.PVPEventFlip:
+                    pvpeventflipmanager.DrawPVPEventFlipManager();
+                    break;
+                case GAMESTATE.GamePlay:
+                    gameplaymanager.DrawGamePlayManager();
+                    break;
+                case GAMESTATE.SelectAlternateMonster:
+                    // The pet switch slides in over the room.
+                    gameplaymanager.DrawGamePlayManager();
+                    selectmonsteringamemanager.DrawSelectMonsterInGameManager();
+                    break;
+                case GAMESTATE.IAPStore:
+                    iapstoremanager.DrawIAPStoreManager(player);
+                    break;
+                case GAMESTATE.BattlePassView:
+                    battlepassmanager.DrawBattlePassmanager();
+                    break;
+                case GAMESTATE.MonsterOfTheWeek:
+                    monsteroftheweekmanager.DrawMonsterOfTheWeek(new Vector2(512f, 384f));
+                    if (monsteroftheweekwait != null)
+                    {
+                        monsteroftheweekwait.DrawIAPWaitManager(Vector2.Zero, AssetContainer.pointspritebatch05);
+                    }
+                    break;
+                case GAMESTATE.SkinEvent:
+                    eventskinviewmanager.DrawEventSkinViewManager();
                     break;
             }
             Game1.screenfade.DrawScreenFade(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet);
