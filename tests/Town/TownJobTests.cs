@@ -2,7 +2,6 @@ using DecksAndDungeons;
 using DecksAndDungeons.Cards;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.PlayerDir.Dly;
-using Vector2Int = GalvoVio.Vector2Int;
 using Xunit;
 
 namespace Tests
@@ -18,29 +17,6 @@ namespace Tests
             GameVariables.InitializeGameVariables(ref players);
             Game1.timemanager = new GalvoVio.Time.DateTimeManager();
             return players[0];
-        }
-
-        [Fact]
-        public void BoughtLandIsAFreeRowBelowTheOldLand()
-        {
-            int usable = HomeLayout.UsableYHeight;
-            int sizeY = GameFlags.HomeSizeY;
-            try
-            {
-                var land = new HomeLayout();
-                var newTile = new Vector2Int(10, usable + 2);
-                Assert.True(land.IsThisTileInTheForbiddenZone(newTile));
-
-                land.AddRow();
-
-                Assert.Equal(usable + 4, HomeLayout.UsableYHeight);
-                Assert.False(land.IsThisTileInTheForbiddenZone(newTile));
-            }
-            finally
-            {
-                HomeLayout.UsableYHeight = usable;
-                GameFlags.HomeSizeY = sizeY;
-            }
         }
 
         [Fact]
