@@ -29,6 +29,23 @@ namespace Tests
         }
 
         [Fact]
+        public void APlayerPastTheFirstRoomGoesFromTheTitleToTown()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Player player = GameStart.PlayerOf(game);
+            PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.StartPause] = true;
+            new DecksAndDungeons.TitleScreen.TitleScreenManager().UpdateTitleScreenManager(player, 0.016f);
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+
+            for (int i = 0; i < 300 && Game1.gamestate != GAMESTATE.OverWorld; i++)
+            {
+                game.RunOneFrame();
+            }
+            Assert.Equal(GAMESTATE.OverWorld, Game1.gamestate);
+        }
+
+        [Fact]
         public void TheHouseTappedInTownOpensAndItsCloseGoesBackToTown()
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
