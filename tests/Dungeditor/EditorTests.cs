@@ -2,12 +2,60 @@ using System.IO;
 using DecksAndDungeons.Dungeditor.DrawShape.SaveLoad;
 using DecksAndDungeons.Dungeditor.DrawShape.SaveLoad.Saving;
 using DecksAndDungeons.DungeonTiles;
+using DecksAndDungeons;
+using DecksAndDungeons.GamePlay;
+using GalvoVio;
+using Microsoft.Xna.Framework;
 using Xunit;
+using Game1 = DecksAndDungeons.Game1;
 
 namespace Tests
 {
+    [Collection("Game")]
     public class EditorTests
     {
+        static void Tap(DungeditorManager editor, Player player, Vector2 at)
+        {
+            player.player.touchinput.ReleaseTapArray[0] = at;
+            player.player.touchinput.MultiTouchTouchLocations[0] = at;
+            editor.UpdateDungeditor(player, 0.016f);
+            player.player.touchinput.EmptyTouchInput(true);
+        }
+
+        static Vector2 TileOnScreen(int x, int y)
+        {
+            return RenderMath.TranslateWorldSpaceToScreenSpace(TileMath.GetTileToWorldSpace(new Vector2Int(x, y)));
+        }
+
+        [Fact]
+        public void RoomDrawnInTheEditorIsSavedAndLoadedBackByTheEditor()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Player player = GameStart.PlayerOf(game);
+            DungeditorManager editor = new DungeditorManager(game.Content);
+            Tap(editor, player, new Vector2(150, 160));
+            string name = DungeditorManager.MapSaveName;
+
+            // Floor brush, a 3 x 2 room, then the wall brush and one wall left of it; then Save.
+            Tap(editor, player, new Vector2(960, 40 + 45));
+            for (int x = 10; x < 13; x++)
+                for (int y = 7; y < 9; y++)
+                    Tap(editor, player, TileOnScreen(x, y));
+            Tap(editor, player, new Vector2(960, 40 + 5 * 45));
+            Tap(editor, player, TileOnScreen(9, 7));
+            Tap(editor, player, new Vector2(960, 40));
+
+            DungeditorManager again = new DungeditorManager(game.Content);
+            Tap(again, player, new Vector2(512, 160 + Loader.FileNames.IndexOf(name) * 45));
+            File.Delete(Path.Combine(System.AppContext.BaseDirectory, "Content/Maps", name));
+
+            var loaded = Loader.loadedMap.savedmaptiles;
+            Assert.True(loaded[10, 7].IsFloor && loaded[12, 8].IsFloor);
+            Assert.False(loaded[13, 8].IsFloor);
+            Assert.Equal(TileType.DungeonOne_Wall, loaded[9, 7].tiletype);
+            Assert.Equal(TileType.Count, loaded[9, 8].tiletype);
+        }
+
         [Fact]
         public void SavedRoomLoadsBackAndCropsWithABorder()
         {
