@@ -84,6 +84,18 @@ namespace Tests.Store
                 Assert.Equal(page == IAPPageType.Cards, IAPSummaryManager.cardviewmanegr != null);
             }
 
+            // The other screens of the store's area, each from its set-up state.
+            foreach (GAMESTATE[] pair in new[] { new[] { GAMESTATE.SkinEventSetUp, GAMESTATE.SkinEvent }, new[] { GAMESTATE.MonsterOfTheWeekSetUp, GAMESTATE.MonsterOfTheWeek }, new[] { GAMESTATE.BattlePassViewSetUp, GAMESTATE.BattlePassView } })
+            {
+                Game1.SetNextGameState(pair[0]);
+                Game1.ForceSwitchToNextGameState = true;
+                for (int i = 0; i < 10; i++)
+                {
+                    game.RunOneFrame();
+                }
+                Assert.Equal(pair[1], Game1.gamestate);
+            }
+
             // A new player's first visit, with no page asked for, opens on the first page.
             player.livestats = new DecksAndDungeons.PlayerDir.PlayerLiveStats();
             Run(new IAPStoreManager(player), 0.2f);
@@ -163,6 +175,23 @@ namespace Tests.Store
             }
             Assert.False(advert.IsWaiting);
             Assert.False(advert.WasSuccess);
+        }
+    
+        [Fact]
+        public void BattlePassProgressFollowsKillsAndWithoutThePassOnlyTheFreeRewardIsClaimed()
+        {
+            DecksAndDungeons.PlayerDir.BP.BPass pass = Started().stats.GetBPass();
+            int first = pass.GetEntry(0).__Target.GetUnvallidatedValue();
+            int second = pass.GetEntry(1).__Target.GetUnvallidatedValue();
+
+            pass.KilledSomeMonsters(first + 1);
+
+            Assert.Equal(1, pass.GetActiveIndex());
+            Assert.Equal(1f, pass.GetPercentage(0));
+            Assert.Equal(1f / second, pass.GetPercentage(1));
+            Assert.False(pass.Claim(true, 0));
+            Assert.True(pass.Claim(false, 0));
+            Assert.False(pass.Claim(false, 0));
         }
     }
 }
