@@ -193,5 +193,32 @@ namespace Tests.Store
             Assert.True(pass.Claim(false, 0));
             Assert.False(pass.Claim(false, 0));
         }
+    
+        [Fact]
+        public void CardPacksAreOpenedOnlyOnceGoldOrShardsPayForThem()
+        {
+            IAPStoreManager store = Open(IAPPageType.Cards);
+            player.stats.SpendPC(player.stats.GetPC());
+            player.stats.SpendGC(player.stats.GetGC());
+            Game1.SetNextGameState(GAMESTATE.None);
+
+            // The common pack, at the middle, costs 1000 gold for the first of the day.
+            Tap(store, Page);
+            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+            player.stats.Givegc(1000);
+            Tap(store, Page);
+            Assert.Equal(0, player.stats.GetGC());
+            Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
+            Assert.False(player.livestats.PRm);
+
+            // The premium pack, on the right, costs 500 shards.
+            Game1.SetNextGameState(GAMESTATE.None);
+            player.stats.Givepc(500);
+            Tap(store, Page + new Vector2(250f, 0f));
+            Assert.Equal(0, player.stats.GetPC());
+            Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
+            Assert.True(player.livestats.PRm);
+            Game1.SetNextGameState(GAMESTATE.None);
+        }
     }
 }
