@@ -150,17 +150,36 @@ namespace Tests.PVP
         }
 
         [Fact]
-        public void ClosingThePreviewGoesBackToTheSameMenu()
+        public void PreviewShowsTheOpponentsFirstRoomAndClosingGoesBackToTheSameMenu()
         {
             Game1 game = Start();
-            Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
-            object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
-            // The preview's close asks for the menu's screen state, not its set-up.
-            Game1.SetNextGameState(GAMESTATE.PVPMenu);
-            Game1.ForceSwitchToNextGameState = true;
-            game.RunOneFrame();
-            Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
-            Assert.Same(menu, Field(Field(game, "gamestatemanager"), "pvpmainmenumanager"));
+            // The preview sets the game mode for everything after it; later tests start normal runs.
+            DecksAndDungeons.PlayerDir.GameType mode = DecksAndDungeons.PlayerDir.PlayerLiveStats.GameMode;
+            try
+            {
+                Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
+                object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
+                // As a leaderboard entry or hall-of-heroes panel opens it.
+                CStatus them = new CStatus();
+                them.RandomSeedsForRooms.Add(5);
+                DecksAndDungeons.PVPPreview.PVPPreviewManager.previewthis = them;
+                Open(game, GAMESTATE.PVPPreviewSetUp, GAMESTATE.PVPPreview);
+                game.RunOneFrame();
+                Assert.Equal(GAMESTATE.PVPPreview, Game1.gamestate);
+                Assert.Same(them, GameStart.PlayerOf(game).pvpstuff.OpponentCState);
+                object preview = Field(Field(game, "gamestatemanager"), "pvppreviewmanager");
+                Assert.Equal(5, ((DecksAndDungeons.PVPMainMenu.DungeonBuilder.DungeonMaker.DungeonRenderingAndMakingThing)Field(preview, "dungeonmakerthng")).Seed);
+                // The preview's close asks for the menu's screen state, not its set-up.
+                Game1.SetNextGameState(GAMESTATE.PVPMenu);
+                Game1.ForceSwitchToNextGameState = true;
+                game.RunOneFrame();
+                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
+                Assert.Same(menu, Field(Field(game, "gamestatemanager"), "pvpmainmenumanager"));
+            }
+            finally
+            {
+                DecksAndDungeons.PlayerDir.PlayerLiveStats.GameMode = mode;
+            }
         }
 
         [Fact]

@@ -1377,6 +1377,7 @@ namespace DecksAndDungeons.Cards
             cardinfo[(int)CardType.GenericMonsterSlide].SFX_SweepToAttack = SoundEffectType.SlimeMove;
             cardinfo[(int)CardType.GenericMonsterSlide].SFX_WeaponCollision = SoundEffectType.EnemyHitPlayerSquishy;
             cardinfo[(int)CardType.GenericMonsterSlide].SFX_StartAttack =SoundEffectType.None;
+            cardinfo[(int)CardType.PlayerCardsCount] = new CardInfo();
         }
         /// <summary>
         /// True for every damage type except the one whose enum value is 0.
