@@ -433,6 +433,8 @@ namespace DecksAndDungeons
                 case GAMESTATE.SkinEventSetUp:
                     eventskinviewmanager = new EventSkinViewManager(players[0]);
                     Game1.gamestate = GAMESTATE.SkinEvent;
+                    // Its time text is made by its update, and it is drawn this same frame.
+                    eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
                     break;
                 case GAMESTATE.SkinEvent:
                     eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);

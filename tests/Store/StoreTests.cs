@@ -71,7 +71,7 @@ namespace Tests.Store
         public void StoreOpensOnEachPageFromTheGameStateAndOnCardsWhenNoPageIsAsked()
         {
             Started();
-            foreach (IAPPageType page in new[] { IAPPageType.Cards, IAPPageType.NoAdverts, IAPPageType.BattlePass, IAPPageType.CurrencyQuantonium, IAPPageType.CurrencyGOld, IAPPageType.TimeLimitedOffer, IAPPageType.WeeklyMonster })
+            foreach (IAPPageType page in new[] { IAPPageType.Cards, IAPPageType.NoAdverts, IAPPageType.BattlePass, IAPPageType.CurrencyQuantonium, IAPPageType.CurrencyGOld, IAPPageType.TimeLimitedOffer, IAPPageType.WeeklyMonster, IAPPageType.SpecialOffer })
             {
                 player.livestats.StoreGoToThis = page;
                 Game1.SetNextGameState(GAMESTATE.IAPStoreSetUp);
