@@ -1,8 +1,14 @@
 using DecksAndDungeons;
+using DecksAndDungeons.Characters;
+using DecksAndDungeons.DEMOComplete;
+using DecksAndDungeons.DungeonGen.Styles;
+using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
 using DecksAndDungeons.LevelSelect;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.ReputationMonsterReveal;
+using DecksAndDungeons.Results;
 using DecksAndDungeons.RewardScreen;
-using DecksAndDungeons.IAPStore.IAPSUmmary.BattlePassDisplay;
+using DecksAndDungeons.TowerIntro;
 using Xunit;
 
 namespace Tests
@@ -16,6 +22,30 @@ namespace Tests
             GameVariables.InitializeGameVariables(ref players);
             Game1.SetNextGameState(GAMESTATE.None);
             return players[0];
+        }
+
+        static Player StartAtTitle(out Game1 game)
+        {
+            game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Game1.SetNextGameState(GAMESTATE.None);
+            return GameStart.PlayerOf(game);
+        }
+
+        /// <summary>The game's state manager moves to the set-up state and builds its screen.</summary>
+        static void SwitchTo(Game1 game, GAMESTATE setUp)
+        {
+            Game1.SetNextGameState(setUp);
+            Game1.ForceSwitchToNextGameState = true;
+            game.RunOneFrame();
+        }
+
+        /// <summary>As at the end of a run: the tower's dungeon style is in use.</summary>
+        static void EndRun(Player player, bool won)
+        {
+            TowerStyles.CreateDungeonStyles();
+            Dungenerator.thisdungeonstyle = TowerStyles.towerstyles[(int)GameFlags.SelectedDungeon].stylesets[0];
+            player.livestats.SetXPeeForStam(player, Game1.Rnd);
+            player.livestats.v = won;
         }
 
         [Fact]
@@ -51,6 +81,125 @@ namespace Tests
             LevelSelectManager.TryAndStartNormalLevel(player, false);
 
             Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void TowerIntroCutSceneTappedThroughLeadsIntoTheRun()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            player.livestats.SetCutSceneData(CharacterType.OldAdventurer, "Go in.");
+
+            TowerIntroManager intro = new TowerIntroManager(player);
+            for (int i = 0; i < 200 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
+                Game1.screenfade.UpdateScreenFade(0.05f);
+                intro.UpdateTowerIntroManager(player, 0.05f);
+            }
+
+            Assert.Equal(GAMESTATE.GamePlaySetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void ResultsOfAWonRunAddXPAndCoinsToThePlayer()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            EndRun(player, true);
+            int level = player.stats.GetPlayerLevel();
+            int xp = player.stats.GetXPProgress();
+            int coins = player.stats.GetGC();
+
+            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+
+            Assert.Equal(GAMESTATE.GameResults, Game1.gamestate);
+            Assert.True(player.stats.GetPlayerLevel() > level || player.stats.GetXPProgress() > xp);
+            Assert.True(player.stats.GetGC() > coins);
+        }
+
+        [Fact]
+        public void LostRunIsCountedAndItsResultsTappedThroughReturnToTheTown()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            EndRun(player, false);
+            int lost = player.stats.TotalBattlesLost;
+
+            ResultsManager results = new ResultsManager(player);
+            Assert.Equal(lost + 1, player.stats.TotalBattlesLost);
+            for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
+                player.inputmap.PressedThisFrame[1] = i % 20 == 0;
+                Game1.screenfade.UpdateScreenFade(0.05f);
+                results.UpdateResultsManager(player, 0.05f);
+            }
+
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void AnAutoPlayedRunIsAlwaysAWin()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            EndRun(player, false);
+            player.livestats.AutoPlay = true;
+            int lost = player.stats.TotalBattlesLost;
+
+            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+
+            Assert.True(player.livestats.v);
+            Assert.Equal(lost, player.stats.TotalBattlesLost);
+        }
+
+        [Fact]
+        public void ReputationRevealWaitsASecondThenReturnsToTheTown()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            SwitchTo(game, GAMESTATE.ReputationNewMonsterSetup);
+            Assert.Equal(GAMESTATE.ReputationNewMonster, Game1.gamestate);
+
+            RepMonsterManager reveal = new RepMonsterManager(player);
+            player.inputmap.PressedThisFrame[1] = true;
+            reveal.UpdateRepMonsterManager(0.5f, player);
+            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+            reveal.UpdateRepMonsterManager(0.6f, player);
+            reveal.UpdateRepMonsterManager(0.016f, player);
+
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
+        public void DemoEndScreensConfirmedInTurnReturnToTheTown()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            player.livestats.inventory_CollectedThisRun = new TempInventory(player);
+            SwitchTo(game, GAMESTATE.DemoOutroSetUp);
+            Assert.Equal(GAMESTATE.DemoOutro, Game1.gamestate);
+
+            DemoCompletionManager demo = new DemoCompletionManager(player);
+            int frames = 0;
+            for (; frames < 500 && Game1.GetNextGameState() == GAMESTATE.None; frames++)
+            {
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.CardCycle_Left] = true;
+                player.inputmap.PressedThisFrame[1] = true;
+                demo.UpdateDemoCompletionManager(0.1f, player);
+            }
+
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+            Assert.True(frames > 30);
+        }
+
+        [Fact]
+        public void RewardScreenShowsAnEventRewardOnce()
+        {
+            Player player = StartAtTitle(out Game1 game);
+            player.livestats.EventRewardType = RewardType.Coin;
+            player.livestats.Evr = -10;
+
+            SwitchTo(game, GAMESTATE.RewardSetUp);
+
+            Assert.Equal(GAMESTATE.Reward, Game1.gamestate);
+            Assert.Equal(RewardType.None, player.livestats.EventRewardType);
+            Assert.Equal(0, player.livestats.Evr);
         }
 
         [Fact]
