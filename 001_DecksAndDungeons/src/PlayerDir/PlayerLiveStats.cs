@@ -39,7 +39,7 @@ namespace DecksAndDungeons.PlayerDir
         public bool MakingNewTable = false;
         public bool GotLeaderBoadForOldBoard = false;
 
-        public CutSceneLocation cutscenelocation = CutSceneLocation.HeroPondering;
+        public CutSceneLocation cutscenelocation = CutSceneLocation.None;
         public bool GoToRecords = false;
         public int SecretEasyMode = 0;
         public bool evt = false;
