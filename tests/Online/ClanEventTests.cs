@@ -17,13 +17,16 @@ namespace Tests.Online
     /// (or with no server).
     /// </summary>
     /// <summary>
-    /// Each test leaves no save behind and the load flag as a first start finds it, as the other
-    /// tests that start the game expect.
+    /// Each test leaves no save behind, the load flag as a first start finds it and the dungeon
+    /// chosen as it was, as the other tests that start the game expect.
     /// </summary>
     public abstract class OnlineTest : IDisposable
     {
+        readonly DecksAndDungeons.DungeonTiles.DungeonName dungeon = GameFlags.SelectedDungeon;
+
         public void Dispose()
         {
+            GameFlags.SelectedDungeon = dungeon;
             if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
             {
                 System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
