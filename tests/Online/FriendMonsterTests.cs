@@ -53,5 +53,42 @@ namespace Tests.Online
                 Stop(server);
             }
         }
+
+        [Fact]
+        public void YourMonsterUploadedForFriendsIsKeptOnceTheServerTakesIt()
+        {
+            Game1 game;
+            TcpListener server;
+            Player player = StartWithStandIn(out game, out server);
+            try
+            {
+                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+                player.livestats.UploadPayload = FriendMonsterSerializer.GetFriendMonsterSerializer(CharacterType.Cacodemon, 3, 0);
+                var upload = new DecksAndDungeons.FriendMonster.UpdateYourMonster.UploadYouMonsterWait(player, player.livestats.UploadPayload);
+                Run(game, () => { upload.UpdateUploadYouMonsterWait(player, 0.016f); return Field(upload, "close") != null; });
+
+                Assert.True((bool)Field(upload, "WasSuccess"));
+                Assert.Equal("a5,3!0+", player.friendmonsterinfo.LastMonsterUploadPayLoad);
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
+
+        [Fact]
+        public void YourMonsterUploadWithNoServerFailsAtOnceAndKeepsTheOldUpload()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Player player = GameStart.PlayerOf(game);
+            SpringCommManager.Singleton.ForceDisconnect();
+            player.livestats.UploadPayload = FriendMonsterSerializer.GetFriendMonsterSerializer(CharacterType.Cacodemon, 3, 0);
+
+            var upload = new DecksAndDungeons.FriendMonster.UpdateYourMonster.UploadYouMonsterWait(player, player.livestats.UploadPayload);
+
+            Assert.NotNull(Field(upload, "close"));
+            Assert.False((bool)Field(upload, "Waiting"));
+            Assert.Equal("", player.friendmonsterinfo.LastMonsterUploadPayLoad);
+        }
     }
 }
