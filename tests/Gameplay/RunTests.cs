@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using DecksAndDungeons;
 using DecksAndDungeons.Cards;
+using DecksAndDungeons.Characters;
 using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Enemies;
 using DecksAndDungeons.GamePlay.Deck;
@@ -77,18 +78,30 @@ namespace Tests
             (new Vector2Int(0, 1), DirectionPressed.Down), (new Vector2Int(0, -1), DirectionPressed.Up),
         };
 
-        /// <summary>A floor tile next to the hero that nothing stands on.</summary>
+        static bool Free(Vector2Int tile)
+        {
+            return TileMath.ThisIsInThePlayArea(tile) && !CurrentMapStatus.IsThisBlocked(tile, false);
+        }
+
+        /// <summary>
+        /// A floor tile next to the hero that nothing stands on. A hero the room has boxed in
+        /// (walls, pots) is first set down on an open tile.
+        /// </summary>
         static Vector2Int FreeSide(out DirectionPressed way)
         {
-            foreach (var side in Sides)
-            {
-                Vector2Int tile = Hero.CurrentlyOnThisTile + side.step;
-                if (TileMath.ThisIsInThePlayArea(tile) && !CurrentMapStatus.IsThisBlocked(tile, false, true))
-                {
-                    way = side.way;
-                    return tile;
-                }
-            }
+            for (int x = TileMath.TopLeft.X; x <= TileMath.BottomRight.X; x++)
+                for (int y = TileMath.TopLeft.Y; y <= TileMath.BottomRight.Y; y++)
+                    foreach (var side in Sides)
+                    {
+                        Vector2Int tile = Hero.CurrentlyOnThisTile + side.step;
+                        if (Free(tile))
+                        {
+                            way = side.way;
+                            return tile;
+                        }
+                        if (Free(new Vector2Int(x, y)) && Free(new Vector2Int(x, y) + side.step))
+                            Hero.SetNewGridLocation(new Vector2Int(x, y), true);
+                    }
             way = DirectionPressed.None;
             return null;
         }
@@ -134,7 +147,9 @@ namespace Tests
         {
             Start();
             Vector2Int side = FreeSide(out _);
-            Assert.True(Enemies()[0].monsterrenderer.SetNewGridLocation(side, true));
+            // A triclops strikes what stands next to it (a slime, say, never attacks).
+            ((EnemyManager)Field("enemymanager")).SpawnNewEnemy(CharacterType.Triclops, player);
+            Assert.True(Enemies()[Enemies().Count - 1].monsterrenderer.SetNewGridLocation(side, true));
             int health = Hero.Ref_characterstatus.Health;
 
             // The hero passes each turn; the monsters move and attack by their profiles.
