@@ -85,13 +85,28 @@ namespace Tests
             using HttpListener timeserver = new HttpListener();
             timeserver.Prefixes.Add("http://127.0.0.1:" + port + "/");
             timeserver.Start();
-            Task.Run(() => timeserver.GetContext().Response.Close());
+            Task.Run(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        timeserver.GetContext().Response.Close();
+                    }
+                }
+                catch (HttpListenerException)
+                {
+                    // The test has ended and closed it.
+                }
+            });
+            string timeURL = GalvoVio.Time.DateTimeManager.TimeURL;
             GalvoVio.Time.DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
             Game1.timemanager = new GalvoVio.Time.DateTimeManager();
             for (int i = 0; i < 100 && Game1.timemanager.isQueryingForServerDateTime; i++)
             {
                 Thread.Sleep(50);
             }
+            GalvoVio.Time.DateTimeManager.TimeURL = timeURL;
 
             player.stats.GQDst(1600);
             int dust = player.stats.GetQDst(false);
