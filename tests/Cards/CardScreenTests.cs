@@ -20,8 +20,25 @@ namespace Tests
     /// The cards area's screens built as GameStateManager builds them.
     /// </summary>
     [Collection("Game")]
-    public class CardScreenTests
+    public class CardScreenTests : System.IDisposable
     {
+        /// <summary>
+        /// Each test starts on a new player and leaves no save behind for the next.
+        /// </summary>
+        public CardScreenTests()
+        {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
+            GalvoVio.Reader.SaveFolder = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Saves");
+            if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
+            {
+                System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
+            }
+        }
+
         static int CardsHeld(Player player)
         {
             int total = 0;

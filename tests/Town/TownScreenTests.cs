@@ -21,8 +21,25 @@ namespace Tests
     /// with a tap where the screen draws its button.
     /// </summary>
     [Collection("Game")]
-    public class TownScreenTests
+    public class TownScreenTests : System.IDisposable
     {
+        /// <summary>
+        /// Each test starts on a new player and leaves no save behind for the next.
+        /// </summary>
+        public TownScreenTests()
+        {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
+            GalvoVio.Reader.SaveFolder = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Saves");
+            if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
+            {
+                System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
+            }
+        }
+
         static void Tap(Player player, Vector2 at)
         {
             player.player.touchinput.ReleaseTapArray[0] = at;
