@@ -17,13 +17,16 @@ namespace Tests.Online
     /// (or with no server).
     /// </summary>
     /// <summary>
-    /// Each test leaves no save behind and the load flag as a first start finds it, as the other
-    /// tests that start the game expect.
+    /// Each test leaves no save behind, the load flag as a first start finds it and the dungeon
+    /// chosen as it was, as the other tests that start the game expect.
     /// </summary>
     public abstract class OnlineTest : IDisposable
     {
+        readonly DecksAndDungeons.DungeonTiles.DungeonName dungeon = GameFlags.SelectedDungeon;
+
         public void Dispose()
         {
+            GameFlags.SelectedDungeon = dungeon;
             if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
             {
                 System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
@@ -37,7 +40,7 @@ namespace Tests.Online
     {
         internal static object Field(object owner, string name)
         {
-            return owner == null ? null : owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+            return owner == null ? null : owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
         }
 
         /// <summary>
@@ -149,6 +152,30 @@ namespace Tests.Online
 
                 Assert.Equal(GAMESTATE.Settings, Game1.gamestate);
                 Assert.NotNull(Field(Field(Field(gsm, "settingsmanager"), "settingsmain"), "springUImanager"));
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
+
+        [Fact]
+        public void CheckInSentToTheServerWaitsForItsAnswerAndSucceeds()
+        {
+            Game1 game;
+            TcpListener server;
+            Player player = StartWithStandIn(out game, out server);
+            try
+            {
+                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+                player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+                object gsm = Field(game, "gamestatemanager");
+                RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
+                // As the event view builds it when Check In is picked.
+                var checkin = new DecksAndDungeons.Clan.CheckIn.CheckInManager(player, LiveServiceEventData.DND_ClanCheckInMasterID, LiveServiceEventTYPE.CHECKIN_EVENT);
+                Run(game, () => { checkin.UpdateCheckInManager(player, 0.016f); return Field(checkin, "close") != null; });
+
+                Assert.Equal("CheckInSuccess", Field(checkin, "currentState").ToString());
             }
             finally
             {
