@@ -21,8 +21,25 @@ namespace Tests
     /// with a tap where the screen draws its button.
     /// </summary>
     [Collection("Game")]
-    public class TownScreenTests
+    public class TownScreenTests : System.IDisposable
     {
+        /// <summary>
+        /// Each test starts on a new player and leaves no save behind for the next.
+        /// </summary>
+        public TownScreenTests()
+        {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
+            GalvoVio.Reader.SaveFolder = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Saves");
+            if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
+            {
+                System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
+            }
+        }
+
         static void Tap(Player player, Vector2 at)
         {
             player.player.touchinput.ReleaseTapArray[0] = at;
@@ -85,13 +102,28 @@ namespace Tests
             using HttpListener timeserver = new HttpListener();
             timeserver.Prefixes.Add("http://127.0.0.1:" + port + "/");
             timeserver.Start();
-            Task.Run(() => timeserver.GetContext().Response.Close());
+            Task.Run(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        timeserver.GetContext().Response.Close();
+                    }
+                }
+                catch (HttpListenerException)
+                {
+                    // The test has ended and closed it.
+                }
+            });
+            string timeURL = GalvoVio.Time.DateTimeManager.TimeURL;
             GalvoVio.Time.DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
             Game1.timemanager = new GalvoVio.Time.DateTimeManager();
             for (int i = 0; i < 100 && Game1.timemanager.isQueryingForServerDateTime; i++)
             {
                 Thread.Sleep(50);
             }
+            GalvoVio.Time.DateTimeManager.TimeURL = timeURL;
 
             player.stats.GQDst(1600);
             int dust = player.stats.GetQDst(false);
