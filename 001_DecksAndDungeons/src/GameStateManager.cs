@@ -522,6 +522,13 @@ namespace DecksAndDungeons
             Game1.Previousgamestate = Game1.gamestate;
             Game1.gamestate = next;
             Game1.SetNextGameState(GAMESTATE.None);
+            // The store goes back to the screen it was opened from (IAPPrevious) by that screen's
+            // own state, so every screen is kept while the store is up.
+            if (next == GAMESTATE.IAPStoreSetUp || Game1.Previousgamestate == GAMESTATE.IAPStore)
+            {
+                Game1.screenfade.BeginFade(false);
+                return;
+            }
             splashmanager = null;
             titlescreenmanager = null;
             deckmanagementmanager = null;

@@ -67,6 +67,32 @@ namespace Tests.Store
             player.player.touchinput.EmptyTouchInput(true);
         }
 
+        /// <summary>
+        /// Moves to next as a screen asks to, and runs frames until the game shows screen.
+        /// </summary>
+        static void RunTo(GAMESTATE next, GAMESTATE screen)
+        {
+            Game1.SetNextGameState(next);
+            Game1.ForceSwitchToNextGameState = true;
+            for (int i = 0; i < 20 && Game1.gamestate != screen; i++)
+            {
+                game.RunOneFrame();
+            }
+            Assert.Equal(screen, Game1.gamestate);
+        }
+
+        [Fact]
+        public void TheStoreClosesBackToTheScreenItWasOpenedFrom()
+        {
+            Player p = Started();
+            RunTo(GAMESTATE.DeckManagementSetUp, GAMESTATE.DeckManagement);
+            p.livestats.IAPPrevious = Game1.gamestate;
+            RunTo(GAMESTATE.IAPStoreSetUp, GAMESTATE.IAPStore);
+
+            RunTo(p.livestats.IAPPrevious, GAMESTATE.DeckManagement);
+            game.RunOneFrame();
+        }
+
         [Fact]
         public void StoreOpensOnEachPageFromTheGameStateAndOnCardsWhenNoPageIsAsked()
         {
