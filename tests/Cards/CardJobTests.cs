@@ -19,6 +19,17 @@ namespace Tests
         }
 
         [Fact]
+        public void EveryPlayerCardsAttackShapeCanBeShownOnTheDeckScreen()
+        {
+            for (int i = 0; i < (int)CardType.PlayerCardsCount; i++)
+            {
+                CardInfo info = CardData.GetCardInfo((CardType)i);
+                var sweep = new System.Collections.Generic.List<DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks.AttackSweepHUD>();
+                DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks.AttackHUD.SetUpAttackSweepHUD(ref sweep, info.SelectionType, info.AttackShape, info.GetRange(0), GalvoVio.Buttons.DirectionPressed.Up);
+            }
+        }
+
+        [Fact]
         public void ABoughtCardIsKeptUnlessItsTypeIsAutoSoldForDust()
         {
             var player = NewPlayer();
