@@ -493,6 +493,8 @@ namespace DecksAndDungeons
                 case GAMESTATE.SkinEventSetUp:
                     eventskinviewmanager = new EventSkinViewManager(players[0]);
                     Game1.gamestate = GAMESTATE.SkinEvent;
+                    // Its time text is made by its update, and it is drawn this same frame.
+                    eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
                     break;
                 case GAMESTATE.SkinEvent:
                     eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
@@ -520,6 +522,13 @@ namespace DecksAndDungeons
             Game1.Previousgamestate = Game1.gamestate;
             Game1.gamestate = next;
             Game1.SetNextGameState(GAMESTATE.None);
+            // The store goes back to the screen it was opened from (IAPPrevious) by that screen's
+            // own state, so every screen is kept while the store is up.
+            if (next == GAMESTATE.IAPStoreSetUp || Game1.Previousgamestate == GAMESTATE.IAPStore)
+            {
+                Game1.screenfade.BeginFade(false);
+                return;
+            }
             splashmanager = null;
             titlescreenmanager = null;
             deckmanagementmanager = null;
