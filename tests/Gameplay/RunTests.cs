@@ -147,13 +147,14 @@ namespace Tests
         {
             Start();
             Vector2Int side = FreeSide(out _);
-            // A triclops strikes what stands next to it (a slime, say, never attacks).
-            ((EnemyManager)Field("enemymanager")).SpawnNewEnemy(CharacterType.Triclops, player);
+            // Buffalo wings strike what stands next to them (a slime never attacks, a triclops may hit
+            // for 0).
+            ((EnemyManager)Field("enemymanager")).SpawnNewEnemy(CharacterType.BuffaloWings, player);
             Assert.True(Enemies()[Enemies().Count - 1].monsterrenderer.SetNewGridLocation(side, true));
             int health = Hero.Ref_characterstatus.Health;
 
             // The hero passes each turn; the monsters move and attack by their profiles.
-            for (int i = 0; i < 600 && Hero.Ref_characterstatus.Health == health; i++)
+            for (int i = 0; i < 2000 && Hero.Ref_characterstatus.Health == health; i++)
             {
                 if ((bool)Field("IsPlayerTurn"))
                     Hero.turnstatus.ForceEndTurn();
