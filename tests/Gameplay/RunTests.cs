@@ -182,12 +182,15 @@ namespace Tests
         }
 
         [Fact]
-        public void TheHeroKilledEndsTheRunAtTheResultsAsALoss()
+        public void TheHeroKilledIsOfferedAReviveAndDecliningEndsTheRunAtTheResultsAsALoss()
         {
             Start();
-            // The revive offer has been used up.
-            player.livestats.HasUsedAdvert = true;
             Hero.DoDamage(new AttackValues(1000), out _);
+            for (int i = 0; i < 200 && Field("advertretry") == null; i++)
+                Frame();
+            Assert.NotNull(Field("advertretry"));
+
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] = true;
             RunToTheEnd();
             Assert.False(player.livestats.v);
         }
