@@ -23,6 +23,7 @@ using DecksAndDungeons.InternetTimeStatus;
 using DecksAndDungeons.HK;
 using DecksAndDungeons.DailyEvent;
 using DecksAndDungeons.ChecUsedMonsters;
+using DecksAndDungeons.FriendMonster;
 using DecksAndDungeons.br;
 using DecksAndDungeons.Tracker;
 using DecksAndDungeons.Clan;
@@ -90,6 +91,7 @@ namespace DecksAndDungeons
         DailyEventMenu dailyeventmenu;
         DungeditorManager dungeditormanager;
         CheckUsedMonstersManager checkusedmonstersmanager;
+        FriendMonsterManager friendmonstermanager;
         BRManager brmanager;
         TrackerViewManager trackerviewmanager;
         /// <summary>
@@ -301,6 +303,13 @@ namespace DecksAndDungeons
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.UpdateDungeditor(players[0], DeltaTime);
                     break;
+                case GAMESTATE.FriendMonsterSetUp:
+                    friendmonstermanager = new FriendMonsterManager(players[0]);
+                    Game1.gamestate = GAMESTATE.FriendMonster;
+                    break;
+                case GAMESTATE.FriendMonster:
+                    friendmonstermanager.UpdateFriendMonsterManager(players[0], DeltaTime);
+                    break;
                 case GAMESTATE.CheckFriendsUsedMyMonsterSetUp:
                     checkusedmonstersmanager = new CheckUsedMonstersManager(players[0]);
                     Game1.gamestate = GAMESTATE.CheckFriendsUsedMyMonster;
@@ -484,6 +493,8 @@ namespace DecksAndDungeons
                 case GAMESTATE.SkinEventSetUp:
                     eventskinviewmanager = new EventSkinViewManager(players[0]);
                     Game1.gamestate = GAMESTATE.SkinEvent;
+                    // Its time text is made by its update, and it is drawn this same frame.
+                    eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
                     break;
                 case GAMESTATE.SkinEvent:
                     eventskinviewmanager.UpdateEventSkinViewManager(players[0], DeltaTime);
@@ -511,6 +522,13 @@ namespace DecksAndDungeons
             Game1.Previousgamestate = Game1.gamestate;
             Game1.gamestate = next;
             Game1.SetNextGameState(GAMESTATE.None);
+            // The store goes back to the screen it was opened from (IAPPrevious) by that screen's
+            // own state, so every screen is kept while the store is up.
+            if (next == GAMESTATE.IAPStoreSetUp || Game1.Previousgamestate == GAMESTATE.IAPStore)
+            {
+                Game1.screenfade.BeginFade(false);
+                return;
+            }
             splashmanager = null;
             titlescreenmanager = null;
             deckmanagementmanager = null;
@@ -531,6 +549,7 @@ namespace DecksAndDungeons
             dailyeventmenu = null;
             dungeditormanager = null;
             checkusedmonstersmanager = null;
+            friendmonstermanager = null;
             brmanager = null;
             trackerviewmanager = null;
             notificationstatemanager = null;
@@ -621,6 +640,9 @@ namespace DecksAndDungeons
                     break;
                 case GAMESTATE.DungeonEditor:
                     dungeditormanager.DrawDungeditor();
+                    break;
+                case GAMESTATE.FriendMonster:
+                    friendmonstermanager.DrawFriendMonsterManager();
                     break;
                 case GAMESTATE.CheckFriendsUsedMyMonster:
                     checkusedmonstersmanager.DrawCheckUsedMonstersManager();
