@@ -3144,6 +3144,8 @@ namespace DecksAndDungeons.Characters
                 ///////////////////////////////////////////////////////////////////
                 case "BossCacodemon":
                     return CharacterType.BossCacodemon;
+                case string guardian when guardian.StartsWith("G_"):
+                    return Enum.Parse<CharacterType>(guardian);
                 //Others
                 case "Patch":
                     return CharacterType.Patch;
