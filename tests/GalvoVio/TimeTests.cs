@@ -19,7 +19,20 @@ namespace Tests
             using HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Task.Run(() => listener.GetContext().Response.Close());
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        listener.GetContext().Response.Close();
+                    }
+                }
+                catch (HttpListenerException)
+                {
+                    // The test has ended and closed it.
+                }
+            }) { IsBackground = true }.Start();
 
             DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
             DateTimeManager timemanager = new DateTimeManager();
