@@ -45,10 +45,15 @@ namespace DecksAndDungeons.Audio
         }
 
         /// <summary>
-        /// A new instance of a loaded effect, for LoopingSoundHandler; null before it is loaded.
+        /// A new instance of a loaded effect; null for None (the "no sound" value) and before the
+        /// effect is loaded.
         /// </summary>
         internal static SoundEffectInstance CreateInstance(SoundEffectType soundeffecttype)
         {
+            if (soundeffecttype == SoundEffectType.None)
+            {
+                return null;
+            }
             SoundEffect soundeffect = soundeffects[(int)soundeffecttype];
             return soundeffect == null ? null : soundeffect.CreateInstance();
         }
@@ -64,16 +69,11 @@ namespace DecksAndDungeons.Audio
         /// </summary>
         internal static void PlaySpecificSound(SoundEffectType soundeffecttype, float Pitch = 0f, float Volume = 1f, float Pan = 0f)
         {
-            if (soundeffecttype == SoundEffectType.None)
+            SoundEffectInstance instance = CreateInstance(soundeffecttype);
+            if (instance == null)
             {
                 return;
             }
-            SoundEffect soundeffect = soundeffects[(int)soundeffecttype];
-            if (soundeffect == null)
-            {
-                return;
-            }
-            SoundEffectInstance instance = soundeffect.CreateInstance();
             instance.Pitch = MathHelper.Clamp(Pitch, -1f, 1f);
             instance.Volume = MathHelper.Clamp(Volume * SFXVolume, 0f, 1f);
             instance.Pan = MathHelper.Clamp(Pan, -1f, 1f);
