@@ -10,14 +10,6 @@ namespace Tests
     /// </summary>
     public class CardJobTests
     {
-        static Player NewPlayer()
-        {
-            Player[] players = null;
-            GameVariables.InitializeGameVariables(ref players);
-            Game1.timemanager = new GalvoVio.Time.DateTimeManager();
-            return players[0];
-        }
-
         [Fact]
         public void EveryPlayerCardsAttackShapeCanBeShownOnTheDeckScreen()
         {
@@ -32,7 +24,7 @@ namespace Tests
         [Fact]
         public void ABoughtCardIsKeptUnlessItsTypeIsAutoSoldForDust()
         {
-            var player = NewPlayer();
+            var player = GameStart.NewPlayer();
             player.cardCollection.GC(CardType.CommonSword, player);
             Assert.Equal(2, player.cardCollection.heldcards[(int)CardType.CommonSword].GetTotalOfThisCard());
 
@@ -44,7 +36,7 @@ namespace Tests
         [Fact]
         public void FusingOneTakesTheHighestMonsterAndOneMoreOfItsKind()
         {
-            var player = NewPlayer();
+            var player = GameStart.NewPlayer();
             var pets = player.petmonsters;
             pets.AddMonsterPetToBasement(CharacterType.JellySlime);
             pets.AddMonsterPetToBasement(CharacterType.JellySlime);

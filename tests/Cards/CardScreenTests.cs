@@ -32,11 +32,7 @@ namespace Tests
 
         public void Dispose()
         {
-            GalvoVio.Reader.SaveFolder = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Saves");
-            if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
-            {
-                System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
-            }
+            GameStart.ClearSaves();
         }
 
         static int CardsHeld(Player player)

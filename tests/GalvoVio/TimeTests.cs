@@ -1,16 +1,18 @@
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Threading.Tasks;
 using GalvoVio.Time;
 using Xunit;
 
 namespace Tests
 {
-    public class TimeTests
+    static class TimeServer
     {
-        [Fact]
-        public void ServerTimeComesFromTheTimeURLsReply()
+        /// <summary>
+        /// A DateTimeManager that has asked a time server on a free loopback port for the time; the
+        /// server answers every request on its own thread until the answer is in.
+        /// </summary>
+        internal static DateTimeManager Ask()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -34,12 +36,24 @@ namespace Tests
                 }
             }) { IsBackground = true }.Start();
 
+            string timeURL = DateTimeManager.TimeURL;
             DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
             DateTimeManager timemanager = new DateTimeManager();
             for (int i = 0; i < 300 && timemanager.isQueryingForServerDateTime; i++)
             {
                 Thread.Sleep(50);
             }
+            DateTimeManager.TimeURL = timeURL;
+            return timemanager;
+        }
+    }
+
+    public class TimeTests
+    {
+        [Fact]
+        public void ServerTimeComesFromTheTimeURLsReply()
+        {
+            DateTimeManager timemanager = TimeServer.Ask();
 
             timemanager.GetDateTimeNow(out bool IsServerTime);
             Assert.True(IsServerTime);

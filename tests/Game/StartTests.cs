@@ -39,6 +39,30 @@ namespace Tests
             return game;
         }
 
+        /// <summary>
+        /// Points the save folder at the game's own (StorageTests points it elsewhere) and empties
+        /// it, so the next start makes a new player.
+        /// </summary>
+        internal static void ClearSaves()
+        {
+            GalvoVio.Reader.SaveFolder = Path.Combine(System.Environment.CurrentDirectory, "Saves");
+            if (Directory.Exists(GalvoVio.Reader.SaveFolder))
+            {
+                Directory.Delete(GalvoVio.Reader.SaveFolder, true);
+            }
+        }
+
+        /// <summary>
+        /// A new player as GameVariables makes it, with no game running, on the device's time.
+        /// </summary>
+        internal static Player NewPlayer()
+        {
+            Player[] players = null;
+            GameVariables.InitializeGameVariables(ref players);
+            Game1.timemanager = new GalvoVio.Time.DateTimeManager();
+            return players[0];
+        }
+
         internal static Player PlayerOf(Game1 game)
         {
             return ((Player[])typeof(Game1).GetField("players", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game))[0];
@@ -51,10 +75,7 @@ namespace Tests
         [Fact]
         public void FirstStartSavesANewPlayerAndMovesFromSplashToTitleAndTheNextStartLoadsIt()
         {
-            if (Directory.Exists("Saves"))
-            {
-                Directory.Delete("Saves", true);
-            }
+            GameStart.ClearSaves();
             // As in a fresh process: an earlier test's start may have loaded a save.
             Player.HasCompletedFileLoad = false;
             Game1 first = GameStart.StartTo(GAMESTATE.TitleScreen);

@@ -29,10 +29,7 @@ namespace Tests.PVP
         // A new player each time: no save is left for the next start to load.
         static Game1 Start()
         {
-            if (System.IO.Directory.Exists("Saves"))
-            {
-                System.IO.Directory.Delete("Saves", true);
-            }
+            GameStart.ClearSaves();
             return GameStart.StartTo(GAMESTATE.TitleScreen);
         }
 

@@ -27,11 +27,7 @@ namespace Tests.Store
             {
                 // A new player, as on a first start, so no earlier run's purchases count. The save
                 // folder is the game's own (StorageTests points it elsewhere and leaves it).
-                Reader.SaveFolder = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Saves");
-                if (System.IO.Directory.Exists("Saves"))
-                {
-                    System.IO.Directory.Delete("Saves", true);
-                }
+                GameStart.ClearSaves();
                 game = GameStart.StartTo(GAMESTATE.TitleScreen);
                 player = GameStart.PlayerOf(game);
             }

@@ -11,18 +11,10 @@ namespace Tests
     /// </summary>
     public class TownJobTests
     {
-        static Player NewPlayer()
-        {
-            Player[] players = null;
-            GameVariables.InitializeGameVariables(ref players);
-            Game1.timemanager = new GalvoVio.Time.DateTimeManager();
-            return players[0];
-        }
-
         [Fact]
         public void LandCostsShardsAndCannotBeBoughtWithoutThem()
         {
-            var player = NewPlayer();
+            var player = GameStart.NewPlayer();
             player.stats.Givepc(2000);
 
             Assert.True(player.stats.SpendPC(2000));
@@ -33,7 +25,7 @@ namespace Tests
         [Fact]
         public void AuctionStockIsPricedByRarityAndRefreshesOncePerDay()
         {
-            var player = NewPlayer();
+            var player = GameStart.NewPlayer();
             var stock = player.stats.aslist;
 
             Assert.Equal(5, stock.AEntries.Count);
@@ -52,7 +44,7 @@ namespace Tests
         [Fact]
         public void ADailyIsClaimableOnceDoneAndCompleteAllCountsTheOtherThree()
         {
-            var player = NewPlayer();
+            var player = GameStart.NewPlayer();
             // CheckNewDaily makes these four once the server's time is known.
             var dailies = player.dailydata.dailyentries;
             for (int i = 0; i < 4; i++)

@@ -1,7 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
-using System.Threading.Tasks;
 using DecksAndDungeons;
 using DecksAndDungeons.AuctionHouse.AuctionView;
 using DecksAndDungeons.Home_Collection;
@@ -33,11 +29,7 @@ namespace Tests
 
         public void Dispose()
         {
-            GalvoVio.Reader.SaveFolder = System.IO.Path.Combine(System.Environment.CurrentDirectory, "Saves");
-            if (System.IO.Directory.Exists(GalvoVio.Reader.SaveFolder))
-            {
-                System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
-            }
+            GameStart.ClearSaves();
         }
 
         static void Tap(Player player, Vector2 at)
@@ -95,35 +87,7 @@ namespace Tests
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
             // The stock is shown only with the time server's time.
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            using HttpListener timeserver = new HttpListener();
-            timeserver.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            timeserver.Start();
-            Task.Run(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        timeserver.GetContext().Response.Close();
-                    }
-                }
-                catch (HttpListenerException)
-                {
-                    // The test has ended and closed it.
-                }
-            });
-            string timeURL = GalvoVio.Time.DateTimeManager.TimeURL;
-            GalvoVio.Time.DateTimeManager.TimeURL = "http://127.0.0.1:" + port + "/";
-            Game1.timemanager = new GalvoVio.Time.DateTimeManager();
-            for (int i = 0; i < 100 && Game1.timemanager.isQueryingForServerDateTime; i++)
-            {
-                Thread.Sleep(50);
-            }
-            GalvoVio.Time.DateTimeManager.TimeURL = timeURL;
+            Game1.timemanager = TimeServer.Ask();
 
             player.stats.GQDst(1600);
             int dust = player.stats.GetQDst(false);
