@@ -38,6 +38,15 @@ namespace Tests.Online
     [Collection("Game")]
     public class ClanEventTests : OnlineTest
     {
+        /// <summary>
+        /// Signs the player in to the game's own service and makes it a member of a guild.
+        /// </summary>
+        static void MakeClanMember(Player player)
+        {
+            player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+            player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+        }
+
         internal static object Field(object owner, string name)
         {
             return owner == null ? null : owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
@@ -86,8 +95,7 @@ namespace Tests.Online
             Player player = StartWithStandIn(out game, out server);
             try
             {
-                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
-                player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+                MakeClanMember(player);
                 object gsm = Field(game, "gamestatemanager");
                 RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
 
@@ -113,8 +121,7 @@ namespace Tests.Online
             {
                 Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
                 Player player = GameStart.PlayerOf(game);
-                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
-                player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+                MakeClanMember(player);
                 RunTo(game, GAMESTATE.ClanEventViewSetup, null, 1);
 
                 object main = Field(Field(Field(game, "gamestatemanager"), "eventviewmanager"), "clanMainManager");
@@ -167,8 +174,7 @@ namespace Tests.Online
             Player player = StartWithStandIn(out game, out server);
             try
             {
-                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
-                player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+                MakeClanMember(player);
                 object gsm = Field(game, "gamestatemanager");
                 RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
                 // As the event view builds it when Check In is picked.
