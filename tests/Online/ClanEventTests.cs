@@ -47,6 +47,17 @@ namespace Tests.Online
             player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
         }
 
+        /// <summary>
+        /// Opens the guild event view as the game does and runs it until its buttons are built;
+        /// gives the GameStateManager.
+        /// </summary>
+        static object OpenGuildEventUntilItsButtonsAreUp(Game1 game)
+        {
+            object gsm = Field(game, "gamestatemanager");
+            RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
+            return gsm;
+        }
+
         internal static object Field(object owner, string name)
         {
             return owner == null ? null : owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
@@ -96,8 +107,7 @@ namespace Tests.Online
             try
             {
                 MakeClanMember(player);
-                object gsm = Field(game, "gamestatemanager");
-                RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
+                object gsm = OpenGuildEventUntilItsButtonsAreUp(game);
 
                 Assert.Equal(GAMESTATE.ClanEventView, Game1.gamestate);
                 Assert.NotNull(player.eventuser.GetThisMasterEvent(LiveServiceEventData.DND_ClanCheckInMasterID));
@@ -175,8 +185,7 @@ namespace Tests.Online
             try
             {
                 MakeClanMember(player);
-                object gsm = Field(game, "gamestatemanager");
-                RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
+                object gsm = OpenGuildEventUntilItsButtonsAreUp(game);
                 // As the event view builds it when Check In is picked.
                 var checkin = new DecksAndDungeons.Clan.CheckIn.CheckInManager(player, LiveServiceEventData.DND_ClanCheckInMasterID, LiveServiceEventTYPE.CHECKIN_EVENT);
                 Run(game, () => { checkin.UpdateCheckInManager(player, 0.016f); return Field(checkin, "close") != null; });
