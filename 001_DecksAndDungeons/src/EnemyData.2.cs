@@ -28,9 +28,8 @@ namespace DecksAndDungeons
 			// lookup.
 			if (profiles == null)
 			{
-				// There are 245 slots indexed by (int)CharacterType. Every type passed in must
-				// cast to a value from 0 to 244, or the indexing throws IndexOutOfRangeException.
-				profiles = new EnemyProfile[245];
+				// There is one slot for each CharacterType below FullCount, indexed by its value.
+				profiles = new EnemyProfile[(int)CharacterType.FullCount];
 			}
 
 			// Only a cache miss builds a profile. Later calls for the same type skip the switch,
@@ -1378,8 +1377,7 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].OpportunistAttacks = 1;
 						profiles[(int)enemytype].MaximumAttacksIncludingOpportunist = 1;
 						break;
-					// Count is handled like an ordinary enemy with a slot of its own, so
-					// (int)CharacterType.Count must also be below 245.
+					// Count is handled like an ordinary enemy with a slot of its own.
 					case (CharacterType.Count):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
 						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
@@ -1779,6 +1777,12 @@ namespace DecksAndDungeons
                     case (CharacterType.Patch):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
 						profiles[(int)enemytype].MergeBehavior(GetEnemyProfile(CharacterType.Patch));
+						break;
+					case >= CharacterType.G_First_Brazier and <= CharacterType.G_Fore_Eighteen:
+						// The tower guardians fight as plain monsters, on their own records.
+						profiles[(int)enemytype] = new EnemyProfile(enemy);
+						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
+						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
 						break;
 				}
 

@@ -25,15 +25,18 @@ namespace Tests
     [Collection("Game")]
     public class RunTests
     {
+        Game1 game;
         Player player;
         GamePlayManager room;
 
-        void Start()
+        void Start(bool boss = false)
         {
-            player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            player = GameStart.PlayerOf(game);
             for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
                 PStats.TutorialsComplete[i] = true;
             TutorialManager.ActiveTutorial = TutorialType.None;
+            player.livestats.DoBoss = boss;
             room = new GamePlayManager(player);
             // The floor name banner holds the HUD and taps until it has gone,
             for (int i = 0; i < 200 && Field("floorname") != null; i++)
@@ -163,11 +166,11 @@ namespace Tests
             Assert.True(Hero.Ref_characterstatus.Health < health);
         }
 
-        void RunToTheEnd()
+        void RunToTheEnd(GAMESTATE results = GAMESTATE.GameResultsSetUp)
         {
-            for (int i = 0; i < 400 && Game1.GetNextGameState() != GAMESTATE.GameResultsSetUp; i++)
+            for (int i = 0; i < 400 && Game1.GetNextGameState() != results; i++)
                 Frame();
-            Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+            Assert.Equal(results, Game1.GetNextGameState());
         }
 
         [Fact]
@@ -179,6 +182,57 @@ namespace Tests
                 enemy.DebugKill();
             RunToTheEnd();
             Assert.True(player.livestats.v);
+        }
+
+        [Fact]
+        public void ThePVPTestRunsLastRoomWonEndsAtTheTestResultsNotTheRunResults()
+        {
+            Start();
+            PlayerLiveStats.GameMode = GameType.PVPTest;
+            try
+            {
+                player.livestats.RoomsRemainingInDungeon = 0;
+                foreach (EnemyController enemy in Enemies())
+                    enemy.DebugKill();
+                RunToTheEnd(GAMESTATE.PVPTestResultsSetUp);
+            }
+            finally
+            {
+                PlayerLiveStats.GameMode = GameType.Normal;
+            }
+        }
+
+        [Fact]
+        public void ABossRoomOfGuardiansWonLeadsThroughTheResultsToTheTowersProgressAndOnToTheTown()
+        {
+            Start(boss: true);
+            Assert.Equal(6, Enemies().Count);
+            Assert.All(Enemies(), enemy => Assert.True(enemy.monsterrenderer.charactertype >= CharacterType.G_First_Brazier));
+            player.livestats.RoomsRemainingInDungeon = 0;
+            foreach (EnemyController enemy in Enemies())
+                enemy.DebugKill();
+            RunToTheEnd();
+
+            Game1.SetNextGameState(GAMESTATE.None);
+            DecksAndDungeons.Results.ResultsManager results = new DecksAndDungeons.Results.ResultsManager(player);
+            for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
+                Game1.screenfade.UpdateScreenFade(0.05f);
+                results.UpdateResultsManager(player, 0.05f);
+            }
+            Assert.Equal(GAMESTATE.MonsterProgressSetUp, Game1.GetNextGameState());
+            Game1.ForceSwitchToNextGameState = true;
+            game.RunOneFrame();
+            Assert.Equal(GAMESTATE.MonsterProgress, Game1.gamestate);
+
+            var progress = new DecksAndDungeons.Results.MonsterProgress.MonsterProgressManager(player);
+            for (int i = 0; i < 200 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.XBXAButton] = i % 10 == 0;
+                progress.UpdateMonsterProgressManager(0.05f, player);
+            }
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
         }
 
         [Fact]

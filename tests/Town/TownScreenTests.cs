@@ -55,6 +55,29 @@ namespace Tests
         }
 
         [Fact]
+        public void PensABuildingTookAreRepaidAndToldOfBeforeTownAndClosingTheNoticeGoesOnToTown()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Player player = GameStart.PlayerOf(game);
+            int coins = player.stats.GetGC();
+            PlayerLiveStats.XC = new System.Collections.Generic.List<GalvoVio.Vector2Int> { new GalvoVio.Vector2Int(5, 5) };
+            player.homelayout.CheckMonstersAfterLoad(player);
+            Assert.Equal(coins + 5000, player.stats.GetGC());
+
+            Game1.SetNextGameState(GAMESTATE.OverWorldSetUp);
+            Game1.ForceSwitchToNextGameState = true;
+            for (int i = 0; i < 5 && Game1.gamestate != GAMESTATE.Notification; i++)
+                game.RunOneFrame();
+            Assert.Equal(GAMESTATE.Notification, Game1.gamestate);
+
+            var notice = new DecksAndDungeons.NotificationState.NotificationStateManager();
+            Game1.screenfade.fAlpha = 0f;
+            player.inputmap.PressedThisFrame[(int)ButtonPressed.Back] = true;
+            notice.UpdateNotificationStateManager(player, 0.016f);
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
         public void TheHouseTappedInTownOpensAndItsCloseGoesBackToTown()
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));

@@ -25,10 +25,9 @@ namespace DecksAndDungeons.Characters
         /// </summary>
         internal static CharacterInfo GetCharacterInfo(CharacterType charactertype)
         {
-            // The array has a fixed length of 565, so every CharacterType used here must have an
-            // integer value from 0 to 564. A larger value throws IndexOutOfRangeException at the
-            // lookup below. Raise this size when adding enum members past that range.
-            if (characterinfo == null) characterinfo = new CharacterInfo[565];
+            // The array has one slot for each CharacterType below FullCount, so it grows with the
+            // enum.
+            if (characterinfo == null) characterinfo = new CharacterInfo[(int)CharacterType.FullCount];
             // This substitution runs before the cache check, so the flag is read again on every
             // call. The same caller can get either Barret sprite as the flag changes, and each one
             // is cached in its own slot.
@@ -1811,6 +1810,10 @@ namespace DecksAndDungeons.Characters
                         // DungeonSheet instead of Interiors. The two therefore show whatever sits
                         // at these coordinates on two different sheets.
                         characterinfo[(int)charactertype] = new CharacterInfo(new Rectangle(1878, 1531, 40, 38));
+                        break;
+                    case >= CharacterType.G_First_Brazier and <= CharacterType.G_Fore_Eighteen:
+                        // The tower guardians have no art of their own yet: a blank monster-sized frame.
+                        characterinfo[(int)charactertype] = new CharacterInfo(new Rectangle(0, 0, 32, 32));
                         break;
                 }
             }

@@ -10,7 +10,7 @@ namespace DecksAndDungeons.GamePlay
     /// <summary>
     /// The banner at the end of a room: Victory or Battle Lost. After it has shown (a tap ends it
     /// early) a won room with rooms left, or any won room of a rogue run, goes on (Finished); a
-    /// lost room, or the last room won, ends the run and opens the results, won or lost.
+    /// lost room, or the last room won, ends the run and opens its results, won or lost.
     /// </summary>
     class GameOverBanner
     {
@@ -48,6 +48,19 @@ namespace DecksAndDungeons.GamePlay
         }
 
         /// <summary>
+        /// The screen an ended run opens: a PVP battle's own results (which record and upload
+        /// it), a PVP test's (which offers the upload), or else the run's results.
+        /// </summary>
+        internal static GAMESTATE ResultsScreen()
+        {
+            if (PlayerLiveStats.GameMode == GameType.PVP)
+                return GAMESTATE.PVPResultsSetUp;
+            if (PlayerLiveStats.GameMode == GameType.PVPTest)
+                return GAMESTATE.PVPTestResultsSetUp;
+            return GAMESTATE.GameResultsSetUp;
+        }
+
+        /// <summary>
         /// True while the banner is up: it takes the frame, so the room's outcome is not judged
         /// again under it. Finished tells the caller, once the banner is over, to build the next
         /// room; otherwise the run is over and the results come next.
@@ -73,7 +86,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 Done = true;
                 player.livestats.v = Won;
-                Game1.SetNextGameState(GAMESTATE.GameResultsSetUp);
+                Game1.SetNextGameState(ResultsScreen());
                 Game1.screenfade.BeginFade(true);
             }
             return true;

@@ -147,6 +147,13 @@ namespace DecksAndDungeons.Overworld
 
 
 
+			// A notice the load left (pens a new building took over) is shown before the town.
+			if (NotificationState.NotificationStateManager.SayThis != "")
+			{
+				Game1.gamestate = GAMESTATE.NotificationSetUp;
+				return;
+			}
+
 			// Players from before version 55 who lack the BR flag are sent through BR set-up
 			// first.
 			if (player.stats.BR == false && player.stats.FirstVersionPlayed < 55)

@@ -78,7 +78,7 @@ namespace DecksAndDungeons.GamePlay.PauseScreen
                             if (Game1.gamestate == GAMESTATE.GamePlay)
                             {
                                 player.livestats.v = false;
-                                Game1.SetNextGameState(GAMESTATE.GameResultsSetUp);
+                                Game1.SetNextGameState(GameOverBanner.ResultsScreen());
                             }
                             else
                             {

@@ -322,7 +322,7 @@ namespace DecksAndDungeons.PlayerDir.Mnstr
         }
         /// <summary>
         /// Only species handled by the default branch move from -1 to 0. The listed variants,
-        /// bosses and Patch never change status here.
+        /// bosses, Patch and the tower guardians never change status here.
         /// </summary>
         public void CheckNewMonsterSeen(CharacterType monster)
         {
@@ -427,6 +427,7 @@ namespace DecksAndDungeons.PlayerDir.Mnstr
                 case CharacterType.BossCacodemon:
                 case CharacterType.YamaubaVariant:
                 case CharacterType.Patch:
+                case >= CharacterType.G_First_Brazier and <= CharacterType.G_Fore_Eighteen:
                     break;
             }
             
