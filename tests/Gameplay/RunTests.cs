@@ -184,22 +184,34 @@ namespace Tests
             Assert.True(player.livestats.v);
         }
 
-        [Fact]
-        public void ThePVPTestRunsLastRoomWonEndsAtTheTestResultsNotTheRunResults()
+        /// <summary>The last room of a run in this game mode is won.</summary>
+        void WinTheLastRoomIn(GameType mode, GAMESTATE results)
         {
             Start();
-            PlayerLiveStats.GameMode = GameType.PVPTest;
+            PlayerLiveStats.GameMode = mode;
             try
             {
                 player.livestats.RoomsRemainingInDungeon = 0;
                 foreach (EnemyController enemy in Enemies())
                     enemy.DebugKill();
-                RunToTheEnd(GAMESTATE.PVPTestResultsSetUp);
+                RunToTheEnd(results);
             }
             finally
             {
                 PlayerLiveStats.GameMode = GameType.Normal;
             }
+        }
+
+        [Fact]
+        public void APVPBattleWonEndsAtThePVPResultsWhichSubmitIt()
+        {
+            WinTheLastRoomIn(GameType.PVP, GAMESTATE.PVPResultsSetUp);
+        }
+
+        [Fact]
+        public void ATestRunOfTheirOwnPVPDungeonEndsAtTheTestResults()
+        {
+            WinTheLastRoomIn(GameType.PVPTest, GAMESTATE.PVPTestResultsSetUp);
         }
 
         [Fact]
