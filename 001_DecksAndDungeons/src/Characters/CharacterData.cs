@@ -1811,8 +1811,9 @@ namespace DecksAndDungeons.Characters
                         // at these coordinates on two different sheets.
                         characterinfo[(int)charactertype] = new CharacterInfo(new Rectangle(1878, 1531, 40, 38));
                         break;
-                    case >= CharacterType.G_First_Brazier and <= CharacterType.G_Fore_Eighteen:
-                        // The tower guardians have no art of their own yet: a blank monster-sized frame.
+                    case >= CharacterType.G_First_Brazier and <= CharacterType.HIDDEN:
+                        // The tower guardians and the hidden portrait have no art of their own yet: a
+                        // blank monster-sized frame.
                         characterinfo[(int)charactertype] = new CharacterInfo(new Rectangle(0, 0, 32, 32));
                         break;
                 }
