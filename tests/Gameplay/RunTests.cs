@@ -248,6 +248,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewPlayersFirstRoomWonEndsItsLessonSoTheNextStartGoesToTown()
+        {
+            GameStart.ClearSaves();
+            game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            player = GameStart.PlayerOf(game);
+            room = new GamePlayManager(player);
+            Assert.Equal(TutorialType.BeatenFirstRoom, TutorialManager.ActiveTutorial);
+            foreach (EnemyController enemy in Enemies())
+                enemy.DebugKill();
+            RunToTheEnd();
+
+            // The lesson's later steps, skipped here, lift its limits for the rooms after it.
+            FeatureFlags.OnlyAllowMoveRight = false;
+            FeatureFlags.BlockPlayerMovement = false;
+            Assert.True(PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom]);
+            TutorialManager.TryToExitTouchToStartSCreen();
+            Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
         public void TheHeroKilledIsOfferedAReviveAndDecliningEndsTheRunAtTheResultsAsALoss()
         {
             Start();

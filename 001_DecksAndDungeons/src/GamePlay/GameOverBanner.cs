@@ -37,6 +37,8 @@ namespace DecksAndDungeons.GamePlay
                 energytext.Location = new Vector2(512f, 380f);
                 energytext.AutoCompleteParagraph();
             }
+            // The first room's lesson ends with the battle; a win records it as done.
+            Tutorials.Special.FirstLevelTutorial.GameOverNow(Won);
             if (SkipBanner)
                 Timer = ShowTime;
             SoundEffectsManager.PlaySpecificSound(Won ? SoundEffectType.LevelCompleteSting : SoundEffectType.BackwardsThunder, 0f, 1f);
