@@ -149,10 +149,10 @@ namespace Tests
         public void AMonsterNextToTheHeroAttacksItOnItsTurn()
         {
             Start();
-            Vector2Int side = FreeSide(out _);
             // Buffalo wings strike what stands next to them (a slime never attacks, a triclops may hit
-            // for 0).
+            // for 0). The free side is found once it stands somewhere, as it may be set down there.
             ((EnemyManager)Field("enemymanager")).SpawnNewEnemy(CharacterType.BuffaloWings, player);
+            Vector2Int side = FreeSide(out _);
             Assert.True(Enemies()[Enemies().Count - 1].monsterrenderer.SetNewGridLocation(side, true));
             int health = Hero.Ref_characterstatus.Health;
 
