@@ -68,12 +68,16 @@ namespace DecksAndDungeons
 		BackupHeroes,
 		LeaveTileTutorial,
 		EquipCardsNew,
-		ClickNextAgainAndBattle,
 		WalkCharacter,
 		StaminaTutorial,
 		AutoPlay,
 		FirstUpUnlock,
 
-		Count
+		Count,
+
+		/// <summary>
+		/// The first battle's done-flag, which the tutorial room layouts read under this name.
+		/// </summary>
+		ClickNextAgainAndBattle = BeatenFirstRoom
 	}
 }
