@@ -64,8 +64,6 @@ namespace DecksAndDungeons
 		/// Done-flags the dungeon rooms, the card draw, the level and results screens and the save
 		/// read under these names.
 		/// </summary>
-		Standard,
-		BackupHeroes,
 		LeaveTileTutorial,
 		EquipCardsNew,
 		WalkCharacter,
@@ -76,8 +74,15 @@ namespace DecksAndDungeons
 		Count,
 
 		/// <summary>
-		/// The first battle's done-flag, which the tutorial room layouts read under this name.
+		/// The first battle's done-flag, which the tutorial room layouts and the room sizes read
+		/// under these names.
 		/// </summary>
-		ClickNextAgainAndBattle = BeatenFirstRoom
+		ClickNextAgainAndBattle = BeatenFirstRoom,
+		Standard = BeatenFirstRoom,
+
+		/// <summary>
+		/// The weapons lesson's done-flag, which the room sizes read under this name.
+		/// </summary>
+		BackupHeroes = IntroducingWeapons_New
 	}
 }

@@ -268,6 +268,42 @@ namespace Tests
         }
 
         [Fact]
+        public void TheWeaponsLessonAfterTheFirstRoomLaysEveryMonsterOnItsRoomAndEndsAtTheResults()
+        {
+            GameStart.ClearSaves();
+            game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            player = GameStart.PlayerOf(game);
+            PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
+            room = new GamePlayManager(player);
+            Assert.Equal(TutorialType.IntroducingWeapons_New, TutorialManager.ActiveTutorial);
+
+            try
+            {
+                for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+                {
+                    player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0;
+                    Frame();
+                    foreach (EnemyController enemy in Enemies())
+                    {
+                        Assert.NotNull(enemy.monsterrenderer.CurrentlyOnThisTile);
+                        if (i % 100 == 50)
+                            enemy.DebugKill();
+                    }
+                }
+                Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+            }
+            finally
+            {
+                // The lesson's limits (static flags) are lifted for the tests after it.
+                foreach (FieldInfo flag in typeof(FeatureFlags).GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                    if (flag.FieldType == typeof(bool))
+                        flag.SetValue(null, false);
+                FeatureFlags.ForceThisCard = -1;
+                FeatureFlags.CanOnlyAttackThis = null;
+            }
+        }
+
+        [Fact]
         public void TheHeroKilledIsOfferedAReviveAndDecliningEndsTheRunAtTheResultsAsALoss()
         {
             Start();

@@ -5,8 +5,8 @@ using DecksAndDungeons.PlayerDir;
 namespace DecksAndDungeons.Tutorials.Special
 {
         /// <summary>
-        /// Sections of the special tutorial, in teaching order; the room layouts also ask for a
-        /// Start and a TeachAbility section, which the lesson never sets.
+        /// Sections of the special tutorial, in teaching order. The room layouts and sizes ask for
+        /// the bow section, the one after the axe, as Start and TeachAbility.
         /// </summary>
-        internal enum ThisTutorialSection {TeachBow,TeachAxe,TeachCommonDagger,TeachCommonSpear,TeachCatching,Start,TeachAbility }
+        internal enum ThisTutorialSection {TeachBow,TeachAxe,TeachCommonDagger,TeachCommonSpear,TeachCatching,Start = TeachBow,TeachAbility = TeachBow }
 }
