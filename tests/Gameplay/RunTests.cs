@@ -268,7 +268,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheWeaponsLessonAfterTheFirstRoomLaysEveryMonsterOnItsRoomAndEndsAtTheResults()
+        public void TheWeaponsLessonHoldsEachRoomUntilItsCratesAndMonstersAreGoneAndEndsAtTheResults()
         {
             GameStart.ClearSaves();
             game = GameStart.StartTo(GAMESTATE.TitleScreen);
@@ -276,10 +276,13 @@ namespace Tests
             PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
             room = new GamePlayManager(player);
             Assert.Equal(TutorialType.IntroducingWeapons_New, TutorialManager.ActiveTutorial);
+            int rooms = player.livestats.RoomsRemainingInDungeon;
 
             try
             {
-                for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+                Frame(40);
+                Assert.Equal(rooms, player.livestats.RoomsRemainingInDungeon);
+                for (int i = 0; i < 2000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
                 {
                     player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0;
                     Frame();
@@ -289,6 +292,11 @@ namespace Tests
                         if (i % 100 == 50)
                             enemy.DebugKill();
                     }
+                    if (i % 100 == 50)
+                        foreach (var tile in CurrentMapStatus.currentmaptiles)
+                            foreach (var thing in tile.tileobjects.ToArray())
+                                if (thing.IsPotOrCrate())
+                                    thing.AttackedHere(new AttackValues(1000));
                 }
                 Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
             }

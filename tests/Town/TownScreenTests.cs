@@ -169,6 +169,8 @@ namespace Tests
         public void ADoneDailyIsClaimedForCoinsAndSaved()
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            // The day's dailies are drawn first, so the screen does not draw new ones over these.
+            player.dailydata.CheckNewDaily(player);
             var dailies = player.dailydata.dailyentries;
             dailies.Clear();
             for (int i = 0; i < 4; i++)

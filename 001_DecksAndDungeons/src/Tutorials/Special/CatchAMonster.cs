@@ -599,58 +599,58 @@ namespace DecksAndDungeons.Tutorials.Special
                     if (!isBattleRoom)
                     {
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(1, 2));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 2));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(2, 1));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(2, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                     }
                     break;
                 case ThisTutorialSection.TeachBow:
                     if (!isBattleRoom)
                     {  
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(4,1));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3,2));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(5,3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                     }
                     break;
                 case ThisTutorialSection.TeachCommonSpear:
                     if (!isBattleRoom)
                     {  
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(1, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(2, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(4, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(5, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 1));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 2));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 4));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 5));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                     }
                     break;
                 case ThisTutorialSection.TeachCommonDagger:
                     if (!isBattleRoom)
                     {  
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(1, 1));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(3, 1));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                         tileitem = Items.ItemData.GetMollahCrate(Game1.Rnd, Amount, new Vector2Int(1, 3));
-                        itemsmanager.AddItem(tileitem);
+                        itemsmanager.AddItem(tileitem, true);
                     }
                     break;
             }
