@@ -116,6 +116,18 @@ namespace Tests
             Assert.True(player.stats.GetGC() > coins);
         }
 
+        /// <summary>The results screen is tapped through until it names the next state.</summary>
+        internal static void TapThroughResults(Player player, ResultsManager results)
+        {
+            for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+            {
+                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
+                player.inputmap.PressedThisFrame[1] = i % 20 == 0;
+                Game1.screenfade.UpdateScreenFade(0.05f);
+                results.UpdateResultsManager(player, 0.05f);
+            }
+        }
+
         [Fact]
         public void LostRunIsCountedAndItsResultsTappedThroughReturnToTheTown()
         {
@@ -125,13 +137,7 @@ namespace Tests
 
             ResultsManager results = new ResultsManager(player);
             Assert.Equal(lost + 1, player.stats.TotalBattlesLost);
-            for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
-            {
-                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
-                player.inputmap.PressedThisFrame[1] = i % 20 == 0;
-                Game1.screenfade.UpdateScreenFade(0.05f);
-                results.UpdateResultsManager(player, 0.05f);
-            }
+            TapThroughResults(player, results);
 
             Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
         }

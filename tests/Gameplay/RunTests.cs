@@ -29,10 +29,15 @@ namespace Tests
         Player player;
         GamePlayManager room;
 
-        void Start(bool boss = false)
+        void OpenGame()
         {
             game = GameStart.StartTo(GAMESTATE.TitleScreen);
             player = GameStart.PlayerOf(game);
+        }
+
+        void Start(bool boss = false)
+        {
+            OpenGame();
             for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
                 PStats.TutorialsComplete[i] = true;
             TutorialManager.ActiveTutorial = TutorialType.None;
@@ -173,14 +178,33 @@ namespace Tests
             Assert.Equal(results, Game1.GetNextGameState());
         }
 
+        /// <summary>The room is made the run's last and its monsters are killed.</summary>
+        void WinTheLastRoom(GAMESTATE results = GAMESTATE.GameResultsSetUp)
+        {
+            player.livestats.RoomsRemainingInDungeon = 0;
+            foreach (EnemyController enemy in Enemies())
+                enemy.DebugKill();
+            RunToTheEnd(results);
+        }
+
+        /// <summary>
+        /// The lessons' limits (static flags) are lifted for the tests after one; its later steps,
+        /// skipped in a test, would lift them in play.
+        /// </summary>
+        static void LiftLessonLimits()
+        {
+            foreach (FieldInfo flag in typeof(FeatureFlags).GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                if (flag.FieldType == typeof(bool))
+                    flag.SetValue(null, false);
+            FeatureFlags.ForceThisCard = -1;
+            FeatureFlags.CanOnlyAttackThis = null;
+        }
+
         [Fact]
         public void TheLastRoomWonEndsTheRunAtTheResultsAsAWin()
         {
             Start();
-            player.livestats.RoomsRemainingInDungeon = 0;
-            foreach (EnemyController enemy in Enemies())
-                enemy.DebugKill();
-            RunToTheEnd();
+            WinTheLastRoom();
             Assert.True(player.livestats.v);
         }
 
@@ -191,10 +215,7 @@ namespace Tests
             PlayerLiveStats.GameMode = mode;
             try
             {
-                player.livestats.RoomsRemainingInDungeon = 0;
-                foreach (EnemyController enemy in Enemies())
-                    enemy.DebugKill();
-                RunToTheEnd(results);
+                WinTheLastRoom(results);
             }
             finally
             {
@@ -220,19 +241,10 @@ namespace Tests
             Start(boss: true);
             Assert.Equal(6, Enemies().Count);
             Assert.All(Enemies(), enemy => Assert.True(enemy.monsterrenderer.charactertype >= CharacterType.G_First_Brazier));
-            player.livestats.RoomsRemainingInDungeon = 0;
-            foreach (EnemyController enemy in Enemies())
-                enemy.DebugKill();
-            RunToTheEnd();
+            WinTheLastRoom();
 
             Game1.SetNextGameState(GAMESTATE.None);
-            DecksAndDungeons.Results.ResultsManager results = new DecksAndDungeons.Results.ResultsManager(player);
-            for (int i = 0; i < 1000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
-            {
-                player.inputmap.PressedThisFrame[0] = i % 20 == 0;
-                Game1.screenfade.UpdateScreenFade(0.05f);
-                results.UpdateResultsManager(player, 0.05f);
-            }
+            AroundRunTests.TapThroughResults(player, new DecksAndDungeons.Results.ResultsManager(player));
             Assert.Equal(GAMESTATE.MonsterProgressSetUp, Game1.GetNextGameState());
             Game1.ForceSwitchToNextGameState = true;
             game.RunOneFrame();
@@ -251,17 +263,14 @@ namespace Tests
         public void ANewPlayersFirstRoomWonEndsItsLessonSoTheNextStartGoesToTown()
         {
             GameStart.ClearSaves();
-            game = GameStart.StartTo(GAMESTATE.TitleScreen);
-            player = GameStart.PlayerOf(game);
+            OpenGame();
             room = new GamePlayManager(player);
             Assert.Equal(TutorialType.BeatenFirstRoom, TutorialManager.ActiveTutorial);
             foreach (EnemyController enemy in Enemies())
                 enemy.DebugKill();
             RunToTheEnd();
 
-            // The lesson's later steps, skipped here, lift its limits for the rooms after it.
-            FeatureFlags.OnlyAllowMoveRight = false;
-            FeatureFlags.BlockPlayerMovement = false;
+            LiftLessonLimits();
             Assert.True(PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom]);
             TutorialManager.TryToExitTouchToStartSCreen();
             Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
@@ -271,8 +280,7 @@ namespace Tests
         public void TheWeaponsLessonHoldsEachRoomUntilItsCratesAndMonstersAreGoneAndEndsAtTheResults()
         {
             GameStart.ClearSaves();
-            game = GameStart.StartTo(GAMESTATE.TitleScreen);
-            player = GameStart.PlayerOf(game);
+            OpenGame();
             PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
             room = new GamePlayManager(player);
             Assert.Equal(TutorialType.IntroducingWeapons_New, TutorialManager.ActiveTutorial);
@@ -302,12 +310,7 @@ namespace Tests
             }
             finally
             {
-                // The lesson's limits (static flags) are lifted for the tests after it.
-                foreach (FieldInfo flag in typeof(FeatureFlags).GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-                    if (flag.FieldType == typeof(bool))
-                        flag.SetValue(null, false);
-                FeatureFlags.ForceThisCard = -1;
-                FeatureFlags.CanOnlyAttackThis = null;
+                LiftLessonLimits();
             }
         }
 
