@@ -61,13 +61,19 @@ namespace Tests
             return (List<EnemyController>)manager.GetType().GetField("enemycontrollers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
         }
 
+        static readonly List<Microsoft.Xna.Framework.Audio.SoundEffectInstance> Sounds = (List<Microsoft.Xna.Framework.Audio.SoundEffectInstance>)typeof(DecksAndDungeons.Audio.SoundEffectsManager)
+            .GetField("playing", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
         void Frame(int count = 1)
         {
             for (int i = 0; i < count; i++)
             {
                 room.UpdateGamePlayManager(player, 0.05f);
                 player.inputmap.ClearAllInput(player);
-                // As Game1 does each frame: sounds that have played are let go.
+                // As Game1 does each frame: sounds that have played are let go. A test's frames
+                // outrun the sounds, so they are stopped first.
+                foreach (var sound in Sounds)
+                    sound.Stop();
                 DecksAndDungeons.Audio.SoundEffectsManager.CleanSoundEffects(0.05f);
             }
         }
@@ -276,8 +282,49 @@ namespace Tests
             Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
         }
 
+        /// <summary>A live monster or a crate on one of these tiles.</summary>
+        Vector2Int TargetIn(List<Vector2Int> tiles)
+        {
+            foreach (Vector2Int tile in tiles)
+            {
+                if (Enemies().Exists(enemy => !enemy.IsDead() && tile.CompareMatches(enemy.monsterrenderer.CurrentlyOnThisTile)))
+                    return tile;
+                if (CurrentMapStatus.GetThisTile(tile.X, tile.Y).HasCrateOrPot())
+                    return tile;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// One step of a player's turn: pick the first unplayed card; tap a target its marks reach,
+        /// or put the card down and step towards a live monster.
+        /// </summary>
+        void PlayATurnStep(ref bool walk)
+        {
+            var cards = room.heromanager.deckmanager.cards;
+            EnemyController monster = Enemies().Find(enemy => !enemy.IsDead());
+            if (CardHUDManager.SelectedCard < 0 && walk && monster != null)
+            {
+                walk = false;
+                Vector2Int to = monster.monsterrenderer.CurrentlyOnThisTile, at = Hero.CurrentlyOnThisTile;
+                Vector2Int step = new Vector2Int(System.Math.Sign(to.X - at.X), 0);
+                if (step.X == 0 || !Free(at + step))
+                    step = new Vector2Int(0, System.Math.Sign(to.Y - at.Y));
+                Tap(at + step);
+            }
+            else if (CardHUDManager.SelectedCard < 0)
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.SelectCard1 + System.Array.FindIndex(cards, card => !card.HasBeenPlayed)] = true;
+            else if (TargetIn(Hero.characterHUD.GetAllValidAttackLocations(Hero.CurrentlyOnThisTile)) is Vector2Int target)
+                Tap(target);
+            else
+            {
+                player.inputmap.PressedThisFrame[(int)ButtonPressed.SelectCard1 + CardHUDManager.SelectedCard] = true;
+                walk = true;
+            }
+        }
+
         [Fact]
-        public void TheWeaponsLessonHoldsEachRoomUntilItsCratesAndMonstersAreGoneAndEndsAtTheResults()
+        public void TheWeaponsLessonPlayedWithItsOwnCardsHoldsEachRoomUntilItsCratesAndMonstersAreGoneAndEndsAtTheResults()
         {
             GameStart.ClearSaves();
             OpenGame();
@@ -290,23 +337,19 @@ namespace Tests
             {
                 Frame(40);
                 Assert.Equal(rooms, player.livestats.RoomsRemainingInDungeon);
-                for (int i = 0; i < 2000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+                // Each weapon's crate room is laid for its shape (the hero can neither move nor
+                // turn there), and its monsters' room for a hero of the first level.
+                bool walk = false;
+                for (int i = 0; i < 8000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
                 {
-                    player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0;
+                    player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0 && (FeatureFlags.BlockMapTap || FeatureFlags.BlockCardSelection);
+                    if (i % 10 == 5 && (bool)Field("IsPlayerTurn") && Hero.turnstatus.HasActionsLeft() && !Hero.IsBusy())
+                        PlayATurnStep(ref walk);
                     Frame();
-                    foreach (EnemyController enemy in Enemies())
-                    {
-                        Assert.NotNull(enemy.monsterrenderer.CurrentlyOnThisTile);
-                        if (i % 100 == 50)
-                            enemy.DebugKill();
-                    }
-                    if (i % 100 == 50)
-                        foreach (var tile in CurrentMapStatus.currentmaptiles)
-                            foreach (var thing in tile.tileobjects.ToArray())
-                                if (thing.IsPotOrCrate())
-                                    thing.AttackedHere(new AttackValues(1000));
+                    Assert.False(Hero.GetIsDead());
                 }
                 Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+                Assert.True(PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New]);
             }
             finally
             {

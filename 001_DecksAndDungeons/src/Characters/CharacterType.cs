@@ -724,12 +724,13 @@ namespace DecksAndDungeons.Characters
 		/// <summary>
 		/// The tutorial and first free levels' wave enemies, which have no rows of their own: they
 		/// are the first tower's opening monsters. Geenbug also indexes the tower's list of
-		/// available enemies, so it stays a low value.
+		/// available enemies, so it stays a low value. The weapons lesson's battle rooms, which
+		/// CatchAMonster opens as its slime rooms, hold RatFromAbove and Strop_: slimes.
 		/// </summary>
 		GuardSkell = ResidentEye,
 		Koplig = GreenTerror,
 		Geenbug = GreenTerror,
-		RatFromAbove = ResidentEye,
-		Strop_ = ResidentEye
+		RatFromAbove = GreenSlime,
+		Strop_ = GreenSlime
 	}
 }
