@@ -7,6 +7,7 @@ using DecksAndDungeons.GamePlay;
 using DecksAndDungeons.GamePlay.Enemies;
 using DecksAndDungeons.GamePlay.Deck;
 using DecksAndDungeons.GamePlay.Hero;
+using DecksAndDungeons.GamePlay.HUD;
 using DecksAndDungeons.GamePlay.HUD.CardHUD;
 using DecksAndDungeons.GamePlay.MapStatus;
 using DecksAndDungeons.PlayerDir;
@@ -350,6 +351,49 @@ namespace Tests
                 }
                 Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
                 Assert.True(PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New]);
+            }
+            finally
+            {
+                LiftLessonLimits();
+            }
+        }
+
+        [Fact]
+        public void TheCatchingLessonsBowAndThenItsNetCatchTheMonsterAndEndTheLessonAtTheResults()
+        {
+            GameStart.ClearSaves();
+            OpenGame();
+            PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
+            PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New] = true;
+            player.stats.BattlesWon = 2;
+            room = new GamePlayManager(player);
+            Assert.Equal(TutorialType.CatchAPet_New, TutorialManager.ActiveTutorial);
+
+            try
+            {
+                for (int i = 0; i < 6000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+                {
+                    bool turn = (bool)Field("IsPlayerTurn");
+                    player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0 && (FeatureFlags.BlockMapTap || !turn);
+                    // The capture's own button: roll, subdue, close.
+                    player.inputmap.PressedThisFrame[(int)ButtonPressed.XBXAButton] = i % 20 == 10 && HUDManager.captureHUD != null;
+                    // After the opening talk, the card the lesson points at is played on the tile it
+                    // allows; with no card to play (6), the hero steps right.
+                    int card = FeatureFlags.ForceThisCard;
+                    if (i > 100 && i % 10 == 5 && turn && Hero.turnstatus.HasActionsLeft() && !Hero.IsBusy() && HUDManager.captureHUD == null)
+                    {
+                        if (card < 0 || card > 3)
+                            Tap(Hero.CurrentlyOnThisTile + new Vector2Int(1, 0));
+                        else if (CardHUDManager.SelectedCard != card)
+                            player.inputmap.PressedThisFrame[(int)ButtonPressed.SelectCard1 + card] = true;
+                        else
+                            Tap(FeatureFlags.CanOnlyAttackThis ?? Enemies().Find(enemy => !enemy.IsDead()).monsterrenderer.CurrentlyOnThisTile);
+                    }
+                    Frame();
+                }
+                Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+                Assert.True(PStats.TutorialsComplete[(int)TutorialType.CatchAPet_New]);
+                Assert.Single(player.livestats.capturedmonsters);
             }
             finally
             {
