@@ -62,20 +62,16 @@ namespace Tests
             return (List<EnemyController>)manager.GetType().GetField("enemycontrollers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
         }
 
-        static readonly List<Microsoft.Xna.Framework.Audio.SoundEffectInstance> Sounds = (List<Microsoft.Xna.Framework.Audio.SoundEffectInstance>)typeof(DecksAndDungeons.Audio.SoundEffectsManager)
-            .GetField("playing", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-
         void Frame(int count = 1)
         {
             for (int i = 0; i < count; i++)
             {
                 room.UpdateGamePlayManager(player, 0.05f);
                 player.inputmap.ClearAllInput(player);
-                // As Game1 does each frame: sounds that have played are let go. A test's frames
-                // outrun the sounds, so they are stopped first.
-                foreach (var sound in Sounds)
-                    sound.Stop();
+                // As Game1 and MonoGame's own tick do each frame: sounds that have played are let
+                // go, and their voices taken back.
                 DecksAndDungeons.Audio.SoundEffectsManager.CleanSoundEffects(0.05f);
+                FrameworkDispatcher.Update();
             }
         }
 
@@ -283,6 +279,11 @@ namespace Tests
             Assert.Equal(GAMESTATE.OverWorldSetUp, Game1.GetNextGameState());
         }
 
+        static int Distance(Vector2Int from, Vector2Int to)
+        {
+            return System.Math.Abs(from.X - to.X) + System.Math.Abs(from.Y - to.Y);
+        }
+
         /// <summary>A live monster or a crate on one of these tiles.</summary>
         Vector2Int TargetIn(List<Vector2Int> tiles)
         {
@@ -307,11 +308,15 @@ namespace Tests
             if (CardHUDManager.SelectedCard < 0 && walk && monster != null)
             {
                 walk = false;
-                Vector2Int to = monster.monsterrenderer.CurrentlyOnThisTile, at = Hero.CurrentlyOnThisTile;
-                Vector2Int step = new Vector2Int(System.Math.Sign(to.X - at.X), 0);
-                if (step.X == 0 || !Free(at + step))
-                    step = new Vector2Int(0, System.Math.Sign(to.Y - at.Y));
-                Tap(at + step);
+                Vector2Int to = monster.monsterrenderer.CurrentlyOnThisTile, step = null;
+                foreach (var side in Sides)
+                {
+                    Vector2Int tile = Hero.CurrentlyOnThisTile + side.step;
+                    if (Free(tile) && (step == null || Distance(tile, to) < Distance(step, to)))
+                        step = tile;
+                }
+                if (step != null)
+                    Tap(step);
             }
             else if (CardHUDManager.SelectedCard < 0)
                 player.inputmap.PressedThisFrame[(int)ButtonPressed.SelectCard1 + System.Array.FindIndex(cards, card => !card.HasBeenPlayed)] = true;
