@@ -284,6 +284,12 @@ namespace Tests
             return System.Math.Abs(from.X - to.X) + System.Math.Abs(from.Y - to.Y);
         }
 
+        /// <summary>It is the hero's turn, with an action left and no move or attack under way.</summary>
+        bool HeroCanAct()
+        {
+            return (bool)Field("IsPlayerTurn") && Hero.turnstatus.HasActionsLeft() && !Hero.IsBusy();
+        }
+
         /// <summary>A live monster or a crate on one of these tiles.</summary>
         Vector2Int TargetIn(List<Vector2Int> tiles)
         {
@@ -349,7 +355,7 @@ namespace Tests
                 for (int i = 0; i < 8000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
                 {
                     player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0 && (FeatureFlags.BlockMapTap || FeatureFlags.BlockCardSelection);
-                    if (i % 10 == 5 && (bool)Field("IsPlayerTurn") && Hero.turnstatus.HasActionsLeft() && !Hero.IsBusy())
+                    if (i % 10 == 5 && HeroCanAct())
                         PlayATurnStep(ref walk);
                     Frame();
                     Assert.False(Hero.GetIsDead());
@@ -385,7 +391,7 @@ namespace Tests
                     // After the opening talk, the card the lesson points at is played on the tile it
                     // allows; with no card to play (6), the hero steps right.
                     int card = FeatureFlags.ForceThisCard;
-                    if (i > 100 && i % 10 == 5 && turn && Hero.turnstatus.HasActionsLeft() && !Hero.IsBusy() && HUDManager.captureHUD == null)
+                    if (i > 100 && i % 10 == 5 && HeroCanAct() && HUDManager.captureHUD == null)
                     {
                         if (card < 0 || card > 3)
                             Tap(Hero.CurrentlyOnThisTile + new Vector2Int(1, 0));
