@@ -4,8 +4,10 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using DecksAndDungeons;
+using DecksAndDungeons.DungeonTiles;
 using DecksAndDungeons.PlayerDir.PVP;
 using DecksAndDungeons.PVPMainMenu.LeaderBoards;
+using DecksAndDungeons.PVPMainMenu.SignIn;
 using DecksAndDungeons.PVPResults;
 using GalvoVio.Time;
 using ServerStandIn;
@@ -57,8 +59,8 @@ namespace Tests.PVP
             RunUntil(game, () => Game1.gamestate == screen);
         }
 
-        [Fact]
-        public void PVPMenuOpensPastTheTimeCheckWhenTheStandInAnswersTheTime()
+        // A new player's game, started once the time stand-in has answered.
+        static void WithServerTime(Action<Game1> test)
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -71,16 +73,59 @@ namespace Tests.PVP
                 DateTimeManager.TimeURL = url;
                 Game1 game = Start();
                 RunUntil(game, () => Game1.timemanager.IsCurrentlyUsingServerTime);
-                Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
-                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
-                object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
-                Assert.Null(Field(menu, "getthetime"));
+                test(game);
             }
             finally
             {
                 DateTimeManager.TimeURL = before;
                 time.Stop();
             }
+        }
+
+        [Fact]
+        public void PVPMenuOpensPastTheTimeCheckWhenTheStandInAnswersTheTime()
+        {
+            WithServerTime(game =>
+            {
+                Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
+                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
+                object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
+                Assert.Null(Field(menu, "getthetime"));
+            });
+        }
+
+        [Fact]
+        public void UnlockedPVPMenuSendsAPlayerWithNoAccountToTheSettingsSignIn()
+        {
+            WithServerTime(game =>
+            {
+                Player player = GameStart.PlayerOf(game);
+                try
+                {
+                    // Reputation 9 in the first tower, past its two boss gates, unlocks PVP.
+                    while (!player.stats.PVPUnlocked())
+                    {
+                        player.stats.AddReputationLevel(DungeonName._01_TheImpossibleTower, player, out bool blocked, out bool atMax, true);
+                    }
+                    Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
+                    object gsm = Field(game, "gamestatemanager");
+                    YouMustSignInManager signIn = (YouMustSignInManager)Field(Field(gsm, "pvpmainmenumanager"), "youmustsigninmanager");
+                    Assert.NotNull(signIn);
+
+                    // A tap released on its sign-in button.
+                    player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(512, 100);
+                    signIn.UpdateYouMustSignInManager(0.016f, player);
+                    player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(-1, -1);
+                    Assert.Equal(GAMESTATE.SettingsSetUp, Game1.GetNextGameState());
+                    RunUntil(game, () => Game1.gamestate == GAMESTATE.Settings);
+                    Assert.NotNull(Field(Field(Field(gsm, "settingsmanager"), "settingsmain"), "springUImanager"));
+                }
+                finally
+                {
+                    player.livestats.ForceToSignIn = false;
+                    GameStart.ClearSaves();
+                }
+            });
         }
 
         [Fact]
