@@ -135,6 +135,11 @@ namespace DecksAndDungeons
         MonsterOfTheWeekManager monsteroftheweekmanager;
         IAPWaitManager monsteroftheweekwait;
         EventSkinViewManager eventskinviewmanager;
+        /// <summary>
+        /// The screen whose update ran this frame, which is the one drawn: a screen is drawn only
+        /// once it has been updated, so a set-up frame draws only the fade.
+        /// </summary>
+        GAMESTATE updatedstate;
 
         public GameStateManager()
         {
@@ -150,6 +155,7 @@ namespace DecksAndDungeons
             // Queued server requests are started and their replies handled every frame, whatever the screen.
             if (servercalls != null) servercalls.UpdateServerCalls(DeltaTime, players[0]);
 
+            updatedstate = Game1.gamestate;
             switch (Game1.gamestate)
             {
                 case GAMESTATE.SplashScreenSetUp:
@@ -576,7 +582,7 @@ namespace DecksAndDungeons
 
         public void DrawGameStateManager(Player player, float DeltaTime)
         {
-            switch (Game1.gamestate)
+            switch (updatedstate)
             {
                 case GAMESTATE.SplashScreen:
                     splashmanager.DrawSplashManager();

@@ -1,10 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.TitleScreen;
 using DecksAndDungeons;
+using GalvoVio.Time;
+using ServerStandIn;
 using Xunit;
 
 // Game1 and the save folder are shared by the whole program, so the tests run one at a time.
@@ -61,6 +66,30 @@ namespace Tests
             GameVariables.InitializeGameVariables(ref players);
             Game1.timemanager = new GalvoVio.Time.DateTimeManager();
             return players[0];
+        }
+
+        /// <summary>
+        /// Runs test while the game's time queries (DateTimeManager.TimeURL) go to the time
+        /// stand-in, on a free port.
+        /// </summary>
+        internal static void WithServerTime(Action test)
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            HttpListener time = StandInServer.StartTime(url);
+            string before = DateTimeManager.TimeURL;
+            try
+            {
+                DateTimeManager.TimeURL = url;
+                test();
+            }
+            finally
+            {
+                DateTimeManager.TimeURL = before;
+                time.Stop();
+            }
         }
 
         internal static Player PlayerOf(Game1 game)

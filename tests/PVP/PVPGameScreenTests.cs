@@ -62,24 +62,12 @@ namespace Tests.PVP
         // A new player's game, started once the time stand-in has answered.
         static void WithServerTime(Action<Game1> test)
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-            free.Stop();
-            HttpListener time = StandInServer.StartTime(url);
-            string before = DateTimeManager.TimeURL;
-            try
+            GameStart.WithServerTime(() =>
             {
-                DateTimeManager.TimeURL = url;
                 Game1 game = Start();
                 RunUntil(game, () => Game1.timemanager.IsCurrentlyUsingServerTime);
                 test(game);
-            }
-            finally
-            {
-                DateTimeManager.TimeURL = before;
-                time.Stop();
-            }
+            });
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System.Reflection;
+using System.Threading;
 using DecksAndDungeons;
 using DecksAndDungeons.ADplayer;
 using GalvoVio;
+using GalvoVio.Time;
 using IronSourceMediation;
 using DecksAndDungeons.IAPStore;
 using DecksAndDungeons.IAPStore.IAPSUmmary;
@@ -219,28 +221,50 @@ namespace Tests.Store
         [Fact]
         public void CardPacksAreOpenedOnlyOnceGoldOrShardsPayForThem()
         {
-            IAPStoreManager store = Open(IAPPageType.Cards);
-            player.stats.SpendPC(player.stats.GetPC());
-            player.stats.SpendGC(player.stats.GetGC());
-            Game1.SetNextGameState(GAMESTATE.None);
+            Started();
+            // The day's common packs are counted on the server's clock.
+            DateTimeManager clock = Game1.timemanager;
+            GameStart.WithServerTime(() =>
+            {
+                try
+                {
+                    Game1.timemanager = new DateTimeManager();
+                    SpinWait.SpinUntil(() => Game1.timemanager.IsCurrentlyUsingServerTime, 5000);
+                    IAPStoreManager store = Open(IAPPageType.Cards);
+                    player.stats.SpendPC(player.stats.GetPC());
+                    player.stats.SpendGC(player.stats.GetGC());
+                    Game1.SetNextGameState(GAMESTATE.None);
 
-            // The common pack, at the middle, costs 1000 gold for the first of the day.
-            Tap(store, Page);
-            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
-            player.stats.Givegc(1000);
-            Tap(store, Page);
-            Assert.Equal(0, player.stats.GetGC());
-            Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
-            Assert.False(player.livestats.PRm);
+                    // The common pack, at the middle, costs 1000 gold for the first of the day.
+                    Tap(store, Page);
+                    Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+                    player.stats.Givegc(1000);
+                    Tap(store, Page);
+                    Assert.Equal(0, player.stats.GetGC());
+                    Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
+                    Assert.False(player.livestats.PRm);
 
-            // The premium pack, on the right, costs 500 shards.
-            Game1.SetNextGameState(GAMESTATE.None);
-            player.stats.Givepc(500);
-            Tap(store, Page + new Vector2(250f, 0f));
-            Assert.Equal(0, player.stats.GetPC());
-            Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
-            Assert.True(player.livestats.PRm);
-            Game1.SetNextGameState(GAMESTATE.None);
+                    // The premium pack, on the right, costs 500 shards.
+                    Game1.SetNextGameState(GAMESTATE.None);
+                    player.stats.Givepc(500);
+                    Tap(store, Page + new Vector2(250f, 0f));
+                    Assert.Equal(0, player.stats.GetPC());
+                    Assert.Equal(GAMESTATE.OpenCardsSetUp, Game1.GetNextGameState());
+                    Assert.True(player.livestats.PRm);
+
+                    // The cards shown, the reveal goes back to the store, which now shows when the
+                    // common pack's price resets; each frame draws after one update, as on a device.
+                    player.livestats.StoreGoToThis = IAPPageType.Cards;
+                    game.IsFixedTimeStep = false;
+                    RunTo(GAMESTATE.IAPStoreSetUp, GAMESTATE.IAPStore);
+                    game.RunOneFrame();
+                }
+                finally
+                {
+                    game.IsFixedTimeStep = true;
+                    Game1.timemanager = clock;
+                }
+            });
         }
     }
 }
