@@ -9,7 +9,6 @@ using DecksAndDungeons.PlayerDir.PVP;
 using DecksAndDungeons.PVPMainMenu.LeaderBoards;
 using DecksAndDungeons.PVPMainMenu.SignIn;
 using DecksAndDungeons.PVPResults;
-using GalvoVio.Time;
 using ServerStandIn;
 using Spring.Comms;
 using Xunit;
