@@ -43,11 +43,18 @@ namespace Tests.PVP
             }
         }
 
+        // The game's session with the server stand-in, on a free port.
+        static TcpListener StartStandIn()
+        {
+            TcpListener server = StandInServer.Start(0);
+            Assert.True(SpringCommManager.Singleton.StartSession(((IPEndPoint)server.LocalEndpoint).Port));
+            return server;
+        }
+
         static Game1 StartWithStandIn(out TcpListener server)
         {
             Game1 game = Start();
-            server = StandInServer.Start(0);
-            Assert.True(SpringCommManager.Singleton.StartSession(((IPEndPoint)server.LocalEndpoint).Port));
+            server = StartStandIn();
             return game;
         }
 
@@ -87,6 +94,8 @@ namespace Tests.PVP
             WithServerTime(game =>
             {
                 Player player = GameStart.PlayerOf(game);
+                // Connected to a server, the menu asks only for the account.
+                TcpListener server = StartStandIn();
                 try
                 {
                     // Reputation 9 in the first tower, past its two boss gates, unlocks PVP.
@@ -109,6 +118,8 @@ namespace Tests.PVP
                 }
                 finally
                 {
+                    SpringCommManager.Singleton.ForceDisconnect();
+                    server.Stop();
                     player.livestats.ForceToSignIn = false;
                     GameStart.ClearSaves();
                 }
