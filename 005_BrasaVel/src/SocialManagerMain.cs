@@ -112,8 +112,9 @@ namespace BrasaVel
         }
 
         /// <summary>
-        /// Silent tries without showing the platform's sign-in screen. Returns whether the
-        /// player is signed in afterwards.
+        /// Silent tries without showing the platform's sign-in screen. A sign-in records the
+        /// platform's id and its PIX account in the user. Returns whether the player is signed in
+        /// afterwards.
         /// </summary>
         public bool SignInTo(SocialType socialtype, bool Silent)
         {
@@ -122,6 +123,8 @@ namespace BrasaVel
             {
                 return GetIsSignedIn(socialtype);
             }
+            user.AddSocialType(socialtype, service.DisplayName, service.PlayerID, "", false);
+            user.AddSocialType(SocialType.PIX, service.DisplayName, service.PixID, "", false);
             Achievements.ResynchAllAchievements(socialtype);
             return true;
         }

@@ -1,6 +1,9 @@
-// Stands in for the platform sign-in services (Google Play Games, Facebook, Game Center): their SDKs
-// and accounts cannot be reached here. Each answers "not signed in": signing in fails, there are no
-// friends, no saved game is kept or found and no achievement is taken.
+// Stands in for the platform sign-in services (Google Play Games, Facebook, Game Center) and the maker's
+// PIX account service behind them: their SDKs and accounts cannot be reached here. A sign-in that the
+// player asks for succeeds, with an account made on this machine (the platform's id, its PIX account's
+// id and a display name, all from the machine's and the user's names); the silent try answers signed in
+// only once the player has signed in in this run, until SignOut. There are no friends, no saved game is
+// kept or found and no achievement is taken.
 using System;
 using System.Collections.Generic;
 
@@ -13,29 +16,37 @@ namespace SignIn
         public static readonly SignInService GameCenter = new SignInService("Game Center");
 
         public readonly string Name;
+        public readonly string PlayerID;
+        public readonly string PixID;
+        public readonly string DisplayName = Environment.UserName;
+        bool signedIn;
 
         SignInService(string _Name)
         {
             Name = _Name;
+            PlayerID = Name.Replace(" ", "") + "." + Environment.MachineName + "." + Environment.UserName;
+            PixID = "PIX." + Environment.MachineName + "." + Environment.UserName;
         }
 
         public bool IsSignedIn()
         {
-            return false;
+            return signedIn;
         }
 
         public bool SignIn(bool Silent)
         {
-            Console.WriteLine(Name + " stand-in: not signed in");
-            return false;
+            signedIn = signedIn || !Silent;
+            Console.WriteLine(Name + " stand-in: " + (signedIn ? "signed in as " + PlayerID : "not signed in"));
+            return signedIn;
         }
 
         public void SignOut()
         {
+            signedIn = false;
         }
 
         /// <summary>
-        /// Friends as {UID, display name} pairs; none, since nobody is signed in.
+        /// Friends as {UID, display name} pairs; none, since no other player is known here.
         /// </summary>
         public List<string[]> GetFriends()
         {
@@ -59,7 +70,7 @@ namespace SignIn
 
         public void OnActivityResult(int RequestCode, int ResultCode)
         {
-            Console.WriteLine(Name + " stand-in: activity result " + RequestCode + " ignored, not signed in");
+            Console.WriteLine(Name + " stand-in: activity result " + RequestCode + " ignored");
         }
     }
 }
