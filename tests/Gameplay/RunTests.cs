@@ -129,6 +129,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ATapOnABlockedTileBesideTheHeroWithNoCardChosenTurnsTheHeroToFaceIt()
+        {
+            Start();
+            MonsterRenderer monster = Enemies()[0].monsterrenderer;
+            // The hero starts facing down; a turn is its action, so the right side waits for its next turn.
+            foreach (var side in new[] { Sides[1], Sides[0] })
+            {
+                for (int i = 0; i < 400 && !HeroCanAct(); i++)
+                    Frame();
+                // A monster is put beside it, unless a wall, a pot or another monster is already there.
+                Vector2Int beside = Hero.CurrentlyOnThisTile + side.step;
+                if (Free(beside))
+                    Assert.True(monster.SetNewGridLocation(beside, true));
+                Tap(beside);
+                Assert.Equal(side.way, Hero.FacingThisWay);
+            }
+        }
+
+        [Fact]
         public void ASwordCardPlayedOnAMonsterTakesItsDamageOffTheMonstersHealth()
         {
             Start();

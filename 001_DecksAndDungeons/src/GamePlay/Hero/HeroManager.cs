@@ -1050,7 +1050,7 @@ namespace DecksAndDungeons.GamePlay.Hero
         }
 
        
-        private void TryRotateLeft(ref bool DidRotate)
+        private void TryRotateRight(ref bool DidRotate)
         {
             if (herorenderer.FacingThisWay != DirectionPressed.Right)
             {
@@ -1059,7 +1059,7 @@ namespace DecksAndDungeons.GamePlay.Hero
                 herorenderer.Rotate(DirectionPressed.Right);
             }
         }
-        private void TryRotateRight(ref bool DidRotate)
+        private void TryRotateLeft(ref bool DidRotate)
         {
             if (herorenderer.FacingThisWay != DirectionPressed.Left)
             {
