@@ -61,28 +61,33 @@ namespace DecksAndDungeons
 		PillTutorial2,
 
 		/// <summary>
-		/// Done-flags the dungeon rooms, the card draw, the level and results screens and the save
-		/// read under these names.
+		/// The done-flag the premium PC build's save reads under this name.
 		/// </summary>
-		LeaveTileTutorial,
-		EquipCardsNew,
-		WalkCharacter,
-		StaminaTutorial,
-		AutoPlay,
 		FirstUpUnlock,
 
 		Count,
 
 		/// <summary>
-		/// The first battle's done-flag, which the tutorial room layouts and the room sizes read
-		/// under these names.
+		/// The first battle's done-flag, which the tutorial room layouts, the room sizes, the
+		/// results screen's lesson reward and the level screen's auto-play button read under these
+		/// names.
 		/// </summary>
 		ClickNextAgainAndBattle = BeatenFirstRoom,
 		Standard = BeatenFirstRoom,
+		WalkCharacter = BeatenFirstRoom,
+		StaminaTutorial = BeatenFirstRoom,
+		AutoPlay = BeatenFirstRoom,
 
 		/// <summary>
-		/// The weapons lesson's done-flag, which the room sizes read under this name.
+		/// The weapons lesson's done-flag, which the room sizes read under these names.
 		/// </summary>
-		BackupHeroes = IntroducingWeapons_New
+		BackupHeroes = IntroducingWeapons_New,
+		LeaveTileTutorial = IntroducingWeapons_New,
+
+		/// <summary>
+		/// The catching lesson's done-flag, which the card draw reads under this name: nets come
+		/// into the deck with it.
+		/// </summary>
+		EquipCardsNew = CatchAPet_New
 	}
 }

@@ -73,6 +73,33 @@ namespace Tests
         }
 
         [Fact]
+        public void TheAutoPlayButtonOnTheLevelPanelPastTheLessonsTellsOfTheMissingTicket()
+        {
+            GameStart.ClearSaves();
+            Player player = StartAtTitle(out Game1 game);
+            GameStart.PassTheLessons();
+            LevelSelectManager levels = new LevelSelectManager(player);
+            // The first tower is picked on the first frame and its panel slides in.
+            for (int i = 0; i < 80; i++)
+                levels.UpdateLevelSelectManager(player, 0.05f);
+            Assert.Null(Field(levels, "boxxx"));
+
+            // The panel's auto-play button, 50 above its Play button.
+            float upwards = GalvoVio.Galvovio.UltraWideSreenUpwardsMultiplier;
+            player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(512 + 260, 768 - 68 * upwards + 30 - 50 * upwards);
+            levels.UpdateLevelSelectManager(player, 0.05f);
+
+            // With no ticket, the box that tells of it, with no button to auto-play.
+            Assert.NotNull(Field(levels, "boxxx"));
+            Assert.Null(Field(levels, "AUtoPlayYes"));
+        }
+
+        static object Field(LevelSelectManager levels, string name)
+        {
+            return typeof(LevelSelectManager).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(levels);
+        }
+
+        [Fact]
         public void LevelIsNotStartedWhileTheScreenIsFadingOut()
         {
             Player player = NewPlayer();
@@ -114,6 +141,22 @@ namespace Tests
             Assert.Equal(GAMESTATE.GameResults, Game1.gamestate);
             Assert.True(player.stats.GetPlayerLevel() > level || player.stats.GetXPProgress() > xp);
             Assert.True(player.stats.GetGC() > coins);
+        }
+
+        [Fact]
+        public void ABossWonPastTheLessonsPaysTheBossReward()
+        {
+            GameStart.ClearSaves();
+            Player player = StartAtTitle(out Game1 game);
+            GameStart.PassTheLessons();
+            EndRun(player, true);
+            player.livestats.DoBoss = true;
+            int gems = player.stats.GetPC();
+
+            SwitchTo(game, GAMESTATE.GameResultsSetUp);
+
+            // 100 shards, doubled for free as for a player of no more than 20 battles.
+            Assert.Equal(gems + 200, player.stats.GetPC());
         }
 
         /// <summary>The results screen is tapped through until it names the next state.</summary>

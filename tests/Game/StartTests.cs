@@ -92,6 +92,17 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A player past the lessons: every done-flag the game records, up to the last of them
+        /// (PillTutorial2), is set, and no lesson is running.
+        /// </summary>
+        internal static void PassTheLessons()
+        {
+            for (int i = 0; i <= (int)TutorialType.PillTutorial2; i++)
+                PStats.TutorialsComplete[i] = true;
+            TutorialManager.ActiveTutorial = TutorialType.None;
+        }
+
         internal static Player PlayerOf(Game1 game)
         {
             return ((Player[])typeof(Game1).GetField("players", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game))[0];

@@ -39,9 +39,7 @@ namespace Tests
         void Start(bool boss = false)
         {
             OpenGame();
-            for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
-                PStats.TutorialsComplete[i] = true;
-            TutorialManager.ActiveTutorial = TutorialType.None;
+            GameStart.PassTheLessons();
             player.livestats.DoBoss = boss;
             room = new GamePlayManager(player);
             // The floor name banner holds the HUD and taps until it has gone,
@@ -126,6 +124,38 @@ namespace Tests
             Tap(to);
             Frame(40);
             Assert.True(Hero.CurrentlyOnThisTile.CompareMatches(to));
+        }
+
+        [Fact]
+        public void ARoomPastTheLessonsTakesAStandardSizeForItsMonsters()
+        {
+            GameStart.ClearSaves();
+            Start();
+            // Fewer than five monsters take a room of at most nine tiles a side, not the
+            // lessons' 10x6.
+            Assert.InRange(Enemies().Count, 1, 4);
+            Assert.InRange(TileMath.WidthAndHeight.X, 4, 9);
+            Assert.InRange(TileMath.WidthAndHeight.Y, 4, 9);
+        }
+
+        [Fact]
+        public void ANetHeldPastTheLessonsComesIntoTheRunsDeck()
+        {
+            GameStart.ClearSaves();
+            OpenGame();
+            GameStart.PassTheLessons();
+            player.cardCollection.heldcards[(int)CardType.CommonNet].GiveCard(0);
+            // A normal run's deck, as the hero's manager builds it; the hand is shuffled through
+            // the whole deck.
+            DeckManager deck = new DeckManager(player.cardCollection, false, player);
+            List<CardType> seen = new List<CardType>();
+            for (int i = 0; i < 20; i++)
+            {
+                foreach (Held_Card card in deck.cards)
+                    seen.Add(card.cardtype);
+                deck.ShuffleThisCard(0);
+            }
+            Assert.Contains(CardType.CommonNet, seen);
         }
 
         [Fact]

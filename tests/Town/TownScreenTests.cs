@@ -82,11 +82,7 @@ namespace Tests
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
             // A player past the first lessons, which hold the town's taps.
-            for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
-            {
-                PStats.TutorialsComplete[i] = true;
-            }
-            TutorialManager.ActiveTutorial = TutorialType.None;
+            GameStart.PassTheLessons();
             var town = new OverworldManager(player);
             for (int i = 0; i < 30; i++)
             {

@@ -122,7 +122,8 @@ namespace DecksAndDungeons.Results
                 else if (!PStats.TutorialsComplete[(int)TutorialType.WalkCharacter])
                 {
                     winReward = BattlePassDisplay.RewardType.Coin;
-                    // Tutorial wins pay a flat 80 plus three per kill, so 10 kills pay 110 coins.
+                    // Wins before the first room's lesson is done pay a flat 80 plus three per
+                    // kill, so 10 kills pay 110 coins.
                     howmuch = 80 +(PlayerLiveStats.GetXPFromKills()*3);
                     player.stats.Givegc(howmuch);
                 }

@@ -259,8 +259,8 @@ namespace DecksAndDungeons.LevelSelect.LevelInfo
             {
                 AutoPlay.SetLockedAlpha(0.4f);
             }
-            // Auto-play is removed entirely until its tutorial is done. A missing auto-play ticket
-            // only dims the button; it does not remove it.
+            // Auto-play is removed entirely until the first room's lesson is done. A missing
+            // auto-play ticket only dims the button; it does not remove it.
             if (PStats.TutorialsComplete[(int)TutorialType.AutoPlay] == false)
             {
                 AutoPlay = null;

@@ -68,7 +68,7 @@ namespace DecksAndDungeons.PlayerDir.Deck
             
             if (PStats.TutorialsComplete[(int)TutorialType.EquipCardsNew] == false)
             {
-                // Nets are kept out of the deck until the EquipCardsNew tutorial is done.
+                // Nets are kept out of the deck until the catching lesson (EquipCardsNew) is done.
                 BlockNets = true;
             }
 
