@@ -5,10 +5,14 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.Settings;
 using DecksAndDungeons.TitleScreen;
 using DecksAndDungeons;
 using GalvoVio.Time;
+using Microsoft.Xna.Framework;
+using Spring.UI;
 using ServerStandIn;
 using Xunit;
 
@@ -95,6 +99,47 @@ namespace Tests
         internal static Player PlayerOf(Game1 game)
         {
             return ((Player[])typeof(Game1).GetField("players", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game))[0];
+        }
+
+        /// <summary>
+        /// Signs the player in as a player does, in the started game: Settings, the Sign in row, and
+        /// a tap on the platform's icon on the social panel's sign-in page, which the sign-in
+        /// stand-in answers. Leaves the settings screen open on that page; gives the settings screen.
+        /// </summary>
+        internal static SettingsManager SignInThroughSettings(Game1 game)
+        {
+            Player player = PlayerOf(game);
+            object gsm = Online.ClanEventTests.Field(game, "gamestatemanager");
+            Online.ClanEventTests.RunTo(game, GAMESTATE.SettingsSetUp, () => Game1.gamestate == GAMESTATE.Settings);
+            SettingsManager settings = (SettingsManager)Online.ClanEventTests.Field(gsm, "settingsmanager");
+            object menu = Online.ClanEventTests.Field(settings, "settingsmain");
+            SettingsMainButtons rows = (SettingsMainButtons)Online.ClanEventTests.Field(menu, "settingsmainbuttons");
+            Online.ClanEventTests.Run(game, () => ((GalvoVio.Lerp.LerpHandler_FloatArray)Online.ClanEventTests.Field(rows, "lerparray")).IsComplete());
+            TextButton signIn = ((TextButton[])Online.ClanEventTests.Field(rows, "textbuttons"))[Array.IndexOf(rows.settingss, SettingsButton.SignIn)];
+            TapOn(game, settings, signIn.vLocation);
+
+            // The panel opens on its sign-in page, which slides in.
+            object page = null;
+            Online.ClanEventTests.Run(game, () => Online.ClanEventTests.Field(menu, "springUImanager") != null
+                && ((GalvoVio.LerpHandler_Float)Online.ClanEventTests.Field(page = Online.ClanEventTests.Field(SpringUI_Main.Instance, "subPanel"), "lerper")).Value == 0
+                && Online.ClanEventTests.Field(page, "loginManager") != null);
+            Assert.Equal(SubPanelState.SOCIAL_LOGIN, SpringUI_Main.Instance.GetState());
+            object icon = ((System.Collections.IList)Online.ClanEventTests.Field(Online.ClanEventTests.Field(page, "loginManager"), "serviceIcons"))[0];
+            TapOn(game, settings, ((GalvoVio.GameObject)icon).vLocation);
+            return settings;
+        }
+
+        /// <summary>
+        /// A finger put down and lifted at this point, as the settings screen's update reads it, then
+        /// the game's next frame, with the finger up.
+        /// </summary>
+        internal static void TapOn(Game1 game, SettingsManager settings, Vector2 at)
+        {
+            Player player = PlayerOf(game);
+            player.player.touchinput.MultiTouchTouchLocations[0] = at;
+            player.player.touchinput.ReleaseTapArray[0] = at;
+            settings.UpdatSettingsManager(0.016f, player, null, null);
+            game.RunOneFrame();
         }
     }
 

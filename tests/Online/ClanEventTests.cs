@@ -17,8 +17,9 @@ namespace Tests.Online
     /// (or with no server).
     /// </summary>
     /// <summary>
-    /// Each test leaves no save behind, the load flag as a first start finds it and the dungeon
-    /// chosen as it was, as the other tests that start the game expect.
+    /// Each test leaves no save behind, the load flag as a first start finds it, the dungeon
+    /// chosen as it was and the sign-in stand-in signed out, as the other tests that start the
+    /// game expect.
     /// </summary>
     public abstract class OnlineTest : IDisposable
     {
@@ -32,6 +33,7 @@ namespace Tests.Online
                 System.IO.Directory.Delete(GalvoVio.Reader.SaveFolder, true);
             }
             Player.HasCompletedFileLoad = false;
+            SignIn.SignInService.GooglePlayGames.SignOut();
         }
     }
 
