@@ -41,11 +41,12 @@ namespace Tests.Online
     public class ClanEventTests : OnlineTest
     {
         /// <summary>
-        /// Signs the player in to the game's own service and makes it a member of a guild.
+        /// Signs the player in on the social panel and makes it a member of a guild: the panel's
+        /// guild queries answer "no server connection" here, so no guild can be joined through it.
         /// </summary>
-        static void MakeClanMember(Player player)
+        static void MakeClanMember(Game1 game, Player player)
         {
-            player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+            GameStart.SignInThroughSettings(game);
             player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
         }
 
@@ -58,6 +59,18 @@ namespace Tests.Online
             object gsm = Field(game, "gamestatemanager");
             RunTo(game, GAMESTATE.ClanEventViewSetup, () => Field(Field(Field(gsm, "eventviewmanager"), "clanMainManager"), "clanButtons") != null);
             return gsm;
+        }
+
+        /// <summary>
+        /// A tap released on the guild event's first button (stacked from 200, 160), which is of
+        /// this type.
+        /// </summary>
+        static void TapFirstButton(EventViewManager view, Player player, ClanButtonType type)
+        {
+            Assert.Equal(type, ((DecksAndDungeons.Clan.ClanMainScreen.ClanMainManager)Field(view, "clanMainManager")).GetButtonType(0));
+            player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(200, 160);
+            view.UpdateEventViewManager(player, 0.016f);
+            player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(-1, -1);
         }
 
         internal static object Field(object owner, string name)
@@ -101,28 +114,6 @@ namespace Tests.Online
         }
 
         [Fact]
-        public void GuildEventFetchedFromTheServerShowsTheCheckInButtons()
-        {
-            Game1 game;
-            TcpListener server;
-            Player player = StartWithStandIn(out game, out server);
-            try
-            {
-                MakeClanMember(player);
-                object gsm = OpenGuildEventUntilItsButtonsAreUp(game);
-
-                Assert.Equal(GAMESTATE.ClanEventView, Game1.gamestate);
-                Assert.NotNull(player.eventuser.GetThisMasterEvent(LiveServiceEventData.DND_ClanCheckInMasterID));
-                var main = (DecksAndDungeons.Clan.ClanMainScreen.ClanMainManager)Field(Field(gsm, "eventviewmanager"), "clanMainManager");
-                Assert.Equal(ClanButtonType.CheckIn, main.GetButtonType(0));
-            }
-            finally
-            {
-                Stop(server);
-            }
-        }
-
-        [Fact]
         public void GuildEventWithNoServerSaysThereIsNoConnection()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -133,7 +124,7 @@ namespace Tests.Online
             {
                 Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
                 Player player = GameStart.PlayerOf(game);
-                MakeClanMember(player);
+                MakeClanMember(game, player);
                 RunTo(game, GAMESTATE.ClanEventViewSetup, null, 1);
 
                 object main = Field(Field(Field(game, "gamestatemanager"), "eventviewmanager"), "clanMainManager");
@@ -158,14 +149,7 @@ namespace Tests.Online
             {
                 object gsm = Field(game, "gamestatemanager");
                 RunTo(game, GAMESTATE.ClanEventViewSetup, null, 1);
-                EventViewManager view = (EventViewManager)Field(gsm, "eventviewmanager");
-                var main = (DecksAndDungeons.Clan.ClanMainScreen.ClanMainManager)Field(view, "clanMainManager");
-                Assert.Equal(ClanButtonType.SignIn, main.GetButtonType(0));
-
-                // A tap released on the one button (stacked from 200, 160).
-                player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(200, 160);
-                view.UpdateEventViewManager(player, 0.016f);
-                player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(-1, -1);
+                TapFirstButton((EventViewManager)Field(gsm, "eventviewmanager"), player, ClanButtonType.SignIn);
                 Assert.Equal(GAMESTATE.SettingsSetUp, Game1.GetNextGameState());
                 RunTo(game, GAMESTATE.SettingsSetUp, null, 1);
 
@@ -179,20 +163,21 @@ namespace Tests.Online
         }
 
         [Fact]
-        public void CheckInSentToTheServerWaitsForItsAnswerAndSucceeds()
+        public void CheckInPickedOnTheGuildEventFetchedFromTheServerIsSentAndAnswered()
         {
             Game1 game;
             TcpListener server;
             Player player = StartWithStandIn(out game, out server);
             try
             {
-                MakeClanMember(player);
+                MakeClanMember(game, player);
                 object gsm = OpenGuildEventUntilItsButtonsAreUp(game);
-                // As the event view builds it when Check In is picked.
-                var checkin = new DecksAndDungeons.Clan.CheckIn.CheckInManager(player, LiveServiceEventData.DND_ClanCheckInMasterID, LiveServiceEventTYPE.CHECKIN_EVENT);
-                Run(game, () => { checkin.UpdateCheckInManager(player, 0.016f); return Field(checkin, "close") != null; });
+                Assert.NotNull(player.eventuser.GetThisMasterEvent(LiveServiceEventData.DND_ClanCheckInMasterID));
+                EventViewManager view = (EventViewManager)Field(gsm, "eventviewmanager");
+                TapFirstButton(view, player, ClanButtonType.CheckIn);
+                Run(game, () => Field(view, "checkInManager") != null && Field(Field(view, "checkInManager"), "close") != null);
 
-                Assert.Equal("CheckInSuccess", Field(checkin, "currentState").ToString());
+                Assert.Equal("CheckInSuccess", Field(Field(view, "checkInManager"), "currentState").ToString());
             }
             finally
             {

@@ -17,6 +17,18 @@ namespace Tests.Online
     public class FriendMonsterTests : OnlineTest
     {
         [Fact]
+        public void FriendBattleOpensWithTheSignedInAccountAndNoFriendsAndOffersToAddThem()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            GameStart.SignInThroughSettings(game);
+            RunTo(game, GAMESTATE.FriendMonsterSetUp, () => Game1.gamestate == GAMESTATE.FriendMonster);
+
+            FriendMonsterManager screen = (FriendMonsterManager)Field(Field(game, "gamestatemanager"), "friendmonstermanager");
+            Assert.Equal(FriendMonsterScreenState.HasPixID_NoFriends, Field(screen, "friendsscreenstate"));
+            Assert.Null(Field(screen, "friendviewer"));
+        }
+
+        [Fact]
         public void FriendsMonstersAreFetchedAndAFriendsMonsterIsChosenForTheRun()
         {
             Game1 game;
@@ -24,7 +36,8 @@ namespace Tests.Online
             Player player = StartWithStandIn(out game, out server);
             try
             {
-                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+                GameStart.SignInThroughSettings(game);
+                // The platforms' stand-ins know no friends, so the friend comes as a platform's list would.
                 player.socialmanager.GetUser().AddFriend(new List<SocialPair> { new SocialPair(SocialType.PIX, "Friend", "pix-friend", "") }, PartyType.Friends, false);
                 player.friendmonsterinfo.LastMonsterUploadPayLoad = FriendMonsterSerializer.GetFriendMonsterSerializer(CharacterType.Cacodemon, 3, 0);
                 object gsm = Field(game, "gamestatemanager");
@@ -62,7 +75,7 @@ namespace Tests.Online
             Player player = StartWithStandIn(out game, out server);
             try
             {
-                player.socialmanager.GetUser().AddSocialType(SocialType.PIX, "me", "pix-me", "", true);
+                GameStart.SignInThroughSettings(game);
                 player.livestats.UploadPayload = FriendMonsterSerializer.GetFriendMonsterSerializer(CharacterType.Cacodemon, 3, 0);
                 var upload = new DecksAndDungeons.FriendMonster.UpdateYourMonster.UploadYouMonsterWait(player, player.livestats.UploadPayload);
                 Run(game, () => { upload.UpdateUploadYouMonsterWait(player, 0.016f); return Field(upload, "close") != null; });
