@@ -108,7 +108,6 @@ namespace Tests
         /// </summary>
         internal static SettingsManager SignInThroughSettings(Game1 game)
         {
-            Player player = PlayerOf(game);
             object gsm = Online.ClanEventTests.Field(game, "gamestatemanager");
             Online.ClanEventTests.RunTo(game, GAMESTATE.SettingsSetUp, () => Game1.gamestate == GAMESTATE.Settings);
             SettingsManager settings = (SettingsManager)Online.ClanEventTests.Field(gsm, "settingsmanager");
