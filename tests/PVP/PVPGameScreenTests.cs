@@ -1,14 +1,28 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using DecksAndDungeons;
+using DecksAndDungeons.Characters;
+using DecksAndDungeons.DataBinding.Data;
 using DecksAndDungeons.DungeonTiles;
+using DecksAndDungeons.GamePlay.Enemies;
+using DecksAndDungeons.PlayerDir;
 using DecksAndDungeons.PlayerDir.PVP;
+using DecksAndDungeons.PVPMainMenu;
+using DecksAndDungeons.PVPMainMenu.DungeonBuilder.ArmyPicker;
+using DecksAndDungeons.PVPMainMenu.DungeonBuilder.DungeonMaker;
+using DecksAndDungeons.PVPMainMenu.FindBattle;
+using DecksAndDungeons.PVPMainMenu.FindBattle.Retrieving;
 using DecksAndDungeons.PVPMainMenu.LeaderBoards;
 using DecksAndDungeons.PVPMainMenu.SignIn;
+using DecksAndDungeons.PVPPreview;
 using DecksAndDungeons.PVPResults;
+using DecksAndDungeons.PVPTestResults;
+using DecksAndDungeons.Server.SeverQueue.UploadMonsters;
+using Microsoft.Xna.Framework;
 using ServerStandIn;
 using Spring.Comms;
 using Xunit;
@@ -20,7 +34,7 @@ namespace Tests.PVP
     /// frames pump the comms and GameStateManager's the request queue.
     /// </summary>
     [Collection("Game")]
-    public class PVPGameScreenTests
+    public class PVPGameScreenTests : Online.OnlineTest
     {
         static object Field(object owner, string name)
         {
@@ -65,6 +79,28 @@ namespace Tests.PVP
             RunUntil(game, () => Game1.gamestate == screen);
         }
 
+        // Reputation 9 in the first tower, past its two boss gates, unlocks PVP.
+        static void UnlockPVP(Player player)
+        {
+            while (!player.stats.PVPUnlocked())
+            {
+                player.stats.AddReputationLevel(DungeonName._01_TheImpossibleTower, player, out bool blocked, out bool atMax, true);
+            }
+        }
+
+        // A tap released at this point, given to a screen's update, each frame until done.
+        static void TapUntil(Game1 game, Vector2 at, Action update, Func<bool> done)
+        {
+            Player player = GameStart.PlayerOf(game);
+            RunUntil(game, () =>
+            {
+                player.player.touchinput.ReleaseTapArray[0] = at;
+                update();
+                player.player.touchinput.ReleaseTapArray[0] = new Vector2(-1, -1);
+                return done();
+            });
+        }
+
         // A new player's game, started once the time stand-in has answered.
         static void WithServerTime(Action<Game1> test)
         {
@@ -76,15 +112,28 @@ namespace Tests.PVP
             });
         }
 
-        [Fact]
-        public void PVPMenuOpensPastTheTimeCheckWhenTheStandInAnswersTheTime()
+        // A new player's game with the server stand-in, signed in on the social panel, past PVP's
+        // unlock. The PVP screens set the game mode for everything after them; later tests start
+        // normal runs.
+        static void WithSignedInPVPPlayer(Action<Game1, Player> test)
         {
+            GameType mode = PlayerLiveStats.GameMode;
             WithServerTime(game =>
             {
-                Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
-                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
-                object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
-                Assert.Null(Field(menu, "getthetime"));
+                TcpListener server = StartStandIn();
+                try
+                {
+                    Player player = GameStart.PlayerOf(game);
+                    GameStart.SignInThroughSettings(game);
+                    UnlockPVP(player);
+                    test(game, player);
+                }
+                finally
+                {
+                    PlayerLiveStats.GameMode = mode;
+                    SpringCommManager.Singleton.ForceDisconnect();
+                    server.Stop();
+                }
             });
         }
 
@@ -98,11 +147,7 @@ namespace Tests.PVP
                 TcpListener server = StartStandIn();
                 try
                 {
-                    // Reputation 9 in the first tower, past its two boss gates, unlocks PVP.
-                    while (!player.stats.PVPUnlocked())
-                    {
-                        player.stats.AddReputationLevel(DungeonName._01_TheImpossibleTower, player, out bool blocked, out bool atMax, true);
-                    }
+                    UnlockPVP(player);
                     Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
                     object gsm = Field(game, "gamestatemanager");
                     YouMustSignInManager signIn = (YouMustSignInManager)Field(Field(gsm, "pvpmainmenumanager"), "youmustsigninmanager");
@@ -159,27 +204,6 @@ namespace Tests.PVP
         }
 
         [Fact]
-        public void LeaderboardViewShowsTheStandInsBoard()
-        {
-            Game1 game = StartWithStandIn(out TcpListener server);
-            try
-            {
-                Player player = GameStart.PlayerOf(game);
-                // Built as the PVP menu builds its leaderboard view.
-                LeaderBoardManager board = new LeaderBoardManager(player);
-                Assert.True(board.IsWaiting);
-                RunUntil(game, () => { board.UpdateLeaderBoardManager(0.016f, player); return !board.IsWaiting; });
-                Assert.NotNull(Field(board, "lebrenderer"));
-                Assert.False((bool)Field(board, "Failed"));
-            }
-            finally
-            {
-                SpringCommManager.Singleton.ForceDisconnect();
-                server.Stop();
-            }
-        }
-
-        [Fact]
         public void LeaderboardViewWithoutAServerShowsItsFailure()
         {
             Game1 game = Start();
@@ -190,46 +214,91 @@ namespace Tests.PVP
         }
 
         [Fact]
-        public void PreviewShowsTheOpponentsFirstRoomAndClosingGoesBackToTheSameMenu()
+        public void AnArmyWonInItsTestAndUploadedIsTheOpponentTheBattleFinderGetsAndItsBattleStarts()
         {
-            Game1 game = Start();
-            // The preview sets the game mode for everything after it; later tests start normal runs.
-            DecksAndDungeons.PlayerDir.GameType mode = DecksAndDungeons.PlayerDir.PlayerLiveStats.GameMode;
-            try
+            WithSignedInPVPPlayer((game, player) =>
             {
+                for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
+                {
+                    PStats.TutorialsComplete[i] = true;
+                }
+                player.petmonsters.AddMonsterPet(CharacterType.BuffaloWings, 1, new GalvoVio.Vector2Int(), 0);
+
+                // The menu's intro leads to the dungeon builder: its army picker puts the pet in the
+                // first room, its dungeon maker keeps the room's layout.
                 Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
-                object menu = Field(Field(game, "gamestatemanager"), "pvpmainmenumanager");
-                // As a leaderboard entry or hall-of-heroes panel opens it.
-                CStatus them = new CStatus();
-                them.RandomSeedsForRooms.Add(5);
-                DecksAndDungeons.PVPPreview.PVPPreviewManager.previewthis = them;
-                Open(game, GAMESTATE.PVPPreviewSetUp, GAMESTATE.PVPPreview);
-                game.RunOneFrame();
-                Assert.Equal(GAMESTATE.PVPPreview, Game1.gamestate);
-                Assert.Same(them, GameStart.PlayerOf(game).pvpstuff.OpponentCState);
-                object preview = Field(Field(game, "gamestatemanager"), "pvppreviewmanager");
-                Assert.Equal(5, ((DecksAndDungeons.PVPMainMenu.DungeonBuilder.DungeonMaker.DungeonRenderingAndMakingThing)Field(preview, "dungeonmakerthng")).Seed);
-                // The preview's close asks for the menu's screen state, not its set-up.
-                Game1.SetNextGameState(GAMESTATE.PVPMenu);
-                Game1.ForceSwitchToNextGameState = true;
-                game.RunOneFrame();
-                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
-                Assert.Same(menu, Field(Field(game, "gamestatemanager"), "pvpmainmenumanager"));
-            }
-            finally
-            {
-                DecksAndDungeons.PlayerDir.PlayerLiveStats.GameMode = mode;
-            }
+                object gsm = Field(game, "gamestatemanager");
+                PVPMainMenuManager menu = (PVPMainMenuManager)Field(gsm, "pvpmainmenumanager");
+                Action update = () => menu.UpdatePVPMainMenu(player, 0.016f);
+                TapUntil(game, new Vector2(800, 650), update, () => Field(menu, "dungeonbuilder") != null);
+                object builder = Field(menu, "dungeonbuilder");
+                TapUntil(game, new Vector2(825, 200), update, () => Field(builder, "armypicker") != null);
+                TapUntil(game, new Vector2(70, 150), update, () => (int)Field(Field(Field(builder, "armypicker"), "roommanager"), "TotalInThisRoom") == 1);
+                TapUntil(game, new Vector2(655, 700), update, () => player.pvpstuff.temp_Cstate.monsters.Count == 1);
+                TapUntil(game, new Vector2(825, 350), update, () => Field(builder, "dungeonmaker") != null);
+                TapUntil(game, new Vector2(900, 700), update, () => player.pvpstuff.temp_Cstate.RandomSeedsForRooms.Count == 1);
+
+                // Its test run won (RunTests plays one to the test results), the results' upload button.
+                player.livestats.v = true;
+                Open(game, GAMESTATE.PVPTestResultsSetUp, GAMESTATE.PVPTestResults);
+                PVPTestResultsManager results = (PVPTestResultsManager)Field(gsm, "pvptestresultsmanager");
+                TapUntil(game, new Vector2(712, 700), () => results.UpdatePVPTestResultsManager(player, 0.016f), () => Game1.GetNextGameState() == GAMESTATE.PVPMenuSetUp);
+                RunUntil(game, () => player.pvpstuff.HasUploadedAnArmy);
+                Assert.True(player.pvpstuff.temp_Cstate.HasBeenUploaded);
+
+                // The upload's button reopens the menu; its Find Battle. The stand-in keeps no other
+                // army, so the player's own comes back.
+                PVPMainMenuManager uploading = menu = (PVPMainMenuManager)Field(gsm, "pvpmainmenumanager");
+                TapUntil(game, new Vector2(800, 700), update, () => Game1.GetNextGameState() == GAMESTATE.PVPMenuSetUp);
+                RunUntil(game, () => Field(gsm, "pvpmainmenumanager") != uploading && Game1.gamestate == GAMESTATE.PVPMenu);
+                menu = (PVPMainMenuManager)Field(gsm, "pvpmainmenumanager");
+                TapUntil(game, new Vector2(200, 160), update, () => Field(menu, "battlefindermanger") != null);
+                BattleFinderManager finder = (BattleFinderManager)Field(menu, "battlefindermanger");
+                RunUntil(game, () => ((RetrievalScreen)Field(finder, "waitscreen")).WasSuucess);
+                Assert.Equal(player.socialmanager.GetUser().GetPixUID(out bool signedIn), player.pvpstuff.OpponentCState.EnemyPIXID);
+                Assert.Equal(CharacterType.BuffaloWings, player.pvpstuff.OpponentCState.monsters[0].character);
+
+                // Its start button: the battle's room holds the army.
+                TapUntil(game, new Vector2(512, 600), () => finder.UpdateBattleFinderManager(player, 0.016f), () => Game1.GetNextGameState() == GAMESTATE.GamePlaySetUp);
+                RunUntil(game, () => Game1.gamestate == GAMESTATE.GamePlay);
+                object enemies = Field(Field(gsm, "gameplaymanager"), "enemymanager");
+                Assert.Contains((List<EnemyController>)Field(enemies, "enemycontrollers"), enemy => enemy.monsterrenderer.charactertype == CharacterType.BuffaloWings);
+            });
         }
 
         [Fact]
-        public void TestBattleWonAndNotYetUploadedMayBeUploaded()
+        public void LeaderboardListsTheArmiesKeptOnTheStandInAndAnEntryOpensItsPreviewWhoseCloseGoesBackToTheMenu()
         {
-            Game1 game = Start();
-            Player player = GameStart.PlayerOf(game);
-            player.livestats.v = true;
-            Open(game, GAMESTATE.PVPTestResultsSetUp, GAMESTATE.PVPTestResults);
-            Assert.True(player.pvpstuff.temp_Cstate.beat_CanUload);
+            WithSignedInPVPPlayer((game, player) =>
+            {
+                player.pvpstuff.HasShownIntro = true;
+                // Another player's army, uploaded to the stand-in.
+                bool kept = false;
+                new DoUploadMonster(new UploadMonsterRequest(CStatus.GetFakePartyString("Them", PIXID: "them"), "them"), response => kept = true);
+                RunUntil(game, () => kept);
+
+                Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
+                object gsm = Field(game, "gamestatemanager");
+                PVPMainMenuManager menu = (PVPMainMenuManager)Field(gsm, "pvpmainmenumanager");
+                TapUntil(game, new Vector2(200, 400), () => menu.UpdatePVPMainMenu(player, 0.016f), () => Field(menu, "leaderboards") != null);
+                LeaderBoardManager board = (LeaderBoardManager)Field(menu, "leaderboards");
+                RunUntil(game, () => !board.IsWaiting && Field(board, "lebrenderer") != null);
+                Assert.Equal("them", Assert.Single(player.pvpstuff.leaderboard.TopTenPlayers_IncludesPlayer).playerscstatus.EnemyPIXID);
+
+                // Its row, under the heading row.
+                TapUntil(game, new Vector2(512, 190), () => menu.UpdatePVPMainMenu(player, 0.016f), () => Game1.GetNextGameState() == GAMESTATE.PVPPreviewSetUp);
+                RunUntil(game, () => Game1.gamestate == GAMESTATE.PVPPreview);
+                Assert.Equal("them", player.pvpstuff.OpponentCState.EnemyPIXID);
+                PVPPreviewManager preview = (PVPPreviewManager)Field(gsm, "pvppreviewmanager");
+                Assert.Equal(player.pvpstuff.OpponentCState.RandomSeedsForRooms[0], ((DungeonRenderingAndMakingThing)Field(preview, "dungeonmakerthng")).Seed);
+
+                TapUntil(game, new Vector2(944, 80), () => preview.UpdatePVPPreviewManager(0.016f, player), () => Game1.GetNextGameState() == GAMESTATE.PVPMenu);
+                RunUntil(game, () => Game1.gamestate == GAMESTATE.PVPMenu);
+                Assert.Same(menu, Field(gsm, "pvpmainmenumanager"));
+                // The board's close: the menu's main view is drawn before its first update.
+                TapUntil(game, new Vector2(944, 80), () => menu.UpdatePVPMainMenu(player, 0.016f), () => (PVPViewState)Field(menu, "currentstate") == PVPViewState.Main);
+                game.RunOneFrame();
+            });
         }
 
         [Fact]

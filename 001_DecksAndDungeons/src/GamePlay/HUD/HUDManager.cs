@@ -36,7 +36,7 @@ namespace DecksAndDungeons.GamePlay.HUD
         HeroLevel herolevel;
         public ShuffleEvent shuffleevent;
         internal static ShuffleEvent SnowChill;
-        internal static SinLerper sinLerper;
+        internal static SinLerper sinLerper = new SinLerper();
 
         SwitchMonsterManager switchmonstermanager;
 

@@ -14,6 +14,7 @@ namespace DecksAndDungeons.PVPMainMenu.MainView
         public TicketsDisplay(Player player)
         {
             DRAWNTHIS = "  ";
+            TimeLeft = "  ";
         }
         public void UpdateTicketsDisplay(Player player, float DeltaTime)
         {
