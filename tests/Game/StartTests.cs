@@ -136,6 +136,8 @@ namespace Tests
             Assert.Equal(SubPanelState.SOCIAL_LOGIN, SpringUI_Main.Instance.GetState());
             object icon = ((System.Collections.IList)Online.ClanEventTests.Field(Online.ClanEventTests.Field(page, "loginManager"), "serviceIcons"))[0];
             TapOn(game, settings, ((GalvoVio.GameObject)icon).vLocation);
+            // The game saves the account on the frame after the sign-in.
+            game.RunOneFrame();
             return settings;
         }
 
