@@ -10,6 +10,7 @@ using DecksAndDungeons.Results;
 using DecksAndDungeons.RewardScreen;
 using DecksAndDungeons.TowerIntro;
 using Xunit;
+using static Tests.Online.ClanEventTests;
 
 namespace Tests
 {
@@ -92,11 +93,6 @@ namespace Tests
             // With no ticket, the box that tells of it, with no button to auto-play.
             Assert.NotNull(Field(levels, "boxxx"));
             Assert.Null(Field(levels, "AUtoPlayYes"));
-        }
-
-        static object Field(LevelSelectManager levels, string name)
-        {
-            return typeof(LevelSelectManager).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(levels);
         }
 
         [Fact]

@@ -125,8 +125,7 @@ namespace Tests
             object menu = Online.ClanEventTests.Field(settings, "settingsmain");
             SettingsMainButtons rows = (SettingsMainButtons)Online.ClanEventTests.Field(menu, "settingsmainbuttons");
             Online.ClanEventTests.Run(game, () => ((GalvoVio.Lerp.LerpHandler_FloatArray)Online.ClanEventTests.Field(rows, "lerparray")).IsComplete());
-            TextButton signIn = ((TextButton[])Online.ClanEventTests.Field(rows, "textbuttons"))[Array.IndexOf(rows.settingss, SettingsButton.SignIn)];
-            TapOn(game, settings, signIn.vLocation);
+            TapOn(game, settings, SignInRow(settings).vLocation);
 
             // The panel opens on its sign-in page, which slides in.
             object page = null;
@@ -139,6 +138,15 @@ namespace Tests
             // The game saves the account on the frame after the sign-in.
             game.RunOneFrame();
             return settings;
+        }
+
+        /// <summary>
+        /// The settings screen's Sign in row.
+        /// </summary>
+        internal static TextButton SignInRow(SettingsManager settings)
+        {
+            SettingsMainButtons rows = (SettingsMainButtons)Online.ClanEventTests.Field(Online.ClanEventTests.Field(settings, "settingsmain"), "settingsmainbuttons");
+            return ((TextButton[])Online.ClanEventTests.Field(rows, "textbuttons"))[Array.IndexOf(rows.settingss, SettingsButton.SignIn)];
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using DecksAndDungeons;
-using DecksAndDungeons.GenericUI;
 using DecksAndDungeons.Settings;
-using Spring.Comms;
 using Xunit;
 using static Tests.Online.ClanEventTests;
 
@@ -12,9 +10,7 @@ namespace Tests.Online
     {
         static string SignInRowText(SettingsManager settings)
         {
-            SettingsMainButtons rows = (SettingsMainButtons)Field(Field(settings, "settingsmain"), "settingsmainbuttons");
-            TextButton row = ((TextButton[])Field(rows, "textbuttons"))[System.Array.IndexOf(rows.settingss, SettingsButton.SignIn)];
-            return (string)Field(row, "WriteTis");
+            return (string)Field(GameStart.SignInRow(settings), "WriteTis");
         }
 
         [Fact]

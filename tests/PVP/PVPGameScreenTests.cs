@@ -218,10 +218,7 @@ namespace Tests.PVP
         {
             WithSignedInPVPPlayer((game, player) =>
             {
-                for (int i = 0; i < PStats.TutorialsComplete.Length; i++)
-                {
-                    PStats.TutorialsComplete[i] = true;
-                }
+                GameStart.PassTheLessons();
                 player.petmonsters.AddMonsterPet(CharacterType.BuffaloWings, 1, new GalvoVio.Vector2Int(), 0);
 
                 // The menu's intro leads to the dungeon builder: its army picker puts the pet in the
