@@ -188,5 +188,19 @@ namespace Tests
             Assert.Equal(GAMESTATE.TitleScreen, Game1.gamestate);
             Assert.True(Player.HasCompletedFileLoad);
         }
+
+        [Fact]
+        public void ASaveAndBackupThatBothFailToLoadStartANewPlayerAndMoveToTitle()
+        {
+            GameStart.ClearSaves();
+            Directory.CreateDirectory(GalvoVio.Reader.SaveFolder);
+            string save = Path.Combine(GalvoVio.Reader.SaveFolder, Player.FileNameForSave);
+            File.WriteAllText(save, "damaged");
+            File.WriteAllText(GalvoVio.Reader.GetBackupFileName(save), "damaged");
+            GameStart.StartTo(GAMESTATE.TitleScreen);
+            Assert.Equal(GAMESTATE.TitleScreen, Game1.gamestate);
+            // The new player is saved over the damaged save.
+            Assert.NotEqual("damaged", File.ReadAllText(save));
+        }
     }
 }

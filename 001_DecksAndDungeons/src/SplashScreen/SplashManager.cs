@@ -99,6 +99,7 @@ namespace DecksAndDungeons.SplashScreen
                                 // Both loads threw, so the player is replaced with a fresh
                                 // Player(0), which is then initialised and saved below.
                                 players[0] = new Player(0);
+                                players[0].inputmap.ClearAllInput(players[0]);
                             }
                         }
 
