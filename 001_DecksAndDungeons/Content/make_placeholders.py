@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Writes the blank placeholder content the game loads by name, as MonoGame .xnb files, next to
-this script: white 8x8 textures (art), 0.05 s of silence for each SoundEffectType (SFX/) and, for
+this script: white 8x8 textures (art; pixel font 60x110), 0.05 s of silence for each SoundEffectType (SFX/) and, for
 each SongTitle, a song that plays the committed Music/Silence.ogg (Music/). Sound and song names
 are read from the enums in ../src/Audio so they stay in step. Run: python3 make_placeholders.py"""
 import os, re, struct
@@ -32,9 +32,9 @@ def xnb(readers, body):
     content += uleb(0) + uleb(1) + body
     return b"XNBd" + bytes([5, 0]) + struct.pack("<I", 10 + len(content)) + content
 
-def texture(size=8):
-    pixels = b"\xff" * (size * size * 4)  # SurfaceFormat.Color, white
-    return xnb(["Texture2DReader"], struct.pack("<iIII", 0, size, size, 1) + struct.pack("<I", len(pixels)) + pixels)
+def texture(width=8, height=8):
+    pixels = b"\xff" * (width * height * 4)  # SurfaceFormat.Color, white
+    return xnb(["Texture2DReader"], struct.pack("<iIII", 0, width, height, 1) + struct.pack("<I", len(pixels)) + pixels)
 
 def sound(rate=8000, seconds=0.05):
     data = b"\0\0" * int(rate * seconds)  # 16-bit mono silence
@@ -59,6 +59,7 @@ def write(name, data):
 
 for t in TEXTURES:
     write(t, texture())
+write("Fonts/PixelFont_English", texture(60, 110))  # the pixel font's 6 by 11 cells in FontBase's grid
 for s in members("SoundEffectType.cs"):
     if s != "None":
         write("SFX/" + s, sound())

@@ -280,6 +280,8 @@ namespace Tests.PVP
                 TapUntil(game, new Vector2(200, 400), () => menu.UpdatePVPMainMenu(player, 0.016f), () => Field(menu, "leaderboards") != null);
                 LeaderBoardManager board = (LeaderBoardManager)Field(menu, "leaderboards");
                 RunUntil(game, () => !board.IsWaiting && Field(board, "lebrenderer") != null);
+                // The pixel font's line at the rows' scale 3 fits their 40 px spacing.
+                Assert.Equal(33, AssetContainer.springFont.LineHeight * 3);
                 Assert.Equal("them", Assert.Single(player.pvpstuff.leaderboard.TopTenPlayers_IncludesPlayer).playerscstatus.EnemyPIXID);
 
                 // Its row, under the heading row.
@@ -294,6 +296,7 @@ namespace Tests.PVP
                 Assert.Same(menu, Field(gsm, "pvpmainmenumanager"));
                 // The board's close: the menu's main view is drawn before its first update.
                 TapUntil(game, new Vector2(944, 80), () => menu.UpdatePVPMainMenu(player, 0.016f), () => (PVPViewState)Field(menu, "currentstate") == PVPViewState.Main);
+                Assert.Equal(GAMESTATE.PVPMenu, Game1.gamestate);
                 game.RunOneFrame();
             });
         }

@@ -26,17 +26,22 @@ namespace DecksAndDungeons.Font
 
         static List<SpringFont> fonts = new List<SpringFont>();
         static FontBase English = new FontSet_VFont_English();
+        static FontBase PixelEnglish = new FontSet_PixelFont_English();
         static FontBase Roundabout = new FontSet_Roundabout_English();
 
         /// <summary>
-        /// The pixel and clean fonts both start from the English page; the roundabout font has its
-        /// own.
+        /// Each font starts from its own English page: the pixel font from the pixel page, the
+        /// clean font from Verdana's, the roundabout font from its own.
         /// </summary>
         internal static void AddFonts(SpringFont font, FontType fonttype)
         {
             if (fonttype == FontType.ChevyRayRoundabout)
             {
                 font.AddFontSet(Roundabout);
+            }
+            else if (fonttype == FontType.PixelFont)
+            {
+                font.AddFontSet(PixelEnglish);
             }
             else
             {
