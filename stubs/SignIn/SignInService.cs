@@ -2,10 +2,12 @@
 // PIX account service behind them: their SDKs and accounts cannot be reached here. A sign-in that the
 // player asks for succeeds, with an account made on this machine (the platform's id, its PIX account's
 // id and a display name, all from the machine's and the user's names); the silent try answers signed in
-// only once the player has signed in in this run, until SignOut. There are no friends, no saved game is
-// kept or found and no achievement is taken.
+// once the player has signed in on this machine, across starts until SignOut, as on a device (kept in a
+// small file beside the saves, in Saves/ under the working folder). There are no friends; a saved game is
+// kept there in a file named after the account and the file name; an achievement is taken (logged).
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace SignIn
 {
@@ -19,7 +21,7 @@ namespace SignIn
         public readonly string PlayerID;
         public readonly string PixID;
         public readonly string DisplayName = Environment.UserName;
-        bool signedIn;
+        static readonly string Folder = Path.Combine(Environment.CurrentDirectory, "Saves");
 
         SignInService(string _Name)
         {
@@ -30,19 +32,25 @@ namespace SignIn
 
         public bool IsSignedIn()
         {
-            return signedIn;
+            return LoadGame("signin") != null;
         }
 
         public bool SignIn(bool Silent)
         {
-            signedIn = signedIn || !Silent;
-            Console.WriteLine(Name + " stand-in: " + (signedIn ? "signed in as " + PlayerID : "not signed in"));
-            return signedIn;
+            if (!Silent)
+            {
+                SaveGame("signin", PlayerID, null);
+            }
+            Console.WriteLine(Name + " stand-in: " + (IsSignedIn() ? "signed in as " + PlayerID : "not signed in"));
+            return IsSignedIn();
         }
 
         public void SignOut()
         {
-            signedIn = false;
+            if (IsSignedIn())
+            {
+                File.Delete(PathOf("signin"));
+            }
         }
 
         /// <summary>
@@ -55,17 +63,31 @@ namespace SignIn
 
         public bool SubmitAchievement(string AchievementID, float Progress)
         {
-            return false;
+            if (IsSignedIn())
+            {
+                Console.WriteLine(Name + " stand-in: achievement " + AchievementID + " at " + Progress);
+            }
+            return IsSignedIn();
         }
 
         public bool SaveGame(string FileName, string Data, Android.Graphics.Bitmap Cover)
         {
-            return false;
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(PathOf(FileName), Data);
+            return true;
         }
 
         public string LoadGame(string FileName)
         {
-            return null;
+            return File.Exists(PathOf(FileName)) ? File.ReadAllText(PathOf(FileName)) : null;
+        }
+
+        /// <summary>
+        /// A file of this account's, beside the saves.
+        /// </summary>
+        string PathOf(string FileName)
+        {
+            return Path.Combine(Folder, PlayerID + "." + FileName);
         }
 
         public void OnActivityResult(int RequestCode, int ResultCode)

@@ -119,19 +119,7 @@ namespace Tests
         /// </summary>
         internal static SettingsManager SignInThroughSettings(Game1 game)
         {
-            object gsm = Online.ClanEventTests.Field(game, "gamestatemanager");
-            Online.ClanEventTests.RunTo(game, GAMESTATE.SettingsSetUp, () => Game1.gamestate == GAMESTATE.Settings);
-            SettingsManager settings = (SettingsManager)Online.ClanEventTests.Field(gsm, "settingsmanager");
-            object menu = Online.ClanEventTests.Field(settings, "settingsmain");
-            SettingsMainButtons rows = (SettingsMainButtons)Online.ClanEventTests.Field(menu, "settingsmainbuttons");
-            Online.ClanEventTests.Run(game, () => ((GalvoVio.Lerp.LerpHandler_FloatArray)Online.ClanEventTests.Field(rows, "lerparray")).IsComplete());
-            TapOn(game, settings, SignInRow(settings).vLocation);
-
-            // The panel opens on its sign-in page, which slides in.
-            object page = null;
-            Online.ClanEventTests.Run(game, () => Online.ClanEventTests.Field(menu, "springUImanager") != null
-                && ((GalvoVio.LerpHandler_Float)Online.ClanEventTests.Field(page = Online.ClanEventTests.Field(SpringUI_Main.Instance, "subPanel"), "lerper")).Value == 0
-                && Online.ClanEventTests.Field(page, "loginManager") != null);
+            object page = OpenPageFromSettings(game, SettingsButton.SignIn, "loginManager", out SettingsManager settings);
             Assert.Equal(SubPanelState.SOCIAL_LOGIN, SpringUI_Main.Instance.GetState());
             object icon = ((System.Collections.IList)Online.ClanEventTests.Field(Online.ClanEventTests.Field(page, "loginManager"), "serviceIcons"))[0];
             TapOn(game, settings, ((GalvoVio.GameObject)icon).vLocation);
@@ -141,12 +129,33 @@ namespace Tests
         }
 
         /// <summary>
-        /// The settings screen's Sign in row.
+        /// Settings, and a tap on this row, which opens the social panel on a page; runs until the
+        /// page has slid in with its manager (this field of the page) up. Gives the page.
         /// </summary>
-        internal static TextButton SignInRow(SettingsManager settings)
+        internal static object OpenPageFromSettings(Game1 game, SettingsButton row, string manager, out SettingsManager settings)
+        {
+            object gsm = Online.ClanEventTests.Field(game, "gamestatemanager");
+            Online.ClanEventTests.RunTo(game, GAMESTATE.SettingsSetUp, () => Game1.gamestate == GAMESTATE.Settings);
+            settings = (SettingsManager)Online.ClanEventTests.Field(gsm, "settingsmanager");
+            object menu = Online.ClanEventTests.Field(settings, "settingsmain");
+            SettingsMainButtons rows = (SettingsMainButtons)Online.ClanEventTests.Field(menu, "settingsmainbuttons");
+            Online.ClanEventTests.Run(game, () => ((GalvoVio.Lerp.LerpHandler_FloatArray)Online.ClanEventTests.Field(rows, "lerparray")).IsComplete());
+            TapOn(game, settings, SettingsRow(settings, row).vLocation);
+
+            object page = null;
+            Online.ClanEventTests.Run(game, () => Online.ClanEventTests.Field(menu, "springUImanager") != null
+                && ((GalvoVio.LerpHandler_Float)Online.ClanEventTests.Field(page = Online.ClanEventTests.Field(SpringUI_Main.Instance, "subPanel"), "lerper")).Value == 0
+                && Online.ClanEventTests.Field(page, manager) != null);
+            return page;
+        }
+
+        /// <summary>
+        /// The settings screen's row for this button.
+        /// </summary>
+        internal static TextButton SettingsRow(SettingsManager settings, SettingsButton row)
         {
             SettingsMainButtons rows = (SettingsMainButtons)Online.ClanEventTests.Field(Online.ClanEventTests.Field(settings, "settingsmain"), "settingsmainbuttons");
-            return ((TextButton[])Online.ClanEventTests.Field(rows, "textbuttons"))[Array.IndexOf(rows.settingss, SettingsButton.SignIn)];
+            return ((TextButton[])Online.ClanEventTests.Field(rows, "textbuttons"))[Array.IndexOf(rows.settingss, row)];
         }
 
         /// <summary>

@@ -15,9 +15,14 @@ namespace BrasaVel.CloudSave
         static String PendingSave;
         static SocialType PendingSocialType;
 
+        /// <summary>
+        /// Names the save's file and reads the copy kept under it: the app resumes before the
+        /// game names it.
+        /// </summary>
         public static void InitCloudSave(String _CloudSaveFile)
         {
             CloudSaveFile = _CloudSaveFile;
+            OnAppResume();
         }
 
         /// <summary>
