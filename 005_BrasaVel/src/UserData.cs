@@ -3,6 +3,7 @@ using BrasaVel.ServerQuery;
 using BrasaVel.User.Invites;
 using BrasaVel.User.PromoCodes;
 using Spring.Comms;
+using Spring.DataBinding.Data;
 using System;
 using System.Collections.Generic;
 
@@ -121,7 +122,7 @@ namespace BrasaVel
         // Queries that only the game's server can answer (ServerQueryManager.PartyQuery).
         public void AddUserFromFriendCode(String FriendCode)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.AddUserToFriends, PartyType.Friends);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.AddUserToFriends, PartyType.Friends, "", "", FriendCode);
         }
 
         public void SendPartyInviteToFriends(PartyType partytype, SocialPair friend)
@@ -131,42 +132,87 @@ namespace BrasaVel
 
         public void CreateParty(PartyType partytype, String PartyName)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.SERVER_REQUEST_CREATE_PARTY, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.SERVER_REQUEST_CREATE_PARTY, partytype, "", PartyName);
         }
 
         public void JoinParty(PartyType partytype, String PartyID)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.SERVER_REQUEST_APPLY_TO_PARTY, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.SERVER_REQUEST_APPLY_TO_PARTY, partytype, PartyID);
         }
 
         public void ExitParty(PartyType partytype, String PartyID)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.SERVER_REQUEST_EXIT_PARTY, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.SERVER_REQUEST_EXIT_PARTY, partytype, PartyID);
         }
 
         public void ChangePartyName(PartyType partytype, String NewName, String PartyID)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.SERVER_REQUEST_CHANGE_PARTY_NAME, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.SERVER_REQUEST_CHANGE_PARTY_NAME, partytype, PartyID, NewName);
         }
 
         public void KickUserFromParty(PartyType partytype, String PartyID, String PixUID)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.ClanKickMember, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.ClanKickMember, partytype, PartyID, "", PixUID);
         }
 
         public void UpdateUserRole(PartyType partytype, String PartyID, String PixUID, PartyUserRole Role, int PartyLimit)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.UpdateUserRole, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.UpdateUserRole, partytype, PartyID, "", PixUID, Role, PartyLimit);
         }
 
         public void FindPartyByID(PartyType partytype, String PartyID)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.SERVER_REQUEST_GET_PARTY_BY_ID, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.SERVER_REQUEST_GET_PARTY_BY_ID, partytype, PartyID);
         }
 
         public void GetParty(PartyType partytype)
         {
-            ServerQueryManager.PartyQuery(CurrentServerRequestType.SERVER_REQUEST_GET_PARTY, partytype);
+            ServerQueryManager.PartyQuery(this, CurrentServerRequestType.SERVER_REQUEST_GET_PARTY, partytype);
+        }
+
+        /// <summary>
+        /// Brings this copy in line with a party query's answer before its result is posted, which
+        /// gets the party's id, name and member count (the pending are not members). A found party
+        /// is only reported; an answer with an error changes nothing, but a get party's 404: the
+        /// user has no party of that type. A friend code's account becomes a known player in the
+        /// Friends party; any other answer becomes the user's party of that type, its people known
+        /// players, or ends it when the user is not among them (left or removed).
+        /// </summary>
+        internal void TakePartyAnswer(ServerResultsEntry result, PartyQueryResponse response)
+        {
+            result.ClanID = response.PartyID;
+            result.ClanName = response.PartyName;
+            result.MemberCount = response.MemberRoles.FindAll(role => role != (int)PartyUserRole.PENDING).Count;
+            if (result.serverrequesttype == CurrentServerRequestType.SERVER_REQUEST_GET_PARTY_BY_ID || (result.error != ServerCommunicationErrorType.NONE && result.serverrequesttype != CurrentServerRequestType.SERVER_REQUEST_GET_PARTY))
+            {
+                return;
+            }
+            List<SocialPair> people = new List<SocialPair>();
+            for (int i = 0; i < response.MemberPIXIDs.Count; i++)
+            {
+                people.Add(new SocialPair(SocialType.PIX, response.MemberNames[i], response.MemberPIXIDs[i], ""));
+            }
+            if (result.serverrequesttype == CurrentServerRequestType.AddUserToFriends)
+            {
+                AddFriend(people, PartyType.Friends, true);
+                return;
+            }
+            bool HasPixID;
+            int me = response.MemberPIXIDs.IndexOf(GetPixUID(out HasPixID));
+            Partylists.RemoveParty(result.partyType);
+            if (me > -1)
+            {
+                AddFriend(people, result.partyType, false);
+                PartyList party = Partylists.GetOrCreateParty(result.partyType);
+                party.SetClanDescription(response.PartyID, response.PartyName);
+                party.GetClanDescriptor().MemberCount = result.MemberCount;
+                party.GetClanDescriptor().playerrole = (PartyUserRole)response.MemberRoles[me];
+                for (int i = 0; i < response.MemberPIXIDs.Count; i++)
+                {
+                    party.GetClanDescriptor().AddMember(response.MemberPIXIDs[i], (PartyUserRole)response.MemberRoles[i]);
+                }
+            }
+            SetThisUserWantsToSave(true);
         }
 
         /// <summary>

@@ -25,7 +25,9 @@ namespace SignIn
         {
             Name = _Name;
             PlayerID = Name.Replace(" ", "") + "." + Environment.MachineName + "." + Environment.UserName;
-            PixID = "PIX." + Environment.MachineName + "." + Environment.UserName;
+            // The PIX id is the player's friend code: 10 of the code keyboard's keys (Keyboard.cs).
+            byte[] hash = System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "." + Environment.UserName));
+            PixID = new string(Array.ConvertAll(hash[..10], b => "abcdefghjknpq0123456789"[b % 23]));
         }
 
         public bool IsSignedIn()

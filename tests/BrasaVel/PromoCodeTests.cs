@@ -21,10 +21,8 @@ namespace Tests.BrasaVel
         }
 
         [Fact]
-        public void RedeemAgainstStandInRetriesItsTimeoutAnswerThenReportsUnknownError()
+        public void RedeemAgainstStandInEndsAtOnceAsACodeThatDoesNotExist()
         {
-            // The stand-in answers with a default response, whose result is Server_Timeout: the
-            // redeem is resent three times and then ends as UnknownError.
             TcpListener server = StandInServer.Start(0);
             ServerRequestPublicStatue.serversresults.Clear();
             SocialManagerMain socialmanager = NewSocialManager();
@@ -42,8 +40,9 @@ namespace Tests.BrasaVel
                 Assert.False(ServerQueryManager.GetIsRunningServerRequest());
                 ServerResultsEntry result = Assert.Single(ServerRequestPublicStatue.serversresults);
                 Assert.Equal(CurrentServerRequestType.RedeemCode, result.serverrequesttype);
-                Assert.Equal(ServerCommunicationErrorType.UnknownError, result.error);
+                Assert.Equal(ServerCommunicationErrorType.NotFound, result.error);
                 Assert.False(socialmanager.GetUser().promocodecontainer.HasPromoCodesToUse());
+                Assert.True(socialmanager.GetUser().promocodecontainer.HasAlreadytriedThisCode("CODE1"));
             }
             finally
             {

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using BrasaVel;
+using BrasaVel.ServerQuery;
 using DecksAndDungeons;
 using DecksAndDungeons.Clan;
 using DecksAndDungeons.DataBinding.GameData;
@@ -41,13 +43,46 @@ namespace Tests.Online
     public class ClanEventTests : OnlineTest
     {
         /// <summary>
-        /// Signs the player in on the social panel and makes it a member of a guild: the panel's
-        /// guild queries answer "no server connection" here, so no guild can be joined through it.
+        /// Signs the player in on the social panel and makes it a member of a guild by the game's
+        /// own party queries: another player makes the guild, the player applies, is accepted and
+        /// gets its guild.
         /// </summary>
         static void MakeClanMember(Game1 game, Player player)
         {
             GameStart.SignInThroughSettings(game);
-            player.socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
+            UserData user = player.socialmanager.GetUser();
+            UserData leader = OtherPlayer(game, "leader0000");
+            Answered(game, () => leader.CreateParty(PartyType.Clan, "Guild"));
+            string guild = leader.Partylists.GetThisParty(PartyType.Clan, out _).GetClanDescriptor().ClanID;
+            Answered(game, () => user.JoinParty(PartyType.Clan, guild));
+            Answered(game, () => leader.UpdateUserRole(PartyType.Clan, guild, user.GetPixUID(out _), PartyUserRole.MEMBER, 30));
+            Assert.Equal(ServerCommunicationErrorType.NONE, Answered(game, () => user.GetParty(PartyType.Clan)).error);
+        }
+
+        /// <summary>
+        /// Another player's account, with this PIX id, which the server stand-in knows from its
+        /// first party query.
+        /// </summary>
+        internal static UserData OtherPlayer(Game1 game, string pix)
+        {
+            UserData other = new UserData();
+            other.AddSocialType(SocialType.PIX, "Other", pix, "", true);
+            Answered(game, () => other.GetParty(PartyType.Clan));
+            return other;
+        }
+
+        /// <summary>
+        /// Sends a party query and runs the game until its result is posted; gives the result,
+        /// taken off the list as the panel's popups take it.
+        /// </summary>
+        internal static ServerResultsEntry Answered(Game1 game, Action query)
+        {
+            ServerRequestPublicStatue.serversresults.Clear();
+            query();
+            Run(game, () => ServerRequestPublicStatue.serversresults.Count > 0);
+            ServerResultsEntry result = ServerRequestPublicStatue.serversresults[0];
+            ServerRequestPublicStatue.serversresults.Clear();
+            return result;
         }
 
         /// <summary>
@@ -123,8 +158,9 @@ namespace Tests.Online
             try
             {
                 Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
-                Player player = GameStart.PlayerOf(game);
-                MakeClanMember(game, player);
+                GameStart.SignInThroughSettings(game);
+                // A guild membership kept in the save from a run with the server.
+                GameStart.PlayerOf(game).socialmanager.GetUser().Partylists.GetOrCreateParty(PartyType.Clan).GetClanDescriptor().playerrole = PartyUserRole.MEMBER;
                 RunTo(game, GAMESTATE.ClanEventViewSetup, null, 1);
 
                 object main = Field(Field(Field(game, "gamestatemanager"), "eventviewmanager"), "clanMainManager");

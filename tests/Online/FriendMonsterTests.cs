@@ -1,7 +1,5 @@
 using System.Collections;
-using System.Collections.Generic;
 using System.Net.Sockets;
-using BrasaVel;
 using DecksAndDungeons;
 using DecksAndDungeons.Characters;
 using DecksAndDungeons.FriendMonster;
@@ -37,8 +35,9 @@ namespace Tests.Online
             try
             {
                 GameStart.SignInThroughSettings(game);
-                // The platforms' stand-ins know no friends, so the friend comes as a platform's list would.
-                player.socialmanager.GetUser().AddFriend(new List<SocialPair> { new SocialPair(SocialType.PIX, "Friend", "pix-friend", "") }, PartyType.Friends, false);
+                // The friend is added by its friend code.
+                OtherPlayer(game, "friend0000");
+                Answered(game, () => player.socialmanager.GetUser().AddUserFromFriendCode("friend0000"));
                 player.friendmonsterinfo.LastMonsterUploadPayLoad = FriendMonsterSerializer.GetFriendMonsterSerializer(CharacterType.Cacodemon, 3, 0);
                 object gsm = Field(game, "gamestatemanager");
                 RunTo(game, GAMESTATE.FriendMonsterSetUp, () => Field(Field(gsm, "friendmonstermanager"), "friendviewer") != null);
@@ -49,7 +48,7 @@ namespace Tests.Online
                 Assert.Single((IList)Field(Field(screen, "friendviewer"), "friendrows"));
 
                 // A friend's monster as a server answer leaves it, shown and then chosen.
-                player.friendmonsterinfo.friendmonsters.Add(new FriendMonsterSet { PIXID = "pix-friend", thismonster = CharacterType.Voxel, Level = 2 });
+                player.friendmonsterinfo.friendmonsters.Add(new FriendMonsterSet { PIXID = "friend0000", thismonster = CharacterType.Voxel, Level = 2 });
                 screen.CreateFriendsDisplay(player);
                 Run(game, null, 1);
                 IList rows = (IList)Field(Field(screen, "friendviewer"), "friendrows");
@@ -57,7 +56,7 @@ namespace Tests.Online
                 screen.UpdateFriendMonsterManager(player, 0.016f);
                 player.player.touchinput.ReleaseTapArray[0] = new Vector2(-1, -1);
 
-                Assert.Equal("pix-friend", player.livestats.friendmonster.PIXID);
+                Assert.Equal("friend0000", player.livestats.friendmonster.PIXID);
                 Assert.Equal(CharacterType.Voxel, player.livestats.friendmonster.monster);
             }
             finally

@@ -6,7 +6,7 @@ namespace BrasaVel.Friends
 {
     /// <summary>
     /// What is known of a clan: its id and name, this player's role in it, and its members by
-    /// PIX UID grouped by role.
+    /// PIX UID grouped by role (junior members also in the members list, which the tables show).
     /// </summary>
     public class ClanDescriptor
     {
@@ -18,6 +18,7 @@ namespace BrasaVel.Friends
         public List<String> PixUIDS_OfAdmins = new List<String>();
         public List<String> PixUIDS_OfMembers = new List<String>();
         public List<String> PixUIDS_OfPending = new List<String>();
+        public List<String> PixUIDS_OfJuniorMembers = new List<String>();
 
         public ClanDescriptor()
         {
@@ -32,9 +33,22 @@ namespace BrasaVel.Friends
                 return PartyUserRole.OWNER;
             if (PixUIDS_OfAdmins.Contains(PixUID))
                 return PartyUserRole.PARTY_DEPUTY_LEADER;
+            if (PixUIDS_OfJuniorMembers.Contains(PixUID))
+                return PartyUserRole.JUNIOR_MEMBER;
             if (PixUIDS_OfMembers.Contains(PixUID))
                 return PartyUserRole.MEMBER;
             return PartyUserRole.PENDING;
+        }
+
+        /// <summary>
+        /// Lists a member under its role (the lists by role, from PENDING at -1 up).
+        /// </summary>
+        public void AddMember(String PixUID, PartyUserRole role)
+        {
+            List<String>[] lists = { PixUIDS_OfPending, PixUIDS_OfJuniorMembers, PixUIDS_OfMembers, PixUIDS_OfAdmins, PixUIDS_OfLeaders };
+            lists[(int)role + 1].Add(PixUID);
+            if (role == PartyUserRole.JUNIOR_MEMBER)
+                PixUIDS_OfMembers.Add(PixUID);
         }
 
         public ClanDescriptor(GalvoVio.Reader reader)
@@ -49,6 +63,7 @@ namespace BrasaVel.Friends
             ReadList(reader, PixUIDS_OfAdmins);
             ReadList(reader, PixUIDS_OfMembers);
             ReadList(reader, PixUIDS_OfPending);
+            ReadList(reader, PixUIDS_OfJuniorMembers);
         }
 
         public void SaveClanDescriptor(GalvoVio.Writer writer)
@@ -61,6 +76,7 @@ namespace BrasaVel.Friends
             WriteList(writer, PixUIDS_OfAdmins);
             WriteList(writer, PixUIDS_OfMembers);
             WriteList(writer, PixUIDS_OfPending);
+            WriteList(writer, PixUIDS_OfJuniorMembers);
         }
 
         static void ReadList(GalvoVio.Reader reader, List<String> list)

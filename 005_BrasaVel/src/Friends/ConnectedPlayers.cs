@@ -33,7 +33,7 @@ namespace BrasaVel.Friends
         }
 
         /// <summary>
-        /// A player already known by this pair is returned, not added twice.
+        /// A player already known by this pair is returned, not added twice, with the pair's name.
         /// </summary>
         public ConnectedPlayer AddConnectedPlayer(SocialPair pair)
         {
@@ -44,6 +44,7 @@ namespace BrasaVel.Friends
                 player = new ConnectedPlayer(pair);
                 connectedplayers.Add(player);
             }
+            player.socialdata.AddSocialPair(pair, true);
             return player;
         }
 

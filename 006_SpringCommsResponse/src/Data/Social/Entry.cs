@@ -4,7 +4,8 @@ using Spring.Data.Social.Workers;
 namespace Spring.Data.Social
 {
     /// <summary>
-    /// Start-up of the player-facing comms data: registers the workers for promo code requests.
+    /// Start-up of the player-facing comms data: registers the workers for promo code requests and
+    /// party queries.
     /// </summary>
     public static class Entry
     {
@@ -14,6 +15,8 @@ namespace Spring.Data.Social
             WorkerRegistry.Register(new RemptionCodeVallidResponse_SerializerWork());
             WorkerRegistry.Register(new UploadPromoCodeRequest_SerializerWork());
             WorkerRegistry.Register(new UploadPromoCodeResponse_SerializerWork());
+            WorkerRegistry.Register(new PartyQueryRequest_SerializerWork());
+            WorkerRegistry.Register(new PartyQueryResponse_SerializerWork());
         }
     }
 }
