@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -9,6 +10,9 @@ using DecksAndDungeons;
 using DecksAndDungeons.Clan;
 using DecksAndDungeons.DataBinding.GameData;
 using ServerStandIn;
+using Spring.UI;
+using Spring.UI.Panel.SubPanel.Clan;
+using Spring.UI.Popup;
 using Spring.Comms;
 using Xunit;
 
@@ -214,6 +218,32 @@ namespace Tests.Online
                 Run(game, () => Field(view, "checkInManager") != null && Field(Field(view, "checkInManager"), "close") != null);
 
                 Assert.Equal("CheckInSuccess", Field(Field(view, "checkInManager"), "currentState").ToString());
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
+
+        [Fact]
+        public void TheGuildPageOfAPlayerWithNoGuildOffersToMakeOrFindOne()
+        {
+            Game1 game;
+            TcpListener server;
+            StartWithStandIn(out game, out server);
+            try
+            {
+                DecksAndDungeons.Settings.SettingsManager settings = GameStart.SignInThroughSettings(game);
+                // A tap on the main panel's guild button (its buttons are in its pages' order).
+                object main = Field(Field(SpringUI_Main.Instance, "mainPanel"), "mainPanelManager");
+                int clan = ((IList)Field(main, "buttonStates")).IndexOf(SubPanelState.CLAN);
+                GameStart.TapOn(game, settings, ((Spring.UI.ButtonNew.newButtonBase)((IList)Field(Field(main, "buttonsContainer"), "ButtonList"))[clan]).Location);
+                object page = Field(SpringUI_Main.Instance, "subPanel");
+                Run(game, () => Field(page, "clanManager") != null && ((ICollection)Field(PopupQueueManager.Singleton, "PopupQueue")).Count == 0 && !PopupQueueManager.Singleton.PopupActive());
+
+                // The stand-in knows no guild of the player's (404), so the page offers to make or find one.
+                Assert.False(PopupQueueManager.Singleton.PopupActive());
+                Assert.Equal(new[] { ClanPageState.CREATE_CLAN, ClanPageState.FIND_CLAN }, Field(Field(page, "clanManager"), "availableButtons"));
             }
             finally
             {

@@ -38,7 +38,7 @@ namespace Spring.UI.Panel.SubPanel.Clan
     internal class ClanPageManager
     {
         LerpHandler_Float lerper;
-        ClanPageState currentState;
+        ClanPageState currentState = ClanPageState.COUNT;
         CreateClanManager createClanManager;
         FindClanByIDManager findClanManager;
         ViewClanInfoManager viewClanInfoManager;
@@ -287,8 +287,8 @@ namespace Spring.UI.Panel.SubPanel.Clan
         }
 
         /// <summary>
-        /// currentState defaults to the enum's first value before any page has been opened. The
-        /// switch assumes the matching manager already exists.
+        /// currentState is COUNT, no page, until a page has been opened, whose manager then
+        /// exists.
         /// </summary>
         public void SetPositionsOnRotate(PanelBase rootPanel)
         {
