@@ -1,10 +1,12 @@
-// Stands in for the platform sign-in services (Google Play Games, Facebook, Game Center) and the maker's
-// PIX account service behind them: their SDKs and accounts cannot be reached here. A sign-in that the
-// player asks for succeeds, with an account made on this machine (the platform's id, its PIX account's
-// id and a display name, all from the machine's and the user's names); the silent try answers signed in
-// once the player has signed in on this machine, across starts until SignOut, as on a device (kept in a
-// small file beside the saves, in Saves/ under the working folder). There are no friends; a saved game is
-// kept there in a file named after the account and the file name; an achievement is taken (logged).
+// Stands in for the platform sign-in services (Google Play Games, Facebook, Game Center) and the
+// maker's PIX account service behind them: their SDKs and accounts cannot be reached here. A sign-in
+// that the player asks for succeeds, with an account made on this machine (the platform's id, its PIX
+// account's id, the player's friend code of 10 of the code keyboard's keys, and a display name, all
+// from the machine's and the user's names); the silent try answers signed in once the player has
+// signed in on this machine, across starts until SignOut, as on a device (kept in a small file beside
+// the saves, in Saves/ under the working folder). There are no platform friends (a friend comes by
+// friend code, through the server); a saved game is kept there in a file named after the account and
+// the file name; an achievement is taken (logged).
 using System;
 using System.Collections.Generic;
 using System.IO;
