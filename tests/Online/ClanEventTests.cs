@@ -250,5 +250,43 @@ namespace Tests.Online
                 Stop(server);
             }
         }
+
+        [Fact]
+        public void GuildAndFriendCodeAnswersKeepEachPlayersCopyInLine()
+        {
+            Game1 game;
+            TcpListener server;
+            StartWithStandIn(out game, out server);
+            try
+            {
+                UserData leader = OtherPlayer(game, "leader0000");
+                UserData member = OtherPlayer(game, "member0000");
+                Assert.Equal(ServerCommunicationErrorType.HTTP_ERROR_404, Answered(game, () => member.FindPartyByID(PartyType.Clan, "999999999999")).error);
+                Answered(game, () => leader.CreateParty(PartyType.Clan, "Guild"));
+                string guild = leader.Partylists.GetThisParty(PartyType.Clan, out _).GetClanDescriptor().ClanID;
+                Answered(game, () => leader.ChangePartyName(PartyType.Clan, "Renamed", guild));
+                Assert.Equal("Renamed", leader.Partylists.GetThisParty(PartyType.Clan, out _).GetClanDescriptor().ClanName);
+
+                // A find reports the guild and leaves the finder's copy as it was; the pending are not counted.
+                Answered(game, () => member.JoinParty(PartyType.Clan, guild));
+                ServerResultsEntry found = Answered(game, () => member.FindPartyByID(PartyType.Clan, guild));
+                Assert.Equal(new object[] { guild, "Renamed", 1 }, new object[] { found.ClanID, found.ClanName, found.MemberCount });
+                Assert.Equal(PartyUserRole.PENDING, member.Partylists.GetThisParty(PartyType.Clan, out _).GetClanDescriptor().playerrole);
+
+                // A kicked member's copy loses the guild on its next query, as does the leader's when it leaves.
+                Answered(game, () => leader.KickUserFromParty(PartyType.Clan, guild, "member0000"));
+                Assert.Equal(ServerCommunicationErrorType.HTTP_ERROR_404, Answered(game, () => member.GetParty(PartyType.Clan)).error);
+                Answered(game, () => leader.ExitParty(PartyType.Clan, guild));
+                member.Partylists.GetThisParty(PartyType.Clan, out bool memberInGuild);
+                leader.Partylists.GetThisParty(PartyType.Clan, out bool leaderInGuild);
+                Assert.False(memberInGuild || leaderInGuild);
+
+                Assert.Equal(ServerCommunicationErrorType.USER_NOT_FOUND, Answered(game, () => leader.AddUserFromFriendCode("nobody0000")).error);
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
     }
 }
