@@ -205,11 +205,12 @@ namespace BrasaVel
                 AddFriend(people, result.partyType, false);
                 PartyList party = Partylists.GetOrCreateParty(result.partyType);
                 party.SetClanDescription(response.PartyID, response.PartyName);
-                party.GetClanDescriptor().MemberCount = result.MemberCount;
-                party.GetClanDescriptor().playerrole = (PartyUserRole)response.MemberRoles[me];
+                ClanDescriptor clan = party.GetClanDescriptor();
+                clan.MemberCount = result.MemberCount;
+                clan.playerrole = (PartyUserRole)response.MemberRoles[me];
                 for (int i = 0; i < response.MemberPIXIDs.Count; i++)
                 {
-                    party.GetClanDescriptor().AddMember(response.MemberPIXIDs[i], (PartyUserRole)response.MemberRoles[i]);
+                    clan.AddMember(response.MemberPIXIDs[i], (PartyUserRole)response.MemberRoles[i]);
                 }
             }
             SetThisUserWantsToSave(true);

@@ -36,7 +36,7 @@ namespace SignIn
 
         public bool IsSignedIn()
         {
-            return LoadGame("signin") != null;
+            return File.Exists(PathOf("signin"));
         }
 
         public bool SignIn(bool Silent)
