@@ -21,6 +21,7 @@ using DecksAndDungeons.PVPMainMenu.SignIn;
 using DecksAndDungeons.PVPPreview;
 using DecksAndDungeons.PVPResults;
 using DecksAndDungeons.PVPTestResults;
+using DecksAndDungeons.Server.SeverQueue;
 using DecksAndDungeons.Server.SeverQueue.UploadMonsters;
 using Microsoft.Xna.Framework;
 using ServerStandIn;
@@ -268,11 +269,14 @@ namespace Tests.PVP
         {
             WithSignedInPVPPlayer((game, player) =>
             {
-                player.pvpstuff.HasShownIntro = true;
                 // Another player's army, uploaded to the stand-in.
                 bool kept = false;
                 new DoUploadMonster(new UploadMonsterRequest(CStatus.GetFakePartyString("Them", PIXID: "them"), "them"), response => kept = true);
                 RunUntil(game, () => kept);
+                // The player's own, by the game's upload queue as the intro's dungeon builder sends
+                // it: the intro is shown and the player is in the server's event.
+                ServerRequestManager.PVP_SubmitMonsterParty(player, out bool noInternet, out bool notSignedIn, false);
+                RunUntil(game, () => player.pvpstuff.HasUploadedAnArmy);
 
                 Open(game, GAMESTATE.PVPMenuSetUp, GAMESTATE.PVPMenu);
                 object gsm = Field(game, "gamestatemanager");
@@ -282,7 +286,7 @@ namespace Tests.PVP
                 RunUntil(game, () => !board.IsWaiting && Field(board, "lebrenderer") != null);
                 // The pixel font's line at the rows' scale 3 fits their 40 px spacing.
                 Assert.Equal(33, AssetContainer.springFont.LineHeight * 3);
-                Assert.Equal("them", Assert.Single(player.pvpstuff.leaderboard.TopTenPlayers_IncludesPlayer).playerscstatus.EnemyPIXID);
+                Assert.Equal("them", player.pvpstuff.leaderboard.TopTenPlayers_IncludesPlayer[0].playerscstatus.EnemyPIXID);
 
                 // Its row, under the heading row.
                 TapUntil(game, new Vector2(512, 190), () => menu.UpdatePVPMainMenu(player, 0.016f), () => Game1.GetNextGameState() == GAMESTATE.PVPPreviewSetUp);
