@@ -74,6 +74,7 @@ namespace DecksAndDungeons.AuctionHouse.AuctionView
             }
             else
             {
+                tbox = null;
                 for (int i = 0; i < player.stats.aslist.AEntries.Count ; i++)
                 {
                     var temp = new AuctionRenderEntry(player.stats.aslist.AEntries[i], player);         
