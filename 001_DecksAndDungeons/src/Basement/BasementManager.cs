@@ -104,6 +104,7 @@ namespace DecksAndDungeons.Basement
 
             }
 
+            bool TransferOpen = transferback != null;
             if ( transferback != null )
             {
                 if ( transferback.UpdateTransferBackManager( player, DeltaTime ) )
@@ -131,6 +132,11 @@ namespace DecksAndDungeons.Basement
             foglayer2.UpdateFogLayer( DeltaTime* 0.2f );
             foglayer3.UpdateFogLayer( DeltaTime* 0.2f );
 
+            // The transfer view takes all input while open, including the frame it closes.
+            if ( TransferOpen )
+            {
+                return;
+            }
 
             if ( repeater.UpdateMenuRepeats(DeltaTime, out var Direction, player.inputmap.HeldButtons[(int)ButtonPressed.AnyRight], player.inputmap.HeldButtons[(int)ButtonPressed.AnyLeft], player.inputmap.HeldButtons[(int)ButtonPressed.AnyUp], player.inputmap.HeldButtons[(int)ButtonPressed.AnyDown ]  ))
             {
