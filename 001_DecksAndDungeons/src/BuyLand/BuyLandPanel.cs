@@ -90,7 +90,7 @@ namespace DecksAndDungeons.BuyLand
             // bought after closing starts.
             if ( !Exiting )
             {
-                if ( pcbutton.UpdatePCButton( new Vector2( -50, 0 ), player ) )
+                if ( pcbutton.UpdatePCButton( Offset + new Vector2( -50, 0 ), player ) )
                 {
                     // The row is added before the save so the saved data includes the new land.
                     player.homelayout.AddRow();
