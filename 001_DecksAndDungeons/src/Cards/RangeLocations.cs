@@ -242,11 +242,12 @@ namespace DecksAndDungeons.Cards
 
             LocationsRight = new Vector2Int[LocationsUp.Length];
             AttackSetRight = new int[LocationsUp.Length];
-            // Rotates (x, y) to (-y, x), e.g. forward (0,-1) becomes (1,0). AttackSetRight is left
-            // all zero, not copied from AttackSetUp.
+            // Rotates (x, y) to (-y, x), e.g. forward (0,-1) becomes (1,0). AttackSetRight is
+            // copied from AttackSetUp.
             for (int X = 0; X < LocationsUp.Length; X++)
             {
                 LocationsRight[X] = new Vector2Int(LocationsUp[X].Y * -1, LocationsUp[X].X);
+                AttackSetRight[X] = AttackSetUp[X];
             }
 
             if(AttackSetUp.Length != LocationsUp.Length)
