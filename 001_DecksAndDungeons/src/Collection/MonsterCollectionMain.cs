@@ -193,9 +193,9 @@ namespace DecksAndDungeons.Collection
             simpletextbox = new SimpleTextBox(string.Format(texttouse, TempC, simplemonsters.Count), 225, true, TextBoxScale, showicon: true);
 
             // Scrolling is only enabled once the last entry lies below 640; Min is the negative
-            // scroll limit, for example a last entry at 900 gives Min = -260. This line also
-            // throws if the list is empty.
-            if (simplemonsters[simplemonsters.Count - 1].Location.Y > 640)
+            // scroll limit, for example a last entry at 900 gives Min = -260. An empty list
+            // leaves Min at zero.
+            if (simplemonsters.Count > 0 && simplemonsters[simplemonsters.Count - 1].Location.Y > 640)
             {
                 Min = simplemonsters[simplemonsters.Count - 1].Location.Y;
                 Min -= 640;
@@ -529,7 +529,7 @@ namespace DecksAndDungeons.Collection
                     DONTPLAYSOUND = true;
                 }
 
-                if (NewlySelected)
+                if (NewlySelected && simplemonsters.Count > 0)
                 {
                     TryToSelectThis(ControllerSelected, ref SelectedThisFrame, player, ref selectedpanel, DONTPLAYSOUND);
                 }
