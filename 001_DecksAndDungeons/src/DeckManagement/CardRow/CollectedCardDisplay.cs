@@ -73,6 +73,7 @@ namespace DecksAndDungeons.DeckManagement.CardRow
 
             // Hit testing uses the same fan offset as drawing so taps land where the card is
             // shown.
+            Offset.X += TotalHeldAtThisLevel * SubCardBuffer * FanOutMultiplier;
             Offset += SubDistance * FanOutMultiplier;
 
             TappedCheckBox = false;
