@@ -73,9 +73,9 @@ namespace DecksAndDungeons.DeckManagement.CardSummary
                     MaxAmount = 2;
                 }
 
-                // Left raises the index and right lowers it, because merge (0), sell (1) and
-                // select all (2) run right to left in the controller order.
-                if (dp == DirectionPressed.Left)
+                // Right raises the index and left lowers it, because merge (0), sell (1) and
+                // select all (2) run left to right on screen.
+                if (dp == DirectionPressed.Right)
                 {
                     if (ControllerSelected < MaxAmount)
                     {
@@ -84,7 +84,7 @@ namespace DecksAndDungeons.DeckManagement.CardSummary
 
                     }
                 }
-                else if (dp == DirectionPressed.Right)
+                else if (dp == DirectionPressed.Left)
                 {
                     if (ControllerSelected > 0)
                     {

@@ -113,7 +113,7 @@ namespace DecksAndDungeons.DeckManagement.RowHading
             {
                 if (sellorbuymanagerForOne != null)
                 {
-                    if (dp == DirectionPressed.Right)
+                    if (dp == DirectionPressed.Left)
                     {
                         if (ControllerSelectedIndex < 1)
                         {
@@ -121,7 +121,7 @@ namespace DecksAndDungeons.DeckManagement.RowHading
                             SoundEffectsManager.PlaySpecificSound(SoundEffectType.PopClick, -0.5f, 0.2f, 0);
                         }
                     }
-                    else if (dp == DirectionPressed.Left)
+                    else if (dp == DirectionPressed.Right)
                     {
                         if (ControllerSelectedIndex > 0)
                         {
