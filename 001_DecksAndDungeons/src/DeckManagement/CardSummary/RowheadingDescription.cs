@@ -84,9 +84,9 @@ namespace DecksAndDungeons.DeckManagement.CardSummary
 					// index, so several copies at one level give a single line.
 					if (i == 0 || i > 0 && collectedcard[SelectedSubCardWhenInMergeView[i - 1]].Level != collectedcard[SelectedSubCardWhenInMergeView[i]].Level)
 					{
-						if (collectedcard.Count < i)
+						if (SelectedSubCardWhenInMergeView[i] < collectedcard.Count)
 						{
-							Text += "~" + "Damage L" + (collectedcard[SelectedSubCardWhenInMergeView[i]].Level + 1).ToString() + ": " + System.Math.Round(CardData.GetCardInfo(cardtype).GetDamage(collectedcard[i].Level), 1).ToString();
+							Text += "~" + "Damage L" + (collectedcard[SelectedSubCardWhenInMergeView[i]].Level + 1).ToString() + ": " + System.Math.Round(CardData.GetCardInfo(cardtype).GetDamage(collectedcard[SelectedSubCardWhenInMergeView[i]].Level), 1).ToString();
 						}
 
 
