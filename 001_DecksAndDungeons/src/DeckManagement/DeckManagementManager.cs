@@ -250,6 +250,7 @@ namespace DecksAndDungeons.DeckManagement
                                 if (!player.cardCollection.heldcards[i].CardIsInUse())
                                 {
                                     CardsRequired--;
+                                    TotalCardsInUse++;
                                     player.cardCollection.heldcards[i].SetCardIsInDeck(true);
                                 }
                             }
