@@ -66,10 +66,10 @@ namespace DecksAndDungeons.DungeonGen
                     Size = new Vector2Int(8, 4);
                     ForcedSize = true;
                 }
-                else if (TutorialManager.ActiveTutorial == TutorialType.CatchAPet_New)
+                else if (TutorialManager.ActiveTutorial == TutorialType.CatchAPet_New && Tutorials.Special.CatchAMonster.Thistutorialsection == Tutorials.Special.ThisTutorialSection.TeachCatching)
                 {
                     ForcedSize = true;
-                    // If the section is not TeachCatching, Size is left unset here.
+                    // Other sections fall through to the room sizing below.
                     if (Tutorials.Special.CatchAMonster.Thistutorialsection == Tutorials.Special.ThisTutorialSection.TeachCatching)
                         Size = new Vector2Int(8, 5);
                 }
