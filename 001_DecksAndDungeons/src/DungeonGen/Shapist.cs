@@ -176,7 +176,7 @@ namespace DecksAndDungeons.DungeonGen
 
         /// <summary>
         /// Cuts two or four corner rectangles to leave a T or, when IsPlus, a cross.
-        /// Force2X2SpaceForExit widens the minimum remaining span and always makes a cross.
+        /// Force2X2SpaceForExit widens the minimum remaining span and makes a cross when both sides are longer than 4.
         /// </summary>
         private static void DoShapist_T(Random random, Vector2Int Size, TileDescription[,] tiles, bool IsPlus, bool IsBoss, bool AllWallsDivideByTwo, bool Force2X2SpaceForExit)
         {
@@ -213,10 +213,10 @@ namespace DecksAndDungeons.DungeonGen
 
 
             // Sets the upper bound for the default random cut sizes below; 3 when an exit needs
-            // space.
+            // space and both sides are longer than 4.
             int LeastAmount = 2;
 
-            if (Force2X2SpaceForExit)
+            if (Force2X2SpaceForExit && Size.X > 4 && Size.Y > 4)
             {
                 LeastAmount = 3;
                 IsPlus = true;
