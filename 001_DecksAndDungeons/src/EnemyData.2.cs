@@ -1772,11 +1772,13 @@ namespace DecksAndDungeons
 						break;
 					case (CharacterType.GreatDragon):
                         profiles[(int)enemytype] = new EnemyProfile(enemy);
-						profiles[(int)enemytype].MergeBehavior(GetEnemyProfile(CharacterType.GreatDragon));
+						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
+						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
                         break;
                     case (CharacterType.Patch):
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
-						profiles[(int)enemytype].MergeBehavior(GetEnemyProfile(CharacterType.Patch));
+						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
+						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
 						break;
 					case >= CharacterType.G_First_Brazier and <= CharacterType.G_Fore_Eighteen:
 						// The tower guardians fight as plain monsters, on their own records.
