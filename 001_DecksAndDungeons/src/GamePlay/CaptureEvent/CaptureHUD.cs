@@ -398,7 +398,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
             else
             {
                 TextFunctions.DrawJustifiedText(PowerBarMonster.MonsterName, 1 * Galvovio.ScreenRationReductionMultiplier.Y, new Vector2(512, 119 + lerper.Value * -400), new Color(ColourData.Gold), 1, AssetContainer.ChevyRayRoundabout, AssetContainer.pointspritebatch05, false, true);
-                TextFunctions.DrawJustifiedText(Localization.GetText(187), 1 * Galvovio.ScreenRationReductionMultiplier.Y, new Vector2(512, 89 + lerper.Value * -400), new Color(ColourData.Gold), 1, AssetContainer.ChevyRayRoundabout, AssetContainer.pointspritebatch05, false, true);
+                TextFunctions.DrawJustifiedText(Localization.GetText(CaptureBlock ? 446 : 187), 1 * Galvovio.ScreenRationReductionMultiplier.Y, new Vector2(512, 89 + lerper.Value * -400), new Color(ColourData.Gold), 1, AssetContainer.ChevyRayRoundabout, AssetContainer.pointspritebatch05, false, true);
             }
 
             // lerper.Value of 1 places the button a full 768-pixel screen below, and 0 puts it in
