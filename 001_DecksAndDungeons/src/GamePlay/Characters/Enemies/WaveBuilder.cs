@@ -706,9 +706,9 @@ namespace DecksAndDungeons.GamePlay.Characters.Enemies
                             // and w falls below 1 as the enemy's RepLock rises past the peak.
                             // Example: TargetPeak -5, TSD -3 gives w = 1 - 0.6 = 0.4, and a rarity
                             // of 10 becomes (10 * 0.4) * 0.5 = 2. A shortfall larger than
-                            // -TargetPeak makes w negative. Example: TargetPeak -5, TSD -6 gives w
-                            // = -0.2.
-                            float w = 1f - (TSD / (float)TargetPeak);
+                            // -TargetPeak, or a TargetPeak of 0, gives w = 0. Example: TargetPeak
+                            // -5, TSD -6 gives w = 0.
+                            float w = TargetPeak == 0 ? 0f : Math.Max(0f, 1f - (TSD / (float)TargetPeak));
 
                             randomenemies[i].Rarity = (int)((randomenemies[i].Rarity * w) * 0.5f);
                             if (randomenemies[i].Rarity < 0) throw new Exception("kdf");
