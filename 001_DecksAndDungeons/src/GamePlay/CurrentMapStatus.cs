@@ -995,13 +995,13 @@ namespace DecksAndDungeons.GamePlay
                     }
                     else if (potential[i].TileLocation.Y > StartLoc.Y)
                     {
-                        if (potential[i].TileLocation.Y < TileMath.BottomRight.Y - 1)
+                        if (potential[i].TileLocation.Y < TileMath.BottomRight.Y)
                         {
-                            if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X - 1, potential[i].TileLocation.Y + 1), false, false, false))
+                            if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X - 1, potential[i].TileLocation.Y), false, false, false))
                             {
                                 potential.RemoveAt(i);
                             }
-                            else if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X + 1, potential[i].TileLocation.Y + 1), false, false, false))
+                            else if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X + 1, potential[i].TileLocation.Y), false, false, false))
                             {
                                 potential.RemoveAt(i);
                             }
@@ -1009,13 +1009,13 @@ namespace DecksAndDungeons.GamePlay
                     }
                     else if (potential[i].TileLocation.Y < StartLoc.Y)
                     {
-                        if (potential[i].TileLocation.Y > 0)
+                        if (potential[i].TileLocation.Y >= TileMath.TopLeft.Y)
                         {
-                            if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X - 1, potential[i].TileLocation.Y - 1), false, false, false))
+                            if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X - 1, potential[i].TileLocation.Y), false, false, false))
                             {
                                 potential.RemoveAt(i);
                             }
-                            else if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X + 1, potential[i].TileLocation.Y - 1), false, false, false))
+                            else if (IsThisBlocked(new Vector2Int(potential[i].TileLocation.X + 1, potential[i].TileLocation.Y), false, false, false))
                             {
                                 potential.RemoveAt(i);
                             } 
@@ -1121,10 +1121,9 @@ namespace DecksAndDungeons.GamePlay
             {
                 for (int i = 1; i < Range + 1; i++)
                 {
-                    // The bounds are exclusive at both ends, so the outermost row or column is
-                    // never reached. Grid indexing uses StartLoc directly while IsThisBlocked
-                    // treats it as play-area coordinates.
-                    if (i + StartLoc.Y < TileMath.BottomRight.Y - 1)
+                    // The bounds include the outermost row or column at both ends. Grid indexing
+                    // uses StartLoc directly while IsThisBlocked treats it as play-area coordinates.
+                    if (i + StartLoc.Y < TileMath.BottomRight.Y)
                     {
                         if (!IsThisBlocked(StartLoc + new Vector2Int(0, i), false, GetPlayer, !GetPlayer))
                         {
@@ -1150,7 +1149,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 for (int i = 1; i < Range + 1; i++)
                 {
-                    if (StartLoc.Y - i > 0)
+                    if (StartLoc.Y - i >= 0)
                     {
                         if (!IsThisBlocked(StartLoc + new Vector2Int(0, -i), false, GetPlayer, !GetPlayer))
                         {
@@ -1176,7 +1175,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 for (int i = 1; i < Range + 1; i++)
                 {
-                    if (StartLoc.X - i > 0)
+                    if (StartLoc.X - i >= 0)
                     {
                         if (!IsThisBlocked(StartLoc + new Vector2Int(-i, 0), false, GetPlayer, !GetPlayer))
                         {
@@ -1202,7 +1201,7 @@ namespace DecksAndDungeons.GamePlay
             {
                 for (int i = 1; i < Range + 1; i++)
                 {
-                    if (StartLoc.X + i < TileMath.BottomRight.X - 1)
+                    if (StartLoc.X + i < TileMath.BottomRight.X)
                     {
                         if (!IsThisBlocked(StartLoc + new Vector2Int(i, 0), false, GetPlayer, !GetPlayer))
                         {
