@@ -215,7 +215,7 @@ namespace DecksAndDungeons.GamePlay.Deck
                 {
                     for (int i = 0; i < CardIndexes.Count; i++)
                     {
-                        if (cards[CardIndexes[i]].X == (int)TryAndGetThis)
+                        if (cards[CardIndexes[i]].X == (int)TryAndGetThis && !CardIndexesStillInHand.Contains(CardIndexes[i]))
                         {
                             index = i;
                             break;
