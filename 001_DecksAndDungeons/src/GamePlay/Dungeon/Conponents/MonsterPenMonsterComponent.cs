@@ -16,6 +16,7 @@ namespace DecksAndDungeons.GamePlay.Dungeon.Conponents
     class MonsterPenMonsterComponent : DungeonComponentBase
     {
         private List<MovingMonster> movingmonsters;
+        private CharacterType shownmonster;
 
         public MonsterPenMonsterComponent(GalvoVio.Vector2Int _TileLocation, Player player) : base(ComponentType.MonsterPen, _TileLocation)
         {
@@ -78,6 +79,12 @@ namespace DecksAndDungeons.GamePlay.Dungeon.Conponents
             
 
           
+            // Sprites of a different monster are dropped so sprites for the pet now here get created.
+            if (monsterhere != CharacterType.Count && monsterhere != shownmonster)
+            {
+                movingmonsters.Clear();
+            }
+            shownmonster = monsterhere;
             // Loops over the larger of the pet count and the sprite count, so existing sprites are
             // updated and missing ones are created.
             for (int i =0; i < Math.Max(count, movingmonsters.Count); i ++)
