@@ -85,9 +85,8 @@ namespace DecksAndDungeons.GamePlay.Dungeon
                 int YExtra = 10;
 
                 // The border adds Extra columns on each side (for example width 20 gives 50
-                // columns). Its height is NotYLimit times 20, which is a product, not NotYLimit
-                // plus 20.
-                PC_Groundungeontiles = new DungeonTileRenderer[NotXLimit + Extra * 2, NotYLimit*(YExtra*2)];
+                // columns). Its height is NotYLimit plus YExtra rows on each side.
+                PC_Groundungeontiles = new DungeonTileRenderer[NotXLimit + Extra * 2, NotYLimit + YExtra * 2];
                 for (int j = 0; j < PC_Groundungeontiles.GetLength(1); j++)
                 {
                     for (int i = 0; i < PC_Groundungeontiles.GetLength(0); i++)
