@@ -142,10 +142,10 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
                 {
                     for (int i = 0; i < locs.Count; i++)
                     {
-                        // A tile passes when it is outside the play area or is not a wall or hole.
+                        // A tile passes when it is inside the play area and is not a wall or hole.
                         // Blocked tiles are returned as soon as they are met, so the first blocked
                         // or attackable tile in list order wins.
-                        if (!TileMath.ThisIsInThePlayArea(locs[i]) || (!CurrentMapStatus.IsWallOrHole(locs[i])))
+                        if (TileMath.ThisIsInThePlayArea(locs[i]) && (!CurrentMapStatus.IsWallOrHole(locs[i])))
                         {
                             if (CurrentMapStatus.IsThisBlocked(locs[i], false))
                             {
