@@ -107,8 +107,8 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
 
             }
 
-            // The sprites point up, so Up and every unlisted direction keep the existing rotation:
-            // Right is +90 degrees, Left -90, Down 180.
+            // The sprites point up, so Up is 0 degrees and every unlisted direction keeps the
+            // existing rotation: Right is +90 degrees, Left -90, Down 180.
             switch (facingthisway)
             {
                 case DirectionPressed.Right:
@@ -119,6 +119,9 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Attacks
                     break;
                 case DirectionPressed.Down:
                     this.Rotation = MathHelper.Pi;
+                    break;
+                case DirectionPressed.Up:
+                    this.Rotation = 0;
                     break;
                 default: break;
 
