@@ -85,9 +85,8 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Status
                 if (PlayerDir.PlayerLiveStats.CurentChallenge == PlayerDir.Challenges.Summer_ChallengeType.DoubleStrengthEnemies)
                 {
 
-                    // The double-strength challenge doubles the received damage but not
-                    // ActualDamageToApply, so absorb converts only up to the undoubled amount into
-                    // healing.
+                    // The double-strength challenge doubles the received damage, and absorb can
+                    // turn all of the doubled hit into healing, as CharacterStatus.DoDamage does.
                     DamageRecieve = DamageRecieve * 2;
 
 
@@ -99,12 +98,13 @@ namespace DecksAndDungeons.GamePlay.HUD.CHaracterHUD.Status
                 {
                     // Absorb reduces the hit and heals the hero by the amount absorbed. Example:
                     // MaxDamage 5, absorb 3: received 2, absorbed 3, absorb left 0, hero +3.
+                    int DamageBeforeAbsorb = DamageRecieve;
                     DamageRecieve -= CurAbsorb;
 
                     int AbsorbedDamage = ActualDamageToApply - DamageRecieve;
 
                     if (DamageRecieve < 0) { DamageRecieve = 0; }
-                    AbsorbedDamage = ActualDamageToApply - DamageRecieve;
+                    AbsorbedDamage = DamageBeforeAbsorb - DamageRecieve;
 
 
                     if (AbsorbedDamage > 0) { CurAbsorb -= AbsorbedDamage; }
