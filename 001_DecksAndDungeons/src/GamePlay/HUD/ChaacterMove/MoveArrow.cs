@@ -16,9 +16,9 @@ namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
             switch (direction)
             {
                 case DirectionPressed.Up:
-                    // The sprite's unrotated art points right, so Right needs no rotation; the
+                    // The sprite's unrotated art points up, so Up needs no rotation; the
                     // other directions turn it by quarter turns from there.
-                    Rotation = (float)Math.PI / 2f;
+                    Rotation = 0f;
                     break;
 
                 case DirectionPressed.Down:
@@ -30,6 +30,7 @@ namespace DecksAndDungeons.GamePlay.HUD.ChaacterMove
                     break;
 
                 case DirectionPressed.Right:
+                    Rotation = (float)Math.PI / 2f;
                     break;
             }
             // The origin is re-centred after rotation is set, then pushed down one tile so the
