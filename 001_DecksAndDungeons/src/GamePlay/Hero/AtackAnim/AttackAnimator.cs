@@ -685,7 +685,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
                         attackvalues.SetUpFluffy(Parent.Ref_characterstatus.Fluffyness);
                     }
 
-                    if (CurrentMapStatus.AttackedThisTile(Parent.IsPlayerCharacter, AttackTheseLocations[AttackIndex], attackvalues, MathStuff.GetVectorToRadians(StartLocation - TargetLocation) + (float)(Math.PI / 2), Parent.charactertype, specialcontroller))
+                    if (AttackTheseLocations.Count > 0 && CurrentMapStatus.AttackedThisTile(Parent.IsPlayerCharacter, AttackTheseLocations[AttackIndex], attackvalues, MathStuff.GetVectorToRadians(StartLocation - TargetLocation) + (float)(Math.PI / 2), Parent.charactertype, specialcontroller))
                     {
                         SoundEffectsManager.PlaySpecificSound(WeaponCollide, WeaponCollidePitch, 1f);
                     }
@@ -851,7 +851,7 @@ namespace DecksAndDungeons.GamePlay.Hero.AtackAnim
 
             for (int i = 0; i < AttackTheseLocations.Count; i++)
             {
-                currentprojectiles.Add(GamePlayManager.projectilemanager.LaunchProjectile(StartLocation, AttackTheseLocations[AttackIndex], attackinfo.projectiltype));
+                currentprojectiles.Add(GamePlayManager.projectilemanager.LaunchProjectile(StartLocation, AttackTheseLocations[i], attackinfo.projectiltype));
 
                 // Blunderbuss pellets get staggered flight times. Pellet 0 takes 0.1 seconds,
                 // pellets 1 to 3 take 0.13 to 0.18 seconds, and pellets from 4 on take 0.18 to
