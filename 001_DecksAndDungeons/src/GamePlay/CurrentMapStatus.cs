@@ -743,9 +743,9 @@ namespace DecksAndDungeons.GamePlay
                     {
                         if(currentmaptiles[location.X, location.Y].tileobjects[t].ElementalFirecomponent != null)
                         {
-                            if (currentmaptiles[location.X, location.Y].tileobjects[t].ElementalFirecomponent.GetDamage(false) > HighestDamage)
+                            if (currentmaptiles[location.X, location.Y].tileobjects[t].ElementalFirecomponent.GetDamage(true) > HighestDamage)
                             {
-                                HighestDamage = currentmaptiles[location.X, location.Y].tileobjects[t].ElementalFirecomponent.GetDamage(false);
+                                HighestDamage = currentmaptiles[location.X, location.Y].tileobjects[t].ElementalFirecomponent.GetDamage(true);
                             }
                         }
                         else

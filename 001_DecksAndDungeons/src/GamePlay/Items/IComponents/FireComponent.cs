@@ -47,7 +47,7 @@ namespace DecksAndDungeons.GamePlay.Items.IComponents
             if(IsElementalFire == true) 
             {
                 //Aleady dead from scaled fire
-                if(GetDamage() != ElementalFireDamage_Biggest)
+                if(GetDamage(true) != ElementalFireDamage_Biggest)
                 {
                     return;
                 }
