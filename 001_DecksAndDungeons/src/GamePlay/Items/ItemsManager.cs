@@ -20,9 +20,6 @@ namespace DecksAndDungeons.GamePlay.Items
         /// </summary>
         public ItemsManager(Player player, int TotalEnemies, System.Random SeededRnd, bool ThisWaveHasSpores)
         {
-            // The incoming generator is replaced by one seeded with 10, so every placement below
-            // that uses SeededRnd repeats identically from wave to wave.
-            SeededRnd = new System.Random(10);
             itemsonmap = new ItemsOnMapManager();
             player.stats.GetTrueSkill(false, GameFlags.SelectedDungeon, out bool isUnlocked, false);
             if (player.livestats.DoBoss == true)
