@@ -34,6 +34,7 @@ namespace DecksAndDungeons.GamePlay.Items.OnMap
                     itemstorender[x].ParentLocation.Y < Locat.Y &&
                     itemstorender[x].IsPotOrCrate())
                 {
+                    CurrentMapStatus.RemoveItemOrEffect(itemstorender[x].ParentLocation, itemstorender[x]);
                     itemstorender.RemoveAt(x);
                 }
             }
