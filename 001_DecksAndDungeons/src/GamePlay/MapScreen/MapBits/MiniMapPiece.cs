@@ -356,7 +356,7 @@ namespace DecksAndDungeons.GamePlay.MapScreen.MapBits
                     rendarables[a].DrawRenderable(MainFloor.vLocation + Offset, REF_roomandexits, spritebatch, ForcedToZero);
                 }
 
-                if (HasHiro)
+                if (HasHiro && XLoc == MapSeedData.CurrentLocation.X && YLoc == MapSeedData.CurrentLocation.Y)
                 {
                     Hiro.fAlpha = 1;
                     if (!CanPlayGame)
