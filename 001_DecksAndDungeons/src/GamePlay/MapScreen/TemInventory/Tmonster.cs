@@ -28,11 +28,11 @@ namespace DecksAndDungeons.GamePlay.MapScreen.TemInventory
             simplerenderer = new SimpleEnemyRenderer(monstercaptured, false,SKIN);
             simplerenderer.scale = RenderMath.GetPixelSizeBestMatch(1);
             Vscale = new Vector2(32, 32 * Galvovio.ScreenRatioUpwardsMultiplier.Y) * simplerenderer.scale;
-            // When a sprite is wider or taller than 30 pixels, the scale is multiplied by its
-            // largest side divided by 30.
+            // When a sprite is wider or taller than 30 pixels, the scale is multiplied by 30
+            // divided by its largest side.
             if (simplerenderer.DrawRect.Width > 30 || simplerenderer.DrawRect.Height > 30)
             {
-                simplerenderer.scale = simplerenderer.scale * (Math.Max(simplerenderer.DrawRect.Width, simplerenderer.DrawRect.Height) / 30f);
+                simplerenderer.scale = simplerenderer.scale * (30f / Math.Max(simplerenderer.DrawRect.Width, simplerenderer.DrawRect.Height));
             }
             // Scale is kept so it can be multiplied afresh each frame, not compounded.
             BASESCALE = simplerenderer.scale;
