@@ -102,6 +102,7 @@ namespace DecksAndDungeons.GenericUI
 			if (IsRogueStore && rewardtype ==  BattlePassDisplay.RewardType.AnyCard)
 			{
 				DrawRect = new Rectangle(376, 689, 46, 60);
+				scale *= 0.2f * Galvovio.UltraWideSreenDownardsMultiplier;
 
 				MouseOver = new GameObject();
 				MouseOver.DrawRect = new Rectangle(274, 666, 54, 68);
