@@ -121,10 +121,10 @@ namespace DecksAndDungeons.GenericUI
             TileInfo tileinfo = TileData.GetThisTileInfo( tiletype);
 
 
-            // A type with no footprint gets a single tile. Origin is not updated in that case, so
-            // SetLocation still uses the origin from the previous SetUp.
+            // A type with no footprint gets a single tile with its origin at (0,0).
             if (tileinfo.FootPrintSize == null)
             {
+                Origin = new Vector2Int(0, 0);
                 selectiontiles = new SelectionTile[1, 1];
                 selectiontiles[0, 0] = new SelectionTile();
                 return;
