@@ -115,7 +115,7 @@ namespace DecksAndDungeons.GenericUI
         public void SetRed()
         {
             nineslicer = new GameObjectNineSlice(new Rectangle(145, 650, 21, 21), 7,-1);
-            nineslicerMouseOver = new GameObjectNineSlice(new Rectangle(0, 650, 21, 21), 7,-1);
+            nineslicerMouseOver = new GameObjectNineSlice(new Rectangle(167, 650, 21, 21), 7,-1);
             nineslicer.scale=2.0f;
             nineslicerMouseOver.scale=2.0f;
             TXT.SetAllColours(ColourData.Gold);
