@@ -180,16 +180,14 @@ namespace DecksAndDungeons.GenericUI.TopBarUI
             else if (reward == BattlePassDisplay.RewardType.Pill)
             {
                 CUrrecnyValue = player.stats.GetPills();
-                // Once either capped currency reaches 99, Max latches and is never cleared, so the
-                // max label stays even if the count drops later.
-                if (CUrrecnyValue >= 99)
-                    Max = true;
+                // Once either capped currency reaches 99, Max is set, and it clears again when the
+                // count drops below 99.
+                Max = CUrrecnyValue >= 99;
             }
             else if (reward == BattlePassDisplay.RewardType.Merc)
             {
                 CUrrecnyValue = player.stats.GetAutoPlay();
-                if (CUrrecnyValue >= 99)
-                    Max = true;
+                Max = CUrrecnyValue >= 99;
             }
             else if (reward == BattlePassDisplay.RewardType.Dust)
             {
