@@ -81,7 +81,7 @@ namespace DecksAndDungeons.IAPStore.IAPSUmmary.ScreenManagers
 				{
 					watchadverts.DrawWatchAdvertButton(Location, AssetContainer.pointspritebatch03);
 				}
-				redlight.DrawRedLight(Location + new Vector2(-96, -20));
+				redlight.DrawRedLight(Location + new Vector2(-96, -20), ForceTopBatch);
 
 				qshard.scale = 2;
 				qshard.DrawQ_Shard(Location + new Vector2(85, -5), AssetContainer.pointspritebatch05);
