@@ -153,6 +153,7 @@ namespace DecksAndDungeons.LevelSelect
                     boxxx = null;
                     AUtoPlayYes = null;
                     AutoPlayNo_NormalD = null;
+                    UseAllMercenaries = null;
                     question = null;
                 }
                 if (boxxx != null)
