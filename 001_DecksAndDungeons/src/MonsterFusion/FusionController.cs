@@ -555,7 +555,7 @@ namespace DecksAndDungeons.MonsterFusion
                 else if (controlleraction == DirectionPressed.Right)
                 {
                     // Moving right only works on rows that show a second button.
-                    if (SubButtonSelected == 0)
+                    if (SubButtonSelected == 0 && petmonsters.Count > 0)
                     {
                         if (petmonsters[ControllerSelectedIndex].Buttons == 2)
                         {
