@@ -264,9 +264,9 @@ namespace DecksAndDungeons.Overworld.BuyMonsterPen
                         player.inputmap.ClearAllInput(player);
                         int ID;
                         // The payout is read before SoldThisMonster removes the pet, since the
-                        // lookup afterwards would not find it. Level 0 pays 50 and level 3 pays
-                        // 200, which is not the GetSellValue shown in the popup.
-                        int Earning = 50 * (player.petmonsters.GetThisMonsterPet(Overworld.OverworldSelection.OverworldSelectManager.SelectedTile, out ID).Level + 1);
+                        // lookup afterwards would not find it. It is the same GetSellValue shown
+                        // in the popup.
+                        int Earning = player.petmonsters.GetThisMonsterPet(Overworld.OverworldSelection.OverworldSelectManager.SelectedTile, out ID).GetSellValue();
                         player.petmonsters.SoldThisMonster(Overworld.OverworldSelection.OverworldSelectManager.SelectedMonsterInBuilding, Overworld.OverworldSelection.OverworldSelectManager.SelectedTile);
                         GameFlags.ScrubAllMonsterPens = true;
                         player.stats.Givegc(Earning);
