@@ -127,9 +127,14 @@ namespace DecksAndDungeons.Overworld.verWorldRendering
 
                 if (TileData.IsBlocking(layoutentries[Location.X, Location.Y].tiletype) == true)
                 {
-                    // Collision is removed only at the tile that was sold, not across the whole
-                    // footprint.
-                    Assets.Code.GalvoVio.Collision.CollisionSet.RemoveThisCollision(Location);
+                    // Collision is removed across the whole footprint.
+                    for (int x = 0; x < tileinfo.FootPrintSize.X; ++x)
+                    {
+                        for (int y = 0; y < tileinfo.FootPrintSize.Y; ++y)
+                        {
+                            Assets.Code.GalvoVio.Collision.CollisionSet.RemoveThisCollision(new Vector2Int(VParentLocation.X + x - Divergance.X, VParentLocation.Y + y - Divergance.Y));
+                        }
+                    }
                 }
 
                 for (int x = 0; x < tileinfo.FootPrintSize.X; ++x)
