@@ -190,16 +190,15 @@ namespace DecksAndDungeons.PVPMainMenu.DungeonBuilder.ArmyPicker
             if(simplerenderer!=null)
             simplerenderer.DrawSimpleEnemyRenderer(Location + Offset);
 
-            if (icon!=null)
+            if (icon!=null && simplerenderer!=null)
             {
-                // Assumes a renderer exists whenever the icon does, so an emptied slot with a
-                // badge cannot be drawn.
+                // The badge is placed relative to the renderer, so an emptied slot shows no badge.
                 icon.vLocation = Location + Offset + simplerenderer.vLocation;
                 icon.vLocation += new Vector2(10, -10 * Galvovio.ScreenRatioUpwardsMultiplier.Y) * simplerenderer.scale;
                 icon.DrawStatusIcon();
             }
 
-            if(Level>-1)
+            if(Level>-1 && simplerenderer!=null)
             {
                 TextFunctions.DrawTextWithDropShadow("L" + (Level +1).ToString(), simplerenderer.scale*0.07f, Location + Offset+new Vector2(-5,5 * Galvovio.ScreenRatioUpwardsMultiplier.Y)* simplerenderer.scale, Color.Goldenrod, 1, AssetContainer.CleanFont, AssetContainer.pointspritebatch03, false, true);
             }
