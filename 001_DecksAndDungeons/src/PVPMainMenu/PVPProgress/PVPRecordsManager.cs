@@ -69,17 +69,26 @@ namespace DecksAndDungeons.PVPMainMenu.PVPProgress
             {
                 waitscreen.UpdateWaitTextRenderer(DeltaTime);
             }
-            else
+            else if (!Failed)
             {
 
                 if (battleresulttable == null)
                 {
-                    // Dropping the wait screen is what switches drawing to the table and lets the
-                    // close button appear.
-                    waitscreen = null; 
-                    battleresulttable = new BattleResultTable(player);
+                    if (player.pvpstuff.GetPVPBattleRecordsResult != DataBinding.GameData.DecksServerResponseType.Success)
+                    {
+                        waitscreen.ForceText(GalvoVio.Localization.Localization.GetText(973));
+                        Failed = true;
+                    }
+                    else
+                    {
+                        // Dropping the wait screen is what switches drawing to the table and lets the
+                        // close button appear.
+                        waitscreen = null; 
+                        battleresulttable = new BattleResultTable(player);
+                    }
                 }
-                battleresulttable.UpdateBattleResultTable(DeltaTime, player);
+                if (battleresulttable != null)
+                    battleresulttable.UpdateBattleResultTable(DeltaTime, player);
             }
 
             if (waitscreen==null ||Failed)
