@@ -27,9 +27,12 @@ namespace DecksAndDungeons.PVPResults
 		PVPResultsWaitScreen waitscreen;
 		PVP_ProgressDisplay pvpprogressdisplay;
 		DebugStatus debugstatus;
+		MedalType medalbefore;
 
 		public PVPResultsManager(Player player)
 		{
+			int rnk, scr;
+			medalbefore = player.pvpstuff.GetMyMedal(out rnk, out scr, false);
 			// Status line without reward claiming; -1 means there is no event to claim.
 			debugstatus = new DebugStatus(false, -1);
 			// Creating the wait screen starts the upload straight away.
@@ -107,7 +110,7 @@ namespace DecksAndDungeons.PVPResults
 							//OK
 							if (OK.UpdateTextButton(player, Vector2.Zero, DeltaTime, 0f) || player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm])
 							{
-								pvpprogressdisplay = new PVP_ProgressDisplay(player, waitscreen);
+								pvpprogressdisplay = new PVP_ProgressDisplay(player, waitscreen, medalbefore);
 								player.inputmap.PressedThisFrame[(int)PlayerDir.ButtonPressed.Confirm] = false;
 								return;
 							}

@@ -22,15 +22,14 @@ namespace DecksAndDungeons.PVPResults
 		PopLerper popler;
 		PVPMedal medal;
 		PVPMedal NEwMedal;
-		public PVP_ProgressDisplay(Player player , PVPResultsWaitScreen waitscreen)
+		public PVP_ProgressDisplay(Player player , PVPResultsWaitScreen waitscreen, MedalType medaltype)
 		{
 			lerper = new LerpHandler_Float();
 			lerper.SetLerp(true, 1f, 0, 3f, false);
 			int Extrapvp;
 			int rankbits;
-			// The medal is asked for twice with the same arguments, and a new medal shows only
-			// when the two results differ.
-			MedalType medaltype = player.pvpstuff.GetMyMedal(out Extrapvp, out rankbits, false);
+			// medaltype is the medal from before the battle, and a new medal shows only when the
+			// medal now differs from it.
 			string text = Localization.GetText(744);
 			if (!player.livestats.v)
 			{
