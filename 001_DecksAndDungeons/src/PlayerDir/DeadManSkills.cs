@@ -38,8 +38,8 @@ namespace DecksAndDungeons.PlayerDir
             {
                 while(Unique)
                 {
-                    // With 18 or more items, redrawing stops and Revive is offered instead.
-                    if(DeadmansItems.Count >= 18)
+                    // With 17 or more items, redrawing stops and Revive is offered instead.
+                    if(DeadmansItems.Count >= 17)
                     {
                         leftskill = SkillItem.Revive;
                         Unique = false;
@@ -53,13 +53,14 @@ namespace DecksAndDungeons.PlayerDir
             }
 
             rghtskillitem = (SkillItem)Game1.Rnd.Next(0, 17);
-             // The right skill is also redrawn when it equals the left one.
-             Unique = HasThisSkill(leftskill) || rghtskillitem == leftskill;
+             // The right skill is also redrawn when it equals the left one, so redrawing stops
+             // at 16 items, where the held skills and the left one can cover all 17.
+             Unique = HasThisSkill(rghtskillitem) || rghtskillitem == leftskill;
             if(Unique)
             {
                 while(Unique)
                 {
-                    if (DeadmansItems.Count >= 18)
+                    if (DeadmansItems.Count >= 16)
                     {
                         rghtskillitem = SkillItem.Revive;
                         Unique = false;
@@ -67,7 +68,7 @@ namespace DecksAndDungeons.PlayerDir
                     else
                     {
                         rghtskillitem = (SkillItem)Game1.Rnd.Next(0, 17);
-                        Unique = HasThisSkill(leftskill) || rghtskillitem == leftskill;
+                        Unique = HasThisSkill(rghtskillitem) || rghtskillitem == leftskill;
                     }
                 }
             }
