@@ -74,6 +74,9 @@ namespace DecksAndDungeons.PlayerDir.PVP
             }
 
             HasBeenUploaded = deepcopythis.HasBeenUploaded;
+            ScoreForThisOpponent = deepcopythis.ScoreForThisOpponent;
+            RankForThisOpponent = deepcopythis.RankForThisOpponent;
+            EnemyPIXID = deepcopythis.EnemyPIXID;
         }
 
         /// <summary>
