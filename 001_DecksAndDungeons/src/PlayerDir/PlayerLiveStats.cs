@@ -497,8 +497,12 @@ namespace DecksAndDungeons.PlayerDir
             }
 
             // If nothing was gained (already full or NRG of 0), the text with ID 933 is shown.
-            // Otherwise text 934 is formatted with the real gain. The particlemanager null check
-            // above does not cover these two calls.
+            // Otherwise text 934 is formatted with the real gain. Both calls are skipped when
+            // particlemanager is null.
+            if (GamePlayManager.particlemanager == null)
+            {
+                return;
+            }
             if (oldEnergy == CurrentEnergy)
             {
                 GamePlayManager.particlemanager.CreateParticles(ParticleType.EnergyValue, 1, Position, Localization.GetText(933));
