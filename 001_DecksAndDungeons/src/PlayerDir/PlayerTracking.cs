@@ -86,7 +86,7 @@ namespace DecksAndDungeons.PlayerDir
         }
         public string[] GetTotalChallengesStarted(Player player)
         {
-            return new string[] { "ChallengesStarted", player.livestats.NextChallenge.challengetype.ToString() };
+            return new string[] { "ChallengesStarted", player.challengestats.TotalChallengesStarted.ToString() };
         }
         public string[] GetTotalChallengesRejected(Player player)
         {
