@@ -529,7 +529,7 @@ namespace DecksAndDungeons.PlayerDir
 
 			HeldButtons [0] |= genericinput.Controller_Xbox_A_ButtonHeld;
 
-			HeldButtons [1] |= genericinput.Controller_Xbox_B_PressedThisFrame;
+			HeldButtons [1] |= genericinput.Controller_Xbox_B_ButtonHeld;
 
 
 
