@@ -337,6 +337,7 @@ namespace DecksAndDungeons.Results.ChestReveal
                         AnnalyticsEvents.AdvertFunnel_DoubleReward_Success(player);
                         DoDouble(player);
                         player.SaveThisPlayer(false,false);
+                        tdadvertplayer = null;
                     }
                     else
                     {
