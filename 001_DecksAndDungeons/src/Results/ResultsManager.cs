@@ -219,10 +219,9 @@ namespace DecksAndDungeons.Results
                         if (!filled)
                         {
                             qGot /= 2;
-                            // When halving drops the amount to zero, doubling zero still gives
-                            // zero.
+                            // When halving drops the amount to zero, one is still given.
                             if (qGot == 0)
-                                qGot *= 2;
+                                qGot = 1;
                         }
 
                         player.stats.Givepc(qGot);
