@@ -8,7 +8,7 @@ namespace DecksAndDungeons.Results.ThreatDisplay
 {
 	/// <summary>
 	/// A horizontal progress bar with markers drawn along it. Fullness.X goes from 0 to 1 and is
-	/// multiplied by 10 for the markers.
+	/// multiplied by the marker count for the markers.
 	/// </summary>
 	class ThreatBar
 	{
@@ -102,8 +102,8 @@ namespace DecksAndDungeons.Results.ThreatDisplay
 			for (int i = 0; i < threats.Length; i++)
 			{
 
-				// Markers always get fullness times 10, whatever number of markers the bar has.
-				threats[i].DrawTMarker(Location + Offset, spritebatch, Fullness.X * 10f);
+				// Markers get fullness times the number of markers the bar has.
+				threats[i].DrawTMarker(Location + Offset, spritebatch, Fullness.X * threats.Length);
 			}
 		}
 	}
