@@ -199,9 +199,8 @@ namespace DecksAndDungeons.Server.SeverQueue
 				{
 					player.pvpstuff.GetLeaderboardresult = DecksServerResponseType.Type_None;
 					player.pvpstuff.GettingThisBoard = EventUIDToBeClaimed;
-					// The queued request always gets -1, though GettingThisBoard keeps the
-					// caller's ID.
-					Cubase.Add(new Queue_GetLeaderBoards(GetBest, player, -1));
+					// The queued request gets the caller's ID, matching GettingThisBoard.
+					Cubase.Add(new Queue_GetLeaderBoards(GetBest, player, EventUIDToBeClaimed));
 				}
 			}
 		}
@@ -401,7 +400,7 @@ namespace DecksAndDungeons.Server.SeverQueue
 					// HasThisMasterIDinQueue sees it before it is sent.
 					DecksAndDungeons.Server.SeverQueue.LiveServiceEvent.DoGetLiveServiceEventInfo.eventinfoqueue.Add(new GetLiveServiceEventRequest(MasterID, -1));
 					player.eventuser.GetLiveServiceEventResponseResult = DecksServerResponseType.Type_None;
-					Cubase.Add(new Queue_GetLiveServiceEventInfo(MasterID, eventType, -1));
+					Cubase.Add(new Queue_GetLiveServiceEventInfo(MasterID, eventType, OverrideGetThisEventID));
 				}
 			}
 		}
