@@ -73,7 +73,7 @@ namespace DecksAndDungeons.SplashScreen
                             // try using the normal save first
                             bool UseTempFileName = (!savefileexists) && TempFileExist;
                             HasLoadedPlayerFromFile = players[0].LoadThisPlayer(UseTempFileName);
-                            OutputSaveOldTemp = UseTempFileName;
+                            OutputSaveOldTemp = UseTempFileName && HasLoadedPlayerFromFile;
                         }
                         catch
                         {
@@ -83,9 +83,9 @@ namespace DecksAndDungeons.SplashScreen
                             {        // if that failed use the backup file. 
                                 if (GalvoVio.Reader.DoesFileExist(GalvoVio.Reader.GetBackupFileName(Player.FileNameForSave)))
                                 {
-                                    players[0].LoadThisPlayer(true);
+                                    bool LoadedBackup = players[0].LoadThisPlayer(true);
                                     DecksAndDungeons.AnnalyticsEvents.SecondLoadRecovered(players[0]);
-                                    OutputSaveOldTemp = true;
+                                    OutputSaveOldTemp = LoadedBackup;
                                 }
                                 else
                                 {
