@@ -143,11 +143,6 @@ namespace DecksAndDungeons.TowerIntro.ChallengeAccept
 				coins.UpdateChestCoinLerper(DeltaTime, player);
 			}
 
-			if(info != null)
-			{
-				info.UpdateInformationManager(player, DeltaTime);
-			}
-
 			// BlockPanel pauses only the rogue exit slide; the main lerp still runs.
 			if(!BlockPanel)
 			RogueExitlerper.UpdateLerpHandler(DeltaTime);
@@ -248,11 +243,6 @@ namespace DecksAndDungeons.TowerIntro.ChallengeAccept
 					info = new InformationManager();
 					info.ActivateInformationForInfo(InfoGuy.InfoManInfoType.ChallengModifier, player);
 				}
-			}
-
-			if(info != null)
-			{
-				info.UpdateInformationManager(player, DeltaTime);
 			}
 
 			// True only once an exit was started and the slide reached its target.
