@@ -237,12 +237,14 @@ namespace DecksAndDungeons.TowerIntro
                                 if (talkinghero != null)
                                 {
                                     talkinghero.StartNewTextBox(player.livestats.CutSceneText[0], -1, false);
+                                    HeroIsSpeaking = true;
                                 }
 
                             }
                             else
                             {
                                 character_Buddy.StartNewTextBox(player.livestats.CutSceneText[0], -1, false);
+                                HeroIsSpeaking = false;
                             }
 
 
@@ -290,7 +292,7 @@ namespace DecksAndDungeons.TowerIntro
 
                 if (Delay >= 0.5f)
                 {
-                    if (player.player.touchinput.ReleaseTapArray[0].X > 0)
+                    if (player.player.touchinput.ReleaseTapArray[0].X > 0 || player.inputmap.PressedThisFrame[0])
                     {
                         StartedExit = true;
                         player.livestats.SpokenByHero = null;
