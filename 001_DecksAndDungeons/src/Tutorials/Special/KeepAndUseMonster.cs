@@ -135,6 +135,7 @@ namespace DecksAndDungeons.Tutorials.Special
 
                     fingerpointer = null;
                     simpletextbox = null;
+                    Index = 4;
                 }
             }
 
