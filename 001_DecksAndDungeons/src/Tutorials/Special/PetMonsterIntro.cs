@@ -49,8 +49,7 @@ namespace DecksAndDungeons.Tutorials.Special
                 HeroManager.ForceNewPet = 0;
             }
 
-            // These locks stay on until the dialogue or BeatLevel lifts them; anything set here
-            // and never cleared stays on after the intro.
+            // These locks stay on until the dialogue or BeatLevel lifts them.
             FeatureFlags.BlockPlayerRotation = true;
             FeatureFlags.BlockQuitGame = true;
             FeatureFlags.BlockPlayerMovement = true;
@@ -113,6 +112,9 @@ namespace DecksAndDungeons.Tutorials.Special
                 FeatureFlags.InGameCardsDisabled = false;
                 FeatureFlags.SkipAllEnemyTurns = false;
                 FeatureFlags.BlockEnemyMovementAndAttacks = false;
+                FeatureFlags.BlockPlayerRotation = false;
+                FeatureFlags.BlockQuitGame = false;
+                FeatureFlags.InGameShuffleBttonBlocked = false;
             }
         }
 
