@@ -102,8 +102,16 @@ namespace DecksAndDungeons.Tutorials.Special
             }
             else if (Game1.gamestate == GAMESTATE.GamePlay)
             {
-                // Reaching gameplay ends the tutorial straight away and leaves the constructor
-                // locks in place.
+                // Reaching gameplay ends the tutorial straight away and lifts the constructor
+                // locks.
+                FeatureFlags.BlockExitFromMap = false;
+                FeatureFlags.BlockOverWorldFloorTaps = false;
+                FeatureFlags.BlockTopBar = false;
+                FeatureFlags.BlockShortcut_Weapons = false;
+                FeatureFlags.BlockShortcut_Settings = false;
+                FeatureFlags.BlockShortcut_Store = false;
+                FeatureFlags.BlockShortcut_Breeding = false;
+                FeatureFlags.BlockSpendQForStamina = false;
                 return true;
                 
             }
