@@ -15,7 +15,10 @@ namespace DecksAndDungeons.Utils
             StreamWriter sr; 
             for (int i = 1; i < 153; i++)
             {
-                MNSS[i] = GetMonsterStats((CharacterType)i, 0);
+                MNSS[i] = GetMonsterStats((CharacterType)i, 100);
+                MNSTLVL start = GetMonsterStats((CharacterType)i, 0);
+                MNSS[i].StartHP = start.HP;
+                MNSS[i].StartDamage = start.Damage;
             }
 
             using (FileStream fs =
