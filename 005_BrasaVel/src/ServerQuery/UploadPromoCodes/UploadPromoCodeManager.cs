@@ -45,15 +45,17 @@ namespace BrasaVel.ServerQuery.UploadPromoCodes
             if (response != null)
             {
                 Console.WriteLine("CODE UPLOAD COMPLETE");
+                UploadPromoCodeResponse current = response;
+                response = null;
                 // Failure results throw instead of returning, so the caller has to catch them;
-                // response is then never cleared and the same exception repeats on the next poll.
-                if (response.UploadCodeResultresult == UploadCodeResult.FAILED)
+                // response is cleared first, so the next poll does not repeat the exception.
+                if (current.UploadCodeResultresult == UploadCodeResult.FAILED)
                    throw (new Exception("DID NOT WORK!"));
-                if (response.UploadCodeResultresult == UploadCodeResult.Server_Timed_Out)
+                if (current.UploadCodeResultresult == UploadCodeResult.Server_Timed_Out)
                     throw (new Exception("Server timed out"));
-                if(response.UploadCodeResultresult == UploadCodeResult.Server_Duplicate)
+                if(current.UploadCodeResultresult == UploadCodeResult.Server_Duplicate)
                     throw (new Exception("You tried to upload duplicate codes"));
-                if (response.UploadCodeResultresult == UploadCodeResult.SUCCESS)
+                if (current.UploadCodeResultresult == UploadCodeResult.SUCCESS)
                     TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo("CODES UPLOADED SUCCESSFULLY", NotificationType.Generic));
 
                 response = null;
