@@ -20,7 +20,7 @@ namespace BrasaVel.Steam
 		public bool IsSteamOverlayActive = false;
 
 		// List of current Remote Play sessions
-		List<uint> ConnectedRemotePlaySessions;
+		List<uint> ConnectedRemotePlaySessions = new List<uint>();
 
 		public void initilizeSteamVariables()
 		{
@@ -43,8 +43,8 @@ namespace BrasaVel.Steam
 		}
 
 		/// <summary>
-		/// ConnectedRemotePlaySessions is never assigned here, so this call throws until the list
-		/// is created.
+		/// ConnectedRemotePlaySessions starts empty here, so this call reports no active session
+		/// until one is added.
 		/// </summary>
 		public bool GetSteamRemotePlayActive()
 		{ 
