@@ -131,8 +131,8 @@ namespace BrasaVel.User.PromoCodes
         }
 
         /// <summary>
-        /// Sets only Used, on every entry with a matching code; Consumed is left unchanged and the
-        /// side lists are not touched.
+        /// Sets Used and Consumed on every entry with a matching code and drops it from the
+        /// unconsumed list; the unused list is not touched.
         /// </summary>
         public void ServerConsumedPromoCode(String Code)
         {
@@ -143,6 +143,8 @@ namespace BrasaVel.User.PromoCodes
                 if (promocodes[i].Code == Code)
                 {
                     promocodes[i].Used = true;
+                    promocodes[i].Consumed = true;
+                    UconsumedPromoCodes.Remove(promocodes[i]);
                 }
             }
         }
