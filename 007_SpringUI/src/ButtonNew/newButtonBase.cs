@@ -51,8 +51,8 @@ namespace Spring.UI.ButtonNew
             float width = SpringFontUtil.MeasureString( text, AssetContainer.Font ).X * TextObject.scale;
 
             // The shrink leaves a 10-unit margin. For example, length 200 and width 250 give a new
-            // scale of 3 × 190 / 250 = 2.28. When length is -1 the limit is negative.
-            if( width > ButtonLength - 10f ) //small buffer to make sure not too close 
+            // scale of 3 × 190 / 250 = 2.28. A length of 0 or less (the -1 default) is not shrunk.
+            if( ButtonLength > 0f && width > ButtonLength - 10f ) //small buffer to make sure not too close 
             {   
                 TextObject.scale *= ( ButtonLength - 10f ) / width;
             }
@@ -80,7 +80,7 @@ namespace Spring.UI.ButtonNew
 
         public bool CheckTouch( Vector2 touchLocation, Vector2 offset, out bool buttonLocked )
         {
-            buttonLocked = !Locked;
+            buttonLocked = Locked;
             return Frame.CheckTouch( touchLocation, offset + Location );
         }
 
