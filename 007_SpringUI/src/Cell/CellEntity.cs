@@ -67,7 +67,7 @@ namespace Spring.UI.Cell
 
 		public void ToggleImage(int Frame)
 		{
-			if (this.HasImage)
+			if (this.HasImage && this.impagecomponent != null)
 			{
 				this.impagecomponent.ToggleImage(Frame);
 			}
@@ -148,7 +148,7 @@ namespace Spring.UI.Cell
 		public void DrawCell(Vector2 Offset, Texture2D SpriteSheet, SpringFont pixelfont, SpriteBatch pointspritebatch)
 		{
 			this.Draw(pointspritebatch, SpriteSheet, Offset, this.vScale);
-			if (this.HasImage)
+			if (this.HasImage && this.impagecomponent != null)
 			{
 				this.impagecomponent.DrawImageComponent(Offset + this.vLocation, pointspritebatch);
 			}
@@ -217,7 +217,7 @@ namespace Spring.UI.Cell
 				this.Text.vLocation.X += this.Text.scale * 2f;
 				this.Text.vLocation.Y -= this.vScale.Y * 0.35f;
 			}
-			if (this.HasImage)
+			if (this.HasImage && this.impagecomponent != null)
 			{
 				this.impagecomponent.SetPositionsOnRotate();
 			}
