@@ -56,6 +56,8 @@ namespace Spring.UI.Keyboard
 		public void ClearEntry()
 		{
 			CurrentString = string.Empty;
+			StringIsAtMaximum = false;
+			bottombuttonmanager.Deactivate();
 		}
 
 		//returns if a number was pressed
