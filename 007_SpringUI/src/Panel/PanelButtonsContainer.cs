@@ -112,9 +112,12 @@ namespace Spring.UI.Panel
             }
 
 
-            // This holds the absolute Y below the last button, not a width. It is compared against
-            // the zone height.
-            buttonWidth = totalButtonHeight;
+            // This holds the height of the buttons below the panel's content start, not a width. It
+            // is compared against the zone height.
+            buttonWidth = totalButtonHeight - rootPanel.GetPanelStartY();
+
+            // The zone is resized before the overflow test below uses its size.
+            dragHandler.SizeOfZone = rootPanel.GetPanelSize();
 
             if (buttonWidth > dragHandler.SizeOfZone.Y)
             {
@@ -129,8 +132,6 @@ namespace Spring.UI.Panel
                 canScroll = false;
             }
 
-            // The zone is resized only after the overflow test above has used the old size.
-            dragHandler.SizeOfZone = rootPanel.GetPanelSize();
             dragHandler.OverWriteMinMax(minY,maxY);
 
         }
