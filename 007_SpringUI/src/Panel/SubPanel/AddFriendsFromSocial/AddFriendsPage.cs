@@ -21,7 +21,7 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
     class AddFriendsPage
     {
         List<BrasaVel.SocialPair> returnedfriends;
-        bool WaitingForSoacialsToBeReturned = false;
+        bool WaitingForSoacialsToBeReturned = true;
         DisplayContainers.AddFriendsDisplayContainer displayContainer;
         float VerticalDragOffset;
         BottomBarButtons.BottomBarButtonManager bottomBarButtonManager;
@@ -47,8 +47,8 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
                     socialmanager.GetFriendsFromSocialPlatform(requestedSocialPltsForFriends, out wait);
                     break;
             }
-            // When no wait is needed, the flag stays false and the table is never built here, so
-            // displayContainer is still null.
+            // When no wait is needed, the flag still starts true, so the first Update fetches the
+            // results and builds the table.
             if (wait)
             {
                 WaitingForSoacialsToBeReturned = true;
@@ -213,6 +213,8 @@ namespace Spring.UI.Panel.SubPanel.AddFriendsFromSocial
 
         public void SetPositionsOnRotate()
         {
+            if (displayContainer == null)
+                return;
             displayContainer.SetPositionsOnRotate();
             // 100 plus 80 plus the table's display buffer height.
             VerticalDragOffset = 100f;
