@@ -286,9 +286,9 @@ namespace Spring.UI
 				}
 			}
 
-			// The second step of a landscape change: once fully off screen, rebuild the page,
-			// which also starts the slide back on.
-			if(Orientation.IsLandscape && lerpingOff && lerper.Value == 1.0f)
+			// The second step of a landscape change: once fully off screen (or at once in
+			// portrait), rebuild the page, which also starts the slide back on.
+			if(lerpingOff && (!Orientation.IsLandscape || lerper.Value == 1.0f))
 			{
 				RefreshPanel(socialmanager);
 			}
