@@ -19,6 +19,11 @@ namespace SpringAdvert
 		private static float mediaplayerVolumeBeforeAd;
 		private static float soundeffectVolumeBeforeAd;
 
+		/// <summary>
+		/// Set when a successful rewarded result has been consumed, so the same result is not reported again.
+		/// </summary>
+		private static bool successResultConsumed;
+
 
 		/// <summary>
 		/// Initialize using the main activity of the Android application and the ad key. Only call this once when your ad-supported app starts.
@@ -95,11 +100,16 @@ namespace SpringAdvert
 			// layer reports a new one.
 			AdvertResult Result = AdvertManager_Android.GetAdvertResult();
 
+			if (Result != AdvertResult.CompletedSuccessfully)
+				successResultConsumed = false;
+			else if (successResultConsumed == true)
+				return AdvertResult.None;
+
 			// Consuming only applies to a successful completion. Every other result is returned as
 			// it is, whatever the flag says.
 			if (Result == AdvertResult.CompletedSuccessfully && ConsumeIfCompletedSuccessfully == true)
 			{
-				Result = AdvertResult.None;
+				successResultConsumed = true;
 				return AdvertResult.CompletedSuccessfully;
 			}
 
@@ -161,6 +171,8 @@ namespace SpringAdvert
 		/// </summary>
 		public static void PlayVideoAd()
 		{
+			if (AdvertManager_Android.ThereAreAdsToShow())
+				successResultConsumed = false;
 			AdvertManager_Android.PlayVideoAd();
 		}
 
