@@ -335,18 +335,18 @@ namespace TRC_Helper.ControllerMap
                             LocationForText = new Vector2(10, 39);
                             SourceRectangle = new Rectangle(118, 118, 21, 23);
                             break;
-                        // ZLT and ZRT share the 1x56 line and the same text offset (0, -84). Only
-                        // the origins set them apart.
+                        // ZLT and ZRT share the 1x56 line and the same text height (-84). Each
+                        // text X mirrors its origin so the caption sits on its own pointer end.
                         case ControllerButton.ZLT:
                             justification = TextJustification.Center;
                             DrawOrigin = new Vector2(27, 76);
-                            LocationForText = new Vector2(0, -84);
+                            LocationForText = new Vector2(-27, -84);
                             SourceRectangle = new Rectangle(170, 42, 1, 56);
                             break;
                         case ControllerButton.ZRT:
                             justification = TextJustification.Center;
                             DrawOrigin = new Vector2(-30, 76);
-                            LocationForText = new Vector2(0, -84);
+                            LocationForText = new Vector2(30, -84);
                             SourceRectangle = new Rectangle(170, 42, 1, 56);
                             break;
                         case ControllerButton.YLT:
