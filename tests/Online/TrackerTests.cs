@@ -48,5 +48,24 @@ namespace Tests.Online
                 Game1.SetNextGameState(GAMESTATE.None);
             }
         }
+
+        [Fact]
+        public void TheMonsterPickerOpensForAPlayerWhoHasCaughtNothing()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Player player = GameStart.PlayerOf(game);
+            System.Array.Fill(player.petmonsters.PetStatus, -1);
+            try
+            {
+                GameFlags.IsUsingController = true;
+                var picker = new DecksAndDungeons.Tracker.TrackerScreenUI.TrackThisSelector(player);
+
+                Assert.False(picker.UpdateTrackThisSelector(0.016f, player, Microsoft.Xna.Framework.Vector2.Zero));
+            }
+            finally
+            {
+                GameFlags.IsUsingController = false;
+            }
+        }
     }
 }
