@@ -142,6 +142,13 @@ namespace Tests
             {
                 player.stats.Givepc(2000 - player.stats.GetPC());
                 var screen = new BuyLandManager(player);
+                // A tap where the button ends, while the panel still slides in, buys nothing.
+                Tap(player, new Vector2(718, 550));
+                screen.UpdateBuyLandManager(0.016f, player);
+                Assert.Equal(usable, HomeLayout.UsableYHeight);
+                Assert.Equal(2000, player.stats.GetPC());
+                Tap(player, new Vector2(-1, -1));
+
                 for (int i = 0; i < 30; i++)
                 {
                     screen.UpdateBuyLandManager(0.1f, player);
