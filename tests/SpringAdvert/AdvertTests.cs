@@ -28,5 +28,17 @@ namespace Tests
             AdvertManager.PlayVideoAd();
             Assert.Equal(AdvertResult.CompletedSuccessfully, AdvertManager.GetAdvertResult(true));
         }
+
+        [Fact]
+        public void AConsumedRewardIsNotReportedAgainForAnAdThatNeverPlayed()
+        {
+            IronSourceManager.SetAdsAvailableForTest(true, false);
+            AdvertManager.Initialize(new Activity(), "key");
+
+            AdvertManager.PlayVideoAd();
+            Assert.Equal(AdvertResult.CompletedSuccessfully, AdvertManager.GetAdvertResult(true));
+            AdvertManager.PlayVideoAd();
+            Assert.NotEqual(AdvertResult.CompletedSuccessfully, AdvertManager.GetAdvertResult(true));
+        }
     }
 }
