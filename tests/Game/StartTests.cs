@@ -211,5 +211,20 @@ namespace Tests
             // The new player is saved over the damaged save.
             Assert.NotEqual("damaged", File.ReadAllText(save));
         }
+
+        [Fact]
+        public void ABackupOnlySaveThatLoadsFalseStartsANewPlayer()
+        {
+            GameStart.ClearSaves();
+            // A save older than version 7 is refused by LoadThisPlayer without throwing.
+            GalvoVio.Writer old = new GalvoVio.Writer(GalvoVio.Reader.GetBackupFileName(Player.FileNameForSave), false);
+            old.WriteInt("i", 3);
+            old.Close();
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Assert.Equal(GAMESTATE.TitleScreen, Game1.gamestate);
+            // The refused save is replaced by a new player, with the game's own id.
+            GameStart.PlayerOf(game).socialmanager.GetUser().GetThisSocialPair(MainVariables.ThisGame, out bool found);
+            Assert.True(found);
+        }
     }
 }
