@@ -231,5 +231,33 @@ namespace Tests
                 DecksAndDungeons.Audio.MusicManager.MusicVol = before;
             }
         }
+
+        [Fact]
+        public void TheKeepAndUseMonsterLessonGoesOnRunningAtLevelSelect()
+        {
+            Game1 game = GameStart.StartTo(GAMESTATE.TitleScreen);
+            Player player = GameStart.PlayerOf(game);
+            GAMESTATE before = Game1.gamestate;
+            var lesson = new DecksAndDungeons.Tutorials.Special.KeepAndUseMonster();
+            try
+            {
+                // The caught monster put in its pen, the pen tapped, the monster picked.
+                player.livestats.capturedmonsters.Clear();
+                player.petmonsters.pets.Add(new DecksAndDungeons.PlayerDir.Mnstr.MonsterPet(DecksAndDungeons.Characters.CharacterType.ResidentEye, 0, new GalvoVio.Vector2Int(23, 11), 0));
+                player.petmonsters.pets[0].SelectedHeroBuddy = true;
+                DecksAndDungeons.Overworld.OverworldSelection.OverworldSelectManager.LastSelectedTileType = DecksAndDungeons.DungeonTiles.TileType.MonsterPen;
+                lesson.UpdateKeepAndUseMonster(0.016f, player);
+                // The lesson runs on at level select until the next room starts.
+                Game1.gamestate = GAMESTATE.LevelSelect;
+                lesson.UpdateKeepAndUseMonster(0.016f, player);
+                lesson.UpdateKeepAndUseMonster(0.016f, player);
+            }
+            finally
+            {
+                lesson.EndThis();
+                DecksAndDungeons.Overworld.OverworldSelection.OverworldSelectManager.LastSelectedTileType = DecksAndDungeons.DungeonTiles.TileType.Count;
+                Game1.gamestate = before;
+            }
+        }
     }
 }
