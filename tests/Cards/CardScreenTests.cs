@@ -8,6 +8,7 @@ using DecksAndDungeons.DeckManagement;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.DeckManagement.CardRow;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.MonsterFusion;
 using DecksAndDungeons.MonsterFusion.FusionComplete;
 using DecksAndDungeons.MonstersKills;
 using Vector2Int = GalvoVio.Vector2Int;
@@ -74,6 +75,20 @@ namespace Tests
             var slimes = pets.GetAllOfThese(CharacterType.JellySlime, false);
             Assert.Single(slimes);
             Assert.Equal(1, slimes[0].Level);
+        }
+
+        [Fact]
+        public void RightPressedOnTheFusionListWithNoPetsKeepsTheScreen()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            player.petmonsters.pets.Clear();
+            player.petmonsters.BasementPets.Clear();
+            var list = new MonsterArray(player);
+            player.inputmap.HeldButtons[(int)ButtonPressed.AnyRight] = true;
+
+            list.UpdateMonsterArray(player, 0.016f, out bool fuse, out bool _, out bool _);
+
+            Assert.False(fuse);
         }
     
         [Fact]
