@@ -96,6 +96,50 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBossPromptAfterAClosedAutoPlayPromptSpendsNoTicketsOnATapBelowIt()
+        {
+            GameStart.ClearSaves();
+            Player player = StartAtTitle(out Game1 game);
+            GameStart.PassTheLessons();
+            player.stats.GiveAutoPlay(5);
+            // Every tower is a level up and waits on its boss.
+            foreach (var level in player.stats.reputationlevel)
+                level.ForceSetNewValue(1);
+            System.Array.Fill((bool[])Field(player.stats, "ReadyForBoss"), true);
+            LevelSelectManager levels = new LevelSelectManager(player);
+            for (int i = 0; i < 80; i++)
+                levels.UpdateLevelSelectManager(player, 0.05f);
+
+            float upwards = GalvoVio.Galvovio.UltraWideSreenUpwardsMultiplier;
+            var play = new Microsoft.Xna.Framework.Vector2(512 + 260, 768 - 68 * upwards + 30);
+            // Where the auto-play prompt puts its all-tickets button.
+            var below = new Microsoft.Xna.Framework.Vector2(512, 680);
+            // The auto-play prompt, offering all tickets at once, closed by a tap beside its buttons.
+            TapAndRun(player, levels, play - new Microsoft.Xna.Framework.Vector2(0, 50 * upwards));
+            Assert.NotNull(Field(levels, "UseAllMercenaries"));
+            TapAndRun(player, levels, new Microsoft.Xna.Framework.Vector2(100, 100));
+            Assert.Null(Field(levels, "boxxx"));
+
+            // The boss prompt offers yes and no only.
+            TapAndRun(player, levels, play);
+            Assert.NotNull(Field(levels, "boxxx"));
+            TapAndRun(player, levels, below);
+
+            Assert.Equal(5, player.stats.GetAutoPlay());
+            Assert.NotEqual(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+        }
+
+        /// <summary>One tap, then the screen runs on for 4 s with no tap.</summary>
+        static void TapAndRun(Player player, LevelSelectManager levels, Microsoft.Xna.Framework.Vector2 tap)
+        {
+            player.player.touchinput.ReleaseTapArray[0] = tap;
+            levels.UpdateLevelSelectManager(player, 0.05f);
+            player.player.touchinput.ReleaseTapArray[0] = new Microsoft.Xna.Framework.Vector2(-1000, -1000);
+            for (int i = 0; i < 80; i++)
+                levels.UpdateLevelSelectManager(player, 0.05f);
+        }
+
+        [Fact]
         public void LevelIsNotStartedWhileTheScreenIsFadingOut()
         {
             Player player = NewPlayer();
