@@ -34,5 +34,13 @@ namespace Tests
             Assert.Equal((TileType.DungeonOne_Wall, 3), (tiles[0, 2].tiletype, tiles[0, 2].Rotation));
             Assert.Equal(TileType.Floor, tiles[2, 2].tiletype);
         }
+
+        [Fact]
+        public void ATrackerRunsExitRoomIsShapedWhenOneSideIsFourTilesLong()
+        {
+            // Tracker rooms take their even sides from the volume sizing, so some exits are 4 wide.
+            for (int seed = 0; seed < 200; seed++)
+                Assert.NotNull(new DunGenRoom(new System.Random(seed), 3, false, AllWallsDivideBy2: true, IsRogueExit: true).tiles);
+        }
     }
 }
