@@ -34,6 +34,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AStraightDrawAskedForATypeWhoseOnlyCopyIsInHandAfterTheDeckRefillsDrawsAnotherCard()
+        {
+            var draw = new DecksAndDungeons.GamePlay.Deck.StraightDraw();
+            foreach (CardType type in new[] { CardType.CommonDagger, CardType.CommonSword })
+            {
+                var held = new DecksAndDungeons.PlayerDir.Deck.HeldCard(type);
+                held.GiveCard(0);
+                draw.AddCard(held);
+            }
+            // Both cards are drawn, the sword goes back, and the empty pile refills with the dagger still held.
+            draw.GetNextCard();
+            draw.GetNextCard();
+            draw.ReturnCardToDeck(CardType.CommonSword, 0);
+
+            var drawn = System.Threading.Tasks.Task.Run(() => draw.GetNextCard(CardType.CommonDagger));
+            Assert.True(drawn.Wait(5000));
+            Assert.Equal(CardType.CommonSword, drawn.Result.cardtype);
+        }
+
+        [Fact]
         public void FusingOneTakesTheHighestMonsterAndOneMoreOfItsKind()
         {
             var player = GameStart.NewPlayer();
