@@ -462,6 +462,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ADeadMansChoiceForAHeroHoldingAllButOneOrAllOfItsSkillsIsStillOffered()
+        {
+            for (int held = 16; held <= 17; held++)
+            {
+                DeadManSkills skills = new DeadManSkills();
+                for (int i = 0; i < held; i++)
+                    skills.DeadmansItems.Add(new CollectedDeadManItem((DecksAndDungeons.DeadMan.SkillItem)i));
+                var offer = System.Threading.Tasks.Task.Run(() => skills.GetSkillItems(out _, out _));
+                Assert.True(offer.Wait(5000), held + " skills held");
+            }
+        }
+
+        [Fact]
         public void TheHeroKilledIsOfferedAReviveAndDecliningEndsTheRunAtTheResultsAsALoss()
         {
             Start();
