@@ -195,6 +195,32 @@ namespace Tests.PVP
         }
 
         [Fact]
+        public void AFirstWinThatEarnsAMedalShowsTheNewMedalOnTheProgressDisplay()
+        {
+            Game1 game = StartWithStandIn(out TcpListener server);
+            try
+            {
+                Player player = GameStart.PlayerOf(game);
+                player.pvpstuff.OpponentCState = new CStatus();
+                player.pvpstuff.OpponentCState.EnemyPIXID = "them";
+                player.livestats.v = true;
+                Open(game, GAMESTATE.PVPResultsSetUp, GAMESTATE.PVPResults);
+                PVPResultsManager results = (PVPResultsManager)Field(Field(game, "gamestatemanager"), "pvpresultsmanager");
+                PVPResultsWaitScreen wait = (PVPResultsWaitScreen)Field(results, "waitscreen");
+                RunUntil(game, () => !wait.IsWaiting);
+                // The rank the board gives the uploaded win.
+                player.pvpstuff.SetLeaderboardRank(600);
+                TapUntil(game, new Vector2(900, 600), () => results.UpdatePVPResultsManager(player, 0.016f), () => Field(results, "pvpprogressdisplay") != null);
+                Assert.NotNull(Field(Field(results, "pvpprogressdisplay"), "NEwMedal"));
+            }
+            finally
+            {
+                SpringCommManager.Singleton.ForceDisconnect();
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void ResultsScreenWithoutAServerDoesNotWaitAndCloseGoesToThePVPMenu()
         {
             Game1 game = Start();
