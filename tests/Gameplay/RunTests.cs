@@ -223,6 +223,18 @@ namespace Tests
             Assert.True(Hero.Ref_characterstatus.Health < health);
         }
 
+        [Fact]
+        public void AMonsterSlidingToStrikeOnlyATileOffTheBoardReturnsToItsPlace()
+        {
+            Start();
+            MonsterRenderer monster = Enemies()[0].monsterrenderer;
+            Vector2Int off = new Vector2Int(TileMath.TopLeft.X - 1, monster.CurrentlyOnThisTile.Y);
+
+            monster.PlayAttackAnimation(off, new AttackInfo(AttackAnimationType.SlideToStrike), new AttackValues(1));
+            Frame(40);
+            Assert.False(monster.attackanimator.IsActive());
+        }
+
         void RunToTheEnd(GAMESTATE results = GAMESTATE.GameResultsSetUp)
         {
             for (int i = 0; i < 400 && Game1.GetNextGameState() != results; i++)
