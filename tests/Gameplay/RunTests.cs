@@ -235,6 +235,26 @@ namespace Tests
             Assert.False(monster.attackanimator.IsActive());
         }
 
+        [Fact]
+        public void AHeroSteppingIntoTwoElementalFlamesIsBurntOnceByTheStrongest()
+        {
+            Start();
+            Vector2Int to = FreeSide(out _);
+            foreach (int damage in new[] { 2, 5 })
+            {
+                TileItem_Or_Effect flames = new TileItem_Or_Effect(to, DecksAndDungeons.Items.ItemType.ElementalFire);
+                flames.ElementalFirecomponent = new DecksAndDungeons.GamePlay.Items.IComponents.FireComponent(damage, true);
+                CurrentMapStatus.AddItem(flames);
+            }
+            Hero.Ref_characterstatus.Health = Hero.Ref_characterstatus.MaxHealth;
+            Hero.Ref_characterstatus.Absorb = Hero.Ref_characterstatus.BlockValue = 0;
+            int health = Hero.Ref_characterstatus.Health;
+
+            Assert.True(Hero.SetNewGridLocation(to, true));
+            CurrentMapStatus.CompletedMoveToHere(to, Hero);
+            Assert.Equal(5, health - Hero.Ref_characterstatus.Health);
+        }
+
         void RunToTheEnd(GAMESTATE results = GAMESTATE.GameResultsSetUp)
         {
             for (int i = 0; i < 400 && Game1.GetNextGameState() != results; i++)
