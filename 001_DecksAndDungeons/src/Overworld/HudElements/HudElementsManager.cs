@@ -52,11 +52,11 @@ namespace DecksAndDungeons.Overworld.HudElements
                 {
                     bool FOUNDONE = false;
 
-                    for (int Iter_325 = 0; Iter_325 < locationalerts.Count; Iter_325++)
+                    for (int i = 0; i < locationalerts.Count; i++)
                     {
                         if (FOUNDONE == false)
                         {
-                            FOUNDONE |= (locationalerts[Iter_325].tutorialtype == TutorialType.HasGoneToBasement);
+                            FOUNDONE |= (locationalerts[i].tutorialtype == TutorialType.HasGoneToBasement);
                         }
                     }
 
@@ -74,9 +74,9 @@ namespace DecksAndDungeons.Overworld.HudElements
 
 		public void UpdateHudElementsManager(Player player, float DeltaTime, OverworldMode overworldmode)
         {
-			for (int Iter_326 = 0; Iter_326 < locationalerts.Count; Iter_326++)
+			for (int i = 0; i < locationalerts.Count; i++)
             {
-				locationalerts[Iter_326].UpdateLocationAlert(player, DeltaTime);
+				locationalerts[i].UpdateLocationAlert(player, DeltaTime);
 			}
 
 			if (OverworldManager.overworldmode == OverworldMode.MainView)
@@ -112,9 +112,9 @@ namespace DecksAndDungeons.Overworld.HudElements
 			// Normal for all of them to show.
 			if (overworldmode == OverworldMode.MainView)
 			{
-				for (int Iter_329 = 0; Iter_329 < locationalerts.Count; Iter_329++)
+				for (int i = 0; i < locationalerts.Count; i++)
 				{
-					locationalerts[Iter_329].DrawLocationAlert();
+					locationalerts[i].DrawLocationAlert();
 				}
 
 

@@ -20,7 +20,7 @@ namespace DecksAndDungeons.Overworld.NightTime
 		public FireFlies ()
 		{
 			this.fireflies = new List<FireFly>();
-			for (int Iter_301 = 0; Iter_301 < 100; Iter_301++)
+			for (int i = 0; i < 100; i++)
 			{
 				fireflies.Add(new FireFly());
 			}
@@ -36,11 +36,11 @@ namespace DecksAndDungeons.Overworld.NightTime
 
 		public void DrawFireFlies()
 		{
-			for (int Iter_302 = 0; Iter_302 < fireflies.Count; Iter_302++)
+			for (int i = 0; i < fireflies.Count; i++)
             {
                 // NightTimeValue runs 0 to 1 and multiplies each fly's alpha, so flies are
                 // invisible by day without being removed.
-                fireflies[Iter_302].DrawFireFly(NightTimeManager.NightTimeValue);
+                fireflies[i].DrawFireFly(NightTimeManager.NightTimeValue);
 			}
 	
 		}

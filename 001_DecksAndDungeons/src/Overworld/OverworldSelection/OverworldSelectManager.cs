@@ -78,42 +78,42 @@ namespace DecksAndDungeons.Overworld.OverworldSelection
 
 				
 
-                Vector2Int Hit_239 = TileMath.GetScreenSPaceToTileLocation(player.player.touchinput.ReleaseTapArray[0]);
+                Vector2Int TappedTile = TileMath.GetScreenSPaceToTileLocation(player.player.touchinput.ReleaseTapArray[0]);
 
-				if (TileMath.ThisIsInThePlayArea(Hit_239))
+				if (TileMath.ThisIsInThePlayArea(TappedTile))
 				{
 					
 					if (!FeatureFlags.BlockOverWorldFloorTaps)
 					{
-						if (!FeatureFlags.BlockWorldTapsApartFromMonsterPen || maplayout.GetLayoutEntry(Hit_239).tiletype == TileType.MonsterPen)
+						if (!FeatureFlags.BlockWorldTapsApartFromMonsterPen || maplayout.GetLayoutEntry(TappedTile).tiletype == TileType.MonsterPen)
 						{
 							
-							bool Hit_323 = false;
+							bool TapBlocked = false;
 							
 							if (TutorialManager.ActiveTutorial == TutorialType.EquipFreshMonster)
 							{
-								Hit_323 = DecksAndDungeons.Tutorials.Special.KeepAndUseMonster.CheckTileSekection(player, Hit_239);
+								TapBlocked = DecksAndDungeons.Tutorials.Special.KeepAndUseMonster.CheckTileSekection(player, TappedTile);
 							}
 
 							// Rows at or past UsableYHeight are treated as blocked, the same as a
 							// tap the tutorial check rejects.
-							if (Hit_239.Y >= PlayerDir.HomeLayout.UsableYHeight)
+							if (TappedTile.Y >= PlayerDir.HomeLayout.UsableYHeight)
 							{
-								Hit_323 = true;
+								TapBlocked = true;
 							}
 
-                            if (!Hit_323)
+                            if (!TapBlocked)
 							{
-								SelectedTile = Hit_239;
+								SelectedTile = TappedTile;
 
-								LastSelectedTileType = maplayout.GetLayoutEntry(Hit_239).tiletype;
+								LastSelectedTileType = maplayout.GetLayoutEntry(TappedTile).tiletype;
 
 								// Multi-tile buildings keep their entry on a parent; SelectedTile
 								// moves to the parent while LastSelectedTileType keeps the tapped
 								// tile's type.
-								if (maplayout.GetLayoutEntry(Hit_239).IsChild)
+								if (maplayout.GetLayoutEntry(TappedTile).IsChild)
 								{
-									SelectedTile = maplayout.GetLayoutEntry(Hit_239).GetParentLocation();
+									SelectedTile = maplayout.GetLayoutEntry(TappedTile).GetParentLocation();
 								}
 
 								
