@@ -235,8 +235,7 @@ namespace DecksAndDungeons.GamePlay.Enemies
       {
         if (IsEnemyTurn)
         {
-          // Despite the name, this is true when every enemy has finished its current action.
-          bool WaitingForAnimation = true;
+          bool AllActionsFinished = true;
           for (int i = 0; i < enemycontrollers.Count; i++)
           {
             if (enemycontrollers[i].HasFinishedCurrentAction())
@@ -245,12 +244,12 @@ namespace DecksAndDungeons.GamePlay.Enemies
             }
             else
             {
-              WaitingForAnimation = false;
+              AllActionsFinished = false;
               break;
             }
           }
 
-          if (WaitingForAnimation)
+          if (AllActionsFinished)
           {
             bool HasActions = false;
             for (int i = 0; i < enemycontrollers.Count; i++)

@@ -302,9 +302,9 @@ namespace DecksAndDungeons.TowerIntro.RealTime
 
 
             // Target point of the auto-walk, and the centre of the trigger area around the shrine.
-            // LimiterY is the X half-width of that area, despite its name.
+            // LimiterX is the half-width of that area.
             float MaxPosX = 354f;
-            float LimiterY = 50;
+            float LimiterX = 50;
 
 
             float MaxPosY = 45f;
@@ -323,14 +323,14 @@ namespace DecksAndDungeons.TowerIntro.RealTime
 
             if (HasOldAdventurerCutScene)
             {
-                LimiterY = 400;
+                LimiterX = 400;
                 MaxPosY = 245f * GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y;
             }
 
             bool AllowMovementToContinue = false;
             if (GameFlags.SelectedDungeon == DungeonTiles.DungeonName.IntroToOldMan || GameFlags.SelectedDungeon == DungeonTiles.DungeonName.IntroToOldMan_ExitGame)
             {
-                LimiterY = 25;
+                LimiterX = 25;
             }
             // Auto-walk overrides stick input and steers toward (MaxPosX, MaxPosY) one axis at a
             // time. The stick's Y axis is inverted compared with world Y.
@@ -366,7 +366,7 @@ namespace DecksAndDungeons.TowerIntro.RealTime
             // the controller is updated with zero delta time, which holds the hero still.
             if (Game1.screenfade.fAlpha == 0)
             {
-                if (Hiro.vLocation.Y < MaxPosY + 3 * GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y && Hiro.vLocation.Y > PortalYMax && Hiro.vLocation.X > MaxPosX - LimiterY&& Hiro.vLocation.X < MaxPosX + LimiterY)
+                if (Hiro.vLocation.Y < MaxPosY + 3 * GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y && Hiro.vLocation.Y > PortalYMax && Hiro.vLocation.X > MaxPosX - LimiterX&& Hiro.vLocation.X < MaxPosX + LimiterX)
                 {
                     // In the sky intro, reaching the spot only offers the prompt, and only while
                     // facing south. In the other rooms, reaching it starts the auto-walk at once.
