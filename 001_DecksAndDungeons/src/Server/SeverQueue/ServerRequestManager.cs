@@ -58,15 +58,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.GetSharedMonsterRecord)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.GetSharedMonsterRecord)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					player.pvpstuff.GetSharedMonsterRecordsResult = DecksServerResponseType.Type_None;
 					Cubase.Add(new Queue_GetSharedMonsterRecord(player));
@@ -90,15 +90,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.UsedFriendsMonster)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.UsedFriendsMonster)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					player.pvpstuff.UploadSharedMonsterRecordsResult = DecksServerResponseType.Type_None;
 					Cubase.Add(new Queue_SubmitUsedFriendsMonster(player, _FriendPixID, WasWin));
@@ -122,15 +122,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.GetFriendMonsters)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.GetFriendMonsters)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					player.pvpstuff.GetFriendMonsterResult = DecksServerResponseType.Type_None;
 					Cubase.Add(new Queue_GetFriendMonsters(player));
@@ -154,15 +154,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.UploadMonsterForFriends)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.UploadMonsterForFriends)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					player.pvpstuff.UploadMonsterForFriendsResult = DecksServerResponseType.Type_None;
 					Cubase.Add(new Queue_UploadMonsterForFriends(player));
@@ -187,15 +187,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.GetLeaderBoards)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.GetLeaderBoards)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					player.pvpstuff.GetLeaderboardresult = DecksServerResponseType.Type_None;
 					player.pvpstuff.GettingThisBoard = EventUIDToBeClaimed;
@@ -223,17 +223,17 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.GetHallOfHeroes)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				// The result is reset even when the request is dropped as a duplicate.
 				player.pvpstuff.GetHallOfHeroes = DecksServerResponseType.Type_None;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.GetHallOfHeroes)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					Cubase.Add(queue_GetHallOfHeroes);
 				}
@@ -257,7 +257,7 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.GetBattleRecords)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				player.pvpstuff.GetPVPBattleRecordsResult = DecksServerResponseType.Type_None;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
@@ -266,10 +266,10 @@ namespace DecksAndDungeons.Server.SeverQueue
 						// A queued battle-records request is replaced with this newer one, keeping
 						// its place in the queue.
 						Cubase[i] = queue_GetBattleRecords;
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					Cubase.Add(queue_GetBattleRecords);
 				}
@@ -295,7 +295,7 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.UploadMonsters)
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				player.pvpstuff.UploadMonsterPartyResult = DecksServerResponseType.Type_None;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
@@ -304,10 +304,10 @@ namespace DecksAndDungeons.Server.SeverQueue
 						// A newer upload replaces the queued one, so only the latest party goes
 						// out.
 						Cubase[i] = queue_UploadMonsters;
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					Cubase.Add(queue_UploadMonsters);
 				}
@@ -333,15 +333,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 					throw new Exception("SHOULD NOT BE POSSIBLE");
 				}
 				player.pvpstuff.GetMonsterPartyResult = DecksServerResponseType.Type_None;
-				bool flag = false;
+				bool AlreadyQueued = false;
 				for (int i = 0; i < Cubase.Count; i++)
 				{
 					if (Cubase[i].thisrequest == CurrentServerAction.GetEnemy)
 					{
-						flag = true;
+						AlreadyQueued = true;
 					}
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					Cubase.Add(new Queue_GetEnemy(player, IsReroll));
 				}
@@ -389,12 +389,12 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			else if (currentserveraction != CurrentServerAction.GetLiveServiceEvent || !(DecksAndDungeons.Server.SeverQueue.LiveServiceEvent.DoGetLiveServiceEventInfo.GettingThisID == MasterID))
 			{
-				bool flag = false;
+				bool AlreadyQueued = false;
 				if (DecksAndDungeons.Server.SeverQueue.LiveServiceEvent.DoGetLiveServiceEventInfo.HasThisMasterIDinQueue(MasterID))
 				{
-					flag = true;
+					AlreadyQueued = true;
 				}
-				if (!flag)
+				if (!AlreadyQueued)
 				{
 					// A request with the same MasterID is put in the handler's list, so
 					// HasThisMasterIDinQueue sees it before it is sent.
@@ -422,15 +422,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 			}
 			// Unlike the other calls, this queues even while the same kind is in flight, but only
 			// one waits in the queue.
-			bool flag = false;
+			bool AlreadyQueued = false;
 			for (int i = 0; i < Cubase.Count; i++)
 			{
 				if (Cubase[i].thisrequest == CurrentServerAction.SubmitCheckInEvent)
 				{
-					flag = true;
+					AlreadyQueued = true;
 				}
 			}
-			if (!flag)
+			if (!AlreadyQueued)
 			{
 				Cubase.Add(new Queue_SubmitLiveServiceCheckIn(masterID, checkInID));
 			}
@@ -452,15 +452,15 @@ namespace DecksAndDungeons.Server.SeverQueue
 				Begin();
 				return;
 			}
-			bool flag = false;
+			bool AlreadyQueued = false;
 			for (int i = 0; i < Cubase.Count; i++)
 			{
 				if (Cubase[i].thisrequest == CurrentServerAction.GetLiveServiceEventLeaderboard)
 				{
-					flag = true;
+					AlreadyQueued = true;
 				}
 			}
-			if (!flag)
+			if (!AlreadyQueued)
 			{
 				Cubase.Add(new Queue_GetLiveServiceEventLeaderboard(masterID, eventID, PixID, GetTop10));
 			}
