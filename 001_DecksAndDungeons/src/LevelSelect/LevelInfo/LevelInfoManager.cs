@@ -91,9 +91,9 @@ namespace DecksAndDungeons.LevelSelect.LevelInfo
                 if (IsPVP)
                 {
                     // These outputs are not used here; only the medal type is shown.
-                    int p1;
-                    int p2;
-                    PVPMainMenu.ProgressPanel.MedalType type = player.pvpstuff.GetMyMedal(out p1, out p2, false);
+                    int TotalPointsToNextMedal;
+                    int MinRankNeededForNextMedal;
+                    PVPMainMenu.ProgressPanel.MedalType type = player.pvpstuff.GetMyMedal(out TotalPointsToNextMedal, out MinRankNeededForNextMedal, false);
                     RepValue = String.Format(Localization.GetText(642), PVPMainMenu.ProgressPanel.PVPMedal.GetMedalTypeToStrin(type));
                     if(DebugFlags.IsPremiumPCVersionSteamDEMO == true)
                     {

@@ -33,17 +33,17 @@ namespace DecksAndDungeons.Server.SeverQueue
 			// carries it in both modes.
 			player.pvpstuff.lastuploaded_Cstate.ProfileImage = player.pvpstuff.MyProfileImage;
 			player.pvpstuff.temp_Cstate.ProfileImage = player.pvpstuff.MyProfileImage;
-			int num;
-			int num2;
+			int TotalPointsToNextMedal;
+			int MinRankNeededForNextMedal;
 			// A re-upload resends the last uploaded party; otherwise the pending temp party is
 			// sent.
 			if (ReploadPreviousParty)
 			{
-				Monsters = player.pvpstuff.lastuploaded_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out num, out num2, false));
+				Monsters = player.pvpstuff.lastuploaded_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out TotalPointsToNextMedal, out MinRankNeededForNextMedal, false));
 			}
 			else
 			{
-				Monsters = player.pvpstuff.temp_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out num, out num2, false));
+				Monsters = player.pvpstuff.temp_Cstate.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(), (int)player.pvpstuff.GetMyMedal(out TotalPointsToNextMedal, out MinRankNeededForNextMedal, false));
 			}
 		}
 

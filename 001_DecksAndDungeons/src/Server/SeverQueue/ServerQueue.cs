@@ -1001,12 +1001,12 @@ namespace DecksAndDungeons.Server.SeverQueue
            PlayerDir.PVP.CStatus currentmatch = player.pvpstuff.lastuploaded_Cstate;
 
 
-           int test, test2;
+           int TotalPointsToNextMedal, MinRankNeededForNextMedal;
 
 
            // The serialized match carries this player's display name and medal cast to int; the
            // out values from GetMyMedal are not used.
-           payload += currentmatch.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(),(int)player.pvpstuff.GetMyMedal(out test,out test2,false));
+           payload += currentmatch.GetSerializedData(player.socialmanager.GetUser().GetMyDisplayNameAsString(),(int)player.pvpstuff.GetMyMedal(out TotalPointsToNextMedal,out MinRankNeededForNextMedal,false));
 
          
 
