@@ -13,18 +13,18 @@ namespace DecksAndDungeons.GamePlay.AttackPattern
     {
         internal static List<MapStatus.TileStatus> GetEnemyToAttack(Vector2Int CurrentlyOnThisTile, bool GetPlayer, EnemyProfile thisenemy)
         {
-            bool flag = false;
+            bool IncludeDiagonals = false;
             if (DebugFlags.IsPremiumPCVersion)
             {
-                flag = thisenemy.AllowDIagonalAttacks;
+                IncludeDiagonals = thisenemy.AllowDIagonalAttacks;
             }
 
             // The default is the units in the surrounding tiles; the premium build can narrow this
             // when diagonals are not allowed.
-            List<MapStatus.TileStatus> list = CurrentMapStatus.GetUnitsAroundHere(CurrentlyOnThisTile, GetPlayerCharacters: true, flag);
+            List<MapStatus.TileStatus> list = CurrentMapStatus.GetUnitsAroundHere(CurrentlyOnThisTile, GetPlayerCharacters: true, IncludeDiagonals);
             // Ranged enemies without diagonal attacks scan straight lines in four directions out
             // to AttackRange instead.
-            if (DebugFlags.IsPremiumPCVersion && thisenemy.AttackRange > 1 && !flag)
+            if (DebugFlags.IsPremiumPCVersion && thisenemy.AttackRange > 1 && !IncludeDiagonals)
             {
                 list = new List<MapStatus.TileStatus>();
                 CurrentMapStatus.GetTargetLine(ref list, DirectionPressed.Down, CurrentlyOnThisTile, thisenemy.AttackRange,
@@ -41,20 +41,20 @@ namespace DecksAndDungeons.GamePlay.AttackPattern
             // their footprint, keeping only tiles that hold a unit on the requested side.
             if (thisenemy.pathfindingtype != 0)
             {
-                list = GetAllTilesAroundThis(CurrentlyOnThisTile, flag, thisenemy.pathfindingtype);
+                list = GetAllTilesAroundThis(CurrentlyOnThisTile, IncludeDiagonals, thisenemy.pathfindingtype);
                 // The loop walks backwards so RemoveAt does not skip the next element.
-                for (int num = list.Count - 1; num > -1; num--)
+                for (int i = list.Count - 1; i > -1; i--)
                 {
-                    if (list[num].monsterrenderer != null)
+                    if (list[i].monsterrenderer != null)
                     {
-                        if (list[num].monsterrenderer.IsPlayerCharacter != GetPlayer)
+                        if (list[i].monsterrenderer.IsPlayerCharacter != GetPlayer)
                         {
-                            list.RemoveAt(num);
+                            list.RemoveAt(i);
                         }
                     }
                     else
                     {
-                        list.RemoveAt(num);
+                        list.RemoveAt(i);
                     }
                 }
             }
@@ -69,43 +69,43 @@ namespace DecksAndDungeons.GamePlay.AttackPattern
         internal static Vector2Int GetMoveToLocationSpecialCollision(Vector2Int CurrentlyOnThisTile, FootPrintSize_AndPathFinding pathfidingtype, MovementType movementtype, System.Random RND, Hero.MonsterRenderer monsterrenderer, bool CanMoveDiagonally = false)
         {
             List<MapStatus.TileStatus> surroundingLocations = CurrentMapStatus.GetSurroundingLocations(CurrentlyOnThisTile, CanMoveDiagonally);
-            for (int num = surroundingLocations.Count - 1; num > -1; num--)
+            for (int i = surroundingLocations.Count - 1; i > -1; i--)
             {
-                if (CurrentMapStatus.IsThisBlocked(surroundingLocations[num].TileLocation, false, true, true))
+                if (CurrentMapStatus.IsThisBlocked(surroundingLocations[i].TileLocation, false, true, true))
                 {
-                    surroundingLocations.RemoveAt(num);
+                    surroundingLocations.RemoveAt(i);
                     continue;
                 }
 
-                if (surroundingLocations[num].monsterrenderer != null)
+                if (surroundingLocations[i].monsterrenderer != null)
                 {
-                    if (surroundingLocations[num].monsterrenderer != monsterrenderer)
+                    if (surroundingLocations[i].monsterrenderer != monsterrenderer)
                     {
-                        surroundingLocations.RemoveAt(num);
+                        surroundingLocations.RemoveAt(i);
                     }
                 }
             }
 
-            for (int num2 = surroundingLocations.Count - 1; num2 > -1; num2--)
+            for (int i = surroundingLocations.Count - 1; i > -1; i--)
             {
-                List<MapStatus.TileStatus> thisFootPrint = GetThisFootPrint(surroundingLocations[num2].TileLocation, pathfidingtype);
-                bool flag = false;
+                List<MapStatus.TileStatus> thisFootPrint = GetThisFootPrint(surroundingLocations[i].TileLocation, pathfidingtype);
+                bool Removed = false;
 
-                for (int num3 = thisFootPrint.Count - 1; num3 > -1; num3--)
+                for (int j = thisFootPrint.Count - 1; j > -1; j--)
                 {
                     // Tiles already taken by the moving unit itself are skipped so that it does
                     // not block its own move.
-                    if (!flag && thisFootPrint[num3].monsterrenderer != null && !(thisFootPrint[num3].monsterrenderer != monsterrenderer))
+                    if (!Removed && thisFootPrint[j].monsterrenderer != null && !(thisFootPrint[j].monsterrenderer != monsterrenderer))
                     {
                         continue;
                     }
 
-                    // The flag makes sure a candidate is removed at most once, even when several
+                    // Removed makes sure a candidate is removed at most once, even when several
                     // of its footprint tiles are blocked.
-                    if (!flag && CurrentMapStatus.IsThisBlocked(thisFootPrint[num3].TileLocation, CanMoveDiagonally, false, false))
+                    if (!Removed && CurrentMapStatus.IsThisBlocked(thisFootPrint[j].TileLocation, CanMoveDiagonally, false, false))
                     {
-                        flag = true;
-                        surroundingLocations.RemoveAt(num2);
+                        Removed = true;
+                        surroundingLocations.RemoveAt(i);
                     }
                 }
             }
@@ -125,13 +125,13 @@ namespace DecksAndDungeons.GamePlay.AttackPattern
         private static List<MapStatus.TileStatus> GetThisFootPrint(Vector2Int location, FootPrintSize_AndPathFinding FootPrintType)
         {
             List<MapStatus.TileStatus> list = new List<MapStatus.TileStatus>();
-            int num = -1;
-            int num2 = 2;
-            int num3 = -1;
-            int num4 = 1;
-            for (int i = num; i < num2; i++)
+            int MinX = -1;
+            int EndX = 2;
+            int MinY = -1;
+            int EndY = 1;
+            for (int i = MinX; i < EndX; i++)
             {
-                for (int j = num3; j < num4; j++)
+                for (int j = MinY; j < EndY; j++)
                 {
                     if (location.X + i > TileMath.TopLeft.X && location.X + i < TileMath.BottomRight.X - 1 && location.Y + j > TileMath.TopLeft.Y &&
                         location.Y + j < TileMath.BottomRight.Y - 1)
