@@ -101,10 +101,10 @@ namespace DecksAndDungeons.Utils
             if (IsHack)
             {
                 // The save string is written in reverse character order, so "abc" becomes "cba".
-                string dffff = player.SaveThisPlayer(true);
+                string SaveString = player.SaveThisPlayer(true);
                 s += "\nData:\n";
-                for (int i = dffff.Length - 1; i > -1; i--)
-                    s += dffff[i].ToString();
+                for (int i = SaveString.Length - 1; i > -1; i--)
+                    s += SaveString[i].ToString();
 
 
 
@@ -254,14 +254,14 @@ namespace DecksAndDungeons.Utils
                 DrawSim.days += days;
             }
 
-            int skklss = 0;
+            int CountTotal = 0;
             // Each count is at most 99, so the sum of the first 16 is at most 1584 and fits in an
             // int.
             for (int i = 0; i < 16; i++)
-                skklss+=(int)cardfound[i];
+                CountTotal+=(int)cardfound[i];
 
             // This is the mean copy count of cards 0 to 15; a sum of 800 gives 50.
-            DrawSim.SecondaryAverage = (decimal)(skklss/ 16f);
+            DrawSim.SecondaryAverage = (decimal)(CountTotal/ 16f);
 
             float years = (DrawSim.days / 365f) ;
 
