@@ -9,10 +9,10 @@ namespace DecksAndDungeons.FailScreen
         {
             // Next(0, 12) gives 0 to 11. Values 0 to 10 map to texts 433 to 443, and 11 falls to
             // the default, 444, so each of the twelve texts is equally likely.
-            int num = Game1.Rnd.Next(0, 12);
+            int AdviceIndex = Game1.Rnd.Next(0, 12);
             // Every case assigns result, so this empty value is never returned.
             string result = "";
-            switch (num)
+            switch (AdviceIndex)
             {
                 case 0:
                     result = Localization.GetText(433);

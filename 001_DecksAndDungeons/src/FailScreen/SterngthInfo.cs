@@ -93,16 +93,16 @@ namespace DecksAndDungeons.FailScreen
             // Input is ignored until the panel has finished sliding in.
             if (this.lerpontoscreen.Value == 0f)
             {
-                bool flag = this.button.UpdateTextButton(player, this.Location, DeltaTime, 0f);
+                bool Pressed = this.button.UpdateTextButton(player, this.Location, DeltaTime, 0f);
                 // A Go press is discarded when the button is hidden. A press on the shortcut icon
                 // still counts.
                 if (this.SkipGoButton)
                 {
-                    flag = false;
+                    Pressed = false;
                 }
-                flag |= this.FrameICon.UpdateShortCutButton(player, DeltaTime, false);
+                Pressed |= this.FrameICon.UpdateShortCutButton(player, DeltaTime, false);
                 // Acts only when no fade is running, so one press starts one transition.
-                if (flag && Game1.screenfade.fAlpha == 0f)
+                if (Pressed && Game1.screenfade.fAlpha == 0f)
                 {
                     switch (this.summarytype)
                     {
@@ -131,12 +131,12 @@ namespace DecksAndDungeons.FailScreen
             Offset.X += this.lerpontoscreen.Value * 1024f;
             // The frame grows with the line count: 50 + 25 per line, so 3 lines give 125 (18 per
             // line on PC gives 104).
-            float num = 25f;
+            float LineHeight = 25f;
             if (DebugFlags.IsPremiumPCVersion)
             {
-                num = 18f;
+                LineHeight = 18f;
             }
-            this.FrameForWHoleThing.DrawGameObjectNineSlice(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet, this.Location + Offset, new Vector2(500f, 50f + num * (float)this.text.paragraph.Numberoflines));
+            this.FrameForWHoleThing.DrawGameObjectNineSlice(AssetContainer.pointspritebatch05, AssetContainer.SpriteSheet, this.Location + Offset, new Vector2(500f, 50f + LineHeight * (float)this.text.paragraph.Numberoflines));
             // Shifts the text up by 13.5 per extra line to keep it centred in the frame. For
             // example, 3 lines give -27.
             this.text.DrawSimpleTextHandler(Offset + this.Location + new Vector2(0f, -27f * (((float)this.text.paragraph.Numberoflines - 1f) * 0.5f)), 1f, AssetContainer.pointspritebatch05);
