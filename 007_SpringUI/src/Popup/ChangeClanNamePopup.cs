@@ -38,10 +38,10 @@ namespace Spring.UI.Popup
                 }
                 else if (index == 1)
                 {
-                    bool flag = false;
+                    bool FoundParty = false;
                     // The party is looked up by SpringUI_Main.partytype, not by TypeToChange, and
-                    // the found flag is ignored.
-                    PartyList partylist = socialmanager.GetUser().Partylists.GetThisParty(SpringUI_Main.partytype, out flag);
+                    // FoundParty is ignored.
+                    PartyList partylist = socialmanager.GetUser().Partylists.GetThisParty(SpringUI_Main.partytype, out FoundParty);
                     socialmanager.GetUser().ChangePartyName(this.TypeToChange, this.ClanName, partylist.GetClanDescriptor().ClanID);
                     base.SetMessage(TextDB.GetText(StringID.Waiting));
                     base.RemoveAllButtons();

@@ -44,11 +44,11 @@ namespace Spring.UI.Popup
                 }
                 else if (index == 1)
                 {
-                    bool flag = false;
-                    PartyList partylist = socialmanager.GetUser().Partylists.GetThisParty(this.TypeToExit, out flag);
+                    bool FoundParty = false;
+                    PartyList partylist = socialmanager.GetUser().Partylists.GetThisParty(this.TypeToExit, out FoundParty);
                     // No matching party means there is nothing to exit, so the dialog fails at
                     // once and no request is sent.
-                    if (!flag)
+                    if (!FoundParty)
                     {
                         this.State = ExitClanState.FAIL;
                         base.SetMessage("Failed, unknown error");
