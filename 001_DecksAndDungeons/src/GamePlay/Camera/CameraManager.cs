@@ -88,15 +88,15 @@ namespace DecksAndDungeons.GamePlay.Camera
         /// </summary>
         public void SetMaximumZoom(bool SetToThatLevel = true)
         {
-            float num = 4f;
+            float SpareTiles = 4f;
             // This writes the engine's global scale straight away, even when SetToThatLevel is
             // false.
-            GalvoVio.Galvovio.WorldOriginandScale.Z = 1024f / ((TileMath.WidthAndHeight.X + num) * TileMath.TileSize);
-            float num2 = 768f * GalvoVio.Galvovio.ScreenRationReductionMultiplier.Y / ((TileMath.WidthAndHeight.Y + num) * TileMath.TileSize);
-            MinZoom = num2;
-            if (num2 < GalvoVio.Galvovio.WorldOriginandScale.Z)
+            GalvoVio.Galvovio.WorldOriginandScale.Z = 1024f / ((TileMath.WidthAndHeight.X + SpareTiles) * TileMath.TileSize);
+            float FitZoomY = 768f * GalvoVio.Galvovio.ScreenRationReductionMultiplier.Y / ((TileMath.WidthAndHeight.Y + SpareTiles) * TileMath.TileSize);
+            MinZoom = FitZoomY;
+            if (FitZoomY < GalvoVio.Galvovio.WorldOriginandScale.Z)
             {
-                GalvoVio.Galvovio.WorldOriginandScale.Z = num2;
+                GalvoVio.Galvovio.WorldOriginandScale.Z = FitZoomY;
             }
         }
 
@@ -165,42 +165,42 @@ namespace DecksAndDungeons.GamePlay.Camera
                 GalvoVio.Camera.CameraManager.HardSetCameraPosition(LastSetPosition);
             }
 
-            int num3 = 0;
+            int EdgeInsetTiles = 0;
             // Forced-forest maps shrink the pannable area by 2 tiles on each edge.
             if (GameFlags.ForcedForest)
             {
-                num3 = 2;
+                EdgeInsetTiles = 2;
             }
 
             // The right and bottom limits are the board extent minus half a screen, so the camera
             // centre never shows past the board edge.
-            float num4 = (TileMath.WidthAndHeight.X + 1 - num3) * TileMath.TileSize + (float)TileMath.HalfTileSize - (float)TileMath.HalfTileSize;
-            float num5 = (TileMath.WidthAndHeight.Y - num3) * TileMath.TileSize - (float)TileMath.HalfTileSize;
-            num5 *= GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y;
-            num5 -= (384f - TileMath.TileSize) / (GameFlags.PixelZoom * ZMUlt);
-            num4 -= 512f / (GameFlags.PixelZoom * ZMUlt);
+            float MaxX = (TileMath.WidthAndHeight.X + 1 - EdgeInsetTiles) * TileMath.TileSize + (float)TileMath.HalfTileSize - (float)TileMath.HalfTileSize;
+            float MaxY = (TileMath.WidthAndHeight.Y - EdgeInsetTiles) * TileMath.TileSize - (float)TileMath.HalfTileSize;
+            MaxY *= GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y;
+            MaxY -= (384f - TileMath.TileSize) / (GameFlags.PixelZoom * ZMUlt);
+            MaxX -= 512f / (GameFlags.PixelZoom * ZMUlt);
             if (CanMoveOnXAxsis)
             {
-                float num6 = 512f + num3 * 64;
+                float num6 = 512f + EdgeInsetTiles * 64;
                 if (LastSetPosition.X < (num6 - (float)TileMath.TileSize * 5f) / (GameFlags.PixelZoom * ZMUlt))
                 {
                     LastSetPosition.X = (num6 - (float)TileMath.TileSize * 5f) / (GameFlags.PixelZoom * ZMUlt);
                 }
-                if (LastSetPosition.X > num4)
+                if (LastSetPosition.X > MaxX)
                 {
-                    LastSetPosition.X = num4;
+                    LastSetPosition.X = MaxX;
                 }
             }
             if (CanMoveOnYAxsis)
             {
-                float num7 = 384 + num3 * 64;
+                float num7 = 384 + EdgeInsetTiles * 64;
                 if (LastSetPosition.Y < (num7 - (float)TileMath.TileSize * 3f) / (GameFlags.PixelZoom * ZMUlt))
                 {
                     LastSetPosition.Y = (num7 - (float)TileMath.TileSize * 3f) / (GameFlags.PixelZoom * ZMUlt);
                 }
-                if (LastSetPosition.Y > num5)
+                if (LastSetPosition.Y > MaxY)
                 {
-                    LastSetPosition.Y = num5;
+                    LastSetPosition.Y = MaxY;
                 }
             }
 
