@@ -38,17 +38,17 @@ namespace DecksAndDungeons.FriendMonster
         {
             Utils.MNSTLVL monsterStats = Utils.lvlsim.GetMonsterStats(monster, Level);
             // Damage is rounded before halving and truncated after it, so 7 becomes 3 when halved.
-            float num = (int)System.Math.Round(monsterStats.Damage);
+            float Damage = (int)System.Math.Round(monsterStats.Damage);
             float hP = monsterStats.HP;
             CardInfo cInfo = new CardInfo(CardData.GetCardInfo(CardType.GenericMonsterSlide));
             if (DoHalfDamage)
             {
-                num *= 0.5f;
+                Damage *= 0.5f;
             }
 
-            cInfo.Damage = (int)num;
+            cInfo.Damage = (int)Damage;
             // Min and max damage are equal, so the attack does a fixed amount.
-            cInfo.DamageMax = (int)num;
+            cInfo.DamageMax = (int)Damage;
             return new EnemyProfile((int)System.Math.Round(hP), new AttackValues(cInfo))
             {
                 attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.MonsterSlide, true)
