@@ -55,7 +55,7 @@ namespace Spring.UI.Panel.SubPanel.Clan.ViewRequests
             {
                 Vector2 panelStartPos = new Vector2(rootPanel.GetPanelStartX(), rootPanel.GetPanelStartY());
                 Vector2 panelMaxHeight = new Vector2(rootPanel.GetPanelSize().X, GalvoVio.Galvovio.ReferenceScreenRes.Y - rootPanel.GetPanelStartY() - SpringUI_Main.Paddings[1]);
-                displayContainer = TableConstructor.MakeViewClanRequests(SpringUI_Main.SubPanelWidth - (float)4.0f, ColourData.TableColourData, AssetContainer.WhitePixelRect, panelStartPos, panelMaxHeight, socialmanager.GetUser(), SpringUI_Main.partytype);
+                displayContainer = TableConstructor.MakeViewClanRequests(SpringUI_Main.SubPanelWidth - 4.0f, ColourData.TableColourData, AssetContainer.WhitePixelRect, panelStartPos, panelMaxHeight, socialmanager.GetUser(), SpringUI_Main.partytype);
                 List<String> buttonICONname = new List<string> { "Accept", "Reject" };
                 bottomBarManager = new BottomBarButtonManager(buttonICONname, rootPanel);
             }
