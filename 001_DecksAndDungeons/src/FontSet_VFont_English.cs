@@ -624,7 +624,7 @@ namespace DecksAndDungeons
             startIndex = 32;
             // Matches the highest code added, 8382. The range from startIndex to endIndex bounds
             // the codes but is not fully populated: 128 to 161 and other gaps have no entry.
-            endIndex = (int)8382;
+            endIndex = 8382;
         }
    }
 }

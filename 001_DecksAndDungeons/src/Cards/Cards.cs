@@ -294,7 +294,7 @@ namespace DecksAndDungeons.Cards
                 E10calue = (E10calue - 25) * 0.7f;
                 E10calue += 25;
             }
-            return 1000 + (int)((float)mydivident * (float)E10calue * 10f);
+            return 1000 + (int)(mydivident * E10calue * 10f);
         }
 
     }

@@ -81,14 +81,14 @@ namespace DecksAndDungeons.GenericUI
         {
             // Works like the update, but the ease starts and ends at the target, so the bar jumps
             // straight there.
-            Fullness = (float)ContentsValue / MaxEnergy;
+            Fullness = ContentsValue / MaxEnergy;
             lerper.SetLerp(true, Fullness, Fullness, 3, true);
         }
         public void UpdateVerticalBar(Player player, float DeltaTime, float ContentsValue)
         {
             // Not clamped: 30 of 120 fills a quarter of the inner height, and 150 of 120 draws
             // past the frame.
-            Fullness = (float)ContentsValue / MaxEnergy;
+            Fullness = ContentsValue / MaxEnergy;
             // Only restarts the ease when the target moves, so an ease in progress is not reset
             // every frame.
             if (lerper.TargetValue != Fullness)

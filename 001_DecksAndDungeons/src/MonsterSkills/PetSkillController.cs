@@ -26,8 +26,8 @@ namespace DecksAndDungeons.MonsterSkills
             // 0.
             Value = PetSkillData.GetValueFromLevel(_skill, _Level - 1);
             Percent = Value;
-            // Value 35 gives Percent 0.35; the float cast keeps the fraction from being lost.
-            Percent = (float)Percent * 0.01f;
+            // Value 35 gives Percent 0.35.
+            Percent = Percent * 0.01f;
         }
 
         int ToughShellUsesThisRoom;

@@ -174,17 +174,17 @@ namespace DecksAndDungeons.GamePlay.Camera
 
             // The right and bottom limits are the board extent minus half a screen, so the camera
             // centre never shows past the board edge.
-            float MaxX = (TileMath.WidthAndHeight.X + 1 - EdgeInsetTiles) * TileMath.TileSize + (float)TileMath.HalfTileSize - (float)TileMath.HalfTileSize;
-            float MaxY = (TileMath.WidthAndHeight.Y - EdgeInsetTiles) * TileMath.TileSize - (float)TileMath.HalfTileSize;
+            float MaxX = (TileMath.WidthAndHeight.X + 1 - EdgeInsetTiles) * TileMath.TileSize + TileMath.HalfTileSize - TileMath.HalfTileSize;
+            float MaxY = (TileMath.WidthAndHeight.Y - EdgeInsetTiles) * TileMath.TileSize - TileMath.HalfTileSize;
             MaxY *= GalvoVio.Galvovio.ScreenRatioUpwardsMultiplier.Y;
             MaxY -= (384f - TileMath.TileSize) / (GameFlags.PixelZoom * ZMUlt);
             MaxX -= 512f / (GameFlags.PixelZoom * ZMUlt);
             if (CanMoveOnXAxsis)
             {
                 float num6 = 512f + EdgeInsetTiles * 64;
-                if (LastSetPosition.X < (num6 - (float)TileMath.TileSize * 5f) / (GameFlags.PixelZoom * ZMUlt))
+                if (LastSetPosition.X < (num6 - TileMath.TileSize * 5f) / (GameFlags.PixelZoom * ZMUlt))
                 {
-                    LastSetPosition.X = (num6 - (float)TileMath.TileSize * 5f) / (GameFlags.PixelZoom * ZMUlt);
+                    LastSetPosition.X = (num6 - TileMath.TileSize * 5f) / (GameFlags.PixelZoom * ZMUlt);
                 }
                 if (LastSetPosition.X > MaxX)
                 {
@@ -194,9 +194,9 @@ namespace DecksAndDungeons.GamePlay.Camera
             if (CanMoveOnYAxsis)
             {
                 float num7 = 384 + EdgeInsetTiles * 64;
-                if (LastSetPosition.Y < (num7 - (float)TileMath.TileSize * 3f) / (GameFlags.PixelZoom * ZMUlt))
+                if (LastSetPosition.Y < (num7 - TileMath.TileSize * 3f) / (GameFlags.PixelZoom * ZMUlt))
                 {
-                    LastSetPosition.Y = (num7 - (float)TileMath.TileSize * 3f) / (GameFlags.PixelZoom * ZMUlt);
+                    LastSetPosition.Y = (num7 - TileMath.TileSize * 3f) / (GameFlags.PixelZoom * ZMUlt);
                 }
                 if (LastSetPosition.Y > MaxY)
                 {

@@ -90,7 +90,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
                 // below the threshold, and the lower bound of the roll is raised.
                 while (HealthResult < Health && Time > -1)
                 {
-                    float DoubleScaleHealth = (float)SecondSafety * (float)Health;
+                    float DoubleScaleHealth = SecondSafety * (float)Health;
                     HealthResult = Game1.Rnd.Next((int)DoubleScaleHealth, 100);
                     Time--;
                 }

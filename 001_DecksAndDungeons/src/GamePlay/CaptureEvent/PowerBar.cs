@@ -81,7 +81,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
                 }
 
                 verticalbar = new GenericUI.VerticalBar(PowerValue, new Vector2(BALLHeight * Galvovio.ScreenRatioUpwardsMultiplier.Y * Galvovio.UltraWideSreenDownardsMultiplier, BARHeight), true);
-                verticalbar.ForceFullness((int)PowerValue);
+                verticalbar.ForceFullness(PowerValue);
                 // This centring is always overwritten while MiniFancyMode is true, which is
                 // hard-coded, and DrawPowerBar resets Location again on every draw.
                 verticalbar.Location.Y = (300 - BARHeight) * 0.5f;
@@ -96,7 +96,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
             {
                 float BALLHeight = 35;
                 verticalbar = new GenericUI.VerticalBar(MaxValue, new Vector2(BALLHeight, BARHeight), true);
-                verticalbar.ForceFullness((int)PowerValue);
+                verticalbar.ForceFullness(PowerValue);
 
             }
 

@@ -91,7 +91,7 @@ namespace DecksAndDungeons.GamePlay.VictoryHUD
                         int needed = player.livestats.GetRepRequiredForNextevel(player.stats.GetReputationLevel(false,GameFlags.SelectedDungeon), GameFlags.SelectedDungeon);
                         // Shown as a percentage of the next level. For example, 85 of 500 needed
                         // shows 17.
-                        float RepProgress = (float)RepGained / (float)needed;
+                        float RepProgress = RepGained / (float)needed;
                         RepProgress *= 100.0f;
                         RepString += String.Format(GalvoVio.Localization.Localization.GetText(34), Math.Round(RepProgress,1));
                         if (WasCut)

@@ -632,7 +632,7 @@ namespace DecksAndDungeons.LevelSelect.LevelInfo
             // The text is drawn at half of TextDec's alpha. TextDec's colour is set to black when
             // the dungeon is locked.
             TextFunctions.DrawTextWithDropShadow(RepProgress, RepFontScale, Location + new Vector2(-300f, -FontScale * Galvovio.UltraWideSreenUpwardsMultiplier), Color.White, TextDec.fAlpha * 0.5f, AssetContainer.springFont, AssetContainer.pointspritebatch03, false);
-            TextFunctions.DrawTextWithDropShadow(RepValue, RepFontScale, Location + new Vector2(-300f, (float)(30f * Galvovio.ScreenRationReductionMultiplier.Y) * Galvovio.UltraWideSreenUpwardsMultiplier), Color.White, TextDec.fAlpha * 0.5f, AssetContainer.springFont, AssetContainer.pointspritebatch03, false);
+            TextFunctions.DrawTextWithDropShadow(RepValue, RepFontScale, Location + new Vector2(-300f, 30f * Galvovio.ScreenRationReductionMultiplier.Y * Galvovio.UltraWideSreenUpwardsMultiplier), Color.White, TextDec.fAlpha * 0.5f, AssetContainer.springFont, AssetContainer.pointspritebatch03, false);
 
 
 

@@ -53,7 +53,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
             // above 100 would go past the full bar.
             verticalbar = new GenericUI.VerticalBar(100, new Vector2(VEritcalBarWidthFactor, 300),true);
             verticalbar.Bar.SetAllColours(new Vector3(0.2f, 0.2f, 0.8f));
-            verticalbar.ForceFullness((int)MonsterHealth);
+            verticalbar.ForceFullness(MonsterHealth);
             OriginalFullness = (float)MonsterHealth/100f;
             verticalbar.Location = new Vector2(746, 400);
             lerper = new LerpHandler_Float();
@@ -96,12 +96,12 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent.RollAgainstWeakness
 
             if(Safety > 0)
             {
-                luckreder = new LuckRender(300, (float)Safety * ((float)MonsterHealth * 0.01f), true);
+                luckreder = new LuckRender(300, Safety * ((float)MonsterHealth * 0.01f), true);
             }
            
             // Safety is rescaled from a fraction of the bar into an absolute fill. For example, a
             // _Safety of 0.5 with alertness 60 gives 0.3. The luck marker gets the same product.
-            Safety = (float)Safety * ((float)MonsterHealth * 0.01f);
+            Safety = Safety * ((float)MonsterHealth * 0.01f);
 
         }
 

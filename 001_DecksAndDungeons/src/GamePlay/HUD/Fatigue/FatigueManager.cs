@@ -184,7 +184,7 @@ namespace DecksAndDungeons.GamePlay.HUD.Fatigue
 
             // This is a fraction of the maximum: for example, 3 energy out of 12 gives 0.25. A
             // maximum of 0 would make this divide by zero.
-            Fullness = player.livestats.GetEnergy() / (float)MaxEnergy;
+            Fullness = player.livestats.GetEnergy() / MaxEnergy;
             if (Fullness == 0)
             {
                 bool O;
