@@ -400,8 +400,7 @@ namespace DecksAndDungeons.Items
 
             if (boss != null)
             {
-                TileItem_Or_Effect ti = new TileItem_Or_Effect(boss.TileLocation, ItemType.CinderPit);
-                return ti;
+                return new TileItem_Or_Effect(boss.TileLocation, ItemType.CinderPit);
             }
             return null;
         }

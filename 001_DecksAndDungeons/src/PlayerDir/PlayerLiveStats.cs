@@ -692,9 +692,7 @@ namespace DecksAndDungeons.PlayerDir
             {
                 repulvl = new Replvl();
             }
-            int returns;
-            returns = repulvl.GetRep(NextRepLevelFromZero, dungeonname);
-            return returns;
+            return repulvl.GetRep(NextRepLevelFromZero, dungeonname);
         }
         public int GetXPForNextLevel(int CurrentXPLevelFromZero, out bool tryingToGetTooHighLevel)
         {
@@ -702,10 +700,7 @@ namespace DecksAndDungeons.PlayerDir
             {
                 XPReq = new xpee();
             }
-            int returns;
-
-            returns = XPReq.GetTargetXP(CurrentXPLevelFromZero, out tryingToGetTooHighLevel);
-            return returns;
+            return XPReq.GetTargetXP(CurrentXPLevelFromZero, out tryingToGetTooHighLevel);
         }
         public int GetHPatThisLevel(int LevelFromZero)
         {
@@ -713,8 +708,7 @@ namespace DecksAndDungeons.PlayerDir
             {
                 XPReq = new xpee();
             }
-            int p = XPReq.GetHPatThisLevel(LevelFromZero);
-            return p;
+            return XPReq.GetHPatThisLevel(LevelFromZero);
         }
         public int GetEnergy()
         {
@@ -769,11 +763,9 @@ namespace DecksAndDungeons.PlayerDir
             {
                 enmydata = new EnmyDta();
             }
-            Enmy enmydataReturn;
             // This reads the static table by character index. The enmydata instance is only
             // created here, not read.
-            enmydataReturn = EnmyDta.enmys[(int)getthisenemy];
-            return enmydataReturn;
+            return EnmyDta.enmys[(int)getthisenemy];
         }
 
         public string GetEVTTimeLeft()
