@@ -49,8 +49,7 @@ namespace DecksAndDungeons.DataBinding.GameData
 		{
 			// The cast truncates toward zero, so times before the offset give negative fractions
 			// that round up to event 0 instead of -1.
-			int Return = (int)((timeSpan.TotalHours - (double)HourSubtractor) / eventDurationInHours);
-			return Return;
+			return (int)((timeSpan.TotalHours - (double)HourSubtractor) / eventDurationInHours);
 		}
 		/// <summary>
 		/// End of event N equals the start of event N+1, so consecutive events share a boundary
