@@ -17,14 +17,12 @@ namespace GalvoVio.Input
 		/// </summary>
 		public static ControllerType GetControllerType(int playerIndex)
 		{
-            ControllerType ct = ControllerType.Count;
-			return ct;
+			return ControllerType.Count;
 		}
       
         private static ControllerType GetControllerTypeFromString(string name)
         {
-            ControllerType ct = ControllerType.Count;
-            return ct;
+            return ControllerType.Count;
         }
 
 	}
