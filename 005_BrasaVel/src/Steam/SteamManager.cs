@@ -33,8 +33,7 @@ namespace BrasaVel.Steam
 
 		public bool IsAchievementUnlocked(string AchivementTitle)
 		{
-            bool achievementUnlocked = false;
-            return achievementUnlocked;
+			return false;
 		}
 
 		public bool SubmitAchievements(List<AchievementSubmissionData> _orderedData)
