@@ -97,7 +97,7 @@ namespace DecksAndDungeons.Collection
               
                 // Types from 153 upward are never unlocked by defeat records here; only a forced
                 // boss unlock shows them, with the animation when newly unlocked.
-                if((int)_thismonster >= 153)
+                if(_thismonster >= CharacterType.Count)
                 {
                     IsUnlocked = false;
 

@@ -72,7 +72,7 @@ namespace DecksAndDungeons.GData
 
             // Ids above 153 are variants. Their multiplier stacks on the doubling already applied,
             // so row HP 10 for an unlisted variant gives 15 × 2 × 2 = 60.
-            if ((int)_character >153 )
+            if (_character > CharacterType.Count )
             {
                 if (_character == CharacterType.TriclopsVariant ||
            _character == CharacterType.CacodemonVariant ||

@@ -76,7 +76,7 @@ namespace DecksAndDungeons.PlayerDir
             int AmountCaptured = 0;
             int TotalMonsters = 0;
            
-            for (int i = 1; i < 153; i++)
+            for (int i = 1; i < (int)DecksAndDungeons.Characters.CharacterType.Count; i++)
             {
                 if (EnemyData.GetEnemyProfile((DecksAndDungeons.Characters.CharacterType)i, null).Tower == dungeon)
                     {

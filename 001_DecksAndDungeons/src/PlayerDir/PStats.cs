@@ -1042,7 +1042,7 @@ namespace DecksAndDungeons.PlayerDir
         dungeonProgress.RelockTower(i);
         if (reputationlevel[i - 1].GetUnvallidatedValue() >= GameFlags.MaxRepFromZero) // This tower is maxed 
         {
-          int AmmountofMonsters = 153;
+          int AmmountofMonsters = (int)CharacterType.Count;
           bool DefeatAllMonsterInTower = true;
           for (int j = 1; j < AmmountofMonsters; j++)
           {

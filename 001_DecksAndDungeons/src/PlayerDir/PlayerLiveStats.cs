@@ -318,7 +318,7 @@ namespace DecksAndDungeons.PlayerDir
             // One slot per character index below 153. This matches the < 153 filter in
             // GetAvailableEnemies, and ShouldGoToResultsMonsterTower reads HasDefeatedThisMonster
             // with the same index.
-            MonstersDefeatedThisBattle = new int[153];
+            MonstersDefeatedThisBattle = new int[(int)CharacterType.Count];
 
             HasUsedAdvert = false;
 
@@ -895,7 +895,7 @@ namespace DecksAndDungeons.PlayerDir
 
             for (int a = 0; a < EnmyDta.enmys.Length; a++)
             {
-                if (EnmyDta.enmys[a] != null && (int)EnmyDta.enmys[a].character < 153)
+                if (EnmyDta.enmys[a] != null && EnmyDta.enmys[a].character < CharacterType.Count)
                 {
                     if (EnmyDta.enmys[a].RepLock <= RepLoc)
                     {

@@ -63,7 +63,7 @@ namespace DecksAndDungeons.ReputationMonsterReveal
            List<Enmy> enemies= new List<Enmy>();
             // Character types 0 to 152 are scanned. Null entries are skipped, and so are monsters
             // from other dungeons or other reputation levels.
-            for (int c = 0; c < 153; c++)
+            for (int c = 0; c < (int)Characters.CharacterType.Count; c++)
             {
                 Enmy TestEnemy = EnmyDta.GetEnemy((Characters.CharacterType)c);
 

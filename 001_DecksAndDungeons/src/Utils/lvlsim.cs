@@ -11,9 +11,9 @@ namespace DecksAndDungeons.Utils
         {
             // Index 0 stays null; only slots 1 to 152 are filled, and the CSV loop also starts at
             // 1.
-            MNSTLVL[] MNSS = new MNSTLVL[153];
+            MNSTLVL[] MNSS = new MNSTLVL[(int)CharacterType.Count];
             StreamWriter sr; 
-            for (int i = 1; i < 153; i++)
+            for (int i = 1; i < (int)CharacterType.Count; i++)
             {
                 MNSS[i] = GetMonsterStats((CharacterType)i, 100);
                 MNSTLVL start = GetMonsterStats((CharacterType)i, 0);

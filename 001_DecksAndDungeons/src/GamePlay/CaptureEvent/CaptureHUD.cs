@@ -74,7 +74,7 @@ namespace DecksAndDungeons.GamePlay.CaptureEvent
 
             // Monster types numbered above 153 cannot be captured. This flag swaps the button,
             // heading and colours and skips recording the capture.
-            CaptureBlock = (int)victimemonster > 153; 
+            CaptureBlock = victimemonster > CharacterType.Count; 
 
             heroandnet = new HeroAndNetManager(victimemonster, ThisParentVictim.ThisSkn); 
 
