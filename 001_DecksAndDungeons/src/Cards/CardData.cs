@@ -1275,7 +1275,7 @@ namespace DecksAndDungeons.Cards
             // Covers the first 80 CardType values. Each call goes through GetCardInfo, so a
             // missing row among them throws. Writes go to cardinfo[x], which is the same entry
             // that was just read.
-            for (int x = 0; x < 80; x++)
+            for (int x = 0; x < (int)CardType.PlayerCardsCount; x++)
             {
                 CardInfo info = GetCardInfo((CardType)x);
                 switch(info.cardclass)
@@ -1396,7 +1396,7 @@ namespace DecksAndDungeons.Cards
         {
             CardClass CardClas = GetCardInfo(cardtypee).cardclass;
             List<CardType> abc = new List<CardType>();
-            for (int x = 0; x < 80; x++)
+            for (int x = 0; x < (int)CardType.PlayerCardsCount; x++)
             {   
                 if(GetCardInfo((CardType)x).cardclass==CardClas)
                 {

@@ -77,7 +77,7 @@ namespace DecksAndDungeons.Collection
             }
 
 
-            for (int i = 0; i < 80; i++)
+            for (int i = 0; i < (int)CardType.PlayerCardsCount; i++)
             {
 
                 cards.Add(new GamePlay.HUD.CHaracterHUD.Cards.CardRendererer(true,-1));
