@@ -180,7 +180,7 @@ namespace DecksAndDungeons.PlayerDir.ch
         private int GTC(RarityType rarity)
         {
             var xx = new List<CardType>();
-            for (int a = 0; a < 80; a++)
+            for (int a = 0; a < (int)CardType.PlayerCardsCount; a++)
             {
                 if (CardData.GetCardInfo((CardType)a).rarity == rarity)
                 {
