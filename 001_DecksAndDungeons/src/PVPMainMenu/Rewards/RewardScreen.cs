@@ -198,8 +198,8 @@ namespace DecksAndDungeons.PVPMainMenu.Rewards
             IsClaimingRewards = !IsCurrentEvent;
             // Index i doubles as the MedalType value, so the tier order in the enum must match the
             // cards and the switch in UpdateRewardList.
-            rewards = new RewardDisplay[5];
-            for (int i = 0; i < 5; i++)
+            rewards = new RewardDisplay[(int)ProgressPanel.MedalType.Count];
+            for (int i = 0; i < (int)ProgressPanel.MedalType.Count; i++)
                 rewards[i] = new RewardDisplay((ProgressPanel.MedalType) i, false, false);
             
             // Shift cards right only when a notch sits on the left edge.
@@ -400,7 +400,7 @@ namespace DecksAndDungeons.PVPMainMenu.Rewards
             {
                 // -1 means no wins and 6 means no tier; in both cases only a status message is
                 // shown.
-                if (SelectedMedal == -1 || SelectedMedal == 6)//No claim 
+                if (SelectedMedal == -1 || SelectedMedal == (int)ProgressPanel.MedalType.Unranked)//No claim 
                 {
                     if (IsWaiting == true)
                     {
@@ -506,7 +506,7 @@ namespace DecksAndDungeons.PVPMainMenu.Rewards
             }
             else
             {
-                if (SelectedMedal > -1 && SelectedMedal != 6)
+                if (SelectedMedal > -1 && SelectedMedal != (int)ProgressPanel.MedalType.Unranked)
                 {
                     Vector2 DraggOffset = new Vector2(0, -20);
                     GoldenEdge.Draw(AssetContainer.pointspritebatch, 
