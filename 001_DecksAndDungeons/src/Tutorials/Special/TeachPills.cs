@@ -83,17 +83,7 @@ namespace DecksAndDungeons.Tutorials.Special
                     {
                         Index = 3;
 
-                        // Lifts every lock set in the constructor. BlockExitFromMap is cleared
-                        // twice, which has no effect beyond the first.
-                        FeatureFlags.BlockExitFromMap = false;
-                        FeatureFlags.BlockOverWorldFloorTaps = false;
-                        FeatureFlags.BlockTopBar = false;
-                        FeatureFlags.BlockShortcut_Weapons = false;
-                        FeatureFlags.BlockShortcut_Settings = false;
-                        FeatureFlags.BlockShortcut_Store = false;
-                        FeatureFlags.BlockShortcut_Breeding = false;
-                        FeatureFlags.BlockExitFromMap = false;
-                        FeatureFlags.BlockSpendQForStamina = false;
+                        LiftConstructorLocks();
 
                         fingerpointer = null;
                         return true;
@@ -104,14 +94,7 @@ namespace DecksAndDungeons.Tutorials.Special
             {
                 // Reaching gameplay ends the tutorial straight away and lifts the constructor
                 // locks.
-                FeatureFlags.BlockExitFromMap = false;
-                FeatureFlags.BlockOverWorldFloorTaps = false;
-                FeatureFlags.BlockTopBar = false;
-                FeatureFlags.BlockShortcut_Weapons = false;
-                FeatureFlags.BlockShortcut_Settings = false;
-                FeatureFlags.BlockShortcut_Store = false;
-                FeatureFlags.BlockShortcut_Breeding = false;
-                FeatureFlags.BlockSpendQForStamina = false;
+                LiftConstructorLocks();
                 return true;
                 
             }
@@ -127,6 +110,23 @@ namespace DecksAndDungeons.Tutorials.Special
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Lifts every lock set in the constructor. BlockExitFromMap is cleared twice, which has
+        /// no effect beyond the first.
+        /// </summary>
+        void LiftConstructorLocks()
+        {
+            FeatureFlags.BlockExitFromMap = false;
+            FeatureFlags.BlockOverWorldFloorTaps = false;
+            FeatureFlags.BlockTopBar = false;
+            FeatureFlags.BlockShortcut_Weapons = false;
+            FeatureFlags.BlockShortcut_Settings = false;
+            FeatureFlags.BlockShortcut_Store = false;
+            FeatureFlags.BlockShortcut_Breeding = false;
+            FeatureFlags.BlockExitFromMap = false;
+            FeatureFlags.BlockSpendQForStamina = false;
         }
 
         public void DrawTeachPills()
