@@ -70,8 +70,7 @@ namespace DecksAndDungeons.DungeonGen
                 {
                     ForcedSize = true;
                     // Other sections fall through to the room sizing below.
-                    if (Tutorials.Special.CatchAMonster.Thistutorialsection == Tutorials.Special.ThisTutorialSection.TeachCatching)
-                        Size = new Vector2Int(8, 5);
+                    Size = new Vector2Int(8, 5);
                 }
                 else if (!PlayerDir.PStats.TutorialsComplete[(int)TutorialType.BackupHeroes])
                 {
