@@ -1771,17 +1771,10 @@ namespace DecksAndDungeons
 						profiles[(int)enemytype].movesequence = null;
 						break;
 					case (CharacterType.GreatDragon):
-                        profiles[(int)enemytype] = new EnemyProfile(enemy);
-						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
-						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
-                        break;
                     case (CharacterType.Patch):
-						profiles[(int)enemytype] = new EnemyProfile(enemy);
-						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
-						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
-						break;
 					case >= CharacterType.G_First_Brazier and <= CharacterType.G_Fore_Eighteen:
-						// The tower guardians fight as plain monsters, on their own records.
+						// GreatDragon, Patch and the tower guardians fight as plain monsters, on
+						// their own records.
 						profiles[(int)enemytype] = new EnemyProfile(enemy);
 						profiles[(int)enemytype].attackinfo = new AttackInfo(AttackAnimationType.SlideToStrike, ProjectileType.None, true);
 						profiles[(int)enemytype].SetUpMovementPattern(1, 1, 1);
