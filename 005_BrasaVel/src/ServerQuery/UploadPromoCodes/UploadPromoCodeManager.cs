@@ -58,8 +58,6 @@ namespace BrasaVel.ServerQuery.UploadPromoCodes
                 if (current.UploadCodeResultresult == UploadCodeResult.SUCCESS)
                     TRC_Main.notificationmanager.AddNewNotifications(new NotificationInfo("CODES UPLOADED SUCCESSFULLY", NotificationType.Generic));
 
-                response = null;
-                
               
                 return true;
             }
