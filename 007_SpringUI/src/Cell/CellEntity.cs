@@ -40,10 +40,9 @@ namespace Spring.UI.Cell
 			}
 			else if (this.celltype == CellType.Image)
 			{
-				// A plain Image cell sets HasImage but builds no ImageComponent, so ToggleImage,
-				// DrawCell and SetPositionsOnRotate reach the component only for ToggleStateImage
-				// cells.
-				this.HasImage = true;
+				// A plain Image cell builds no ImageComponent, so HasImage stays false and
+				// ToggleImage, DrawCell and SetPositionsOnRotate reach the component only for
+				// ToggleStateImage cells.
 			}
 			else if (this.celltype == CellType.ToggleStateImage)
 			{
@@ -67,7 +66,7 @@ namespace Spring.UI.Cell
 
 		public void ToggleImage(int Frame)
 		{
-			if (this.HasImage && this.impagecomponent != null)
+			if (this.HasImage)
 			{
 				this.impagecomponent.ToggleImage(Frame);
 			}
@@ -148,7 +147,7 @@ namespace Spring.UI.Cell
 		public void DrawCell(Vector2 Offset, Texture2D SpriteSheet, SpringFont pixelfont, SpriteBatch pointspritebatch)
 		{
 			this.Draw(pointspritebatch, SpriteSheet, Offset, this.vScale);
-			if (this.HasImage && this.impagecomponent != null)
+			if (this.HasImage)
 			{
 				this.impagecomponent.DrawImageComponent(Offset + this.vLocation, pointspritebatch);
 			}
@@ -217,7 +216,7 @@ namespace Spring.UI.Cell
 				this.Text.vLocation.X += this.Text.scale * 2f;
 				this.Text.vLocation.Y -= this.vScale.Y * 0.35f;
 			}
-			if (this.HasImage && this.impagecomponent != null)
+			if (this.HasImage)
 			{
 				this.impagecomponent.SetPositionsOnRotate();
 			}
