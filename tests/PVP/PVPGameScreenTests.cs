@@ -179,28 +179,7 @@ namespace Tests.PVP
             try
             {
                 Player player = GameStart.PlayerOf(game);
-                // The opponent a PVP battle leaves behind.
-                player.pvpstuff.OpponentCState = new CStatus();
-                player.pvpstuff.OpponentCState.EnemyPIXID = "them";
-                Open(game, GAMESTATE.PVPResultsSetUp, GAMESTATE.PVPResults);
-                PVPResultsWaitScreen wait = (PVPResultsWaitScreen)Field(Field(Field(game, "gamestatemanager"), "pvpresultsmanager"), "waitscreen");
-                RunUntil(game, () => !wait.IsWaiting);
-                Assert.True(wait.WasSuccess);
-            }
-            finally
-            {
-                SpringCommManager.Singleton.ForceDisconnect();
-                server.Stop();
-            }
-        }
-
-        [Fact]
-        public void AFirstWinThatEarnsAMedalShowsTheNewMedalOnTheProgressDisplay()
-        {
-            Game1 game = StartWithStandIn(out TcpListener server);
-            try
-            {
-                Player player = GameStart.PlayerOf(game);
+                // The opponent a PVP battle leaves behind, beaten in the player's first win.
                 player.pvpstuff.OpponentCState = new CStatus();
                 player.pvpstuff.OpponentCState.EnemyPIXID = "them";
                 player.livestats.v = true;
@@ -208,7 +187,9 @@ namespace Tests.PVP
                 PVPResultsManager results = (PVPResultsManager)Field(Field(game, "gamestatemanager"), "pvpresultsmanager");
                 PVPResultsWaitScreen wait = (PVPResultsWaitScreen)Field(results, "waitscreen");
                 RunUntil(game, () => !wait.IsWaiting);
-                // The rank the board gives the uploaded win.
+                Assert.True(wait.WasSuccess);
+
+                // The rank the board gives the uploaded win earns a medal, shown as new after OK.
                 player.pvpstuff.SetLeaderboardRank(600);
                 TapUntil(game, new Vector2(900, 600), () => results.UpdatePVPResultsManager(player, 0.016f), () => Field(results, "pvpprogressdisplay") != null);
                 Assert.NotNull(Field(Field(results, "pvpprogressdisplay"), "NEwMedal"));
