@@ -51,6 +51,7 @@ namespace Tests
 
             var loaded = Loader.loadedMap.savedmaptiles;
             Assert.True(loaded[10, 7].IsFloor && loaded[12, 8].IsFloor);
+            Assert.Equal(TileType.Floor, loaded[10, 7].tiletype);
             Assert.False(loaded[13, 8].IsFloor);
             Assert.Equal(TileType.DungeonOne_Wall, loaded[9, 7].tiletype);
             Assert.Equal(TileType.Count, loaded[9, 8].tiletype);

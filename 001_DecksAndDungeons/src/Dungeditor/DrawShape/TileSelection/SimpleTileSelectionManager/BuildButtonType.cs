@@ -7,8 +7,8 @@ namespace DecksAndDungeons.Dungeditor.DrawShape.TileSelection.SimpleTileSelectio
         /// from it and depend on declaration order.
         /// </summary>
         Save = 0,
-        FloorSub,
         FloorMain,
+        FloorSub,
         DungeonOne_InnerCornerWall,
         DungeonOne_CornerWall,
         DungeonOne_Wall,
