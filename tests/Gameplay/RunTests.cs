@@ -36,11 +36,12 @@ namespace Tests
             player = GameStart.PlayerOf(game);
         }
 
-        void Start(bool boss = false)
+        void Start(bool boss = false, System.Action before = null)
         {
             OpenGame();
             GameStart.PassTheLessons();
             player.livestats.DoBoss = boss;
+            before?.Invoke();
             room = new GamePlayManager(player);
             // The floor name banner holds the HUD and taps until it has gone,
             for (int i = 0; i < 200 && Field("floorname") != null; i++)
@@ -124,6 +125,35 @@ namespace Tests
             Tap(to);
             Frame(40);
             Assert.True(Hero.CurrentlyOnThisTile.CompareMatches(to));
+        }
+
+        [Fact]
+        public void TheMonsterSwapButtonIsTakenOnlyWhenTheHeroCanAct()
+        {
+            // The first room of the Tower of Foresight offers the swap to a hero with a pet.
+            var dungeon = GameFlags.SelectedDungeon;
+            Start(before: () =>
+            {
+                player.petmonsters.AddMonsterPet(CharacterType.BuffaloWings, 1, new Vector2Int(), 0);
+                player.petmonsters.pets[player.petmonsters.pets.Count - 1].SelectedHeroBuddy = true;
+                GameFlags.SelectedDungeon = DecksAndDungeons.DungeonTiles.DungeonName._05_TheTowerOfForesight;
+                player.livestats.TotalRoomsInDeungeon = player.livestats.RoomsRemainingInDungeon + 1;
+            });
+            GameFlags.SelectedDungeon = dungeon;
+            Game1.SetNextGameState(GAMESTATE.None);
+
+            // A tap on the greyed-out button while the hero is still stepping is not taken,
+            Tap(FreeSide(out _));
+            player.player.touchinput.MultiTouchTapArray[0] = new Vector2(170, 650);
+            Frame();
+            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
+
+            // and once the hero can act again it is.
+            for (int i = 0; i < 400 && !HeroCanAct(); i++)
+                Frame();
+            player.player.touchinput.MultiTouchTapArray[0] = new Vector2(170, 650);
+            Frame();
+            Assert.Equal(GAMESTATE.SelectAlternateMonsterSetUp, Game1.GetNextGameState());
         }
 
         [Fact]
