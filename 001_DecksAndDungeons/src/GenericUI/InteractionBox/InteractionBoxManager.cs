@@ -32,10 +32,11 @@ namespace DecksAndDungeons.GenericUI.InteractionBox
             // The height is scaled relative to the default text scale of 3. At scale 3 it stays
             // 100, and at scale 2 it becomes about 66.7.
             Vscale.Y *= TxTscalety / 3f;
+            lerper = new GalvoVio.LerpHandler_Float();
             if (_LerpOn)
             {
-                lerper = new GalvoVio.LerpHandler_Float();
                 // The box starts at 1, which Draw turns into 500 units down, and slides up to 0.
+                // With lerping off the lerper stays at 0, so the box is in place from the start.
                 lerper.SetLerp(true, 1f, 0f, 3.5f, false);
             }
             BuyButton = new TextButton("Use", 250);
