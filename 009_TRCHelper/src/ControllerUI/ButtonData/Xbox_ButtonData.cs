@@ -25,9 +25,9 @@ namespace TRC_Helper.ControllerUI.ButtonData
                         if (buttonstyle == ButtonStyle.Simple)
                         {
                             if (IsPressed)
-                                return new Rectangle(209, 0, 10, 10);
-                            else
                                 return new Rectangle(253, 0, 10, 10);
+                            else
+                                return new Rectangle(209, 0, 10, 10);
                         }
                         else if (buttonstyle == ButtonStyle.Large_FlatShaded)
                         {
@@ -41,9 +41,9 @@ namespace TRC_Helper.ControllerUI.ButtonData
                             // cells, so a new style gets small icons until it is given its own
                             // branch.
                             if (IsPressed)
-                                return new Rectangle(209, 0, 10, 10);
-                            else
                                 return new Rectangle(253, 0, 10, 10);
+                            else
+                                return new Rectangle(209, 0, 10, 10);
                         }
                     }
                 case ControllerButton.Y:
