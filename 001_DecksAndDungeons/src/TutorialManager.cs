@@ -443,14 +443,9 @@ namespace DecksAndDungeons
                     if (LearnWeapons_NEW.UpdateCatchAMonster(ref DeltaTime, player))
                     {
 
-                        // The weapons lesson counts as complete only when ShiftedCatch is on.
-                        // Otherwise it is not marked, and InitializeGamePlayManager offers it
-                        // again.
-                        if (DebugFlags.ShiftedCatch)
-                        {
-
-                            PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New] = true;
-                        }
+                        // The weapons lesson is marked complete with ShiftedCatch on or off, so
+                        // InitializeGamePlayManager moves on to the next lesson.
+                        PlayerDir.PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New] = true;
 
                         LearnWeapons_NEW = null;
                         ActiveTutorial = TutorialType.None;

@@ -446,11 +446,16 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void TheWeaponsLessonPlayedWithItsOwnCardsHoldsEachRoomUntilItsCratesAndMonstersAreGoneAndEndsAtTheResults()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TheWeaponsLessonPlayedWithItsOwnCardsHoldsEachRoomUntilItsCratesAndMonstersAreGoneAndEndsAtTheResults(bool shiftedCatch)
         {
             GameStart.ClearSaves();
             OpenGame();
+            DebugFlags.ShiftedCatch = shiftedCatch;
+            // As at a new start: an earlier lesson's last (monsters') room leaves this set.
+            DecksAndDungeons.Tutorials.Special.CatchAMonster.isBattleRoom = false;
             PStats.TutorialsComplete[(int)TutorialType.BeatenFirstRoom] = true;
             room = new GamePlayManager(player);
             Assert.Equal(TutorialType.IntroducingWeapons_New, TutorialManager.ActiveTutorial);
@@ -462,8 +467,9 @@ namespace Tests
                 Assert.Equal(rooms, player.livestats.RoomsRemainingInDungeon);
                 // Each weapon's crate room is laid for its shape (the hero can neither move nor
                 // turn there), and its monsters' room for a hero of the first level.
+                // Without the shifted catch, the lesson is followed only until it ends.
                 bool walk = false;
-                for (int i = 0; i < 8000 && Game1.GetNextGameState() == GAMESTATE.None; i++)
+                for (int i = 0; i < 8000 && Game1.GetNextGameState() == GAMESTATE.None && (shiftedCatch || TutorialManager.LearnWeapons_NEW != null); i++)
                 {
                     player.inputmap.PressedThisFrame[(int)ButtonPressed.Confirm] = i % 20 == 0 && (FeatureFlags.BlockMapTap || FeatureFlags.BlockCardSelection);
                     if (i % 10 == 5 && HeroCanAct())
@@ -471,11 +477,13 @@ namespace Tests
                     Frame();
                     Assert.False(Hero.GetIsDead());
                 }
-                Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
+                if (shiftedCatch)
+                    Assert.Equal(GAMESTATE.GameResultsSetUp, Game1.GetNextGameState());
                 Assert.True(PStats.TutorialsComplete[(int)TutorialType.IntroducingWeapons_New]);
             }
             finally
             {
+                DebugFlags.ShiftedCatch = true;
                 LiftLessonLimits();
             }
         }
