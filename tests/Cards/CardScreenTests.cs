@@ -8,6 +8,7 @@ using DecksAndDungeons.DeckManagement;
 using DecksAndDungeons.DeckManagement.ActionSummary;
 using DecksAndDungeons.DeckManagement.CardRow;
 using DecksAndDungeons.PlayerDir;
+using DecksAndDungeons.PlayerDir.Mnstr;
 using DecksAndDungeons.MonsterFusion;
 using DecksAndDungeons.MonsterFusion.FusionComplete;
 using DecksAndDungeons.MonstersKills;
@@ -75,6 +76,18 @@ namespace Tests
             var slimes = pets.GetAllOfThese(CharacterType.JellySlime, false);
             Assert.Single(slimes);
             Assert.Equal(1, slimes[0].Level);
+
+            // The higher copy wore skin 1 and takes skin 2 from its partner: skin 1 goes to the
+            // third, unskinned copy instead of being lost.
+            pets.BasementPets.Clear();
+            pets.BasementPets.Add(new MonsterPet(CharacterType.JellySlime, 1, new Vector2Int(-1, -1), 1));
+            pets.AddMonsterPetToBasement(CharacterType.JellySlime);
+            pets.AddMonsterPetToBasement(CharacterType.JellySlime, 2);
+
+            new FusionCompleteManager(CharacterType.JellySlime, player, true, 2, new List<int> { 1, 2 }, 2);
+
+            slimes = pets.GetAllOfThese(CharacterType.JellySlime, false);
+            Assert.Equal(new[] { 2, 1 }, new[] { slimes[0].Skin, slimes[1].Skin });
         }
 
         [Fact]

@@ -121,6 +121,7 @@ namespace DecksAndDungeons.MonsterFusion.FusionComplete
             Fusion[0].Level = Fusion[0].Level + LEvelUp;
             Fusion[0].HP_Float = stat.HP;
             Fusion[0].Damage_Float = stat.Damage;
+            int SurvivorsOldSkin = Fusion[0].Skin;
             Fusion[0].Skin = Skin;
             List<Vector2Int> AllPens = new List<Vector2Int>();
             for (int i = 0; i < Fusion.Count; i++)
@@ -167,8 +168,13 @@ namespace DecksAndDungeons.MonsterFusion.FusionComplete
             textbox.FrameForWHoleThing.SetAllColours(new Vector3(.7f, 1f, .7f));
             // Collects the distinct skins that were on copies still below the level cap before the
             // merge. Any of these that no longer appears on a remaining copy is handed back at the
-            // end, so a skin is not lost by being fused away.
+            // end, so a skin is not lost by being fused away. The survivor's own skin from before
+            // the merge is added first, as Fusion[0] already holds the chosen one.
             List<int> StuffForNewPeeps = new List<int>();
+            if (SurvivorsOldSkin > 0)
+            {
+                StuffForNewPeeps.Add(SurvivorsOldSkin);
+            }
             for (int i = 0; i < Fusion.Count; i++)
             {
                 if (Fusion[i].Level < GameFlags.MaxCardlevel - 1)
