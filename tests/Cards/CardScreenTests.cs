@@ -207,6 +207,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCardFusionRevealGoesBackToTheDecksOnNext()
+        {
+            Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));
+            var screen = new DecksAndDungeons.DeckManagement.CardFuseReveal.FusionRevealManager();
+            for (int i = 0; i < 60; i++)
+            {
+                screen.UpdateFusionRevealManager(0.1f, player);
+            }
+
+            player.player.touchinput.ReleaseTapArray[0] = new Vector2(940, 710);
+            screen.UpdateFusionRevealManager(0.016f, player);
+            player.player.touchinput.ReleaseTapArray[0] = new Vector2(-1, -1);
+            Assert.Equal(GAMESTATE.DeckManagementSetUp, Game1.GetNextGameState());
+        }
+
+        [Fact]
         public void TheCollectionShowsATappedMonsterAndClosesToTheHouse()
         {
             Player player = GameStart.PlayerOf(GameStart.StartTo(GAMESTATE.TitleScreen));

@@ -49,6 +49,9 @@ namespace DecksAndDungeons.DeckManagement.CardFuseReveal
             blackout.SetAlpha(false, 0.8f, AlphMult, 0.3f);
             blackout.SetColourDelay(0.5f);
 
+            spinner = new SpinnyStuff(RarityType.Rare, true);
+            OtherSpinner = new SpinnyStuff(RarityType.Epic, true);
+
             header = new ScreenHeading(Localization.GetText(131).ToUpper(), 1024f, false);
 
             lerper = new LerpHandler_Float();
@@ -80,7 +83,13 @@ namespace DecksAndDungeons.DeckManagement.CardFuseReveal
 
             blackout.UpdateColours(DeltaTime);
 
-      
+            Nextlerper.UpdateLerpHandler(DeltaTime);
+            // Next goes back to the deck screen the fusion was made on.
+            if (next.UpdateTextButton(player, Vector2.Zero, DeltaTime, 0f))
+            {
+                Game1.SetNextGameState(GAMESTATE.DeckManagementSetUp);
+                Game1.screenfade.BeginFade(true);
+            }
         }
 
         public void DrawFusionRevealManager()
@@ -92,6 +101,8 @@ namespace DecksAndDungeons.DeckManagement.CardFuseReveal
                 AssetContainer.pointspritebatch05
 
                 );
+            // The next button slides in from 500 px to the right as Nextlerper goes to 0.
+            next.DrawTextButton(new Vector2(Nextlerper.Value * 500f, 0f));
         }
     }
 }
