@@ -10,7 +10,7 @@ namespace DecksAndDungeons.MonstersKills
     class PetSkillData
     {
         /// <summary>
-        /// Returns 58x58 cells on the card sheet. Error and unknown skills get a 1x1 rect.
+        /// Returns 58x58 cells on the card sheet. Count and unknown skills get a 1x1 rect.
         /// </summary>
         internal static Rectangle GetSkillIconRect(PetSkill skill)
         {

@@ -169,9 +169,10 @@ namespace DecksAndDungeons.MonsterFusion.FusionComplete
             // Collects the distinct skins that were on copies still below the level cap before the
             // merge. Any of these that no longer appears on a remaining copy is handed back at the
             // end, so a skin is not lost by being fused away. The survivor's own skin from before
-            // the merge is added first, as Fusion[0] already holds the chosen one.
+            // the merge, when another was chosen, is added first, as Fusion[0] already holds the
+            // chosen one.
             List<int> StuffForNewPeeps = new List<int>();
-            if (SurvivorsOldSkin > 0)
+            if (SurvivorsOldSkin > 0 && SurvivorsOldSkin != Skin)
             {
                 StuffForNewPeeps.Add(SurvivorsOldSkin);
             }
