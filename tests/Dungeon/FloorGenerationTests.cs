@@ -33,6 +33,12 @@ namespace Tests
             Assert.Equal((TileType.DungeonOne_Wall, 2), (tiles[2, 3].tiletype, tiles[2, 3].Rotation));
             Assert.Equal((TileType.DungeonOne_Wall, 3), (tiles[0, 2].tiletype, tiles[0, 2].Rotation));
             Assert.Equal(TileType.Floor, tiles[2, 2].tiletype);
+
+            // A grid with no walls gets no doors, whichever side and one-tile door is picked.
+            var walless = Room(2, 2);
+            for (int seed = 0; seed < 50; seed++)
+                DecksAndDungeons.DungeonGen.LayoutHelpers.DungDoors.ArrangeDoors(new System.Random(seed), walless, DecksAndDungeons.DungeonGen.Styles.ByTower.DoorCollectionType.Basement);
+            Assert.All(System.Linq.Enumerable.Cast<TileDescription>(walless), t => Assert.Equal(TileType.Count, t.tiletype));
         }
 
         [Fact]

@@ -143,12 +143,9 @@ namespace DecksAndDungeons.DungeonGen.LayoutHelpers
                     walllengths = new List<int>();
                     if (directioninuse == 0 || directioninuse == 2)
                     {
-                        // This branch adds a length of 1 even when no walls were found, which
-                        // leaves one length with no start. That length is only ever read when a
-                        // start exists.
-                        walllengths.Add(1);
                         if (walllocations.Count > 0)
                         {
+                            walllengths.Add(1);
                             wallstarts.Add(walllocations[0]);
 
                             for (int i = 1; i < walllocations.Count; i++)
