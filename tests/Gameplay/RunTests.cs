@@ -254,6 +254,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AWeakerLacerationAfterAStrongerOneHasRunOutTakesItsPlace()
+        {
+            Start();
+            MonsterRenderer monster = Enemies()[0].monsterrenderer;
+            monster.Ref_characterstatus.Health = monster.Ref_characterstatus.MaxHealth = 1000;
+            foreach (int cut in new[] { 5, 2 })
+            {
+                var hit = new AttackValues(1);
+                hit.AddLaceration(cut);
+                monster.DoDamage(hit, out _);
+                // Each of the monster's next three steps uses up a turn of it.
+                monster.Ref_characterstatus.LacerationTurns -= 3;
+            }
+            Assert.Equal(2, monster.Ref_characterstatus.Laceration);
+        }
+
+        [Fact]
         public void AMonsterSlidingToStrikeOnlyATileOffTheBoardReturnsToItsPlace()
         {
             Start();

@@ -289,9 +289,8 @@ namespace DecksAndDungeons.GamePlay.Characters.Hero
 
             if (attackvalues.cardInfo.LacerationValue > 0)
             {
-                // The turn count is set before the check, so the first branch never runs and
-                // laceration only ever rises to the larger value.
-                LacerationTurns = 3;
+                // A laceration that has run out is replaced; one still running only rises to the
+                // larger value. Either way it lasts 3 more turns.
                 if (LacerationTurns == 0)
                 {
                     Laceration = attackvalues.cardInfo.LacerationValue;
@@ -300,6 +299,7 @@ namespace DecksAndDungeons.GamePlay.Characters.Hero
                 {
                     Laceration = attackvalues.cardInfo.LacerationValue;
                 }
+                LacerationTurns = 3;
             }
 
             // Energy, trap, net and bomb cards stop here: no absorb, block, wound or health loss,
