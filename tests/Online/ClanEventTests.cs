@@ -218,6 +218,14 @@ namespace Tests.Online
                 Run(game, () => Field(view, "checkInManager") != null && Field(Field(view, "checkInManager"), "close") != null);
 
                 Assert.Equal("CheckInSuccess", Field(Field(view, "checkInManager"), "currentState").ToString());
+
+                // Made the guild's leader, the player is still offered its guild's check-in.
+                UserData user = player.socialmanager.GetUser();
+                UserData leader = OtherPlayer(game, "leader0000");
+                Answered(game, () => leader.UpdateUserRole(PartyType.Clan, user.Partylists.GetThisParty(PartyType.Clan, out _).GetClanDescriptor().ClanID, user.GetPixUID(out _), PartyUserRole.OWNER, 30));
+                Answered(game, () => user.GetParty(PartyType.Clan));
+                Assert.Equal(PartyUserRole.OWNER, user.Partylists.GetThisParty(PartyType.Clan, out _).GetClanDescriptor().playerrole);
+                Assert.Equal(ClanButtonType.CheckIn, ((DecksAndDungeons.Clan.ClanMainScreen.ClanMainManager)Field(Field(OpenGuildEventUntilItsButtonsAreUp(game), "eventviewmanager"), "clanMainManager")).GetButtonType(0));
             }
             finally
             {

@@ -57,8 +57,7 @@ namespace DecksAndDungeons.Clan.ClanMainScreen
             var clan = player.socialmanager.GetUser().Partylists.GetThisParty(PartyType.Clan, out hasClan);
             if (hasClan)
             {
-                if (clan.GetClanDescriptor().playerrole == PartyUserRole.OWNER ||
-                   clan.GetClanDescriptor().playerrole == PartyUserRole.PENDING)
+                if (clan.GetClanDescriptor().playerrole == PartyUserRole.PENDING)
                 {
                     hasClan = false;
                 }
