@@ -296,5 +296,31 @@ namespace Tests.Online
                 Stop(server);
             }
         }
+
+        [Fact]
+        public void AFriendCodeTheServerAddsEndsThePopupsWaitThoughTheFriendIsNotYetKnown()
+        {
+            Game1 game;
+            TcpListener server;
+            Player player = StartWithStandIn(out game, out server);
+            try
+            {
+                GameStart.SignInThroughSettings(game);
+                OtherPlayer(game, "friend0000");
+                AddFriendWithCodePopup popup = new AddFriendWithCodePopup("friend0000", player.socialmanager);
+                // The server's answer that the friend is added, before its account is among the known players.
+                ServerRequestPublicStatue.serversresults.Add(new ServerResultsEntry(CurrentServerRequestType.AddUserToFriends, ServerCommunicationErrorType.NONE));
+                popup.UpdatePopUp(player.player, player.socialmanager, 0.016f);
+
+                Assert.False((bool)Field(popup, "IsWaiting"));
+                Assert.Empty(ServerRequestPublicStatue.serversresults);
+                // The stand-in's own answer lands before it stops.
+                Run(game, () => ServerRequestPublicStatue.serversresults.Count > 0);
+            }
+            finally
+            {
+                Stop(server);
+            }
+        }
     }
 }

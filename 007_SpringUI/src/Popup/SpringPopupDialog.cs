@@ -427,18 +427,15 @@ namespace Spring.UI.Popup
                         if (ServerRequestPublicStatue.serversresults[i].error == ServerCommunicationErrorType.NONE)
                         {
                             bool success;
-                            // A reply with no error only finishes the wait if the new friend is
-                            // already in the connected-player list, looked up by the requested
-                            // code as a PIXID. In both cases the reply is removed below. If the
-                            // lookup fails, IsWaiting stays true and dismissal stays blocked.
+                            // A reply with no error finishes the wait. The new friend is looked up
+                            // in the connected-player list by the requested code as a PIXID and
+                            // named by its display name; if it is not found there, the code is
+                            // shown instead.
                             ConnectedPlayer c = socialmanager.GetUser().connectedPlayers.GetConnectedPlayerByID(SocialType.PIX, FriendCodeRequested, out success);
-                            if (success)
-                            {
-                                IsWaiting = false;
-                                SetMessage(string.Format(TextDB.GetText(StringID.FriendAdded), c.socialdata.PrimaryDisplayName));
-                                AddButton(TextDB.GetText(StringID.OK), true);
-                                SetBlockDismiss(false);
-                            }
+                            IsWaiting = false;
+                            SetMessage(string.Format(TextDB.GetText(StringID.FriendAdded), success ? c.socialdata.PrimaryDisplayName : FriendCodeRequested));
+                            AddButton(TextDB.GetText(StringID.OK), true);
+                            SetBlockDismiss(false);
                         }
                         else
                         {
