@@ -29,15 +29,15 @@ namespace DecksAndDungeons.Clan.ClanMainScreen
             if (buttonType == ClanButtonType.CheckIn)
             {
 
-                // Only check-in events get a countdown. Other View buttons keep whatever text they
-                // already show.
+                // Only check-in events get a countdown. A Check In button whose active event is not
+                // a check-in keeps whatever text it already shows.
                 if (player.eventuser.GetActiveEvent(this.MasterEventID) is CheckInEvent rugz)
                 {
                     bool timer;
                     string until = rugz.dailyCheckIn.GetTimeUntilNextCheckIn(Game1.timemanager, out timer);
 
                     // When the timer flag is set, the plain label is shown. Otherwise the label
-                    // gets the time left, for example "View (3h 20m)".
+                    // gets the time left, for example "Check In (3h 20m)".
                     if (timer)
                     {
                         this.SetText(baseText);
