@@ -34,9 +34,9 @@ namespace DecksAndDungeons.GamePlay.HUD.SwitchMonster
                 fAlpha = 1;
             }
             lerper.UpdateLerpHandler(DeltaTime);
-            // Accepts taps only once fully in place (Value 0). X > 0 filters out the empty tap
-            // slot.
-            return lerper.Value == 0 && player.player.touchinput.MultiTouchTapArray[0].X > 0 && MathStuff.CheckPointCollision(true, vLocation, scale, DrawRect.Height, DrawRect.Width, player.player.touchinput.MultiTouchTapArray[0]);
+            // Accepts taps only when it can be pressed and is fully in place (Value 0). X > 0
+            // filters out the empty tap slot.
+            return CanBePressed && lerper.Value == 0 && player.player.touchinput.MultiTouchTapArray[0].X > 0 && MathStuff.CheckPointCollision(true, vLocation, scale, DrawRect.Height, DrawRect.Width, player.player.touchinput.MultiTouchTapArray[0]);
         }
 
         public void DrawSwitchMonsterButton(Vector2 Offset)

@@ -88,7 +88,7 @@ namespace DecksAndDungeons.GamePlay.HUD.SwitchMonster
                 }
             }
 
-            if(button.UpdateSwitchMonsterButton(player, DeltaTime, CanBePressed) && CanBePressed)
+            if(button.UpdateSwitchMonsterButton(player, DeltaTime, CanBePressed))
             {
                 Game1.SetNextGameState(GAMESTATE.SelectAlternateMonsterSetUp);
                 Game1.ForceSwitchToNextGameState = true;
