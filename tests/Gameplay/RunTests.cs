@@ -131,29 +131,34 @@ namespace Tests
         public void TheMonsterSwapButtonIsTakenOnlyWhenTheHeroCanAct()
         {
             // The first room of the Tower of Foresight offers the swap to a hero with a pet.
+            // Its rooms are small, and one may leave the hero no free tile; another is built then.
             var dungeon = GameFlags.SelectedDungeon;
-            Start(before: () =>
+            Vector2Int step = null;
+            for (int i = 0; i < 20 && step == null; i++)
             {
-                player.petmonsters.AddMonsterPet(CharacterType.BuffaloWings, 1, new Vector2Int(), 0);
-                player.petmonsters.pets[player.petmonsters.pets.Count - 1].SelectedHeroBuddy = true;
-                GameFlags.SelectedDungeon = DecksAndDungeons.DungeonTiles.DungeonName._05_TheTowerOfForesight;
-                player.livestats.TotalRoomsInDeungeon = player.livestats.RoomsRemainingInDungeon + 1;
-            });
+                Start(before: () =>
+                {
+                    player.petmonsters.AddMonsterPet(CharacterType.BuffaloWings, 1, new Vector2Int(), 0);
+                    player.petmonsters.pets[player.petmonsters.pets.Count - 1].SelectedHeroBuddy = true;
+                    GameFlags.SelectedDungeon = DecksAndDungeons.DungeonTiles.DungeonName._05_TheTowerOfForesight;
+                    player.livestats.TotalRoomsInDeungeon = player.livestats.RoomsRemainingInDungeon + 1;
+                });
+                step = FreeSide(out _);
+            }
             GameFlags.SelectedDungeon = dungeon;
-            Game1.SetNextGameState(GAMESTATE.None);
-
-            // A tap on the greyed-out button while the hero is still stepping is not taken,
-            Tap(FreeSide(out _));
-            player.player.touchinput.MultiTouchTapArray[0] = new Vector2(170, 650);
-            Frame();
-            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
-
-            // and once the hero can act again it is.
-            for (int i = 0; i < 400 && !HeroCanAct(); i++)
-                Frame();
+            // Once the button has slid in, a tap on it while the hero can act is taken,
+            Frame(80);
+            Assert.True(HeroCanAct());
             player.player.touchinput.MultiTouchTapArray[0] = new Vector2(170, 650);
             Frame();
             Assert.Equal(GAMESTATE.SelectAlternateMonsterSetUp, Game1.GetNextGameState());
+
+            // and a tap on the greyed-out button while the hero is still stepping is not.
+            Game1.SetNextGameState(GAMESTATE.None);
+            Tap(step);
+            player.player.touchinput.MultiTouchTapArray[0] = new Vector2(170, 650);
+            Frame();
+            Assert.Equal(GAMESTATE.None, Game1.GetNextGameState());
         }
 
         [Fact]
